@@ -1,0 +1,11 @@
+namespace CymeNo.Helper.Enums
+{
+	public enum BaseDisplayBarang
+	{
+		ModeSettingMultiSatuan,
+		ModeSettingHargaBeli,
+		ModeSettingHargaJual,
+		ModeSettingDiskon,
+		None
+	}
+}

@@ -1,0 +1,10 @@
+namespace MobileService
+{
+    public enum MessageType
+    {
+        Text,
+        MethodInvocation,
+        ConnectionEvent,
+        MethodReturnValue,
+    }
+}

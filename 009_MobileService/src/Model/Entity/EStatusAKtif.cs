@@ -1,0 +1,10 @@
+namespace MobileService.Model.Entity
+{
+    public enum EStatusAKtif
+    {
+        NonAktif,
+
+        Aktif
+    }
+   
+}

@@ -1,0 +1,7 @@
+namespace MobileService.Model.Entity
+{
+    public class MenuAnak
+    {
+        public string id { get; set; }
+    }
+}

@@ -1,0 +1,61 @@
+using Dapper;
+using MobileService.Helper;
+using MobileService.Model.Context;
+using MobileService.Model.Entity;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MobileService.Model.Repository
+{
+    public class StokOpnameRepository : IStokOpnameRepository
+    {
+        private IDbContextFbird _context;
+        private MobileService.Helper.QueryHelper queryHelper = new MobileService.Helper.QueryHelper();
+
+        public StokOpnameRepository(IDbContextFbird context)
+        {
+            _context = context;
+        }
+
+        public IList<StokOpname> GetAllStokOpname(String tglAwal, String tglAkhir)
+        {
+            tglAwal = tglAwal.Replace("_", "/");
+            tglAkhir = tglAkhir.Replace("_", "/");
+
+            List<StokOpname> listStok = new List<StokOpname>();
+            try
+            {
+                var sql = queryHelper.QueryStokOpname(tglAwal, tglAkhir);
+                listStok = _context.Conn.Query<StokOpname>(sql).ToList();
+            
+            }
+            catch (Exception ex)
+            {
+
+                throw new Exception(ex.Message);
+            }
+
+            return listStok;
+        }
+
+        public IList<StokOpname> GetByNameStokOpname(String name, String tglAwal, String tglAkhir)
+        {
+            tglAwal = tglAwal.Replace("_", "/");
+            tglAkhir = tglAkhir.Replace("_", "/");
+            List<StokOpname> listStok = new List<StokOpname>();
+            try
+            {
+                var sql = queryHelper.QueryStokOpnameByName(name, tglAwal, tglAkhir);
+                listStok = _context.Conn.Query<StokOpname>(sql).ToList();
+           
+            }
+            catch (Exception)
+            {
+
+            }
+
+            return listStok;
+        }
+    }
+}
