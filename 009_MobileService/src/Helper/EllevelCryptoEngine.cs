@@ -14,7 +14,7 @@ namespace MobileService.Helper
             byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
             AppSettingsReader settingsReader = new AppSettingsReader();
 
-            string key = "YOUR_ENCRYPTION_KEY";
+            string key = "ENCRYPTION_KEY_PLACEHOLDER";
 
             if (useHashing)
             {
@@ -41,7 +41,7 @@ namespace MobileService.Helper
             byte[] keyArray;
             byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-            string key = "YOUR_ENCRYPTION_KEY";
+            string key = "ENCRYPTION_KEY_PLACEHOLDER";
 
             if (useHashing)
             {

@@ -14,7 +14,7 @@ namespace CymeNo.Helper
             byte[] toEncryptArray = System.Text.Encoding.UTF8.GetBytes(toEncrypt);
             System.Configuration.AppSettingsReader settingsReader = new System.Configuration.AppSettingsReader();
 
-            string key = "CHANGE_ME_KEY";
+            string key = "ENCRYPTION_KEY_PLACEHOLDER";
 
             // Copy Data kunci ke dalam obyek MD5Cryptotransformation.
             if (useHashing)
@@ -46,7 +46,7 @@ namespace CymeNo.Helper
             byte[] keyArray;
             byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-            string key = "CHANGE_ME_KEY";
+            string key = "ENCRYPTION_KEY_PLACEHOLDER";
 
             if (useHashing)
             {

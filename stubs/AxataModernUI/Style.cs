@@ -1,0 +1,14 @@
+// Stand-in for the AxataModernUI control library: the style enums, with the names the code sets.
+namespace AxataModernUI.Style
+{
+    public enum AxataColorStyle { Azure, Teal, Red, Green }
+    public enum AxataThemeStyle { Light, Dark }
+    public enum AxataProgressBarSize { Regular, Medium }
+    public enum AxataProgressBarWeight { Regular, Normal }
+}
+
+namespace AxataModernUI.Components
+{
+    /// <summary>Type of the controls' StyleManager property (the code sets it to null).</summary>
+    public class AxataStyleManager : System.ComponentModel.Component { }
+}
