@@ -31,7 +31,7 @@ gsec -user SYSDBA -password "$PW" -display SYSDBA >/dev/null
 # 3. the server (user firebird) must reach and write bin/
 mkdir -p "$BIN"
 d="$BIN"; while [ "$d" != "/" ]; do chmod o+x "$d" 2>/dev/null || true; d="$(dirname "$d")"; done
-chgrp firebird "$BIN" 2>/dev/null && chmod g+rwx "$BIN" || chmod o+rwx "$BIN"
+chgrp firebird "$BIN" 2>/dev/null && chmod g+rwxs "$BIN" || chmod o+rwx "$BIN"
 
 # 4. fresh database from db/*.sql
 rm -f "$DB"

@@ -1,4 +1,5 @@
-// Stand-in for the AxataModernUI control library: the style enums, with the names the code sets.
+// Stand-in for the AxataModernUI control library: the style enums (names the code sets) and the
+// type of the controls' StyleManager property.
 namespace AxataModernUI.Style
 {
     public enum AxataColorStyle { Azure, Teal, Red, Green }
