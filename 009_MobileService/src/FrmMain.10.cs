@@ -1,6 +1,5 @@
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using CymeNo.Helper.Model;
-using MobileService.Helpers.Socket;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
@@ -10,14 +9,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using WaitCursor;
 using WebSocketSharp;
-using static MobileService.Model.Entity.Entities;
-using static MobileService.Model.Entity.TransferSatuan;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         #region PembelianNonBarcode
         private void GetGantiSatuan(string header, string Kode, int IDSatuan, WebSocket ws)

@@ -4,14 +4,14 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WebSocketSharp;
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using MobileService.Model.Context;
 using MobileService.Model.Repository;
 using MobileService.Model.Entity;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         #region Stock Opname
 

@@ -1,4 +1,4 @@
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using CymeNo.Helper.Dto;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
@@ -12,7 +12,7 @@ using WebSocketSharp;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         #region Laporan
         private void GetGrafikHargaJualPerBarang(string header, string kode, string tglAwal, string tglAkhir, WebSocket ws)

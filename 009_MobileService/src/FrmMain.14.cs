@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AxataModernUI.Controls;
 
 using MobileService.Properties;
-using MobileService.Utility;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;

@@ -4,12 +4,10 @@ using System.Linq;
 using AxataModernUI.Controls;
 using Dapper;
 using Microsoft.VisualBasic;
-using MobileService.Controller;
 using MobileService.Helper;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
-using MobileService.Model.Services;
 using System.Data;
 using WebSocketSharp;
 

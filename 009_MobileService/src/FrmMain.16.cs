@@ -1,5 +1,4 @@
 using AxataModernUI.Controls;
-using MediaSharing;
 using MobileService.Helper;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
@@ -12,7 +11,6 @@ using System.Data;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
-using WaitCursor;
 using WebSocketSharp;
 using Label = System.Windows.Forms.Label;
 

@@ -222,7 +222,7 @@ namespace MobileService
                 settings = _repositorySettingIDCloud.GetSettingNamaToko().ToList();
             }
             string EncryptenT = settings[0].Nilai.ToString();
-            string DecryptenT = AxataCryptoEngine.Decrypt(EncryptenT, true);
+            string DecryptenT = EllevelCryptoEngine.Decrypt(EncryptenT, true);
             return DecryptenT;
         }
 
@@ -235,7 +235,7 @@ namespace MobileService
                 settings = _repositorySettingIDCloud.GetSettingAlamatToko().ToList();
             }
             string EncryptenT = settings[0].Nilai.ToString();
-            string DecryptenT = AxataCryptoEngine.Decrypt(EncryptenT, true);
+            string DecryptenT = EllevelCryptoEngine.Decrypt(EncryptenT, true);
             return DecryptenT;
         }
 

@@ -1,5 +1,5 @@
 using CymeNo;
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using CymeNo.Helper;
 using CymeNo.Helper.Dto;
 using CymeNo.Helper.Model;
@@ -7,14 +7,7 @@ using CymeNo.Settings;
 using Dapper;
 using Dapper.Contrib.Extensions;
 using FirebirdSql.Data.FirebirdClient;
-using MobileService.Dao;
-using MobileService.Dao.Impl;
-using MobileService.HttpClient;
-using MobileService.local;
-using MobileService.Model.Constant;
-using MobileService.Model.Dto;
 using MobileService.Model.Entity;
-using MobileService.Setting;
 using Newtonsoft.Json;
 using NLog;
 using RestSharp;
@@ -28,7 +21,7 @@ using WebSocketSharp;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         void _ws_OnMessage(object sender, MessageEventArgs e, WebSocket _ws)
         {

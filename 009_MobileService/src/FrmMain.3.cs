@@ -6,10 +6,9 @@ using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using NLog;
 using RestSharp;
-using WaitCursor;
 using WebSocketSharp;
 using MobileService.Helper;
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using MobileService.Model.Entity;
 using MobileService.Model.Context;
 using MobileService.Model.Repository;
@@ -17,7 +16,7 @@ using Newtonsoft.Json;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         private void ShowDataCloudForm()
         {

@@ -19,11 +19,8 @@ using System.Reflection;
 using NLog;
 using System.Net.NetworkInformation;
 using RestSharp;
-using MobileService.Utilities;
 using System.Net.Http;
-using Settings;
 using CymeNo.Settings;
-using CymeNo.Helpers;
 
 namespace MobileService
 {

@@ -1,5 +1,4 @@
 using MobileService.Model.Context;
-using CymeNo.Helpers;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
 using CymeNo.Settings;

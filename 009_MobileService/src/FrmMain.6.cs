@@ -1,4 +1,3 @@
-using CymeNo.WsComponent;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Windows.Forms;
@@ -7,13 +6,10 @@ using Dapper;
 using Dapper.Contrib.Extensions;
 using WebSocketSharp;
 using System.Net.NetworkInformation;
-using CymeNo.Helpers;
 using MobileService.Model.Context;
 using MobileService.Model.Repository;
 using MobileService.Model.Entity;
 using NLog;
-using MobileService.Model.Entity.Owin;
-using CymeNo.Helpers.CRUD;
 using System.Data.SqlClient;
 using System.Linq.Expressions;
 using System.Dynamic;
@@ -24,7 +20,7 @@ using System.Net.Http.Headers;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelModernUI.Controls.EllevelForm
+    public partial class FrmMain : AxataModernUI.Controls.AxataForm
     {
     }
 }

@@ -21,8 +21,6 @@ using MobileService.Model.Repository;
 using RestSharp;
 using System.Net.Http;
 using System.Data.SqlClient;
-using CymeNo.Helpers;
-using CymeNo.Settings;
 
 namespace MobileService
 {

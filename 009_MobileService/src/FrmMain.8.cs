@@ -1,4 +1,4 @@
-using EllevelModernUI.Controls;
+using AxataModernUI.Controls;
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
@@ -19,7 +19,7 @@ using Dapper.Contrib;
 
 namespace MobileService
 {
-    public partial class FrmMain : EllevelForm
+    public partial class FrmMain : AxataForm
     {
         private void GetListDataPenjualan(string header,string ModeForm, DateTime TglAwal, DateTime TglAkhir, string TextCari,string Operator,string DefaultNamaJenisPelanggan,WebSocket ws)
         {

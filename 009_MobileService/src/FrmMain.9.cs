@@ -10,7 +10,6 @@ using Dapper.Contrib.Extensions;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
-using MySql.Data.MySqlClient;
 using Newtonsoft.Json;
 using NLog;
 using WebSocketSharp;

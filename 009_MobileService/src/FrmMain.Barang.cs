@@ -3,8 +3,6 @@ using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
 using MobileService.Properties;
-using MobileService.Utilities;
-using MobileService.View;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using CymeNo.Helpers.CRUD;
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;

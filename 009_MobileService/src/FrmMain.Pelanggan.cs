@@ -1,5 +1,3 @@
-using CymeNo.Helpers;
-using CymeNo.Helpers.CRUD;
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;

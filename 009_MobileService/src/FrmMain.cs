@@ -72,7 +72,7 @@ namespace MobileService
         private WebSocket _wsLocal;
 
         public IListener Listener { private get; set; }
-        private string SERVER_URL = $"ws://{QueryHelper.AlamatServer}:{QueryHelper.Port}";
+        private string SERVER_URL => $"ws://{QueryHelper.AlamatServer}:{QueryHelper.Port}";
         private string SERVER_URL_LOCAL = $"ws://{QueryHelper.AlamatServerLocal}:{QueryHelper.PortLocal}";
         private string _socketId;
         private bool _socketIdLocal = false;

@@ -1,4 +1,3 @@
-using MySql.Data.MySqlClient;
 using Dapper;
 using NLog;
 using NLog.Fluent;

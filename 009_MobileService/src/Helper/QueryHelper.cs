@@ -7,11 +7,11 @@ namespace MobileService.Helper
     public class QueryHelper
     {
 
-        public static string AlamatServer = "203.0.113.10";
-        public static string Port = "7000";
+        public static string AlamatServer = Properties.Settings.Default.AlamatServer;
+        public static string Port = Properties.Settings.Default.Port;
         public static string ServerDataCloud = "websocket";
-        public static string AlamatServerLocal = "203.0.113.10";
-        public static string PortLocal = "7000";
+        public static string AlamatServerLocal = Properties.Settings.Default.AlamatServer;
+        public static string PortLocal = Properties.Settings.Default.Port;
         public static string Type = "dev";
 
         private static string EscapeSql(string value)

@@ -7,7 +7,7 @@ namespace MobileService.Helper.UpdateOnline
     class UpdateOnline
     {
         #region Fields
-        private static readonly string _urlMobileService = "http://203.0.113.10/api/setting?id=11&limit=1";
+        private static readonly string _urlMobileService = $"http://{QueryHelper.AlamatServer}:{QueryHelper.Port}/api/setting?id=11&limit=1";
         private static string _urlDownload;
         private static Version _oldVer, _newVer;
         private static string _keterangan;

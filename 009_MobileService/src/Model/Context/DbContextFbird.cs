@@ -30,7 +30,7 @@ namespace MobileService.Model.Context
                 _connectionStringX = Path.Combine(currentDirectory, "Ellevel.axt");
 
                 // Mendeklarasikan connection string yang akan digunakan
-                _connectionString = " Database=" + _connectionStringX + ";user=SYSDBA;Password=YOUR_DB_PASSWORD;Dialect=3;Server=localhost";
+                _connectionString = " Database=" + _connectionStringX + ";user=SYSDBA;Password=masterkey;Dialect=3;Server=localhost";
 
                 // Membuka koneksi ke database jika belum ada koneksi
                 if (_conn == null)

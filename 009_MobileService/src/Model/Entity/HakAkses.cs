@@ -1,5 +1,4 @@
 using Dapper.Contrib.Extensions;
-using MySql.Data.MySqlClient;
 
 namespace MobileService.Model.Entity
 {

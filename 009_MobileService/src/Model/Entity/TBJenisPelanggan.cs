@@ -1,4 +1,3 @@
-using CymeNo.Helpers;
 using System.Data.OleDb;
 
 namespace MobileService.Model.Entity

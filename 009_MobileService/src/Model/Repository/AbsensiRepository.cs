@@ -610,7 +610,7 @@ namespace MobileService.Model.Repository
 
         public IList<Shift> GetAllShift(string AktifkanFiturShift, string nama, string statusAKtif)
         {
-            var paramStatusAktif = statusAKtif == "Aktif" ? EStatusAKtif.Aktif : EStatusAKtif.TidakAktif;
+            var paramStatusAktif = statusAKtif == "Aktif" ? EStatusAKtif.Aktif : EStatusAKtif.NonAktif;
             List<Shift> lstShift = new List<Shift>();
             bool onlyMultipleShift = AktifkanFiturShift == "1";
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using CymeNo.Helper;
-using CymeNo.Helper.DataSetHelper;
 using MobileService.Model.Entity;
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;

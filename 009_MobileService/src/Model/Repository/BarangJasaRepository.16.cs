@@ -1,6 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Entity;
-using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -11,9 +10,8 @@ using System.Windows.Forms;
 
 namespace MobileService.Model.Repository
 {
-    public class BarangJasaRepository : IBarangJasaRepository
+    public partial class BarangJasaRepository : IBarangJasaRepository
     {
-        private static FbConnection Conn => MobileService.Program.Conn;
 
         public IList<string> GetBarangWithPhoto()
         {

@@ -14,7 +14,6 @@ using RestSharp;
 
 using MobileService.Helper;
 using MobileService.Model.Entity;
-using MobileService.Model.Factory;
 
 namespace MobileService.Model.Repository
 {

@@ -4,9 +4,6 @@ using MobileService.Model.Entity;
 using Newtonsoft.Json;
 using RestSharp;
 using System.Data;
-using MobileService.Dao;
-using CymeNo.Helpers.Common;
-using CymeNo.Helpers.DAL;
 using CymeNo.Settings;
 using System.Linq;
 

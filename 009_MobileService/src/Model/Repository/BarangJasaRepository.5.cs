@@ -10,7 +10,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
 
-using MySql.Data.MySqlClient;
 
 namespace MobileService.Model.Repository
 {

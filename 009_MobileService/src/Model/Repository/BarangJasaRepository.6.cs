@@ -8,7 +8,6 @@ using System;
 using MobileService.Model.Context;
 using MobileService.Helper;
 using MobileService.Model.Entity;
-using MobileService.Presenter;
 
 namespace MobileService.Model.Repository
 {

@@ -11,8 +11,6 @@ namespace MobileService.Model.Repository
 {
     public partial class BarangJasaRepository : IBarangJasaRepository
     {
-        static string StrSql;
-        private static FbConnection Conn => DBConnection.GetInstance().GetConnection();
 
         #region BarangJasa
 

@@ -1,5 +1,4 @@
 using Dapper;
-using MobileService.Domain.Parameter;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using System;
@@ -9,10 +8,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using MobileService.Domain;
 using MobileService.Helper;
 using System.Dynamic;
-using MobileService.Controller;
 
 namespace MobileService.Model.Repository
 {

@@ -1,4 +1,3 @@
-using BarcodeScanner;
 using Dapper;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;

@@ -1,4 +1,3 @@
-using CymeNo.Helpers;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Linq;

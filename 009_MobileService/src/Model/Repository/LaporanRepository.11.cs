@@ -1,6 +1,5 @@
 using Dapper;
 using Dapper.Contrib.Extensions;
-using MobileService.Entity;
 using MobileService.Helper;
 using Newtonsoft.Json;
 using RestSharp;

@@ -4,7 +4,6 @@ using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using MobileService.Model.Repository;
-using MobileService.Model.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,9 @@
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
-using MobileService.Model.Helper;
 using System;
 using System.Linq;
 using NLog;
-using CymeNo.EntityClass;
 using System.Data;
 
 namespace MobileService.Model.Repository

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Web;
-using MobileService.Model.Enumerator;
 
 namespace MobileService.Model.Repository
 {

@@ -1,6 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Entity;
-using MobileService.View.Login;
 using NLog;
 using System;
 using System.Data;

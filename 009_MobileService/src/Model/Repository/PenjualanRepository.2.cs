@@ -3,7 +3,6 @@ using FirebirdSql.Data.FirebirdClient;
 using MobileService.Helper;
 using MobileService.Model.Context;
 using MobileService.Model.Entity;
-using MobileService.Service;
 using System;
 using System.Collections.Generic;
 using System.Data;

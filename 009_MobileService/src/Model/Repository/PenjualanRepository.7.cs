@@ -1,4 +1,3 @@
-using CymeNo.Helpers;
 using CymeNo.Settings;
 using FirebirdSql.Data.FirebirdClient;
 using MobileService.Model.Context;

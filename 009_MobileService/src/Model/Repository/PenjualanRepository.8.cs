@@ -8,9 +8,8 @@ using System.Linq;
 
 namespace MobileService.Model.Repository
 {
-    public class PenjualanRepository : IPenjualanRepository
+    public partial class PenjualanRepository : IPenjualanRepository
     {
-        private static FbConnection Conn { get; }
         public IList<OPenjualanDT> GetOPenjualans(string NomorOrder)
         {
             var daftarpenjualan = new List<OPenjualanDT>();

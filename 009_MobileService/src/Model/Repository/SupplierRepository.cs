@@ -8,7 +8,6 @@ using MobileService.Model.Context;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Collections;
-using CymeNo.Helpers;
 using MobileService.Helper;
 
 namespace MobileService.Model.Repository
