@@ -82,7 +82,7 @@ namespace CloudGateway
                 else port = int.Parse(args[i]);
             }
 
-            var server = new HttpServer(IPAddress.Loopback, port);
+            var server = new HttpServer(IPAddress.Loopback, port) { ReuseAddress = true };
             server.AddWebSocketService<ProductService>("/productService");
             Hook(server);
             server.Start();
@@ -90,7 +90,7 @@ namespace CloudGateway
             HttpServer http = null;
             if (httpPort > 0 && httpPort != port)
             {
-                try { http = new HttpServer(IPAddress.Loopback, httpPort); Hook(http); http.Start(); }
+                try { http = new HttpServer(IPAddress.Loopback, httpPort) { ReuseAddress = true }; Hook(http); http.Start(); }
                 catch (Exception ex) { http = null; Log($"REST on port {httpPort} not started: {ex.Message}"); }
             }
             Log($"CloudGateway: ws://127.0.0.1:{port}/productService, REST http://127.0.0.1:{port}/" + (http != null ? $" and http://127.0.0.1:{httpPort}/" : ""));
