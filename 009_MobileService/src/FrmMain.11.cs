@@ -17,7 +17,7 @@ namespace MobileService
 
         private void GetByNameHandlerStokOpname(string name, string header, string tglAwal, string tglAkhir, WebSocket ws)
         {
-            List<StokOpname> getAll = new List<StokOpname>();
+            List<StoKOpnameDT> getAll = new List<StoKOpnameDT>();
             using (var ctx = new DbContextFbird())
             {
                 _repositoryStokOpname = new StokOpnameRepository(ctx);
@@ -31,7 +31,7 @@ namespace MobileService
 
         private void GetAllStokOpname(string header, string tglAwal, string tglAkhir, WebSocket ws)
         {
-            List<StokOpname> getAll = new List<StokOpname>();
+            List<StoKOpnameDT> getAll = new List<StoKOpnameDT>();
             using (var ctx = new DbContextFbird())
             {
                 _repositoryStokOpname = new StokOpnameRepository(ctx);

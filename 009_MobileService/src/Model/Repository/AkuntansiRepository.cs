@@ -1722,7 +1722,7 @@ namespace MobileService.Model.Repository
 
             try
             {
-                var sqlCommand = "select j.tanggal,j.refjurnal as kodejurnal,keterangan,a.kode as kodeakun,a.nama, " +
+                var sqlCommand = "select j.tanggal,j.refjurnal as kodejurnal,j.keterangan,a.kode as kodeakun,a.nama, " +
                        "case when dj.posisi=1 then dj.jumlah else 0 end as Debet,case when dj.posisi=-1 then dj.jumlah else 0 end" +
                        " as Kredit from jurnal j inner join detailjurnal dj on (j.refjurnal=dj.refjurnal) " +
                        "Inner join akun a on (dj.kodeakun=a.kode) where cast(j.tanggal as date) between '" + Date1.ToString("yyyy/MM/dd") + "' and '" + Date2.ToString("yyyy/MM/dd") +

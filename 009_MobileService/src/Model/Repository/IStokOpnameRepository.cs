@@ -5,7 +5,7 @@ namespace MobileService.Model.Repository
 {
     public interface IStokOpnameRepository
     {
-        IList<StokOpname> GetAllStokOpname(string tglAwal, string tglAkhir);
-        IList<StokOpname> GetByNameStokOpname(string name, string tglAwal, string tglAkhir);
+        IList<StoKOpnameDT> GetAllStokOpname(string tglAwal, string tglAkhir);
+        IList<StoKOpnameDT> GetByNameStokOpname(string name, string tglAwal, string tglAkhir);
     }
 }

@@ -18,16 +18,16 @@ namespace MobileService.Model.Repository
             _context = context;
         }
 
-        public IList<StokOpname> GetAllStokOpname(String tglAwal, String tglAkhir)
+        public IList<StoKOpnameDT> GetAllStokOpname(String tglAwal, String tglAkhir)
         {
             tglAwal = tglAwal.Replace("_", "/");
             tglAkhir = tglAkhir.Replace("_", "/");
 
-            List<StokOpname> listStok = new List<StokOpname>();
+            List<StoKOpnameDT> listStok = new List<StoKOpnameDT>();
             try
             {
                 var sql = queryHelper.QueryStokOpname(tglAwal, tglAkhir);
-                listStok = _context.Conn.Query<StokOpname>(sql).ToList();
+                listStok = _context.Conn.Query<StoKOpnameDT>(sql).ToList();
             
             }
             catch (Exception ex)
@@ -39,15 +39,15 @@ namespace MobileService.Model.Repository
             return listStok;
         }
 
-        public IList<StokOpname> GetByNameStokOpname(String name, String tglAwal, String tglAkhir)
+        public IList<StoKOpnameDT> GetByNameStokOpname(String name, String tglAwal, String tglAkhir)
         {
             tglAwal = tglAwal.Replace("_", "/");
             tglAkhir = tglAkhir.Replace("_", "/");
-            List<StokOpname> listStok = new List<StokOpname>();
+            List<StoKOpnameDT> listStok = new List<StoKOpnameDT>();
             try
             {
                 var sql = queryHelper.QueryStokOpnameByName(name, tglAwal, tglAkhir);
-                listStok = _context.Conn.Query<StokOpname>(sql).ToList();
+                listStok = _context.Conn.Query<StoKOpnameDT>(sql).ToList();
            
             }
             catch (Exception)

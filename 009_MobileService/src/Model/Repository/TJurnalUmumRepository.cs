@@ -140,7 +140,7 @@ namespace MobileService.Model.Repository
             {
                 using (FbCommand command = Conn.CreateCommand())
                 {
-                    command.CommandText = "HAPUSORDERPENJUALAN";
+                    command.CommandText = "HAPUSJURNAL";
                     command.CommandType = CommandType.StoredProcedure;
                     command.Parameters.AddWithValue("Nomor", FbDbType.Char).Value = Obj.Rows[0]["Nomor"];
                     command.Parameters.AddWithValue("KodePegawai", FbDbType.Char).Value = defaultKodeUser;
