@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using System.Drawing;
-using DezLib;
-using DezLib.Menu;
 using DezLib.Controls;
 
 using KasirCafe.Helper;
@@ -19,59 +17,12 @@ using KasirCafe.Helper.CustomComponent;
 
 using Newtonsoft.Json;
 using System.Data;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
 
 namespace KasirCafe
 {
     public partial class MainForm
     {
-        public EnumJenisPajak JenisPajak;
-        public long NilaiPajakPersen;
-        public EnumStatusYaTidak PenjualanGantiPotongan;
-        public EnumStatusYaTidak PenjualanGantiPajak;
-        public EnumStatusYaTidak KunciMenuDenganPassword;
-        /// <summary>
-        /// When Ya and an order number is loaded, Tunda saves a new order instead of updating the
-        /// loaded one. Kosong resets it to Tidak.
-        /// </summary>
-        public EnumStatusYaTidak TambahPesananBaru;
-
-        private RichTextBoxEdit txtKeterangan;
-        public DungeonTextBox txtAtasNama;
-        private DungeonLabel lblTotal;
-        private DungeonButtonLeft btnDataTempat;
-        public PoisonDataGridView dgvData;
-        private RoundedTextBox txtScanBarcode;
-        public DungeonTextBox txtMeja;
-
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtPotonganRp;
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtPotonganPersen;
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtPajakPersen;
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtTotal;
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtSubTotal;
-        public AxataModernUI.Controls.AxataTextBoxSeparator txtPajakRp;
-        public AxataModernUI.Controls.AxataTextBoxSeparator txtServiceRp;
-        private AxataModernUI.Controls.AxataTextBoxSeparator txtServicePersen;
-
-        public string _KodePelanggan,
-                    _IDJenisPelanggan,
-                    _NomorOrder;
-
-        public int _StatusJenisOrder;
-        /// <summary>
-        /// Set to 1 by Kosong. It is saved as StatusTambahOrder and passed to the kitchen slips.
-        /// </summary>
-        public int? _NoTambahMenu;
-
-        public string _idMeja;
-
-        /// <summary>
-        /// Read from configuration on every access, so a changed setting is seen without a restart.
-        /// </summary>
-        public int StatusPPn { get { return CymeNo.ConfigurationSetting.GetValueSettingPajakStatus("PajakPPN"); } }
-
-        public int DefaultService;
-        public bool IzinkanTransaksiTanpaMeja;
-
         /// <summary>
         /// Only QTY and Catatan are left editable among these columns. Nama and Total stay
         /// read-only.

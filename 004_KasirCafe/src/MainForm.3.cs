@@ -9,6 +9,9 @@ using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Model;
 using KasirCafe.FormHelper;
 using KasirCafe.DataMaster;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
+using OPenjualanDT = MobileService.Model.Entity.OPenjualanDTCafe;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 
 
 

@@ -6,8 +6,11 @@ using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Model;
 using KasirCafe.Laporan;
-using KasirCafe.PernerimaanDP;
 using System.Threading.Tasks;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
+using OPenjualanDT = MobileService.Model.Entity.OPenjualanDTCafe;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
+using MobileService.Model.Entity;
 
 namespace KasirCafe
 {

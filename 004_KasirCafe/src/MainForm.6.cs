@@ -1,17 +1,6 @@
-using KasirCafe.Forms.Laporan.Statistik;
 using KasirCafe.Helper;
-using KasirCafe.Helper.Keamanan;
-using KasirCafe.Helper.Keuangan;
 using KasirCafe.Helper.Koneksi;
-using KasirCafe.Helper.Master;
-using KasirCafe.Helper.Notifikasi;
-using KasirCafe.Helper.Penjualan;
-using KasirCafe.Helper.POS;
-using KasirCafe.Helper.Restaurant.Informasi;
-using KasirCafe.Helper.Stok;
-using KasirCafe.Helper.Stok.Satuan;
 using AxataModernUI;
-using DezLib.Sets;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
 

@@ -11,6 +11,7 @@ using KasirCafe.Helper;
 using KasirCafe.Helper.Model;
 using KasirCafe.Helper.PengaturanHelper;
 using KasirCafe.Transaksi;
+using DateTimeHelper = CymeNo.Helper.DateTimeHelper;
 
 
 namespace KasirCafe
@@ -23,6 +24,10 @@ namespace KasirCafe
         public EnumStatusYaTidak PenjualanGantiPotongan;
         public EnumStatusYaTidak PenjualanGantiPajak;
         public EnumStatusYaTidak KunciMenuDenganPassword;
+        /// <summary>
+        /// When Ya and an order number is loaded, Tunda saves a new order instead of updating the
+        /// loaded one. Kosong resets it to Tidak.
+        /// </summary>
         public EnumStatusYaTidak TambahPesananBaru;
 
         private DezLib.Controls.Panel panel1;
@@ -121,6 +126,9 @@ namespace KasirCafe
         public string _IDJenisPelanggan = MainProgram.DefaultIDPelanggan;
         public string _NomorOrder = string.Empty;
         public Int32 _StatusJenisOrder = 1;
+        /// <summary>
+        /// Set to 1 by Kosong. It is saved as StatusTambahOrder and passed to the kitchen slips.
+        /// </summary>
         public Int32? _NoTambahMenu = 1;
         public string _idMeja = string.Empty;
         private string _Kategori = string.Empty;

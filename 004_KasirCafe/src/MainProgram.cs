@@ -1,12 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.Helper;
-using KasirCafe.Helper.Keamanan;
 using KasirCafe.Helper.Koneksi;
-using KasirCafe.Helper.Penjualan;
-using KasirCafe.Helper.Report;
-using KasirCafe.Helper.Report.View;
-using KasirCafe.Helper.Shopee;
-using KasirCafe.Helper.Stok;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -15,6 +10,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using EncryptorHelper = CymeNo.Helper.EncryptorHelper;
 
 namespace KasirCafe
 {

@@ -2,6 +2,7 @@ using KasirCafe.Helper;
 using KasirCafe.Helper.Koneksi;
 using System;
 using System.Windows.Forms;
+using EncryptorHelper = CymeNo.Helper.EncryptorHelper;
 
 namespace KasirCafe
 {

@@ -16,6 +16,8 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
+using PrintDirectEnums = KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
+using PrintDirectHelper = KasirCafe.Laporan.PrintDirect.PrintDirectHelper;
 
 namespace KasirCafe
 {

@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Model;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
+using DateTimeHelper = CymeNo.Helper.DateTimeHelper;
+using MobileService.Model.Entity;
 
 namespace KasirCafe.DataMaster
 {

@@ -3,10 +3,8 @@ using System.Data.SqlTypes;
 using System.Drawing;
 using System.Windows.Forms;
 using KasirCafe.Helper;
-using KasirCafe.Helper.Laporan;
 using KasirCafe.Helper.Model;
 using CymeNo.Settings;
-using DezLib;
 using DezLib.Controls;
 using KasirCafe.Laporan;
 

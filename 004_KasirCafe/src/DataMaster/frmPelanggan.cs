@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using MobileService.Model.Entity;
 
 namespace KasirCafe.DataMaster
 {

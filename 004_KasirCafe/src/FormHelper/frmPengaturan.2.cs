@@ -9,10 +9,12 @@ using CymeNo.Settings;
 using System.Transactions;
 using System.IO;
 using System.Security.Cryptography;
-using KasirCafe.PrintDirect;
+using KasirCafe.Laporan.PrintDirect;
 using KasirCafe.Properties;
 using System.Data.Common;
 using KasirCafe.ucMenu;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace KasirCafe.FormHelper
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DezLib.Controls;
 using KasirCafe.Properties;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace KasirCafe.FormHelper
 {
@@ -1186,7 +1187,7 @@ namespace KasirCafe.FormHelper
 			((ButtonBase)btnTambah).TextImageRelation = TextImageRelation.ImageBeforeText;
 			((ButtonBase)btnTambah).UseVisualStyleBackColor = false;
 			((Control)btnTambah).Click += btnTambah_Click;
-			((Control)flowLayoutPanel1).AutoScroll = true;
+			((ScrollableControl)flowLayoutPanel1).AutoScroll = true;
 			((Control)flowLayoutPanel1).Dock = DockStyle.Top;
 			((Control)flowLayoutPanel1).Location = new Point(5, 5);
 			((Control)flowLayoutPanel1).Name = "flowLayoutPanel1";

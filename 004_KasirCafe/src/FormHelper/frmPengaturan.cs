@@ -7,11 +7,9 @@ using KasirCafe.Helper;
 using KasirCafe.ucMenu;
 using KasirCafe.Laporan.PrintDirect;
 using System.IO.Ports;
-using CymeNo;
-using DezLib.EDatabaseHelper;
 using CymeNo.Settings;
 using PengaturanUmumHelper = KasirCafe.Helper.PengaturanHelper.PengaturanUmumHelper;
-using NotaHelper = KasirCafe.PrintDirect.NotaHelper;
+using NotaHelper = KasirCafe.Laporan.PrintDirect.NotaHelper;
 using BarangDao = KasirCafe.Helper.Dao.BarangDao;
 
 namespace KasirCafe.FormHelper

@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using EncryptorHelper = CymeNo.Helper.EncryptorHelper;
 
 namespace KasirCafe.Helper
 {

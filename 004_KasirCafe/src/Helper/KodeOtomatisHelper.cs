@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
-using KasirCafe.Common;
 
 namespace KasirCafe.Helper
 {

@@ -1,6 +1,5 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
-using KasirCafe.Common;
 
 namespace KasirCafe.Helper
 {

@@ -4,8 +4,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.Laporan.PrintDirect;
+using PrintDirectEnums = KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using System.Windows.Forms;
 using CymeNo.Settings;
+using EncryptorHelper = CymeNo.Helper.EncryptorHelper;
 
 
 namespace KasirCafe.Helper

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DezLib;
 using DezLib.Controls;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Model;
+using MobileService.Model.Entity;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 
 
 namespace KasirCafe.Transaksi

@@ -1,9 +1,10 @@
 using System;
 using System.Windows.Forms;
-using KasirCafe.Helper.StatusHelper;
+using static KasirCafe.Helper.StatusHelper;
 using DezLib.Controls;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 
 namespace KasirCafe.Transaksi
 {

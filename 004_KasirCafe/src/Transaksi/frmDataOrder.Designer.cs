@@ -301,8 +301,8 @@ public partial class frmDataOrder : Form
             }
             else if (cboPeriodePenjualan.Text.Equals("Bulanan", StringComparison.OrdinalIgnoreCase))
             {
-                dtpTgl1 = Helper.DateTimeHelper.GetFirstDayOfMonth(dtpTanggalPenjualan.Value);
-                dtpTgl2 = Helper.DateTimeHelper.GetLastDayOfMonth(dtpTanggalPenjualan.Value);
+                dtpTgl1 = CymeNo.Helper.DateTimeHelper.GetFirstDayOfMonth(dtpTanggalPenjualan.Value);
+                dtpTgl2 = CymeNo.Helper.DateTimeHelper.GetLastDayOfMonth(dtpTanggalPenjualan.Value);
             }
             else if (cboPeriodePenjualan.Text.Equals("Tahunan", StringComparison.OrdinalIgnoreCase))
             {

@@ -1,4 +1,5 @@
 using DezLib.Controls;
+using TabPage = System.Windows.Forms.TabPage;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Extensions;

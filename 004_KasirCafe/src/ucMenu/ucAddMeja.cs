@@ -11,6 +11,7 @@ using KasirCafe.Helper.Dao;
 using KasirCafe.Properties;
 using Panel = DezLib.Controls.Panel;
 using CheckBox = DezLib.Controls.CheckBox;
+using DateTimeHelper = CymeNo.Helper.DateTimeHelper;
 
 namespace KasirCafe.ucMenu
 {
@@ -87,7 +88,7 @@ namespace KasirCafe.ucMenu
             {
                 txtNamaMeja.Text = NamaMeja;
                 lblAtasNama.Text = AtasNama;
-                lblTanggal.Text = string.Format("{0}, {1}", DateTimeHelper.GetHariIndonesia(Tanggal), Tanggal.ToString("dd/MM/yyyy | HH:mm"));
+                lblTanggal.Text = string.Format("{0}, {1}", DateTimeHelper.GetDayInIndonesia(Tanggal), Tanggal.ToString("dd/MM/yyyy | HH:mm"));
                 lblOrang.Text = string.Format("{0} Orang", KetOrang);
                 lblUangMuka.Text = "Rp " + NumberHelper.Separator(UangMuka);
                 lblKeterangan.Text = "Sudah Di Pesan";

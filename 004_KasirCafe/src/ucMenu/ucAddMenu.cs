@@ -1,8 +1,7 @@
-using DezLib;
 using DezLib.Controls;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Model;
-using KasirCafe.Models;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using CymeNo.Dao;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace KasirCafe.Helper.Dao{

@@ -1,4 +1,3 @@
-using CymeNo.Dao;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using KasirCafe.Helper.Model;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.Common;
-using CymeNo.Dao;
 
 namespace KasirCafe.Helper.Dao
 {

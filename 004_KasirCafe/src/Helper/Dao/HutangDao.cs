@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using KasirCafe.Helper.Model;
 using System.Data;
 using KasirCafe.Helper;
-using DezLib;
 
 namespace KasirCafe.Helper.Dao
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using KasirCafe.Helper.Model;
 
 namespace KasirCafe.Helper.Dao

@@ -6,7 +6,7 @@ namespace KasirCafe.Helper.Dao
 {
     /// <summary>
     /// Static data access for the MEJA and ORDERMEJA tables, all through the shared connection in
-    /// Helper.MainProgram.Conn, which must already be open for the command methods.
+    /// MainProgram.Conn, which must already be open for the command methods.
     /// </summary>
     public class MejaDao
     {
@@ -23,7 +23,7 @@ namespace KasirCafe.Helper.Dao
                 AND UPPER(MEJA.NAMA) LIKE @NAMA 
                 ORDER BY NAMA ";
 
-                using (var MyAdapter = new FbDataAdapter(sql, Helper.MainProgram.Conn))
+                using (var MyAdapter = new FbDataAdapter(sql, MainProgram.Conn))
                 {
                     MyAdapter.SelectCommand.CommandType = CommandType.Text;
                     MyAdapter.SelectCommand.Parameters.AddWithValue("@STATUS", stmeja);
@@ -54,7 +54,7 @@ namespace KasirCafe.Helper.Dao
                 inner join orderpenjualan op on (op.nomor=om.nomororder)
                 where op.tanggal between @AWAL and @AKHIR and op.statusorder=1 and om.idmeja=@IDMEJA ";
 
-                using (var MyAdapter = new FbDataAdapter(sql, Helper.MainProgram.Conn))
+                using (var MyAdapter = new FbDataAdapter(sql, MainProgram.Conn))
                 {
                     MyAdapter.SelectCommand.CommandType = CommandType.Text;
                     MyAdapter.SelectCommand.Parameters.AddWithValue("@AWAL", date.Date);
@@ -79,7 +79,7 @@ namespace KasirCafe.Helper.Dao
         {
             if (perintah == BaseTUHL.Tambah)
             {
-                using (FbCommand myCommand = Helper.MainProgram.Conn.CreateCommand())
+                using (FbCommand myCommand = MainProgram.Conn.CreateCommand())
                 {
                     myCommand.CommandText = @"INSERT INTO MEJA (NAMA, STATUS) VALUES (@NAMA, @STATUS); ";
                     myCommand.CommandType = CommandType.Text;
@@ -91,7 +91,7 @@ namespace KasirCafe.Helper.Dao
             }
             else if (perintah == BaseTUHL.Ubah)
             {
-                using (FbCommand MyCommand = Helper.MainProgram.Conn.CreateCommand())
+                using (FbCommand MyCommand = MainProgram.Conn.CreateCommand())
                 {
                     MyCommand.CommandText = @"UPDATE MEJA
                                         SET NAMA = @NAMA,
@@ -107,7 +107,7 @@ namespace KasirCafe.Helper.Dao
             }
             else if (perintah == BaseTUHL.Hapus)
             {
-                using (FbCommand MyCommand = Helper.MainProgram.Conn.CreateCommand())
+                using (FbCommand MyCommand = MainProgram.Conn.CreateCommand())
                 {
                     MyCommand.CommandText = @" DELETE FROM MEJA WHERE (ID = @ID);";
                     MyCommand.CommandType = CommandType.Text;
@@ -123,7 +123,7 @@ namespace KasirCafe.Helper.Dao
         /// </summary>
         public static void SimpanGantiMeja(string ID, string Nomor, int IDGanti)
         {
-            using (FbCommand MyCommand = Helper.MainProgram.Conn.CreateCommand())
+            using (FbCommand MyCommand = MainProgram.Conn.CreateCommand())
             {
                 MyCommand.CommandText = @"
                 UPDATE ORDERMEJA
@@ -142,7 +142,7 @@ namespace KasirCafe.Helper.Dao
         {
             int result = 0;
             string sql = "select STATUS from meja where upper(ID)=@ID ";
-            using (FbCommand MyCommand = new FbCommand(sql, Helper.MainProgram.Conn))
+            using (FbCommand MyCommand = new FbCommand(sql, MainProgram.Conn))
             {
                 MyCommand.Parameters.AddWithValue("@ID", ID.ToUpper());
                 using (FbDataReader dr = MyCommand.ExecuteReader())
@@ -162,7 +162,7 @@ namespace KasirCafe.Helper.Dao
         {
             bool result = false;
             string sql = "select NOMORORDER from ORDERMEJA where upper(IDMEJA)=@IDMEJA ";
-            using (FbCommand MyCommand = new FbCommand(sql, Helper.MainProgram.Conn))
+            using (FbCommand MyCommand = new FbCommand(sql, MainProgram.Conn))
             {
                 MyCommand.Parameters.AddWithValue("@IDMEJA", ID.ToUpper());
                 using (FbDataReader dr = MyCommand.ExecuteReader())
@@ -184,7 +184,7 @@ namespace KasirCafe.Helper.Dao
         {
             int result = 0;
             string sql = "select ID from meja where upper(NAMA)=@NAMA ";
-            using (FbCommand MyCommand = new FbCommand(sql, Helper.MainProgram.Conn))
+            using (FbCommand MyCommand = new FbCommand(sql, MainProgram.Conn))
             {
                 MyCommand.Parameters.AddWithValue("@NAMA", NAMA.ToUpper());
                 using (FbDataReader dr = MyCommand.ExecuteReader())

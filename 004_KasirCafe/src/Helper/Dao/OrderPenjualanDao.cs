@@ -1,10 +1,14 @@
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using KasirCafe.Helper.Extensions;
 using KasirCafe.Helper.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
+using OPenjualanDT = MobileService.Model.Entity.OPenjualanDTCafe;
+using DateTimeHelper = CymeNo.Helper.DateTimeHelper;
 
 namespace KasirCafe.Helper.Dao
 {

@@ -1,4 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using KasirCafe.Helper.Model;
 using System;
 using System.Collections.Generic;

@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using FirebirdSql.Data.Isql;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using KasirCafe.Helper.Model;
 using KasirCafe.Laporan.PrintDirect;
-using CymeNo.Settings.Models;
+using PrintDirectEnums = KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
+using PenjualanDT = MobileService.Model.Entity.PenjualanDTCafe;
 
 namespace KasirCafe.Helper.Dao {
     public class PenjualanDao {

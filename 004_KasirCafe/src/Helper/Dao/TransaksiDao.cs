@@ -1,8 +1,7 @@
 using CymeNo.Settings;
 using FirebirdSql.Data.FirebirdClient;
+using MobileService.Model.Entity;
 using KasirCafe.Helper.Model;
-using KasirCafe.Helper.Util;
-using KasirCafe.Helper.View;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DezLib;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -3,7 +3,6 @@ using KasirCafe.Laporan.PrintDirect.InterfaceNota;
 using KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using KasirCafe.Laporan.PrintDirect.PrintDirectPreview;
 using System;
-using CymeNo;
 using CymeNo.Settings;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Laporan.PrintDirect.PrintDirectPrint;

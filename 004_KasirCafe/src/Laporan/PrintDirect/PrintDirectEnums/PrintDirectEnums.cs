@@ -12,7 +12,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectEnums
 
 
     /// <summary>
-    /// None is last, at 21; a zero value means a sales receipt.
+    /// None is 21; a zero value means a sales receipt.
     /// </summary>
     public enum EnumPrintNota
     {
@@ -38,6 +38,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectEnums
         NotaDepositPelangganTarik = 19,
         NotaDepositPelangganSetor = 20,
         None = 21,
+        PrintNota = 22,
+        NotaAwal = 23,
+        DaftarPenjualan = 24,
     }
 
     /// <summary>
@@ -62,5 +65,6 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectEnums
         BayarHutang = 14,
         BayarPiutang = 15,
         None = 16,
+        Nota6cmOrderDapur = 17,
     }
 }

@@ -8,6 +8,7 @@ using System.Data;
 using KasirCafe.Laporan.PrintDirect;
 using KasirCafe.Helper.Dao;
 using CymeNo.Settings;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 
 namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
 {

@@ -8,7 +8,6 @@ using KasirCafe.Laporan.PrintDirect.PrintDirectHelper;
 using KasirCafe.Helper;
 using CymeNo.Settings;
 using KasirCafe.Helper.Dao;
-using DezLib.SqlDataReader.ConvertToListHelper;
 using KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using FirebirdSql.Data.FirebirdClient;
-using KasirCafe.Model;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 

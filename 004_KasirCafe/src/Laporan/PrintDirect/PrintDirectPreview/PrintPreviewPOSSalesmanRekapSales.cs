@@ -10,7 +10,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
+using KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 
 namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 {

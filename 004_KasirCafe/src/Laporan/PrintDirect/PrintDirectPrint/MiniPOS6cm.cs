@@ -6,7 +6,7 @@ using KasirCafe.Helper.Dao;
 using KasirCafe.Laporan.PrintDirect.InterfaceNota;
 using KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using KasirCafe.Laporan.PrintDirect.PrintDirectHelper;
-using static KasirCafe.Helper.PengaturanHelper;
+using KasirCafe.Helper.PengaturanHelper;
 
 namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using CymeNo.Settings;
-using AltaLor;
 using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.Helper;
 using KasirCafe.Laporan.PrintDirect.InterfaceNota;

@@ -1,7 +1,4 @@
-using CymeNo;
 using CymeNo.Settings;
-using KasirCafe.DataSet;
-using KasirCafe.DataSetTableAdapters;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using KasirCafe.Laporan.PrintDirect.InterfaceNota;

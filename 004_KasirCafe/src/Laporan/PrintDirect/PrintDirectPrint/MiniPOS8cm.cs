@@ -6,6 +6,7 @@ using KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
 using FirebirdSql.Data.FirebirdClient;
+using PengaturanHelper = KasirCafe.Helper.PengaturanHelper;
 
 namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 {
