@@ -33,7 +33,8 @@ mkdir -p "$BIN"
 d="$BIN"; while [ "$d" != "/" ]; do chmod o+x "$d" 2>/dev/null || true; d="$(dirname "$d")"; done
 chgrp firebird "$BIN" 2>/dev/null && chmod g+rwxs "$BIN" || chmod o+rwx "$BIN"
 
-# 4. fresh database from db/*.sql
+# 4. fresh database from db/*.sql (a running program's attachments to the old one are closed first)
+[ -f "$DB" ] && gfix -user SYSDBA -password "$PW" -shut full -force 0 "localhost:$DB" 2>/dev/null || true
 rm -f "$DB"
 echo "CREATE DATABASE 'localhost:$DB' PAGE_SIZE 8192 DEFAULT CHARACTER SET UTF8;" \
   | isql-fb -q -user SYSDBA -password "$PW"

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.Helper.Model;
+using MobileService.Model.Entity;
 
 namespace KasirCafe.Helper.Dao
 {

@@ -99,20 +99,4 @@ namespace MobileService.Model.Entity
             set { b_JenisAkun = value; }
         }
     }
-
-    public class PropertiAkun
-    {
-        private string b_KodeAkunInduk;
-        private string b_AkunAwal;
-        private string b_AkunAkhir;
-        private string b_SaldoNormal;
-
-        public PropertiAkun()
-        { }
-
-        public string KodeAkunInduk { get { return b_KodeAkunInduk; } set { b_KodeAkunInduk = value; } }
-        public string AkunAwal { get { return b_AkunAwal; } set { b_AkunAwal = value; } }
-        public string AkunAkhir { get { return b_AkunAkhir; } set { b_AkunAkhir = value; } }
-        public string SaldoNormal { get { return b_SaldoNormal; } set { b_SaldoNormal = value; } }
-    }
 }
