@@ -3,7 +3,7 @@
 # from bin/ (the install folder) and prints the plain closing line "N passed, N failed".
 set -u
 cd "$(dirname "$0")/.."
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=en_US.UTF-8
 dotnet build Suite.slnx -nologo -v:q 2>&1 | grep -E "error|Build succeeded" | sort -u
 [ "${PIPESTATUS[0]}" -eq 0 ] || { echo "0 passed, 1 failed"; exit 1; }
 bash db/setup.sh && bash stubs/Printer/setup.sh || { echo "0 passed, 1 failed"; exit 1; }
