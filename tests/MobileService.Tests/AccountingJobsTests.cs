@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace MobileService.Tests
+{
+    // Issue 11's request groups, typed at the gateway stand-in as the mobile app sends them, on data made here
+    // (employees and items straight into the database, the rest through the requests).
+    [Collection("MobileService")]
+    public class AccountingJobsTests
+    {
+        private readonly GatewayFixture gateway;
+        private static readonly string Today = DateTime.Today.ToString("yyyy-MM-dd");
+
+        public AccountingJobsTests(GatewayFixture gateway)
+        {
+            this.gateway = gateway;
+            Assert.NotNull(gateway.Registered);
+        }
+
+        // the reply to one request: its Data, parsed when it is JSON
+        private JToken Ask(string header, params string[] fields)
+        {
+            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
+            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
+            gateway.Send(req.ToString(Formatting.None));
+            JObject reply;
+            while ((reply = gateway.NextReply()) != null && (string)reply["HeaderX"] != header) { }
+            Assert.True(reply != null, header + ": no reply");
+            var data = (string)reply["Data"];
+            try { return JToken.Parse(data); } catch (JsonException) { return data; }
+        }
+
+        private static string Json(object o) => JsonConvert.SerializeObject(o);
+
+        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f, System.Globalization.CultureInfo.InvariantCulture).PadRight(50)));
+
+        private static object Sql(string sql, params object[] args)
+        {
+            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
+            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                con.Open();
+                foreach (var a in args) cmd.Parameters.Add(new FbParameter { Value = a });
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private static string Pegawai(string kode, string nama)
+        {
+            Sql("update or insert into jabatan (id, nama) values (9011, 'KASIR TES') matching (id)");
+            Sql("update or insert into pegawai (kode, nama, idjabatan, statusaktif) values (?, ?, 9011, 1) matching (kode)", kode, nama);
+            return kode;
+        }
+
+        private static string Ok(JToken reply) => (string)(reply["Status"] ?? reply["status"]);
+
+        [Fact]
+        public void Stock_opname_of_an_item_is_listed_with_its_difference()
+        {
+            Sql("update or insert into barang (kode, nama, idsatuan, hargabeli1, hargajual1) values ('B9900001', 'OPNAME TES', 1, 1000, 1500) matching (kode)");
+            var saved = Ask("save_stokopname_barang", "data", Json(new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeUser = "ADMIN", NoBukti = "SO-TES-1", Tanggal = DateTime.Now, Keterangan = "opname tes",
+                KodeBarang = "B9900001", IDSatuan = 0, JumlahTercatat = 0, JumlahFisik = 7, JumlahSelisih = 7, Catatan = "", AkunPenyesuaian = "510103",
+                ItemStok = "", StsPenyesuaian = 0, StsTransaksi = 0
+            }));
+            Assert.Equal("success", Ok(saved));
+
+            var list = Ask("get_all_stok_opname", "tglAwal", Today, "tglAkhir", Today);
+            Assert.Equal(7, (double)list.Single(o => (string)o["Nomor"] == "SO-TES-1")["Selisih"]);
+        }
+        [Fact]
+        public void Attendance_with_a_shift_is_listed()
+        {
+            var kode = Pegawai("PG9001", "ABSEN TES");
+            Assert.Equal("success", Ok(Ask("simpan_shift", "Nama", "PAGI TES", "data", Item(1, "08:00:00", "16:00:00", 1))));
+            var shift = Ask("get_all_shift", "status", "1", "Nama", "PAGI TES", "data", "Aktif").First();
+
+            Assert.Equal("success", Ok(Ask("simpan_absen", "data", Json(new
+            {
+                KodeCabang = "PST", KodePegawai = kode, Tarif_ = "50000", JamMasuk = DateTime.Today.AddHours(8), JamKeluar = DateTime.Today.AddHours(16),
+                JamKerja = "08:00", IDShift = (int)shift["Id"], Keterangan = "HADIR", Status = 1
+            }))));
+
+            var absen = Ask("get_absensi_all", "NamaPegawai", "ABSEN TES", "tglAwal", Today, "tglAkhir", Today, "NameSorting", "", "sort", "", "data", "desktop");
+            Assert.Equal("PAGI TES", (string)absen.Single()["NamaShift"]);
+        }
+
+        [Fact]
+        public void Salary_is_the_attendance_rates_and_its_days_are_then_paid()
+        {
+            var kode = Pegawai("PG9002", "GAJI TES");
+            foreach (var day in new[] { 1, 2, 3 })
+                Sql("insert into absensi (kodecabang, kodepegawai, tarif_, jammasuk, jamkeluar, status) values ('PST', ?, 40000, ?, ?, 1)",
+                    kode, DateTime.Today.AddDays(-day).AddHours(8), DateTime.Today.AddDays(-day).AddHours(17));
+            var days = Ask("get_jumlah_absen", "KodePegawai", kode, "tglAwal", Today);
+            var gaji = days.Sum(d => (double)d["Tarif"]);
+            Assert.Equal(120000, gaji);
+
+            var saved = Ask("simpan_gaji", "data", Json(new
+            {
+                KodeCabang = "PST", KodePegawai = kode, KodeUser = "ADMIN", NoBukti = "GJ-TES-1", BulanGaji = DateTime.Today, Tanggal = DateTime.Now,
+                GajiKotor = gaji, Penghasilan = 10000, Potongan = 5000, JumlahKasbon = 0, Keterangan = "", Status = 1, ItemGaji = ""
+            }), "paramStr1", "", "paramStr2", string.Join(",", days.Select(d => (string)d["IDAbensi"])), "paramStr3", "", "Posisi", "", "paramStr4", "", "paramStr5", "");
+            Assert.Equal("success", Ok(saved));
+
+            var list = Ask("get_gaji_all", "NamaPegawai", "GAJI TES", "tglAwal", Today, "tglAkhir", Today, "status", "SEMUA", "UrutBerdasarkan", "TANGGAL", "enumPencarian", "Ascending");
+            Assert.Equal(125000, (double)list.Single()["TotalGaji"]);
+            Assert.Empty(Ask("get_jumlah_absen", "KodePegawai", kode, "tglAwal", Today));
+        }
+
+        [Fact]
+        public void Salary_components_cash_advances_and_commissions_answer()
+        {
+            var kode = Pegawai("PG9003", "KASBON TES");
+            Assert.Equal("success", Ok(Ask("simpan_komponengaji", "perintah", "0", "data", Json(new { KomponenGaji = "TUNJANGAN TES", Jumlah = 25000, Posisi = "1", StatusKomponen = "0", StatusAktif = "1" }))));
+            Assert.Contains(Ask("get_komponengaji_all", "NamaKomponenGaji", "TUNJANGAN TES", "Posisi", "1", "KodePegawai", "", "status", "false"), k => (string)k["KomponenGaji"] == "TUNJANGAN TES");
+
+            Assert.Equal("success", Ok(Ask("simpan_kasbon", "data", Json(new { KodeCabang = "PST", KodeKas = "KS0001", KodePegawai = kode, KodeUser = "ADMIN", NoBukti = "KB-TES-1", Nomor = "", Posisi = 1, Tanggal = DateTime.Now, Jumlah = 30000, Keterangan = "kasbon tes" }))));
+            Assert.Equal(30000, double.Parse((string)Ask("get_kasbon_pegawai", "KodePegawai", kode)["Keterangan"]));
+
+            Assert.IsType<JArray>(Ask("get_all_komisi", "tglAwal", Today, "tglAkhir", Today));
+        }
+        private string Jurnal(string noBukti, DateTime tanggal, params object[] lines) => Json(new[] { new
+        {
+            KodeCabang = "PST", NoBukti = noBukti, KodeTransaksi = "JU0001", KodeUser = "ADMIN", Tanggal = tanggal, Keterangan = noBukti,
+            ItemJurnal = string.Concat(Enumerable.Range(0, lines.Length / 3).Select(i => Item(lines[3 * i], lines[3 * i + 1], lines[3 * i + 2], "")))
+        } });
+
+        [Fact]
+        public void General_journal_goes_to_the_ledger_and_an_unbalanced_one_is_refused()
+        {
+            var day = new DateTime(2025, 2, 10);
+            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("JU-TES-1", day, "610102", 15000, 0, "110101", 0, 15000))));
+            Assert.Equal("error", Ok(Ask("simpan_jurnal", "data", Jurnal("JU-TES-2", day, "610102", 15000, 0, "110101", 0, 1000))));
+
+            Assert.Contains(Ask("get_jurnal_umum", "tglAwal", "2025-02-01", "tglAkhir", "2025-02-28", "Nama", ""), j => j.ToString().Contains("JU-TES-1"));
+            var ledger = Ask("get_laporan_bukubesar", "tglAwal", "2025-02-01", "tglAkhir", "2025-02-28", "Nama", "BEBAN OPERASIONAL", "Kategori", "SEMUA");
+            Assert.Equal(15000, (double)ledger.Single(r => (string)r["Kode"] == "610102")["Debet"]);
+        }
+
+        [Fact]
+        public void Profit_and_loss_and_balance_sheet_of_a_sale_and_a_purchase()
+        {
+            var day = new DateTime(2025, 3, 15);
+            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("PB-TES-1", day, "130101", 80000, 0, "110101", 0, 80000))));
+            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("PJ-TES-1", day, "110101", 100000, 0, "410101", 0, 100000, "510101", 60000, 0, "130101", 0, 60000))));
+
+            var lr = Ask("get_laporan_labarugi", "tglAwal", "2025-03-01", "tglAkhir", "2025-03-31", "jenis", "bertingkat");
+            Assert.Equal(100000, lr.Where(r => (string)r["kodeakun"] == "410101").Sum(r => (double)r["jumlah"]));
+            Assert.Equal(40000, lr.Sum(r => -(double)r["jumlah"] * (int)r["posisi"]));
+
+            var neraca = Ask("get_laporan_neraca", "tglAwal", "2025-01-01", "tglAkhir", "2025-03-31");
+            Func<string, double> total = k => neraca.Where(r => ((string)r["kodeakun"]).StartsWith(k)).Sum(r => (double)r["jumlah"]);
+            Assert.Equal(40000, total("1"));
+            Assert.Equal(total("1"), total("2") + total("3"));
+        }
+
+        [Fact]
+        public void Fixed_asset_is_saved_and_book_periods_answer()
+        {
+            var saved = Ask("simpan_aset", "perintah", "Tambah", "data", Json(new[] { new
+            {
+                IdKelompok = 1, AkunAset = "150101", AkunPenyusutan = "610103", AkunAkumulasi = "150102", noaset = "AT-TES-1", Nama = "KOMPUTER TES",
+                TanggalBeli = DateTime.Today, TanggalHitung = DateTime.Today, HargaPerolehan = 1200000, NilaiResidu = 0, UmurEkonomis = 12, Metode = 0,
+                PenyusutanPerBulan = 100000, AkumPenyusutan = 0, NilaiBuku = 1200000
+            } }));
+            Assert.Equal("success", Ok(saved));
+            Assert.Contains(Ask("get_all_aset", "Kelompok", "Semua", "Cari", "KOMPUTER TES", "tglAwal", Today, "status", "false", "NameSorting", "NAMA", "sort", "Ascending"), a => a.ToString().Contains("AT-TES-1"));
+            Assert.Equal("success", Ok(Ask("get_periodeawal")));
+            Assert.Equal("success", Ok(Ask("cek_tutupbulan", "tglAwal", Today)));
+        }
+
+        [Fact]
+        public void Reports_charts_and_export_answer_from_the_data()
+        {
+            Assert.IsType<JArray>(Ask("get_laporan_penjualanharian", "jenis", "", "Operator", "", "Pelanggan", "", "tglAwal", Today, "tglAkhir", Today));
+            Assert.IsType<JArray>(Ask("get_grafik_penjualan_harian", "tglAwal", Today, "tglAkhir", Today));
+            Assert.Contains(Ask("get_barang_export"), b => (string)b["Kode"] == "ATRIBUTBARANG" && (string)b["xNamaSatuan"] == "PCS");
+        }
+
+        [Fact]
+        public void Login_menus_and_dashboard_of_the_administrator()
+        {
+            Assert.Equal("BENAR", (string)Ask("loginMK2", "username", "ADMIN", "password", "admin").Single()["Hasil"]);
+            Assert.Empty(Ask("loginMK2", "username", "ADMIN", "password", "salah"));
+            Assert.NotEmpty(Ask("get_menuanak", "username", "ADMIN"));
+            Assert.NotNull(Ask("get_data_dashboard", "tglAwal", Today, "tglAkhir", Today, "data", "", "namakas", "SEMUA"));
+        }
+
+        [Fact]
+        public void System_names_answer_as_the_data_is_written()
+        {
+            Assert.Equal("true", (string)Ask("get_trialversi_app")["Keterangan"]);
+            Assert.Equal("01", (string)Ask("get_str_setting", "kode", "T02")["Keterangan"]);
+            Assert.Equal("success", Ok(Ask("get_kodeotomatis", "data", "PEGAWAI")));
+
+            // the script's text (FbScript parses what it is given)
+            Assert.Equal("success", Ok(Ask("execute_script", "data", "CREATE TABLE TES_SKRIP (ID INTEGER);\nINSERT INTO TES_SKRIP VALUES (42);\n")));
+            Assert.Equal(42, (int)Ask("print_all", "data", "select id from tes_skrip").Single()["ID"]);
+        }
+        [Fact]
+        public void Cash_book_lists_cash_lines_and_the_daily_journal_is_rebuilt_from_the_journal()
+        {
+            var day = new DateTime(2025, 4, 5);
+            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("CB-TES-1", day, "610102", 20000, 0, "110101", 0, 20000))));
+            var kas = Ask("get_all_buku_kas", "tglAwal", "2025/04/01", "tglAkhir", "2025/04/30");
+            Assert.Equal(20000, (double)kas.Single(k => (string)k["Nobukti"] == "CB-TES-1")["Keluar"]);
+
+            Func<object> harian = () => Sql("select sum(jumlah) from detailjurnalharian where tanggal = ? and kodeakun = '110101'", day);
+            Sql("delete from detailjurnalharian where tanggal = ?", day);
+            Assert.Equal("success", Ok(Ask("get_tsaldoawal_kas", "kode", "KS0001", "tglAwal", "2025-04-05")));
+            for (int i = 0; i < 50 && harian() is DBNull; i++) System.Threading.Thread.Sleep(200);
+            Assert.Equal(20000m, harian());
+        }
+        [Fact]
+        public void Access_rights_saved_for_a_user_type_are_read_back_and_users_sync()
+        {
+            Assert.Equal("success", Ok(Ask("simpan_jenisuser_hakakses", "Nama", "KASIR TES")));
+            var id = (string)Ask("get_jenisuser_hakakses").Last(j => (string)j["Nama"] == "KASIR TES")["ID"];
+            Assert.Equal("success", Ok(Ask("simpan_hakakses", "data", Json(new[] { new { idjenisuser = id, itemhakakses = Item(3, 1, 0, 0, 0) } }))));
+
+            var hak = Ask("get_hakakses", "data", "MenuKasMasuk", "jenis", id).Single();
+            Assert.Equal(new[] { "1", "0" }, new[] { (string)hak["statuslihat"], (string)hak["statustambah"] });
+            var idCloud = gateway.Registered.Split(' ')[3];
+            Assert.Equal("success", Ok(Ask("sync_datauser", "data", idCloud)));
+        }
+    }
+}
