@@ -163,7 +163,7 @@ namespace MobileService.Tests
         }
 
         [Fact]
-        public void Fixed_asset_is_saved_and_book_periods_answer()
+        public void Fixed_asset_is_saved_and_a_closed_month_is_locked()
         {
             var saved = Ask("simpan_aset", "perintah", "Tambah", "data", Json(new[] { new
             {
@@ -174,7 +174,17 @@ namespace MobileService.Tests
             Assert.Equal("success", Ok(saved));
             Assert.Contains(Ask("get_all_aset", "Kelompok", "Semua", "Cari", "KOMPUTER TES", "tglAwal", Today, "status", "false", "NameSorting", "NAMA", "sort", "Ascending"), a => a.ToString().Contains("AT-TES-1"));
             Assert.Equal("success", Ok(Ask("get_periodeawal")));
-            Assert.Equal("success", Ok(Ask("cek_tutupbulan", "tglAwal", Today)));
+
+            // closing May 2025 with a month's depreciation locks the month; a second closing of it is refused
+            var tutup = Json(new[] { new
+            {
+                KodeCabang = "PST", KodeTransaksi = "TB0001", KodeUser = "ADMIN", Otorisasi = "ADMIN", Periode = new DateTime(2025, 5, 1), TotalTutupBuku = 100000,
+                Keterangan = "tutup buku tes", ItemPenyusutan = Item("610103", "150102", 100000), StatusPenyusutan = 1, StatusKunciTransaksi = 1
+            } });
+            Assert.Equal("False", (string)Ask("cek_tutupbulan", "tglAwal", "2025-05-10")["Keterangan"]);
+            Assert.Equal("success", Ok(Ask("simpan_tutupbuku", "data", tutup)));
+            Assert.Equal("True", (string)Ask("cek_tutupbulan", "tglAwal", "2025-05-10")["Keterangan"]);
+            Assert.Equal("error", Ok(Ask("simpan_tutupbuku", "data", tutup)));
         }
 
         [Fact]
