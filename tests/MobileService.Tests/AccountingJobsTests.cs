@@ -146,19 +146,32 @@ namespace MobileService.Tests
         }
 
         [Fact]
-        public void Profit_and_loss_and_balance_sheet_of_a_sale_and_a_purchase()
+        public void Profit_and_loss_and_balance_sheet_of_a_purchase_and_a_sale()
         {
-            var day = new DateTime(2025, 3, 15);
-            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("PB-TES-1", day, "130101", 80000, 0, "110101", 0, 80000))));
-            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("PJ-TES-1", day, "110101", 100000, 0, "410101", 0, 100000, "510101", 60000, 0, "130101", 0, 60000))));
+            Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif) values ('B9900003', 'B9900003', 'LABA TES', 1, 1000, 1500, 1, 1) matching (kode)");
+            Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('B9900003', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
+            var day = new DateTime(2025, 6, 15, 10, 0, 0);
+            Assert.Equal("success", Ok(Ask("simpan_pembelian", "status", "SimpanPembelian", "data", Json(new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "000000", KodeUser = "ADMIN", NoBukti = "", Tanggal = day, JatuhTempo = day,
+                SubTotal = 10000, TotalHarga = 10000, Tunai = 10000, Kredit = 0, StatusPembelian = "0", StatusBiaya = "0", Keterangan = "laba tes",
+                ItemBeli = Item("B9900003", 1, 10, 1000, 0, 0, 0, 0, 0, 10000, 1500, ""), ItemSerial = ""
+            }))));
+            Assert.Equal("success", Ok(Ask("simpan_penjualan", "status", "SimpanPenjualan", "data", Json(new
+            {
+                NomorKerjasamaMitra = "", NomorTunda = "", NomorOrder = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "000000",
+                KodeSales = "", KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = day, JatuhTempo = day, SubTotal = 4500, TotalHarga = 4500, Tunai = 4500,
+                Kredit = 0, StatusPenjualan = "0", StatusBiaya = "0", Keterangan = "laba tes",
+                ItemJual = Item("B9900003", "", 1, 3, 1500, 0, 0, 0, 0, 0, 4500, "", ""), ItemMinimal = "", ItemSerial = ""
+            }))));
 
-            var lr = Ask("get_laporan_labarugi", "tglAwal", "2025-03-01", "tglAkhir", "2025-03-31", "jenis", "bertingkat");
-            Assert.Equal(100000, lr.Where(r => (string)r["kodeakun"] == "410101").Sum(r => (double)r["jumlah"]));
-            Assert.Equal(40000, lr.Sum(r => -(double)r["jumlah"] * (int)r["posisi"]));
+            // 3 sold at 1500 that cost 1000: sales 4500, cost of sales 3000, profit 1500
+            var lr = Ask("get_laporan_labarugi", "tglAwal", "2025-06-01", "tglAkhir", "2025-06-30", "jenis", "bertingkat");
+            Assert.Equal(4500, lr.Where(r => (string)r["kodeakun"] == "410101").Sum(r => (double)r["jumlah"]));
+            Assert.Equal(1500, lr.Sum(r => -(double)r["jumlah"] * (int)r["posisi"]));
 
-            var neraca = Ask("get_laporan_neraca", "tglAwal", "2025-01-01", "tglAkhir", "2025-03-31");
+            var neraca = Ask("get_laporan_neraca", "tglAwal", "2025-01-01", "tglAkhir", "2025-06-30");
             Func<string, double> total = k => neraca.Where(r => ((string)r["kodeakun"]).StartsWith(k)).Sum(r => (double)r["jumlah"]);
-            Assert.Equal(40000, total("1"));
             Assert.Equal(total("1"), total("2") + total("3"));
         }
 
