@@ -40,7 +40,7 @@ namespace MobileService.Model.Entity
         public string Satuan { get; set; }
     }
 
-    public class HargaBarangPenjualan
+    public struct HargaBarangPenjualan
     {
         public double HargaRataRata { get; set; }
         public double HargaTerakhir { get; set; }

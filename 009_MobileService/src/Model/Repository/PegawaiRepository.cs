@@ -542,10 +542,10 @@ namespace MobileService.Model.Repository
                     command.Parameters.AddWithValue("Status", FbDbType.SmallInt).Value = Obj.Status;
                     command.Parameters.AddWithValue("Statusgantitanggal", FbDbType.SmallInt).Value = Obj.StatusGantiTanggal;
                     command.Parameters.AddWithValue("StatusIzinkanHapusItem", FbDbType.SmallInt).Value = Obj.StatusIzinkanHapusItem;
-                    command.Parameters.AddWithValue("AksesDashBoard", FbDbType.SmallInt).Value = Obj.AksesDashBoard;
                     command.Parameters.AddWithValue("Perintah", FbDbType.SmallInt).Value = StatusHelper.statusCommand(perintah);
                     command.Parameters.AddWithValue("StatusAturStok", FbDbType.SmallInt).Value = Obj.StatusAturStok;
                     command.Parameters.AddWithValue("StatusPerbaikanBarang", FbDbType.SmallInt).Value = Obj.StatusPerbaikanBarang;
+                    command.Parameters.AddWithValue("AksesDashBoard", FbDbType.SmallInt).Value = Obj.AksesDashBoard;
                     command.ExecuteNonQuery();
                 }
 

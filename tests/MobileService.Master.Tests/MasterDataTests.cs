@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WebSocketSharp;
+using WebSocketSharp.Server;
+using Xunit;
+
+namespace MobileService.Master.Tests
+{
+    // The program's main window FrmMain, made and run on its own UI thread as Program does, gets each request as the
+    // gateway sends it through its handler _ws_OnMessage (called, as by the socket, from another thread) with a live
+    // WebSocket connection; the reply it sends is read at the other end. The database is bin/Ellevel.axt
+    // (db/setup.sh), opened by the program's own DBConnection from the install folder bin/.
+    public class Gateway : IDisposable
+    {
+        private readonly WebSocketServer server;
+        private readonly WebSocket socket;
+        private FrmMain form;
+        private static readonly BlockingCollection<string> replies = new BlockingCollection<string>();
+
+        private class Device : WebSocketBehavior
+        {
+            protected override void OnMessage(MessageEventArgs e) => replies.Add(e.Data);
+        }
+
+        public Gateway()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            server = new WebSocketServer(port);
+            server.AddWebSocketService<Device>("/productService");
+            server.Start();
+            socket = new WebSocket($"ws://127.0.0.1:{port}/productService");
+            socket.Connect();
+            var ready = new ManualResetEventSlim();
+            var ui = new Thread(() => { form = new FrmMain(); var handle = form.Handle; ready.Set(); Application.Run(); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.Wait();
+        }
+
+        // fields: name, value, name, value …; an object value is sent as its JSON text (as the app sends "data")
+        public JToken Ask(string header, params object[] fields)
+        {
+            var request = new JObject { ["headerX"] = new JObject { ["value"] = header } };
+            for (int i = 0; i < fields.Length; i += 2)
+                request[(string)fields[i]] = new JObject
+                {
+                    ["value"] = fields[i + 1] is string s ? s : JsonConvert.SerializeObject(fields[i + 1])
+                };
+            var text = Enum.ToObject(typeof(WebSocket).Assembly.GetType("WebSocketSharp.Opcode"), 1);
+            var message = Activator.CreateInstance(typeof(MessageEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new[] { text, Encoding.UTF8.GetBytes(request.ToString(Formatting.None)) }, null);
+            typeof(FrmMain).GetMethod("_ws_OnMessage", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new[] { socket, message, socket });
+            Assert.True(replies.TryTake(out var line, TimeSpan.FromSeconds(30)), "no reply to " + header);
+            var reply = JObject.Parse(line);
+            Assert.Equal(header, (string)reply["HeaderX"]);
+            return JToken.Parse((string)reply["Data"]);
+        }
+
+        public void Dispose()
+        {
+            form.Invoke(new Action(Application.ExitThread));
+            socket.Close();
+            server.Stop();
+        }
+    }
+
+    public class MasterDataTests : IClassFixture<Gateway>
+    {
+        // item strings: fields of 50 characters, row after row (db/460_master_procedures.sql)
+        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
+
+        private static readonly string Stamp = DateTime.Now.ToString("HHmmss");
+        private readonly Gateway gw;
+
+        public MasterDataTests(Gateway gw) { this.gw = gw; }
+
+        private void Ok(JToken pesan) => Assert.True((string)pesan["Status"] == "success", (string)pesan["Keterangan"]);
+
+        private string NextCode(string table)
+        {
+            var pesan = gw.Ask("get_kodeotomatis", "data", table);
+            Ok(pesan);
+            return (string)pesan["Keterangan"];
+        }
+
+        private static object Item(string kode, string nama, string barcode, double jumlahAwal, string itemSatuan = "") => new
+        {
+            KodeUser = "ADMIN", TglTransaksi = DateTime.Now, Kode = kode, KodeSupplier = "000000", IdJenis = 1, IdSatuan = 1,
+            Nama = nama, HargaBeli1 = 1000, HargaJual1 = 1500, Barcode = barcode, StatusBarang = 1, StatusJual = 1,
+            StatusAktif = 1, Expired = DateTime.Today.AddYears(1), JumlahAwal = jumlahAwal, ItemSatuan = itemSatuan,
+        };
+
+        [Fact]
+        public void Account_saved_is_found_in_the_account_search()
+        {
+            var akun = new { Kode = "11" + Stamp.Substring(2), Nama = "KAS UJI " + Stamp, LevelAkun = "3", KodeAkunInduk = "110000",
+                             SaldoNormal = "1", Klasifikasi = "1", SaldoAwal = 0 };
+            Ok(gw.Ask("simpan_akun", "data", akun, "perintah", "Tambah"));
+
+            var found = gw.Ask("get_cari_akun", "Nama", akun.Nama, "Kategori", "", "JenisKas", "true", "DebetOrKredit", "1", "TampilkanSemua", "false");
+            Assert.Equal(akun.Kode, (string)found.Single()["KodeAkun"]);
+        }
+
+        [Fact]
+        public void Warehouse_saved_is_listed_and_a_second_one_with_its_name_is_refused()
+        {
+            var gudang = new { Kode = "G" + Stamp.Substring(1), Nama = "GUDANG UJI " + Stamp, Alamat = "", Keterangan = "", StatusAktif = "1" };
+            Ok(gw.Ask("simpan_gudang", "data", gudang, "perintah", "Tambah"));
+            var list = gw.Ask("get_cari_gudang", "CariNamaOrKode", gudang.Nama, "StatusNonAktif", "false", "NameSorting", "Kode", "sort", "ASC");
+            Assert.Contains(list, g => (string)g["Kode"] == gudang.Kode);
+
+            var twin = gw.Ask("simpan_gudang", "data", new { Kode = "GX" + Stamp.Substring(2), gudang.Nama, Alamat = "", Keterangan = "", StatusAktif = "1" }, "perintah", "Tambah");
+            Assert.Equal("error", (string)twin["Status"]);
+            Assert.Contains("sudah terdaftar", (string)twin["Keterangan"]);
+        }
+
+        [Fact]
+        public void Supplier_takes_the_generated_code_with_its_opening_payable_and_the_generator_moves_on()
+        {
+            var kode = NextCode("SUPPLIER");
+            var row = new[] { new { kode, KodeCabang = "PST", KodeUser = "ADMIN", Kota = "BANDUNG", Nama = "SUPPLIER UJI " + Stamp,
+                Alamat = "JL UJI", KodePos = "", Telp = "", NoRek = "", Bank = "", NPWP = "", PKP = "", tglpkp = DateTime.Today,
+                SaldoHutang = 250000, LeadTime = 3, foto = "", Keterangan = "", Status = 1, StatusUbah = 0 } };
+            Ok(gw.Ask("simpan_supplier", "data", row, "perintah", "Tambah"));
+
+            Assert.Equal("250000", (string)gw.Ask("get_saldoawalhutang_supplier", "kode", kode)["Keterangan"]);
+            Assert.Equal("BANDUNG", (string)gw.Ask("get_loaddataubah_supplier", "data", kode).Single()["NAMAKOTA"]);
+            Assert.Equal(int.Parse(kode.Substring(2)) + 1, int.Parse(NextCode("SUPPLIER").Substring(2)));
+        }
+
+        [Fact]
+        public void Employee_and_user_saved_are_read_back_as_the_user_to_change()
+        {
+            var kode = "PGU" + Stamp;
+            Ok(gw.Ask("save_pegawai", "data", new { Kode = kode, Nama = "PEGAWAI UJI " + Stamp, TglLahir = DateTime.Today, Kota = "BOGOR",
+                TglMasuk = DateTime.Today, TglKeluar = DateTime.Today.AddYears(5), StatusAktif = "1", ItemGaji = "" }, "perintah", "Tambah"));
+            var user = "U" + Stamp;
+            Ok(gw.Ask("save_user", "data", new { Kode = kode, KodeUser = user, Pass = "x", KodeCabang = "PST", KodeGudang = "G00001",
+                KodeKas = "KS0001", IdJenisUser = "1", StatusGudang = "0", StatusKas = "0", Status = "1", StatusGantiTanggal = "0",
+                StatusIzinkanHapusItem = "0", AksesDashBoard = "1", StatusAturStok = "1", StatusPerbaikanBarang = "0" }, "perintah", "Tambah"));
+
+            Assert.NotEmpty(gw.Ask("get_loaddataubah_user", "username", user));
+        }
+
+        [Fact]
+        public void Item_with_a_second_unit_opens_as_saved_and_a_moved_item_cannot_be_deleted()
+        {
+            var kode = NextCode("BARANG");
+            Ok(gw.Ask("save_barangjasa", "data", Item(kode, "BARANG UJI " + Stamp, "U" + Stamp, 10, Item(2, 12, 10000, 15000, 0, 0))));
+
+            var card = gw.Ask("get_loaddataubah_barang", "kode", kode, "Harga", "0").Single();
+            Assert.Equal("PCS", (string)card["NamaSatuan"]);
+            Assert.Equal(10, (double)card["Jumlah"]);
+
+            var tujuan = "GM" + Stamp.Substring(2);
+            Ok(gw.Ask("simpan_gudang", "data", new { Kode = tujuan, Nama = "GUDANG TUJUAN " + Stamp, Alamat = "", Keterangan = "", StatusAktif = "1" }, "perintah", "Tambah"));
+            var mutasi = new[] { new { KodeCabang = "PST", KodeGudang1 = "G00001", KodeGudang2 = tujuan, KodeUser = "ADMIN",
+                NoBukti = "MG" + Stamp, Tanggal = DateTime.Now, Keterangan = "", ItemStok = Item(kode, 1, 4, "", ""), Itemminimal = "" } };
+            Ok(gw.Ask("simpan_mutasistok", "data", mutasi));
+
+            var hapus = gw.Ask("delete_barangjasa", "data", new { Kode = kode });
+            Assert.Equal("error", (string)hapus["Status"]);
+        }
+
+        [Fact]
+        public void Item_attribute_saved_is_listed_for_its_kind_of_item()
+        {
+            var nama = "DUS" + Stamp;
+            Ok(gw.Ask("save_atribut_barang", "data", new { Id = 0, Nama = nama, Status = "1" }, "NamaTabel", "SATUANBARANG", "perintah", "Tambah"));
+
+            var list = gw.Ask("get_atribut_barang", "NamaTabel", "SATUANBARANG", "Tipe", "", "baseStatusJBarang", "Barang", "Nama", nama, "defaultdisplay", "");
+            Assert.Contains(list, a => (string)a["Nama"] == nama);
+        }
+
+        [Fact]
+        public void Salesman_and_customer_saved_are_read_back()
+        {
+            var sales = NextCode("SALES");
+            Ok(gw.Ask("simpan_sales", "data", new { Kode = sales, Kota_ = "BOGOR", Nama = "SALES UJI " + Stamp, TglLahir = DateTime.Today,
+                JenisKelamin = "L", TglMasuk = DateTime.Today, TglKeluar = DateTime.Today.AddYears(1), StatusAktif = 1 }, "perintah", "Tambah"));
+            Assert.Equal("BOGOR", (string)gw.Ask("get_loaddataubah_sales", "data", sales).Single()["NamaKota"]);
+
+            var kode = NextCode("PELANGGAN");
+            Ok(gw.Ask("simpan_pelanggan", "data", new { Kode = kode, KodeCabang = "PST", KodeSales = sales, KodeUser = "ADMIN", Kota_ = "DEPOK",
+                IdJenisPelanggan = 11, Nama = "PELANGGAN UJI " + Stamp, Alamat = "JL UJI", TglPKP = DateTime.Today, SaldoPiutang = 50000,
+                TglTerbit = DateTime.Today, TglExpired = DateTime.Today.AddYears(1), StatusAktif = 1 }, "perintah", "Tambah"));
+            Assert.Contains(gw.Ask("get_cari_pelanggan", "Nama", "PELANGGAN UJI " + Stamp, "Alamat", ""), p => (string)p["Kode"] == kode);
+        }
+
+        [Fact]
+        public void Price_adjustment_sets_the_items_selling_price()
+        {
+            var kode = NextCode("BARANG");
+            Ok(gw.Ask("save_barangjasa", "data", Item(kode, "BARANG HARGA " + Stamp, "", 0)));
+            var harga = new[] { new { StsHarga = "1", NilaiAkhir = 2000, Kode = kode, IDSatuan = 1, IDHarga = "0" } };
+            Ok(gw.Ask("simpan_hargajual_penyesuaianharga", "data", harga, "IDJenisPelanggan", "11"));
+
+            Assert.Equal(2000, (double)gw.Ask("get_loaddataubah_barang", "kode", kode, "Harga", "0").Single()["HargaJual1"]);
+        }
+
+        [Fact]
+        public void Stock_conversion_saved_is_read_back_with_both_sides()
+        {
+            var a = NextCode("BARANG");
+            Ok(gw.Ask("save_barangjasa", "data", Item(a, "BAHAN UJI " + Stamp, "", 5)));
+            var b = NextCode("BARANG");
+            Ok(gw.Ask("save_barangjasa", "data", Item(b, "HASIL UJI " + Stamp, "", 0)));
+            var nobukti = "KV" + Stamp;
+            var konversi = new[] { new { KodeCabang = "PST", KodeGudang1 = "G00001", KodeGudang2 = "G00001", KodeUser = "ADMIN", NoBukti = nobukti,
+                Tanggal = DateTime.Now, Keterangan = "", ItemA = Item(a, 1, 2, 1000), ItemB = Item(b, 1, 1, 2000), ItemMinimal = "",
+                ItemMutasi = "", ItemMinimal2 = "" } };
+            Ok(gw.Ask("simpan_konversistok", "data", konversi));
+
+            var rows = gw.Ask("get_dt_konversistok", "data", nobukti);
+            Assert.Equal(new[] { "-1", "1" }, rows.Select(r => (string)r["Posisi"]).OrderBy(int.Parse));
+        }
+    }
+}
