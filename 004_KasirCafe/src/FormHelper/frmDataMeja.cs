@@ -19,6 +19,7 @@ namespace KasirCafe.FormHelper
         public string _Nama = string.Empty;
         public string _NomorOrder = string.Empty;
         public Button btnPilih;
+        public Button btnTambah;
         private readonly MainForm _MainForm;
         private readonly List<string> _Meja;
         private readonly FlowLayoutPanel flMeja;
@@ -28,7 +29,7 @@ namespace KasirCafe.FormHelper
             _MainForm = mainForm;
             _Meja = meja;
             _ID = string.Join(",", meja).Trim(',');
-            _Nama = string.Join(",", noMeja).Trim(',');
+            _Nama = string.Join(",", noMeja).Replace("Pilih Meja", string.Empty).Trim(',');
             Name = "frmDataMeja";
             Text = "DATA MEJA";
             StartPosition = FormStartPosition.CenterParent;
@@ -36,8 +37,11 @@ namespace KasirCafe.FormHelper
             flMeja = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
             btnPilih = new Button { Text = "PILIH", Dock = DockStyle.Bottom, Height = 36 };
             Controls.Add(flMeja);
+            btnTambah = new Button { Text = "TAMBAH MEJA", Dock = DockStyle.Bottom, Height = 36 };
             Controls.Add(btnPilih);
+            Controls.Add(btnTambah);
             btnPilih.Click += btnPilih_Click;
+            btnTambah.Click += (s, e) => new frmMeja("TAMBAH MEJA", string.Empty, string.Empty, "1", this, BaseTUHL.Tambah).ShowDialog();
             Load += (s, e) => LoadData();
         }
 

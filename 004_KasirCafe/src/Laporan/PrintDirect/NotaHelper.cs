@@ -46,26 +46,26 @@ namespace KasirCafe.Laporan.PrintDirect
 
         public static PrintDirectEnums.EnumPrintTipeNota GetDefaultTipeNota(string tipetNota)
         {
-            switch (tipetNota)
+            switch (tipetNota?.ToUpperInvariant())
             {
-                case "Nota A4":
+                case "NOTA A4":
                     return PrintDirectEnums.EnumPrintTipeNota.NotaA4;
-                case "Nota 21cm":
+                case "NOTA 21CM":
                     return PrintDirectEnums.EnumPrintTipeNota.Nota21cm;
-                case "Nota 9cm":
+                case "NOTA 9CM":
                     return PrintDirectEnums.EnumPrintTipeNota.Nota9cm;
-                case "Nota 8cm":
+                case "NOTA 8CM":
                     return PrintDirectEnums.EnumPrintTipeNota.Nota8cm;
-                case "Nota 6cm":
+                case "NOTA 6CM":
                     return PrintDirectEnums.EnumPrintTipeNota.Nota6cm;
-                case "Nota Besar":
+                case "NOTA BESAR":
                     return PrintDirectEnums.EnumPrintTipeNota.NotaBesar;
                 // Only an empty string throws; null matches no case and, like any unknown name,
                 // falls through to Nota6cm.
                 case "":
                     throw new Exception("Tipe Nota {Not found!}");
-                // Matching is exact and case-sensitive, so "nota 8cm" or a trailing space gets
-                // Nota6cm.
+                // Matching ignores case ("Nota 8cm" by default, "NOTA 8CM" as frmPengaturan saves
+                // it); a trailing space gets Nota6cm.
                 default:
                     return PrintDirectEnums.EnumPrintTipeNota.Nota6cm;
 
