@@ -50,9 +50,6 @@ namespace KasirCafe.Tests
         {
             string kopi = Ui.Item("KOPI UJI", 15000), roti = Ui.Item("ROTI UJI", 10000);
             string meja = "M" + DateTime.Now.Ticks % 100000;
-            // as frmPengaturan saves the receipt printer and type
-            CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.PrinterNameCetakNota, "POS58");
-            CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 8CM");
             long awal = new FileInfo(Struk).Length;
             using (var main = Ui.Start())
             using (var ui = new Ui())
@@ -89,6 +86,69 @@ namespace KasirCafe.Tests
                 Assert.Contains("KOPI UJI", struk);
                 Assert.Contains("ROTI UJI", struk);
                 Assert.Matches(@"Kembali\s*:\s*10,000", struk);
+            }
+        }
+    
+
+        /// <summary>
+        /// An order saved on a table (Tunda), added to later from the table's tile (Pesanan Baru), then paid from the
+        /// order list (frmDataOrder, dine-in tab, Bayar).
+        /// </summary>
+        [Fact]
+        public void Order_SavedOnTable_AddedToLater_PaidFromOrderList()
+        {
+            string teh = Ui.Item("TEH UJI", 8000), nasi = Ui.Item("NASI UJI", 20000);
+            string meja = "M" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f => PilihMejaBaru(f, meja);
+                Menu(main, teh);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", teh);
+                Assert.NotNull(nomor);
+                Assert.Equal(0, main.dgvData.Rows.Count);
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmDataMeja dm)
+                    {
+                        var tile = dm.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<ucAddMeja>()
+                            .First(x => Ui.Field<Control>(x, "txtNamaMeja").Text == meja);
+                        Ui.Call(tile, "lblTambahMenu_Click", tile, EventArgs.Empty);
+                        return true;
+                    }
+                    if (f is frmPesan p) { p.DialogResult = DialogResult.Yes; return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(1, main.dgvData.Rows.Count);
+                Menu(main, nasi);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                Assert.Equal("1 2", Ui.Scalar("SELECT LIST(STATUSTAMBAHMENU, ' ') FROM (SELECT STATUSTAMBAHMENU FROM DETAILORDERPENJUALAN WHERE NOMORORDERPENJUALAN = @p0 ORDER BY NOURUT)", nomor));
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                        d.dgvDataDiTempat.CurrentCell = row.Cells[1];
+                        Ui.Field<ToolStripMenuItem>(d, "MnBayarOrder").PerformClick();
+                        return true;
+                    }
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.Equal("28000.00 0 2", Ui.Scalar("SELECT P.TOTALHARGA || ' ' || O.STATUSORDER || ' ' || O.STATUSJENISBAYAR FROM PENJUALAN P JOIN ORDERPENJUALAN O ON O.NOMOR = P.NOMORORDER WHERE O.NOMOR = @p0", nomor));
+                Assert.Equal(0, main.dgvData.Rows.Count);
             }
         }
     }

@@ -84,6 +84,9 @@ namespace KasirCafe.Tests
         public static MainForm Start()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            // the receipt printer (the CUPS stand-in) and type, as frmPengaturan saves them
+            CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.PrinterNameCetakNota, "POS58");
+            CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 8CM");
             var main = new MainForm();
             var login = new frmLogin();
             login.Show();

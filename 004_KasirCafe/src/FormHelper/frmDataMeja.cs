@@ -75,12 +75,17 @@ namespace KasirCafe.FormHelper
         }
 
         /// <summary>
-        /// The choice of frmPesan on a booked table: Yes adds items to the order, OK opens it to
+        /// The choice of frmPesan on a booked table: Yes (Pesanan Baru) adds items to the order, OK opens it to
         /// change, Abort opens it to pay.
         /// </summary>
         public void TambahOrBayarOrder(string nomorOrder, DialogResult pilihan)
         {
-            if (pilihan == DialogResult.Yes) _MainForm.LoadDataTambahMenu(nomorOrder);
+            if (pilihan == DialogResult.Yes)
+            {
+                // a new batch of items for the order: Tunda adds them to it (SimpanOrder)
+                _MainForm.LoadDataTambahMenu(nomorOrder);
+                _MainForm.TambahPesananBaru = Helper.PengaturanHelper.EnumStatusYaTidak.Ya;
+            }
             else if (pilihan == DialogResult.OK) _MainForm.LoadDataOrder(nomorOrder, false);
             else if (pilihan == DialogResult.Abort) _MainForm.LoadDataOrder(nomorOrder, true);
             else return;

@@ -568,11 +568,11 @@ namespace KasirCafe.Transaksi
             this.panel6.Controls.Add(this.btnHapusPenjualan);
             this.mnStripDiTempat.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnUbahDiTempat, this.MnBayarOrder, this.MnGabungNotaOrder, this.mnOrderSelesaiDiTempat, this.toolStripSeparator2, this.mnHapusDiTempat, this.toolStripMenuItem1, this.nmPrintNotaDiTempat, this.nmPrintNotaOrderKitchenDiTempat, this.toolStripSeparator1, this.nmRefreshDiTempat });
             this.mnUbahDiTempat.Name = "mnUbahDiTempat";
-            this.mnUbahDiTempat.Text = "UbahDiTempat";
+            this.mnUbahDiTempat.Text = "Ubah / Tambah";
             this.MnBayarOrder.Name = "MnBayarOrder";
-            this.MnBayarOrder.Text = "BayarOrder";
+            this.MnBayarOrder.Text = "Bayar";
             this.MnGabungNotaOrder.Name = "MnGabungNotaOrder";
-            this.MnGabungNotaOrder.Text = "GabungNotaOrder";
+            this.MnGabungNotaOrder.Text = "Gabung Nota";
             this.mnOrderSelesaiDiTempat.Name = "mnOrderSelesaiDiTempat";
             this.mnOrderSelesaiDiTempat.Text = "OrderSelesaiDiTempat";
             this.toolStripSeparator2.Name = "toolStripSeparator2";
@@ -588,7 +588,7 @@ namespace KasirCafe.Transaksi
             this.nmRefreshDiTempat.Text = "RefreshDiTempat";
             this.mnStripReservasi.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnUbahReservasi, this.mnOrderSelesaiReservasi, this.toolStripSeparator3, this.mnHapusReservasi, this.toolStripSeparator4, this.nmPrintNotaReservasi, this.nmPrintNotaOrderKitchenReservasi, this.toolStripSeparator5, this.nmRefreshReservasi });
             this.mnUbahReservasi.Name = "mnUbahReservasi";
-            this.mnUbahReservasi.Text = "UbahReservasi";
+            this.mnUbahReservasi.Text = "Ubah / Tambah";
             this.mnOrderSelesaiReservasi.Name = "mnOrderSelesaiReservasi";
             this.mnOrderSelesaiReservasi.Text = "OrderSelesaiReservasi";
             this.toolStripSeparator3.Name = "toolStripSeparator3";
@@ -604,7 +604,7 @@ namespace KasirCafe.Transaksi
             this.nmRefreshReservasi.Text = "RefreshReservasi";
             this.mnStripDelivery.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnUbahDelivery, this.mnOrderSelesaiDelivery, this.toolStripSeparator6, this.mnHapusDelivery, this.toolStripSeparator7, this.nmPrintNotaDelivery, this.nmPrintNotaOrderKitchenDelivery, this.toolStripSeparator8, this.nmRefreshDelivery });
             this.mnUbahDelivery.Name = "mnUbahDelivery";
-            this.mnUbahDelivery.Text = "UbahDelivery";
+            this.mnUbahDelivery.Text = "Ubah / Tambah";
             this.mnOrderSelesaiDelivery.Name = "mnOrderSelesaiDelivery";
             this.mnOrderSelesaiDelivery.Text = "OrderSelesaiDelivery";
             this.toolStripSeparator6.Name = "toolStripSeparator6";
@@ -659,6 +659,27 @@ namespace KasirCafe.Transaksi
             this.MnGabungNotaOrder.Click += new System.EventHandler(this.MnGabungNotaOrder_Click);
             this.MnBayarOrder.Click += new System.EventHandler(this.MnBayarOrder_Click);
             this.MnKlikKananPenjualanRekapPenjualan.Click += new System.EventHandler(this.MnKlikKananPenjualanRekapPenjualan_Click);
+            this.mnUbahDiTempat.Click += new System.EventHandler(this.mnUbahDelivery_Click);
+            this.mnUbahReservasi.Click += new System.EventHandler(this.mnUbahDelivery_Click);
+            this.btnHapusReservasi.Click += new System.EventHandler(this.btnHapusDiTempat_Click);
+            this.btnHapusDelivery.Click += new System.EventHandler(this.btnHapusDiTempat_Click);
+            this.btnRePrintReservasi.Click += new System.EventHandler(this.btnRePrintDiTempat_Click);
+            this.btnRePrintDelivery.Click += new System.EventHandler(this.btnRePrintDiTempat_Click);
+            this.cboPeriodePenjualan.SelectedIndexChanged += new System.EventHandler(this.cboPeriode_SelectedIndexChanged);
+            // the grids' columns in NumberCellDataPenjualan's order, bound to the Dao's columns
+            string[] kolom = { "TANGGAL", "NOBUKTI", "NAMAPELANGGAN", "KATEGORIORDER", "JENISPEMBAYARAN", "TOTALHARGA", "TUNAI", "STATUSSELESAI", "KETERANGAN", "KODEUSER", "NOMOR" };
+            string[] judul = { "TANGGAL", "NO. PESANAN", "ATAS NAMA", "KATEGORI", "JENIS BAYAR", "TOTAL", "BAYAR", "STATUS", "KETERANGAN", "USER", "NOMOR" };
+            foreach (PoisonDataGridView g in new[] { dgvDataDiTempat, dgvDataReservasi, dgvDataDelivery, dgvDataBlmLunas, dgvDataPenjualan })
+                for (int i = 0; i < kolom.Length; i++) { g.Columns[i].DataPropertyName = kolom[i]; g.Columns[i].HeaderText = judul[i]; }
+            this.dgvDataBlmLunas.Columns[NumberCellDataPenjualan.Bayar].DataPropertyName = "BAYAR";
+            this.CheckGabungNota.HeaderText = "GABUNG";
+            this.CheckGabungNota.Visible = false;
+            foreach (DungeonComboBox c in new[] { cboStatusOrderDiTempat, cboJenisBayarReservasi, cboJenisBayarDelivery })
+                c.Items.AddRange(new object[] { "SEMUA", "BELUM SELESAI", "SELESAI" });
+            this.cboPeriodePenjualan.Items.AddRange(new object[] { "HARIAN", "BULANAN", "TAHUNAN" });
+            this.cboPeriodePenjualan.Text = "HARIAN";
+            this.cboKategoriOrder.Items.AddRange(new object[] { "SEMUA", "DI TEMPAT", "RESERVASI", "DELIVERY" });
+            this.cboKategoriOrder.Text = "SEMUA";
             this.ClientSize = new System.Drawing.Size(1100, 650);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.KeyPreview = true;

@@ -433,6 +433,8 @@ namespace KasirCafe.Laporan.PrintDirect
             switch (enumPrintTipe)
             {
                 case EnumPrintTipeNota.Nota6cmOrderDapur:
+                case EnumPrintTipeNota.Nota6cm:
+                case EnumPrintTipeNota.Nota8cm:
                     IMiniPOS6cmOrderDapur print6cm = new MiniPOS6cmOrderDapur();
                     print6cm.Cetak(NoBukti, NoUrutPesananBaru, IDGroupPrinter, printNota, jumlahKarakter, printerName);
                     break;
@@ -471,7 +473,7 @@ namespace KasirCafe.Laporan.PrintDirect
         }
 
         /// <summary>
-        /// Prints every line of the order to one printer. Every type except Nota6cmOrderDapur,
+        /// Prints every line of the order to one printer. Every type except the roll types (6 and 8 cm),
         /// including None, throws through the default branch.
         /// </summary>
         public static void PrintMiniPOSOrderDapurAll(string NoBukti,
@@ -485,6 +487,8 @@ namespace KasirCafe.Laporan.PrintDirect
             switch (enumPrintTipe)
             {
                 case EnumPrintTipeNota.Nota6cmOrderDapur:
+                case EnumPrintTipeNota.Nota6cm:
+                case EnumPrintTipeNota.Nota8cm:
                     IMiniPOS6cmOrderDapur print6cm = new MiniPOS6cmOrderDapurAll();
                     print6cm.Cetak(NoBukti, NoUrutPesananBaru, IDGroupPrinter, printNota, jumlahKarakter,printerName);
                     break;
@@ -517,6 +521,8 @@ namespace KasirCafe.Laporan.PrintDirect
             switch (enumPrintTipe)
             {
                 case EnumPrintTipeNota.Nota6cmOrderDapur:
+                case EnumPrintTipeNota.Nota6cm:
+                case EnumPrintTipeNota.Nota8cm:
                     IMiniPOS6cmOrderDapur print6cm = new MiniPOS6cmOrderDapurAll();
                     print6cm.Cetak(NoBuktiOrder, NoUrutPesananBaru, IDGroupPrinter, printNota, jumlahKarakter, printerName);
                     break;
@@ -547,6 +553,8 @@ namespace KasirCafe.Laporan.PrintDirect
             switch (enumPrintTipe)
             {
                 case EnumPrintTipeNota.Nota6cmOrderDapur:
+                case EnumPrintTipeNota.Nota6cm:
+                case EnumPrintTipeNota.Nota8cm:
                     IMiniPOS6cmOrderDapur print6cm = new MiniPOS6cmOrderDapur();
                     print6cm.Cetak(NoBuktiOrder, NoUrutPesananBaru, IDGroupPrinter, printNota, jumlahKarakter, printerName);
                     break;
