@@ -28,7 +28,9 @@ namespace DezLib.Controls
         public Color ColorH { get; set; }
         public Color ColorI { get; set; }
         public Color HoverSelectionColor { get; set; }
-        public int StartIndex { get; set; }
+        private int startIndex;
+        /// <summary>The item first shown: selects it when the items are already there.</summary>
+        public int StartIndex { get => startIndex; set { startIndex = value; if (value >= 0 && value < Items.Count) SelectedIndex = value; } }
     }
 
     public class DungeonButtonLeft : Button

@@ -151,5 +151,93 @@ namespace KasirCafe.Tests
                 Assert.Equal(0, main.dgvData.Rows.Count);
             }
         }
+    
+
+        /// <summary>
+        /// Adds an item on a new table and pays <paramref name="tunai"/> in cash; frmBayar is closed if it stays open.
+        /// Returns the sale number of the item, or null when none was saved.
+        /// </summary>
+        static string Bayar(Ui ui, string tunai)
+        {
+            string kode = Ui.Item("ES UJI", 12000), meja = "M" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            {
+                Menu(main, kode);
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Control>(b, "txtTunai").Text = tunai;
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        Ui.Field<Button>(b, "btnBatal").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+            }
+            return Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string;
+        }
+
+        [Fact]
+        public void Paying_LessThanTheTotal_IsRefused()
+        {
+            using (var ui = new Ui())
+            {
+                Assert.Null(Bayar(ui, "10000"));
+                Assert.Contains("Uang Tunai kurang!", ui.Messages);
+            }
+        }
+
+        /// <summary>
+        /// The trial (no serial in P10) refuses a sale once 50 sales exist; filler sales are removed afterwards.
+        /// </summary>
+        [Fact]
+        public void TrialVersion_RefusesTheSale_After50Sales()
+        {
+            int ada = Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM PENJUALAN"));
+            try
+            {
+                for (int i = ada; i < 50; i++)
+                    Ui.Scalar("INSERT INTO PENJUALAN (NOMOR, TANGGAL, STATUSAKTIF) VALUES (@p0, CURRENT_TIMESTAMP, 0)", "TRIAL-" + i);
+                using (var ui = new Ui())
+                {
+                    Assert.Null(Bayar(ui, "12000"));
+                    Assert.Contains(ui.Messages, m => m.StartsWith("Trial versi hanya dibatasi dengan 50 data transaksi"));
+                }
+            }
+            finally { Ui.Scalar("DELETE FROM PENJUALAN WHERE NOMOR STARTING WITH 'TRIAL-'"); }
+        }
+
+        /// <summary>
+        /// Discount, tax and service as MainForm's boxes work them out: 100,000 less 10 % is 90,000, plus 10 % tax
+        /// (9,000) is 99,000, plus 10 % service on that (9,900) is 108,900.
+        /// </summary>
+        [Fact]
+        public void Discount_Tax_AndService_FollowEachOther()
+        {
+            string kode = Ui.Item("STEAK UJI", 100000);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '1' WHERE KODESETTING = 'S62'"); // Penjualan Ganti Potongan, as frmPengaturan saves it
+            try
+            {
+                using (var main = Ui.Start())
+                {
+                    Menu(main, kode);
+                    foreach (var (box, nilai) in new[] { ("txtPotonganPersen", "10"), ("txtPajakPersen", "10"), ("txtServicePersen", "10") })
+                    {
+                        var t = Ui.Field<TextBox>(main, box);
+                        t.Focus();
+                        t.Text = nilai;
+                    }
+                    Assert.Equal("10000", Ui.Field<TextBox>(main, "txtPotonganRp").Text);
+                    Assert.Equal("9000", main.txtPajakRp.Text);
+                    Assert.Equal("9900", main.txtServiceRp.Text);
+                    Assert.Equal("108,900", Ui.Field<TextBox>(main, "txtTotal").Text);
+                }
+            }
+            finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S62'"); }
+        }
     }
 }
