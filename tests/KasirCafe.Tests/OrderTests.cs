@@ -239,5 +239,60 @@ namespace KasirCafe.Tests
             }
             finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S62'"); }
         }
+    
+
+        /// <summary>
+        /// The order's customer (frmCariPelanggan) and a line's note (frmEditCatatan) reach the saved order; the
+        /// order list then deletes it with a reason (FrmKeteranganHapus).
+        /// </summary>
+        [Fact]
+        public void Order_ForACustomer_WithANote_DeletedWithAReason()
+        {
+            string kode = Ui.Item("JUS UJI", 9000), meja = "M" + DateTime.Now.Ticks % 100000, pelanggan = "P" + DateTime.Now.Ticks % 100000;
+            Ui.Scalar("INSERT INTO PELANGGAN (KODE, IDJENISPELANGGAN, NAMA, STATUSAKTIF) VALUES (@p0, 11, @p1, 1)", pelanggan, "BUDI " + pelanggan);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmCariPelanggan cp)
+                    {
+                        cp.txtCari.Text = pelanggan;
+                        cp.dgvData.CurrentCell = cp.dgvData.Rows[0].Cells[0];
+                        Tombol(cp, "PILIH").PerformClick();
+                        return true;
+                    }
+                    if (f is frmEditCatatan c) { c.txtCatatan.Text = "TANPA GULA"; Tombol(c, "SIMPAN").PerformClick(); return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnCariPelanggan_Click", main, EventArgs.Empty);
+                Menu(main, kode);
+                main.dgvData.CurrentCell = main.dgvData.Rows[0].Cells[0];
+                Ui.Call(main, "nmCatatan_Click", main, EventArgs.Empty);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                Assert.Equal(pelanggan + " BUDI " + pelanggan + " TANPA GULA", Ui.Scalar("SELECT O.KODEPELANGGAN || ' ' || O.ATASNAMA || ' ' || D.CATATAN FROM ORDERPENJUALAN O JOIN DETAILORDERPENJUALAN D ON D.NOMORORDERPENJUALAN = O.NOMOR WHERE O.NOMOR = @p0", nomor));
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                        d.dgvDataDiTempat.CurrentCell = row.Cells[1];
+                        Ui.Call(d, "btnHapusDiTempat_Click", Ui.Field<Control>(d, "btnHapusDiTempat"), EventArgs.Empty);
+                        d.Close();
+                        return true;
+                    }
+                    if (f is CymeNo.FrmHelper.FrmKeteranganHapus k) { k.txtKeterangan.Text = "SALAH PESAN"; Tombol(k, "OK").PerformClick(); return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.Equal(0, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor)));
+                Assert.Equal("SALAH PESAN", Ui.Scalar("SELECT KETERANGAN FROM LOGHAPUSDATA WHERE REFNOMOR = @p0", nomor));
+            }
+        }
     }
 }
