@@ -240,6 +240,7 @@ namespace KasirCafe
             this.cboKategoriOrder.Size = new System.Drawing.Size(190, 26);
             this.cboKategoriOrder.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboKategoriOrder.Items.AddRange(new object[] { "DI TEMPAT", "RESERVASI", "DELIVERY" });
+            this.cboKategoriOrder.StartIndex = 0;
             this.hopeGroupBox2.Controls.Add(this.cboKategoriOrder);
             this.dungeonLabel4.Name = "dungeonLabel4";
             this.dungeonLabel4.Location = new System.Drawing.Point(8, 118);

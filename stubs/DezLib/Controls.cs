@@ -31,6 +31,13 @@ namespace DezLib.Controls
         private int startIndex;
         /// <summary>The item first shown: selects it when the items are already there.</summary>
         public int StartIndex { get => startIndex; set { startIndex = value; if (value >= 0 && value < Items.Count) SelectedIndex = value; } }
+        /// <summary>The forms set DrawMode OwnerDrawFixed and draw nothing themselves: the item text is drawn here.</summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0) TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            base.OnDrawItem(e);
+        }
     }
 
     public class DungeonButtonLeft : Button
