@@ -33,8 +33,10 @@ namespace KasirCafe
                     // Copies the loop variable so each task captures its own order number instead
                     // of the single variable shared across foreach iterations.
                     var nomor1 = nomor;
+                    // Loaded one after another: every order is read through the one shared
+                    // MainProgram.Conn, which parallel tasks would use at the same time.
                     var task =
-                        Task<List<OPenjualanDT>>.Factory.StartNew(() => OrderPenjualanDao.GetOPenjualans(nomor1));
+                        Task.FromResult(OrderPenjualanDao.GetOPenjualans(nomor1));
 
                     tallTasks.Add(task);
                 }

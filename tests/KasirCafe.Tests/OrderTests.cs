@@ -294,5 +294,53 @@ namespace KasirCafe.Tests
                 Assert.Equal("SALAH PESAN", Ui.Scalar("SELECT KETERANGAN FROM LOGHAPUSDATA WHERE REFNOMOR = @p0", nomor));
             }
         }
+    
+
+        /// <summary>
+        /// Two open orders merged in the order list (Gabung Nota) and paid as one sale.
+        /// </summary>
+        [Fact]
+        public void TwoOrders_MergedInTheOrderList_ArePaidAsOneSale()
+        {
+            string roti = Ui.Item("ROTI GABUNG", 10000), susu = Ui.Item("SUSU GABUNG", 7000);
+            var nomor = new System.Collections.Generic.List<string>();
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                foreach (string kode in new[] { roti, susu })
+                {
+                    string meja = "G" + DateTime.Now.Ticks % 100000;
+                    ui.OnForm = f => PilihMejaBaru(f, meja);
+                    Menu(main, kode);
+                    Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                    Ui.Field<Button>(main, "btnTunda").PerformClick();
+                    nomor.Add((string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode));
+                }
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        Ui.Field<ToolStripMenuItem>(d, "MnGabungNotaOrder").PerformClick();
+                        foreach (DataGridViewRow r in d.dgvDataDiTempat.Rows)
+                            if (nomor.Contains(r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString()))
+                                r.Cells[Transaksi.NumberCellDataPenjualan.CheckGabungNota].Value = true;
+                        Ui.Field<ToolStripMenuItem>(d, "MnBayarOrder").PerformClick();
+                        return true;
+                    }
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                string jual = (string)Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", susu);
+                Assert.Equal("17000.00 2", Ui.Scalar("SELECT TOTALHARGA || ' ' || (SELECT COUNT(*) FROM DETAILPENJUALAN WHERE NOMORPENJUALAN = P.NOMOR) FROM PENJUALAN P WHERE NOMOR = @p0", jual));
+                Assert.Equal(0, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM ORDERPENJUALAN WHERE NOMOR IN (@p0, @p1) AND STATUSORDER <> 0", nomor[0], nomor[1])));
+            }
+        }
     }
 }
