@@ -342,5 +342,38 @@ namespace KasirCafe.Tests
                 Assert.Equal(0, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM ORDERPENJUALAN WHERE NOMOR IN (@p0, @p1) AND STATUSORDER <> 0", nomor[0], nomor[1])));
             }
         }
+    
+
+        /// <summary>
+        /// A delivery paid later (BAYAR NANTI) with a down payment is kept as an open order owing the rest.
+        /// </summary>
+        [Fact]
+        public void Delivery_PaidLater_WithADownPayment_StaysAnOrder()
+        {
+            string kode = Ui.Item("PIZZA UJI", 12000), meja = "D" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
+                        Ui.Field<Control>(b, "txtTunai").Text = "5000";
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Field<ComboBox>(main, "cboKategoriOrder").Text = "DELIVERY";
+                Menu(main, kode);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                Assert.Equal("3 1 5000.00 7000.00", Ui.Scalar("SELECT STATUSKATEGORIORDER || ' ' || STATUSJENISBAYAR || ' ' || TUNAI || ' ' || KREDIT FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor));
+                Assert.Null(Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string);
+            }
+        }
     }
 }
