@@ -375,5 +375,42 @@ namespace KasirCafe.Tests
                 Assert.Null(Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string);
             }
         }
+    
+
+        /// <summary>
+        /// Order lines: an item discount through FrmUbahDiskon, a quantity typed in the grid, a line removed;
+        /// the subtotal follows each.
+        /// </summary>
+        [Fact]
+        public void OrderLines_ItemDiscount_Quantity_AndRemoval_UpdateTheSubtotal()
+        {
+            string sate = Ui.Item("SATE UJI", 20000), krupuk = Ui.Item("KRUPUK UJI", 5000);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (!(f is CymeNo.FrmHelper.FrmUbahDiskon d)) return false;
+                    var persen = Ui.Field<TextBox>(d, "TxtDiskonPersen");
+                    persen.Focus();
+                    persen.Text = "10";
+                    Ui.Field<Button>(d, "btnSimpan").PerformClick();
+                    return true;
+                };
+                Menu(main, sate); Menu(main, krupuk);
+                var g = main.dgvData;
+                g.ClearSelection(); g.Rows[0].Selected = true;
+                Ui.Call(main, "MnUbahDiskon_Click", main, EventArgs.Empty);
+                Assert.Equal("18000", g.Rows[0].Cells[NumberCellsDataOrder.Total].Value.ToString());
+
+                g.Rows[1].Cells[NumberCellsDataOrder.QTY].Value = "3";
+                Ui.Call(main, "dgvData_CellEndEdit", g, new DataGridViewCellEventArgs(NumberCellsDataOrder.QTY, 1));
+                Assert.Equal("33,000", Ui.Field<TextBox>(main, "txtSubTotal").Text);
+
+                g.ClearSelection(); g.Rows[1].Selected = true;
+                Ui.Call(main, "mnHapusRows_Click", main, EventArgs.Empty);
+                Assert.Equal("18,000", Ui.Field<TextBox>(main, "txtSubTotal").Text);
+            }
+        }
     }
 }
