@@ -9,12 +9,14 @@ namespace KasirCafe.FormHelper
 {
     /// <summary>
     /// Finds a customer by name or code; the chosen one becomes the customer of the order on
-    /// MainForm (code, customer type and name).
+    /// MainForm (code, customer type and name). TAMBAH and UBAH open frmPelanggan, which on saving
+    /// passes its customer to MainForm and closes this search too.
     /// </summary>
     public class frmCariPelanggan : Form
     {
         public TextBox txtCari;
         public DataGridView dgvData;
+        public Button btnTambah, btnUbah;
         private readonly MainForm _MainForm;
 
         public frmCariPelanggan(MainForm mainForm)
@@ -29,6 +31,17 @@ namespace KasirCafe.FormHelper
             Controls.Add(dgvData);
             Controls.Add(txtCari);
             Controls.Add(btnPilih);
+            btnTambah = new Button { Text = "TAMBAH", Dock = DockStyle.Bottom, Height = 34 };
+            btnUbah = new Button { Text = "UBAH", Dock = DockStyle.Bottom, Height = 34 };
+            Controls.Add(btnUbah);
+            Controls.Add(btnTambah);
+            btnTambah.Click += (s, e) => Entri(BaseTUHL.Tambah, "TAMBAH PELANGGAN", string.Empty, string.Empty);
+            btnUbah.Click += (s, e) =>
+            {
+                if (dgvData.CurrentRow == null) return;
+                DataRowView r = (DataRowView)dgvData.CurrentRow.DataBoundItem;
+                Entri(BaseTUHL.Ubah, "UBAH PELANGGAN", r["KODE"].ToString(), r["NAMA"].ToString());
+            };
             txtCari.TextChanged += (s, e) => Cari();
             btnPilih.Click += (s, e) => Pilih();
             dgvData.CellDoubleClick += (s, e) => Pilih();
@@ -39,6 +52,15 @@ namespace KasirCafe.FormHelper
         {
             try { dgvData.DataSource = PelangganDao.GetCariPelanggan(txtCari.Text); }
             catch (Exception ex) { MsgHelper.MsgError(ex.Message); }
+        }
+
+        private void Entri(BaseTUHL perintah, string judul, string kode, string nama)
+        {
+            // Shown owned, not modal: on saving, frmPelanggan closes this search (SelectForm), which
+            // a disabled owner would ignore.
+            var frm = new KasirCafe.DataMaster.frmPelanggan(judul, perintah, kode, nama, false, true, EnumTransaksi.DataPenjualan, this);
+            frm.FormClosed += (s, e) => { if (!IsDisposed && Visible) Cari(); };
+            frm.Show(this);
         }
 
         private void Pilih()

@@ -407,7 +407,8 @@ namespace KasirCafe.FormHelper
         /// </summary>
         private void GetSettingTipeNota(string tipetNota)
         {
-            switch (tipetNota)
+            // the setting default is "Nota 8cm"; the radio buttons are "NOTA 8CM"
+            switch (tipetNota.ToUpper())
             {
                 case "NOTA A4":
                     rdoNotaA4.Checked = true;
@@ -494,7 +495,7 @@ namespace KasirCafe.FormHelper
         /// </summary>
         private void GetDefaultTipeNota(string tipetNota)
         {
-            switch (tipetNota)
+            switch (tipetNota.ToUpper())
             {
                 case "NOTA A4":
                     rdoNotaA4.Checked = true;

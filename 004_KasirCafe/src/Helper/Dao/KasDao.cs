@@ -585,7 +585,7 @@ namespace KasirCafe.Helper.Dao
         }
 
         //menyimpan data kas masuk atau keluar
-        public static void SimpanKasMasukOrKeluar(KasMasukOrKeluarDT Obj)
+        public static string SimpanKasMasukOrKeluar(KasMasukOrKeluarDT Obj)
         {
             using (FbCommand Cmd = MainProgram.Conn.CreateCommand())
             {
@@ -603,9 +603,12 @@ namespace KasirCafe.Helper.Dao
                 Cmd.Parameters.AddWithValue("posisikas", FbDbType.SmallInt).Value = Obj.PosisiKas;
                 Cmd.Parameters.AddWithValue("status", FbDbType.SmallInt).Value = Obj.Status;
                 Cmd.Parameters.AddWithValue("keterangan", FbDbType.VarChar).Value = Obj.Keterangan;
+                Cmd.Parameters.AddWithValue("NomorKerjasamaMitra", FbDbType.VarChar).Value = string.Empty;
+                Cmd.Parameters.AddWithValue("StatusTransaksiMitra", FbDbType.SmallInt).Value = 0;
                 Cmd.Parameters.AddWithValue("itemkas", FbDbType.VarChar).Value = Obj.Itemkas;
 
-                Cmd.ExecuteNonQuery();
+                // the procedure returns the new NOMOR (KM…/KK…) that the cash slip prints
+                return Cmd.ExecuteScalar().ToString();
             }
         }
 

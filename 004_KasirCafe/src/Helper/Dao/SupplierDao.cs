@@ -233,6 +233,7 @@ namespace KasirCafe.Helper.Dao
                 // machine's culture.
                 com.Parameters.AddWithValue("tglpkp", FbDbType.Date).Value = obj.TglPKP.ToString("yyyy/MM/dd");
                 com.Parameters.AddWithValue("SaldoHutang", FbDbType.Numeric).Value = obj.SaldoHutang;
+                com.Parameters.AddWithValue("LeadTime", FbDbType.Numeric).Value = 0;
                 // With no photo, foto is sent as null rather than as an empty array.
                 if (obj.Foto != null)
                     ms = obj.Foto.ToArray();
