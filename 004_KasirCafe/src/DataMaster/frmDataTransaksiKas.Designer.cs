@@ -313,6 +313,13 @@ namespace KasirCafe.DataMaster
             this.btnTampilkanData2.Click += new System.EventHandler(this.btnTampilkanData2_Click);
             this.Load += new System.EventHandler(this.frmDataTransaksiKas_Load);
             this.cboPeriode.SelectedIndexChanged += new System.EventHandler(this.cboPeriode_SelectedIndexChanged);
+            this.cboPeriode1.SelectedIndexChanged += new System.EventHandler(this.cboPeriode_SelectedIndexChanged);
+            this.cboPeriode2.SelectedIndexChanged += new System.EventHandler(this.cboPeriode_SelectedIndexChanged);
+            // the choices the handlers compare the texts with
+            foreach (var cbo in new[] { this.cboPeriode, this.cboPeriode1, this.cboPeriode2 })
+                cbo.Items.AddRange(new object[] { "HARIAN", "BULANAN", "TAHUNAN" });
+            this.cboJenisTransaksi.Items.AddRange(new object[] { "TRANSAKSI", "DETAIL" });
+            this.cboJenisTransaksi1.Items.AddRange(new object[] { "TRANSAKSI", "DETAIL" });
             this.Activated += new System.EventHandler(this.frmDataTransaksiKas_Activated);
             this.btnTambahTransferKas.Click += new System.EventHandler(this.btnTambahTransferKas_Click);
             this.btnHapusTransferKas.Click += new System.EventHandler(this.btnHapusTransferKas_Click);
