@@ -349,5 +349,24 @@ namespace KasirCafe.Tests
             Assert.NotSame(mains[0], mains[1]);
             Assert.True(mains.All(m => m.IsLogout && m.IsDisposed));
         }
+
+        [Fact]
+        public void CashEntry_OfAClosedShift_IsNotDeletedFromTheList()
+        {
+            Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K8', 'LACI K7', '110101', 1) MATCHING (KODE)");
+            string nomor = KasDao.SimpanKasMasukOrKeluar(new KasMasukOrKeluarDT { KodeKas = "KS0K8", KodeUser = "ADMIN", NoBukti = "OTOMATIS",
+                Tanggal = DateTime.Now, PosisiKas = 1, Itemkas = "310101".PadRight(50) + "1234".PadRight(50) + "LACI".PadRight(50) });
+            KasDao.SimpanTutupTransaksi(new TUHLTutupTransaksi { KodeKas = "KS0K8", KodeKas2 = "KS0K8", KodeUser = "ADMIN", Tanggal = DateTime.Now.AddMinutes(1),
+                NoBukti = "OTOMATIS", JumlahTercatat = 1234, JumlahSebenarnya = 1234, Penyesuaian = 1, Keterangan = "TUTUP LACI K7" });
+            using (var kas = new frmDataTransaksiKas())
+            {
+                kas.Show();
+                Call(kas, "btnTampilkanData_Click");
+                foreach (DataGridViewRow r in kas.dgvDataKasMasuk.Rows) r.Selected = r.Cells[1].Value.ToString() == nomor;
+                Call(kas, "btnHapusKasMasuk_Click");
+            }
+            Assert.Contains(messages, m => m.Contains("Data tidak bisa dihapus karena sudah tutup transaksi!!"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS WHERE NOMOR = @p0", nomor)));
+        }
     }
 }
