@@ -3,15 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Dao;
-using KasirCafe.Helper.PengaturanHelper;
 using MobileService.Model.Entity;
 
 namespace KasirCafe.DataMaster
 {
     /// <summary>
     /// The transfer between cash accounts of frmDataTransaksiKas (mode MutasiKas), saved through
-    /// SIMPANMUTASIKAS. Like a cash out, it is refused above the source balance while the setting
-    /// forbids minus cash.
+    /// SIMPANMUTASIKAS.
     /// </summary>
     public class frmMutasiKas : Form
     {
@@ -65,13 +63,6 @@ namespace KasirCafe.DataMaster
                 if (cboKasAsal.Text == string.Empty || cboKasTujuan.Text == string.Empty) { MsgHelper.MsgNotSelected("KAS"); return; }
                 if (cboKasAsal.Text == cboKasTujuan.Text) { MsgHelper.MsgWarning("Kas asal dan kas tujuan tidak boleh sama!"); return; }
                 string kodeKas1 = KasDao.GetKodeKas(cboKasAsal.Text);
-
-                if (jumlah > KasDao.GetSaldoKas(kodeKas1)
-                    && PengaturanUmumHelper.GetSelectYaTidak(PengaturanUmumHelper.GetValue(KodeSettings.LainLainIzinkanKasMinus)) == EnumStatusYaTidak.Tidak)
-                {
-                    MsgHelper.MsgWarning("Saldo kas tidak mencukupi!");
-                    return;
-                }
 
                 KasDao.SimpanMutasiKas(new TMutasiKas
                 {
