@@ -1,0 +1,416 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using KasirCafe.FormHelper;
+using KasirCafe.ucMenu;
+using Xunit;
+
+namespace KasirCafe.Tests
+{
+    /// <summary>
+    /// The till's jobs as MainForm joins them: menu tiles, tables, order, payment, receipt.
+    /// </summary>
+    public class OrderTests
+    {
+        const string Struk = "/var/spool/receipts/POS58";
+
+        static void Menu(MainForm main, string kode)
+        {
+            var t = Ui.Field<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.OfType<ucAddMenu>().First(x => Ui.Field<string>(x, "KodeBarang") == kode);
+            Ui.Call(t, "hopePictureBox1_DoubleClick", t, EventArgs.Empty);
+        }
+
+        static Button Tombol(Form f, string text)
+        {
+            return f.Controls.OfType<Button>().First(b => b.Text == text);
+        }
+
+        /// <summary>
+        /// Adds a table through frmDataMeja/frmMeja and ticks it for the order (MainForm's table button).
+        /// </summary>
+        static bool PilihMejaBaru(Form f, string meja)
+        {
+            if (f is frmDataMeja dm)
+            {
+                dm.btnTambah.PerformClick();
+                var tile = dm.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<ucAddMeja>()
+                    .First(x => Ui.Field<Control>(x, "txtNamaMeja").Text == meja);
+                Ui.Field<CheckBox>(tile, "cbPilihMeja").Checked = true;
+                dm.btnPilih.PerformClick();
+                return true;
+            }
+            if (f is frmMeja fm) { fm.txtNamaMeja.Text = meja; Tombol(fm, "SIMPAN").PerformClick(); return true; }
+            return false;
+        }
+
+        [Fact]
+        public void Order_OfTwoItems_PaidInCash_GivesSale_Stock_AndReceipt()
+        {
+            string kopi = Ui.Item("KOPI UJI", 15000), roti = Ui.Item("ROTI UJI", 10000);
+            string meja = "M" + DateTime.Now.Ticks % 100000;
+            long awal = new FileInfo(Struk).Length;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                Menu(main, kopi); Menu(main, kopi); Menu(main, roti);
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is FrmPilihCetakNotaBayar pc) { Ui.Field<CheckBox>(pc, "cbNotaKasir").Checked = true; Ui.Field<Button>(pc, "btnCetak").PerformClick(); return true; }
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Control>(b, "txtTunai").Text = "50000";
+                        ((Button)Ui.Field<Control>(b, "btnBayar")).PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(meja, main.txtMeja.Text);
+                Assert.Equal("40,000", Ui.Field<Control>(main, "txtTotal").Text);
+                main.btnBayar.PerformClick();
+
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", roti);
+                Assert.Equal("40000.00 40000.00 10000.00", Ui.Scalar("SELECT TOTALHARGA || ' ' || TUNAI || ' ' || KEMBALI FROM PENJUALAN WHERE NOMOR = @p0", nomor));
+                Assert.Equal(-2m, Ui.Scalar("SELECT SUM(JUMLAH * POSISI) FROM KARTUSTOK WHERE NOMOR = @p0 AND KODEBARANG = @p1", nomor, kopi));
+                Assert.Equal(0, main.dgvData.Rows.Count);
+                string struk = "";
+                for (int i = 0; i < 50 && !struk.Contains("Kembali"); i++)
+                {
+                    Ui.Pump(100);
+                    struk = Encoding.ASCII.GetString(File.ReadAllBytes(Struk).Skip((int)awal).ToArray());
+                }
+                Assert.Contains(nomor, struk);
+                Assert.Contains("KOPI UJI", struk);
+                Assert.Contains("ROTI UJI", struk);
+                Assert.Matches(@"Kembali\s*:\s*10,000", struk);
+            }
+        }
+    
+
+        /// <summary>
+        /// An order saved on a table (Tunda), added to later from the table's tile (Pesanan Baru), then paid from the
+        /// order list (frmDataOrder, dine-in tab, Bayar).
+        /// </summary>
+        [Fact]
+        public void Order_SavedOnTable_AddedToLater_PaidFromOrderList()
+        {
+            string teh = Ui.Item("TEH UJI", 8000), nasi = Ui.Item("NASI UJI", 20000);
+            string meja = "M" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f => PilihMejaBaru(f, meja);
+                Menu(main, teh);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", teh);
+                Assert.NotNull(nomor);
+                Assert.Equal(0, main.dgvData.Rows.Count);
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmDataMeja dm)
+                    {
+                        var tile = dm.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<ucAddMeja>()
+                            .First(x => Ui.Field<Control>(x, "txtNamaMeja").Text == meja);
+                        Ui.Call(tile, "lblTambahMenu_Click", tile, EventArgs.Empty);
+                        return true;
+                    }
+                    if (f is frmPesan p) { p.DialogResult = DialogResult.Yes; return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(1, main.dgvData.Rows.Count);
+                Menu(main, nasi);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                Assert.Equal("1 2", Ui.Scalar("SELECT LIST(STATUSTAMBAHMENU, ' ') FROM (SELECT STATUSTAMBAHMENU FROM DETAILORDERPENJUALAN WHERE NOMORORDERPENJUALAN = @p0 ORDER BY NOURUT)", nomor));
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                        d.dgvDataDiTempat.CurrentCell = row.Cells[1];
+                        Ui.Field<ToolStripMenuItem>(d, "MnBayarOrder").PerformClick();
+                        return true;
+                    }
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.Equal("28000.00 0 2", Ui.Scalar("SELECT P.TOTALHARGA || ' ' || O.STATUSORDER || ' ' || O.STATUSJENISBAYAR FROM PENJUALAN P JOIN ORDERPENJUALAN O ON O.NOMOR = P.NOMORORDER WHERE O.NOMOR = @p0", nomor));
+                Assert.Equal(0, main.dgvData.Rows.Count);
+            }
+        }
+    
+
+        /// <summary>
+        /// Adds an item on a new table and pays <paramref name="tunai"/> in cash; frmBayar is closed if it stays open.
+        /// Returns the sale number of the item, or null when none was saved.
+        /// </summary>
+        static string Bayar(Ui ui, string tunai)
+        {
+            string kode = Ui.Item("ES UJI", 12000), meja = "M" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            {
+                Menu(main, kode);
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Control>(b, "txtTunai").Text = tunai;
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        Ui.Field<Button>(b, "btnBatal").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+            }
+            return Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string;
+        }
+
+        [Fact]
+        public void Paying_LessThanTheTotal_IsRefused()
+        {
+            using (var ui = new Ui())
+            {
+                Assert.Null(Bayar(ui, "10000"));
+                Assert.Contains("Uang Tunai kurang!", ui.Messages);
+            }
+        }
+
+        /// <summary>
+        /// The trial (no serial in P10) refuses a sale once 50 sales exist; filler sales are removed afterwards.
+        /// </summary>
+        [Fact]
+        public void TrialVersion_RefusesTheSale_After50Sales()
+        {
+            int ada = Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM PENJUALAN"));
+            try
+            {
+                for (int i = ada; i < 50; i++)
+                    Ui.Scalar("INSERT INTO PENJUALAN (NOMOR, TANGGAL, STATUSAKTIF) VALUES (@p0, CURRENT_TIMESTAMP, 0)", "TRIAL-" + i);
+                using (var ui = new Ui())
+                {
+                    Assert.Null(Bayar(ui, "12000"));
+                    Assert.Contains(ui.Messages, m => m.StartsWith("Trial versi hanya dibatasi dengan 50 data transaksi"));
+                }
+            }
+            finally { Ui.Scalar("DELETE FROM PENJUALAN WHERE NOMOR STARTING WITH 'TRIAL-'"); }
+        }
+
+        /// <summary>
+        /// Discount, tax and service as MainForm's boxes work them out: 100,000 less 10 % is 90,000, plus 10 % tax
+        /// (9,000) is 99,000, plus 10 % service on that (9,900) is 108,900.
+        /// </summary>
+        [Fact]
+        public void Discount_Tax_AndService_FollowEachOther()
+        {
+            string kode = Ui.Item("STEAK UJI", 100000);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '1' WHERE KODESETTING = 'S62'"); // Penjualan Ganti Potongan, as frmPengaturan saves it
+            try
+            {
+                using (var main = Ui.Start())
+                {
+                    Menu(main, kode);
+                    foreach (var (box, nilai) in new[] { ("txtPotonganPersen", "10"), ("txtPajakPersen", "10"), ("txtServicePersen", "10") })
+                    {
+                        var t = Ui.Field<TextBox>(main, box);
+                        t.Focus();
+                        t.Text = nilai;
+                    }
+                    Assert.Equal("10000", Ui.Field<TextBox>(main, "txtPotonganRp").Text);
+                    Assert.Equal("9000", main.txtPajakRp.Text);
+                    Assert.Equal("9900", main.txtServiceRp.Text);
+                    Assert.Equal("108,900", Ui.Field<TextBox>(main, "txtTotal").Text);
+                }
+            }
+            finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S62'"); }
+        }
+    
+
+        /// <summary>
+        /// The order's customer (frmCariPelanggan) and a line's note (frmEditCatatan) reach the saved order; the
+        /// order list then deletes it with a reason (FrmKeteranganHapus).
+        /// </summary>
+        [Fact]
+        public void Order_ForACustomer_WithANote_DeletedWithAReason()
+        {
+            string kode = Ui.Item("JUS UJI", 9000), meja = "M" + DateTime.Now.Ticks % 100000, pelanggan = "P" + DateTime.Now.Ticks % 100000;
+            Ui.Scalar("INSERT INTO PELANGGAN (KODE, IDJENISPELANGGAN, NAMA, STATUSAKTIF) VALUES (@p0, 11, @p1, 1)", pelanggan, "BUDI " + pelanggan);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmCariPelanggan cp)
+                    {
+                        cp.txtCari.Text = pelanggan;
+                        cp.dgvData.CurrentCell = cp.dgvData.Rows[0].Cells[0];
+                        Tombol(cp, "PILIH").PerformClick();
+                        return true;
+                    }
+                    if (f is frmEditCatatan c) { c.txtCatatan.Text = "TANPA GULA"; Tombol(c, "SIMPAN").PerformClick(); return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnCariPelanggan_Click", main, EventArgs.Empty);
+                Menu(main, kode);
+                main.dgvData.CurrentCell = main.dgvData.Rows[0].Cells[0];
+                Ui.Call(main, "nmCatatan_Click", main, EventArgs.Empty);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Ui.Field<Button>(main, "btnTunda").PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                Assert.Equal(pelanggan + " BUDI " + pelanggan + " TANPA GULA", Ui.Scalar("SELECT O.KODEPELANGGAN || ' ' || O.ATASNAMA || ' ' || D.CATATAN FROM ORDERPENJUALAN O JOIN DETAILORDERPENJUALAN D ON D.NOMORORDERPENJUALAN = O.NOMOR WHERE O.NOMOR = @p0", nomor));
+
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                        d.dgvDataDiTempat.CurrentCell = row.Cells[1];
+                        Ui.Call(d, "btnHapusDiTempat_Click", Ui.Field<Control>(d, "btnHapusDiTempat"), EventArgs.Empty);
+                        d.Close();
+                        return true;
+                    }
+                    if (f is CymeNo.FrmHelper.FrmKeteranganHapus k) { k.txtKeterangan.Text = "SALAH PESAN"; Tombol(k, "OK").PerformClick(); return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.Equal(0, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor)));
+                Assert.Equal("SALAH PESAN", Ui.Scalar("SELECT KETERANGAN FROM LOGHAPUSDATA WHERE REFNOMOR = @p0", nomor));
+            }
+        }
+    
+
+        /// <summary>
+        /// Two open orders merged in the order list (Gabung Nota) and paid as one sale.
+        /// </summary>
+        [Fact]
+        public void TwoOrders_MergedInTheOrderList_ArePaidAsOneSale()
+        {
+            string roti = Ui.Item("ROTI GABUNG", 10000), susu = Ui.Item("SUSU GABUNG", 7000);
+            var nomor = new System.Collections.Generic.List<string>();
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                foreach (string kode in new[] { roti, susu })
+                {
+                    string meja = "G" + DateTime.Now.Ticks % 100000;
+                    ui.OnForm = f => PilihMejaBaru(f, meja);
+                    Menu(main, kode);
+                    Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                    Ui.Field<Button>(main, "btnTunda").PerformClick();
+                    nomor.Add((string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode));
+                }
+                ui.OnForm = f =>
+                {
+                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        Ui.Field<ToolStripMenuItem>(d, "MnGabungNotaOrder").PerformClick();
+                        foreach (DataGridViewRow r in d.dgvDataDiTempat.Rows)
+                            if (nomor.Contains(r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString()))
+                                r.Cells[Transaksi.NumberCellDataPenjualan.CheckGabungNota].Value = true;
+                        Ui.Field<ToolStripMenuItem>(d, "MnBayarOrder").PerformClick();
+                        return true;
+                    }
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                string jual = (string)Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", susu);
+                Assert.Equal("17000.00 2", Ui.Scalar("SELECT TOTALHARGA || ' ' || (SELECT COUNT(*) FROM DETAILPENJUALAN WHERE NOMORPENJUALAN = P.NOMOR) FROM PENJUALAN P WHERE NOMOR = @p0", jual));
+                Assert.Equal(0, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM ORDERPENJUALAN WHERE NOMOR IN (@p0, @p1) AND STATUSORDER <> 0", nomor[0], nomor[1])));
+            }
+        }
+    
+
+        /// <summary>
+        /// A delivery paid later (BAYAR NANTI) with a down payment is kept as an open order owing the rest.
+        /// </summary>
+        [Fact]
+        public void Delivery_PaidLater_WithADownPayment_StaysAnOrder()
+        {
+            string kode = Ui.Item("PIZZA UJI", 12000), meja = "D" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (f is frmBayar b)
+                    {
+                        Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
+                        Ui.Field<Control>(b, "txtTunai").Text = "5000";
+                        Ui.Field<Button>(b, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Field<ComboBox>(main, "cboKategoriOrder").Text = "DELIVERY";
+                Menu(main, kode);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                Assert.Equal("3 1 5000.00 7000.00", Ui.Scalar("SELECT STATUSKATEGORIORDER || ' ' || STATUSJENISBAYAR || ' ' || TUNAI || ' ' || KREDIT FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor));
+                Assert.Null(Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string);
+            }
+        }
+    
+
+        /// <summary>
+        /// Order lines: an item discount through FrmUbahDiskon, a quantity typed in the grid, a line removed;
+        /// the subtotal follows each.
+        /// </summary>
+        [Fact]
+        public void OrderLines_ItemDiscount_Quantity_AndRemoval_UpdateTheSubtotal()
+        {
+            string sate = Ui.Item("SATE UJI", 20000), krupuk = Ui.Item("KRUPUK UJI", 5000);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (!(f is CymeNo.FrmHelper.FrmUbahDiskon d)) return false;
+                    var persen = Ui.Field<TextBox>(d, "TxtDiskonPersen");
+                    persen.Focus();
+                    persen.Text = "10";
+                    Ui.Field<Button>(d, "btnSimpan").PerformClick();
+                    return true;
+                };
+                Menu(main, sate); Menu(main, krupuk);
+                var g = main.dgvData;
+                g.ClearSelection(); g.Rows[0].Selected = true;
+                Ui.Call(main, "MnUbahDiskon_Click", main, EventArgs.Empty);
+                Assert.Equal("18000", g.Rows[0].Cells[NumberCellsDataOrder.Total].Value.ToString());
+
+                g.Rows[1].Cells[NumberCellsDataOrder.QTY].Value = "3";
+                Ui.Call(main, "dgvData_CellEndEdit", g, new DataGridViewCellEventArgs(NumberCellsDataOrder.QTY, 1));
+                Assert.Equal("33,000", Ui.Field<TextBox>(main, "txtSubTotal").Text);
+
+                g.ClearSelection(); g.Rows[1].Selected = true;
+                Ui.Call(main, "mnHapusRows_Click", main, EventArgs.Empty);
+                Assert.Equal("18,000", Ui.Field<TextBox>(main, "txtSubTotal").Text);
+            }
+        }
+    }
+}
