@@ -61,7 +61,12 @@ namespace MobileService.Tests
         }
     }
 
-    public class MobileServiceTests : IClassFixture<GatewayFixture>
+    // One gateway + MobileService start shared by every MobileService test class.
+    [CollectionDefinition("MobileService")]
+    public class MobileServiceCollection : ICollectionFixture<GatewayFixture> { }
+
+    [Collection("MobileService")]
+    public class MobileServiceTests
     {
         private const string CariGudang = "{\"headerX\":{\"value\":\"get_cari_gudang\"},\"CariNamaOrKode\":{\"value\":\"\"},\"StatusNonAktif\":{\"value\":\"false\"},\"NameSorting\":{\"value\":\"Kode\"},\"sort\":{\"value\":\"ASC\"}}";
         private readonly GatewayFixture gateway;

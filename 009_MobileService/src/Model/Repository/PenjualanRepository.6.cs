@@ -451,7 +451,7 @@ namespace MobileService.Model.Repository
             {
                 double totalJumlah = 0;
                 FbCommand cmd = new FbCommand();
-                cmd.CommandText = "select dop.hargajual from detailorderpenjualan dop where dop.kodebarang = @KodeBarang and dop.nomor = @NomorOrder";
+                cmd.CommandText = "select dop.hargajual from detailorderpenjualan dop where dop.kodebarang = @KodeBarang and dop.nomororderpenjualan = @NomorOrder";
                 cmd.Parameters.AddWithValue("@KodeBarang", KodeBarang ?? string.Empty);
                 cmd.Parameters.AddWithValue("@NomorOrder", NomorOrder ?? string.Empty);
                 cmd.Connection = Conn;

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace MobileService.Tests
+{
+    // Issue 10's request groups (sales, café, purchases, returns, payables/receivables, cash, partner sales), typed at
+    // the gateway stand-in as the mobile app sends them. The item, supplier and customer go straight into the
+    // database; every transaction is made through the requests.
+    [Collection("MobileService")]
+    public class TransactionJobsTests
+    {
+        private readonly GatewayFixture gateway;
+        private static readonly string Now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+
+        public TransactionJobsTests(GatewayFixture gateway)
+        {
+            this.gateway = gateway;
+            Assert.NotNull(gateway.Registered);
+            Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif) values ('TRX01', 'TRX01', 'BARANG UJI TRANSAKSI', 1, 1000, 1500, 1, 1) matching (kode)");
+            Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('TRX01', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
+            Sql("update or insert into supplier (kode, nama, alamat, statusaktif) values ('TRSUP1', 'SUPPLIER UJI', '', 1) matching (kode)");
+            Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('TRPLG1', 11, 'PELANGGAN UJI', '', 'TRPLG1', 1) matching (kode)");
+        }
+
+        private JToken Ask(string header, params string[] fields)
+        {
+            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
+            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
+            gateway.Send(req.ToString(Formatting.None));
+            JObject reply;
+            while ((reply = gateway.NextReply()) != null && (string)reply["HeaderX"] != header) { }
+            Assert.True(reply != null, header + ": no reply");
+            var data = (string)reply["Data"];
+            try { return JToken.Parse(data); } catch (JsonException) { return data; }
+        }
+
+        private static object Sql(string sql)
+        {
+            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
+            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        // item strings: fields of 50 characters, rows one after another
+        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
+
+        // a save answers {Status: success, Keterangan: its number}
+        private static string Saved(JToken reply)
+        {
+            Assert.True((string)reply["Status"] == "success", reply.ToString());
+            return ((string)reply["Keterangan"]).Trim();
+        }
+
+        private string Beli(int jumlah, bool kredit) => Saved(Ask("simpan_pembelian", "status", "SimpanPembelian", "data", JsonConvert.SerializeObject(new
+        {
+            KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "TRSUP1", KodeUser = "ADMIN", NoBukti = "",
+            Tanggal = Now, JatuhTempo = Now, SubTotal = jumlah * 1000, TotalHarga = jumlah * 1000, Tunai = kredit ? 0 : jumlah * 1000,
+            Kredit = kredit ? jumlah * 1000 : 0, StatusPembelian = kredit ? "1" : "0", StatusBiaya = "0", Keterangan = "uji beli",
+            ItemBeli = Item("TRX01", 1, jumlah, 1000, 0, 0, 0, 0, 0, jumlah * 1000, 1500, ""), ItemSerial = ""
+        })));
+
+        private string Jual(int jumlah, bool kredit, string status = "SimpanPenjualan") => Saved(Ask("simpan_penjualan", "status", status, "data", JsonConvert.SerializeObject(new
+        {
+            NomorKerjasamaMitra = "", NomorTunda = "", NomorOrder = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001",
+            KodePelanggan = "TRPLG1", KodeSales = "", KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Now, JatuhTempo = Now,
+            SubTotal = jumlah * 1500, TotalHarga = jumlah * 1500, Tunai = kredit ? 0 : jumlah * 1500, Kredit = kredit ? jumlah * 1500 : 0,
+            StatusPenjualan = kredit ? "1" : "0", StatusBiaya = "0", Keterangan = "uji jual",
+            ItemJual = Item("TRX01", "", 1, jumlah, 1500, 0, 0, 0, 0, 0, jumlah * 1500, "", ""), ItemMinimal = "", ItemSerial = ""
+        })));
+
+        private double Stok() => double.Parse((string)Ask("get_jumlahstok_penjualan", "KodeBarang", "TRX01", "KodeGudang", "G00001", "ID", "1")["Keterangan"]);
+
+        private static string Bayar(string kodeKolom, string kode, string itemKolom, string nomor, double jumlah) => JsonConvert.SerializeObject(new[] { new JObject
+        {
+            ["NomorKerjasamaMitra"] = "", ["RefPembayaranMitra"] = "", ["KodeCabang"] = "PST", ["KodeTransaksi"] = "", ["KodeUser"] = "ADMIN",
+            [kodeKolom] = kode, ["KodeKas"] = "KS0001", ["NoBukti"] = "", ["NoGiro"] = "", ["Tanggal"] = Now, ["IdShift"] = "1",
+            ["TotalBayar"] = jumlah.ToString(), ["SaldoDeposit"] = "0", ["TotalPotongan"] = "0", ["ReturTanpaNota"] = "0",
+            ["Keterangan"] = "bayar", ["Status"] = "0", [itemKolom] = Item(nomor, jumlah, 0, "bayar")
+        } });
+
+        [Fact]
+        public void A_sale_takes_its_items_from_stock_with_its_total_and_its_deletion_puts_them_back()
+        {
+            Beli(10, false);
+            var before = Stok();
+
+            var nomor = Jual(3, false);
+            var detail = (JArray)Ask("get_detail_penjualan", "data", nomor);
+            Assert.Equal("4500", (string)detail.Single()["TotalHarga"]);
+            Assert.Equal(before - 3, Stok());
+
+            Assert.Equal("success", (string)Ask("hapus_penjualantoko", "data", JsonConvert.SerializeObject(new { Nomor = nomor, KodeUser = "ADMIN", Keterangan = "batal" }))["Status"]);
+            Assert.Equal(before, Stok());
+        }
+
+        [Fact]
+        public void A_credit_purchase_is_a_debt_that_its_payment_clears_and_its_deletion_takes_its_stock_back()
+        {
+            var before = Stok();
+            var nomor = Beli(5, true);
+            Assert.Equal(before + 5, Stok());
+            Assert.Equal("5000", (string)Ask("get_saldohutang_supplier", "kode", "TRSUP1")["Keterangan"]);
+
+            Assert.Equal("success", (string)Ask("simpan_bayar_hutang", "data", Bayar("KodeSupplier", "TRSUP1", "ItemHutang", nomor, 5000))["Status"]);
+            Assert.Equal("0", (string)Ask("get_saldohutang_supplier", "kode", "TRSUP1")["Keterangan"]);
+
+            var tunai = Beli(2, false);
+            Assert.Equal("success", (string)Ask("hapus_data_pembelian", "data", JsonConvert.SerializeObject(new { Nomor = tunai, KodeUser = "ADMIN", KeteranganHapus = "batal" }))["Status"]);
+            Assert.Equal(before + 5, Stok());
+        }
+
+        [Fact]
+        public void A_credit_sale_is_a_receivable_that_its_payment_clears()
+        {
+            Beli(2, false);
+            var saldo = double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]);
+            var nomor = Jual(2, true);
+            Assert.Equal(saldo + 3000, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]));
+            Assert.Contains((JArray)Ask("get_data_piutang", "Nama", "SEMUA", "CariNamaOrKode", "TRPLG1", "Alamat", "", "Kota", "", "NameSorting", "KODE", "NamaSales", "Semua", "sort", "ASC"),
+                p => (string)p["KODE"] == "TRPLG1" && (double)p["SALDOPIUTANG"] == saldo + 3000);
+
+            Assert.Equal("success", (string)Ask("simpan_piutang", "data", Bayar("KodePelanggan", "TRPLG1", "ItemPiutang", nomor, 3000))["Status"]);
+            Assert.Equal(saldo, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]));
+        }
+
+        [Fact]
+        public void A_cafe_order_takes_its_table()
+        {
+            Ask("simpan_meja", "ID", "", "Nama", "MEJA TRX", "status", "1", "perintah", "Tambah");
+            var meja = (string)((JArray)Ask("get_data_meja", "Nama", "MEJA TRX", "status", "true")).First()["ID"];
+            var order = Saved(Ask("simpan_orderpenjualan_cafe", "paramStr1", "Tidak", "data", JsonConvert.SerializeObject(new[] { new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "000000", KodeSales = "", KodeUser = "ADMIN",
+                IDShift = "1", NoBukti = "", Tanggal = Now, TglKirim = Now, SubTotal = "3000", PotonganRp = "0", PotonganPersen = "0", PPnRp = "0",
+                PPnPersen = "0", ServiceRp = "0", ServicePersen = "0", BiayaLain = "0", TotalHarga = "3000", Tunai = "0", Kredit = "0", StatusBiaya = "0",
+                StatusPPn = "0", StatusHitungPPn = "0", StatusOrder = "1", StatusTambahOrder = "0", StatusKategoriOrder = "1", StatusJenisBayar = "1",
+                Keterangan = "order uji", KetMeja = "MEJA TRX", AtasNama = "TAMU", ItemJual = Item("TRX01", "", 1, 2, 1500, 0, 0, 0, 0, 0, 3000, ""),
+                ItemMeja = meja.PadRight(5)
+            } })));
+
+            Assert.Equal("True", (string)Ask("get_dipakai_meja", "ID", meja)["Keterangan"]);
+            Assert.Contains((JArray)Ask("get_dataorder_meja", "tglAwal", Now, "ID", meja), o => (string)o["NOMOR"] == order && (double)o["TOTALHARGA"] == 3000);
+        }
+
+        [Fact]
+        public void A_sales_return_brings_its_item_back_into_stock()
+        {
+            Beli(4, false);
+            var nomor = Jual(4, false);
+            var before = Stok();
+            Assert.Equal("success", (string)Ask("simpan_returpenjualan", "data", JsonConvert.SerializeObject(new[] { new
+            {
+                Nomor = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "TRPLG1", KodeSales = "", KodeTransaksi = "",
+                KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Now, TglKembali = Now, SubTotal = "1500", PotonganRp = "0", PotonganPersen = "0",
+                PPnRp = "0", PPnPersen = "0", BiayaLain = "0", TotalHarga = "1500", Keterangan = "retur uji", Status = "2",
+                ItemRetur = Item(nomor, "TRX01", 1, 1, 1500, 0, 0, 0, 0, 0, 1500, "", "")
+            } }))["Status"]);
+
+            Assert.Equal(before + 1, Stok());
+            Assert.Contains((JArray)Ask("get_data_penjualan", "ModeForm", "DataReturPenjualan", "tglAwal", Now, "tglAkhir", Now, "Cari", "retur uji", "Operator", "SEMUA", "DefaultNamaJenisPelanggan", "UMUM"),
+                r => (double)r["Total"] == 1500);
+        }
+
+        [Fact]
+        public void Cash_in_raises_the_cash_balance_and_the_shift_closes()
+        {
+            var saldo = double.Parse((string)Ask("get_saldo_kas", "data", "KS0001")["Keterangan"]);
+            Assert.Equal("success", (string)Ask("save_masukkeluar_kas", "data", JsonConvert.SerializeObject(new
+            {
+                IdShift = 1, Itemkas = Item("410101", 25000, "masuk"), Keterangan = "kas masuk uji", KodeCabang = "PST", KodeKas = "KS0001",
+                KodePartner = "", KodeUser = "ADMIN", NoBukti = "", NomorKerjasamaMitra = "", PosisiKas = 1, Subtotal = 25000, Tanggal = Now
+            }))["Status"]);
+            Assert.Equal(saldo + 25000, double.Parse((string)Ask("get_saldo_kas", "data", "KS0001")["Keterangan"]));
+
+            Assert.Equal("success", (string)Ask("simpan_tutuptransaksi", "data", JsonConvert.SerializeObject(new
+            {
+                IdShift = 1, JumlahSebenarnya = 0, JumlahSetor = 0, JumlahTercatat = 0, Keterangan = "tutup uji", KodeCabang1 = "PST", KodeCabang2 = "PST",
+                KodeKas = "KS0001", KodeKas2 = "KS0001", KodeUser = "ADMIN", NoBukti = "", Otorisasi = "ADMIN", Penyesuaian = 0, Tanggal = Now
+            }))["Status"]);
+            Assert.Contains((JArray)Ask("get_tutuptransaksi_kas", "tglAwal", Now, "tglAkhir", Now, "User", "SEMUA", "Penyesuaian", "Semua"), t => (string)t["Keterangan"] == "tutup uji");
+        }
+
+        [Fact]
+        public void A_partner_sale_is_saved_and_the_partner_check_reads_the_partnerships_as_written()
+        {
+            Assert.Equal("false", (string)Ask("get_pelanggan_kerjasama", "kode", "TRPLG1")["Keterangan"]);
+            Sql("update or insert into kerjasamamitra (nomor, kodepelanggan) values ('KSM-TRX1', 'TRPLG1') matching (nomor)");
+            Assert.Equal("true", (string)Ask("get_pelanggan_kerjasama", "kode", "TRPLG1")["Keterangan"]);
+
+            Beli(1, false);
+            var nomor = Jual(1, false, "SimpanPenjualanMitra");
+            Assert.Equal("PJ0009", Sql($"select kodetransaksi from penjualan where nomor = '{nomor}'"));
+        }
+
+        [Fact]
+        public void The_trial_checks_answer_from_the_data_as_written()
+        {
+            Assert.Equal("true", (string)Ask("get_trialversi_app")["Keterangan"]);
+            Beli(1, false);
+            Jual(1, false);
+            var count = Convert.ToInt32(Sql("select count(*) from penjualan where statusaktif = 1"));
+            Assert.Equal(count.ToString(), (string)Ask("get_jumlah_transaksi", "NamaTabel", "PENJUALAN")["Keterangan"]);
+        }
+    }
+}
