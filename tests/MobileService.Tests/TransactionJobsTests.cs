@@ -103,6 +103,14 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_scanned_code_answers_its_item_for_the_sale()
+        {
+            var item = ((JArray)Ask("get_kodebarcode_penjualan_optimized", "kode", "TRX01", "ID", "1", "IDJenisPelanggan", "11", "data", "TRPLG1", "defaultPenjualanDefaultJumlahJual", "1")).Single();
+            Assert.Equal("BARANG UJI TRANSAKSI", (string)item["NamaBarang"]);
+            Assert.Equal("PCS", (string)item["Satuan"]);
+        }
+
+        [Fact]
         public void A_credit_purchase_is_a_debt_that_its_payment_clears_and_its_deletion_takes_its_stock_back()
         {
             var before = Stok();

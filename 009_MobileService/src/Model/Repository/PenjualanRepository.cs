@@ -383,9 +383,9 @@ namespace MobileService.Model.Repository
 			{
 				return PelangganRepository.GetStatusHargaPenjualan(kodePelanggan);
 			});
-			task1.Start();
-			task2.Start();
-			task3.Start();
+			task1.RunSynchronously(); // one after another: they share the one connection
+			task2.RunSynchronously();
+			task3.RunSynchronously();
 			Task.WaitAll(task1, task2, task3);
 			hargaJual1 = task1.Result;
 			diskonBarangPersen = task2.Result;
