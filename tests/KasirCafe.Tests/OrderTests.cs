@@ -248,7 +248,7 @@ namespace KasirCafe.Tests
         [Fact]
         public void Order_ForACustomer_WithANote_DeletedWithAReason()
         {
-            string kode = Ui.Item("JUS UJI", 9000), meja = "M" + DateTime.Now.Ticks % 100000, pelanggan = "P" + DateTime.Now.Ticks % 100000;
+            string kode = Ui.Item("JUS UJI", 9000), meja = "M" + DateTime.Now.Ticks % 100000, pelanggan = "9" + (DateTime.Now.Ticks % 100000).ToString("D5");
             Ui.Scalar("INSERT INTO PELANGGAN (KODE, IDJENISPELANGGAN, NAMA, STATUSAKTIF) VALUES (@p0, 11, @p1, 1)", pelanggan, "BUDI " + pelanggan);
             using (var main = Ui.Start())
             using (var ui = new Ui())

@@ -9,7 +9,7 @@ namespace MobileService.Tests
 {
     // MobileService.exe as it is started (mono, in the install folder bin/, the seeded Ellevel.axt) and the
     // gateway stand-in on the port MobileService's settings name (8181); requests go in on the gateway's
-    // console, replies come out on it.
+    // console, replies come out on it; the gateway also answers the REST calls the code sends to port 80.
     public class GatewayFixture : IDisposable
     {
         private readonly Process gateway, service;
@@ -19,7 +19,7 @@ namespace MobileService.Tests
 
         public GatewayFixture()
         {
-            gateway = Start("CloudGateway.exe", "--http-port 0");
+            gateway = Start("CloudGateway.exe", "");
             gateway.OutputDataReceived += (s, e) => { if (e.Data != null) Replies.Add(e.Data); };
             gateway.ErrorDataReceived += (s, e) => { if (e.Data != null) Log.Add(e.Data); };
             gateway.BeginOutputReadLine();
