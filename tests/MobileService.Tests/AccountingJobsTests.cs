@@ -113,6 +113,15 @@ namespace MobileService.Tests
             var list = Ask("get_gaji_all", "NamaPegawai", "GAJI TES", "tglAwal", Today, "tglAkhir", Today, "status", "SEMUA", "UrutBerdasarkan", "TANGGAL", "enumPencarian", "Ascending");
             Assert.Equal(125000, (double)list.Single()["TotalGaji"]);
             Assert.Empty(Ask("get_jumlah_absen", "KodePegawai", kode, "tglAwal", Today));
+
+            // paying it (0 = the salary's total) from the cash marks it paid
+            Assert.Equal("success", Ok(Ask("simpan_bayargaji", "data", Json(new
+            {
+                KodeCabang = "PST", KodeKas = "KS0001", KodeUser = "ADMIN", NoBukti = "", Tanggal = DateTime.Now, TotalBayar = 125000, Keterangan = "",
+                ItemGaji = Item((string)list.Single()["Nomor"], 0)
+            }))));
+            var paid = Ask("get_gaji_all", "NamaPegawai", "GAJI TES", "tglAwal", Today, "tglAkhir", Today, "status", "DIBAYAR", "UrutBerdasarkan", "TANGGAL", "enumPencarian", "Ascending");
+            Assert.Equal("SUDAH", (string)paid.Single()["StatusBayar"]);
         }
 
         [Fact]
@@ -143,6 +152,9 @@ namespace MobileService.Tests
             Assert.Contains(Ask("get_jurnal_umum", "tglAwal", "2025-02-01", "tglAkhir", "2025-02-28", "Nama", ""), j => j.ToString().Contains("JU-TES-1"));
             var ledger = Ask("get_laporan_bukubesar", "tglAwal", "2025-02-01", "tglAkhir", "2025-02-28", "Nama", "BEBAN OPERASIONAL", "Kategori", "SEMUA");
             Assert.Equal(15000, (double)ledger.Single(r => (string)r["Kode"] == "610102")["Debet"]);
+
+            Assert.Equal("success", Ok(Ask("hapus_jurnal", "data", Json(new[] { new { Nomor = "JU-TES-1" } }), "defaultUser", "ADMIN")));
+            Assert.DoesNotContain(Ask("get_jurnal_umum", "tglAwal", "2025-02-01", "tglAkhir", "2025-02-28", "Nama", ""), j => j.ToString().Contains("JU-TES-1"));
         }
 
         [Fact]
