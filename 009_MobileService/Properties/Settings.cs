@@ -19,5 +19,13 @@ namespace MobileService.Properties
 
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool AutorunStatus { get => (bool)this[nameof(AutorunStatus)]; set => this[nameof(AutorunStatus)] = value; }
+
+        // Mono saves a setting not assigned in this run as blanks, which the next start reads instead of the default
+        // (AlamatServer " " after FrmSetting saved the interval): assign each one before saving.
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties) this[property.Name] = this[property.Name];
+            base.Save();
+        }
     }
 }
