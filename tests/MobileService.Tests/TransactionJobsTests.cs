@@ -23,8 +23,8 @@ namespace MobileService.Tests
             Assert.NotNull(gateway.Registered);
             Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif) values ('TRX01', 'TRX01', 'BARANG UJI TRANSAKSI', 1, 1000, 1500, 1, 1) matching (kode)");
             Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('TRX01', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
-            Sql("update or insert into supplier (kode, nama, alamat, statusaktif) values ('TRSUP1', 'SUPPLIER UJI', '', 1) matching (kode)");
-            Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('TRPLG1', 11, 'PELANGGAN UJI', '', 'TRPLG1', 1) matching (kode)");
+            Sql("update or insert into supplier (kode, nama, alamat, statusaktif) values ('SP9901', 'SUPPLIER UJI', '', 1) matching (kode)");
+            Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('990101', 11, 'PELANGGAN UJI', '', '990101', 1) matching (kode)");
         }
 
         private JToken Ask(string header, params string[] fields)
@@ -62,7 +62,7 @@ namespace MobileService.Tests
 
         private string Beli(int jumlah, bool kredit) => Saved(Ask("simpan_pembelian", "status", "SimpanPembelian", "data", JsonConvert.SerializeObject(new
         {
-            KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "TRSUP1", KodeUser = "ADMIN", NoBukti = "",
+            KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "SP9901", KodeUser = "ADMIN", NoBukti = "",
             Tanggal = Now, JatuhTempo = Now, SubTotal = jumlah * 1000, TotalHarga = jumlah * 1000, Tunai = kredit ? 0 : jumlah * 1000,
             Kredit = kredit ? jumlah * 1000 : 0, StatusPembelian = kredit ? "1" : "0", StatusBiaya = "0", Keterangan = "uji beli",
             ItemBeli = Item("TRX01", 1, jumlah, 1000, 0, 0, 0, 0, 0, jumlah * 1000, 1500, ""), ItemSerial = ""
@@ -71,7 +71,7 @@ namespace MobileService.Tests
         private string Jual(int jumlah, bool kredit, string status = "SimpanPenjualan") => Saved(Ask("simpan_penjualan", "status", status, "data", JsonConvert.SerializeObject(new
         {
             NomorKerjasamaMitra = "", NomorTunda = "", NomorOrder = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001",
-            KodePelanggan = "TRPLG1", KodeSales = "", KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Now, JatuhTempo = Now,
+            KodePelanggan = "990101", KodeSales = "", KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Now, JatuhTempo = Now,
             SubTotal = jumlah * 1500, TotalHarga = jumlah * 1500, Tunai = kredit ? 0 : jumlah * 1500, Kredit = kredit ? jumlah * 1500 : 0,
             StatusPenjualan = kredit ? "1" : "0", StatusBiaya = "0", Keterangan = "uji jual",
             ItemJual = Item("TRX01", "", 1, jumlah, 1500, 0, 0, 0, 0, 0, jumlah * 1500, "", ""), ItemMinimal = "", ItemSerial = ""
@@ -105,7 +105,7 @@ namespace MobileService.Tests
         [Fact]
         public void A_scanned_code_answers_its_item_for_the_sale()
         {
-            var item = ((JArray)Ask("get_kodebarcode_penjualan_optimized", "kode", "TRX01", "ID", "1", "IDJenisPelanggan", "11", "data", "TRPLG1", "defaultPenjualanDefaultJumlahJual", "1")).Single();
+            var item = ((JArray)Ask("get_kodebarcode_penjualan_optimized", "kode", "TRX01", "ID", "1", "IDJenisPelanggan", "11", "data", "990101", "defaultPenjualanDefaultJumlahJual", "1")).Single();
             Assert.Equal("BARANG UJI TRANSAKSI", (string)item["NamaBarang"]);
             Assert.Equal("PCS", (string)item["Satuan"]);
         }
@@ -116,10 +116,10 @@ namespace MobileService.Tests
             var before = Stok();
             var nomor = Beli(5, true);
             Assert.Equal(before + 5, Stok());
-            Assert.Equal("5000", (string)Ask("get_saldohutang_supplier", "kode", "TRSUP1")["Keterangan"]);
+            Assert.Equal("5000", (string)Ask("get_saldohutang_supplier", "kode", "SP9901")["Keterangan"]);
 
-            Assert.Equal("success", (string)Ask("simpan_bayar_hutang", "data", Bayar("KodeSupplier", "TRSUP1", "ItemHutang", nomor, 5000))["Status"]);
-            Assert.Equal("0", (string)Ask("get_saldohutang_supplier", "kode", "TRSUP1")["Keterangan"]);
+            Assert.Equal("success", (string)Ask("simpan_bayar_hutang", "data", Bayar("KodeSupplier", "SP9901", "ItemHutang", nomor, 5000))["Status"]);
+            Assert.Equal("0", (string)Ask("get_saldohutang_supplier", "kode", "SP9901")["Keterangan"]);
 
             var tunai = Beli(2, false);
             Assert.Equal("success", (string)Ask("hapus_data_pembelian", "data", JsonConvert.SerializeObject(new { Nomor = tunai, KodeUser = "ADMIN", KeteranganHapus = "batal" }))["Status"]);
@@ -130,14 +130,14 @@ namespace MobileService.Tests
         public void A_credit_sale_is_a_receivable_that_its_payment_clears()
         {
             Beli(2, false);
-            var saldo = double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]);
+            var saldo = double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "990101")["Keterangan"]);
             var nomor = Jual(2, true);
-            Assert.Equal(saldo + 3000, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]));
-            Assert.Contains((JArray)Ask("get_data_piutang", "Nama", "SEMUA", "CariNamaOrKode", "TRPLG1", "Alamat", "", "Kota", "", "NameSorting", "KODE", "NamaSales", "Semua", "sort", "ASC"),
-                p => (string)p["KODE"] == "TRPLG1" && (double)p["SALDOPIUTANG"] == saldo + 3000);
+            Assert.Equal(saldo + 3000, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "990101")["Keterangan"]));
+            Assert.Contains((JArray)Ask("get_data_piutang", "Nama", "SEMUA", "CariNamaOrKode", "990101", "Alamat", "", "Kota", "", "NameSorting", "KODE", "NamaSales", "Semua", "sort", "ASC"),
+                p => (string)p["KODE"] == "990101" && (double)p["SALDOPIUTANG"] == saldo + 3000);
 
-            Assert.Equal("success", (string)Ask("simpan_piutang", "data", Bayar("KodePelanggan", "TRPLG1", "ItemPiutang", nomor, 3000))["Status"]);
-            Assert.Equal(saldo, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "TRPLG1")["Keterangan"]));
+            Assert.Equal("success", (string)Ask("simpan_piutang", "data", Bayar("KodePelanggan", "990101", "ItemPiutang", nomor, 3000))["Status"]);
+            Assert.Equal(saldo, double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "990101")["Keterangan"]));
         }
 
         [Fact]
@@ -167,7 +167,7 @@ namespace MobileService.Tests
             var before = Stok();
             Assert.Equal("success", (string)Ask("simpan_returpenjualan", "data", JsonConvert.SerializeObject(new[] { new
             {
-                Nomor = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "TRPLG1", KodeSales = "", KodeTransaksi = "",
+                Nomor = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "990101", KodeSales = "", KodeTransaksi = "",
                 KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Now, TglKembali = Now, SubTotal = "1500", PotonganRp = "0", PotonganPersen = "0",
                 PPnRp = "0", PPnPersen = "0", BiayaLain = "0", TotalHarga = "1500", Keterangan = "retur uji", Status = "2",
                 ItemRetur = Item(nomor, "TRX01", 1, 1, 1500, 0, 0, 0, 0, 0, 1500, "", "")
@@ -200,9 +200,9 @@ namespace MobileService.Tests
         [Fact]
         public void A_partner_sale_is_saved_and_the_partner_check_reads_the_partnerships_as_written()
         {
-            Assert.Equal("false", (string)Ask("get_pelanggan_kerjasama", "kode", "TRPLG1")["Keterangan"]);
-            Sql("update or insert into kerjasamamitra (nomor, kodepelanggan) values ('KSM-TRX1', 'TRPLG1') matching (nomor)");
-            Assert.Equal("true", (string)Ask("get_pelanggan_kerjasama", "kode", "TRPLG1")["Keterangan"]);
+            Assert.Equal("false", (string)Ask("get_pelanggan_kerjasama", "kode", "990101")["Keterangan"]);
+            Sql("update or insert into kerjasamamitra (nomor, kodepelanggan) values ('KSM-TRX1', '990101') matching (nomor)");
+            Assert.Equal("true", (string)Ask("get_pelanggan_kerjasama", "kode", "990101")["Keterangan"]);
 
             Beli(1, false);
             var nomor = Jual(1, false, "SimpanPenjualanMitra");
