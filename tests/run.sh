@@ -22,5 +22,6 @@ for dll in bin/*.Tests.dll; do
     echo "$dll: no result"; failed=$((failed + 1))
   fi
 done
+pkill -f "$PWD/bin/MobileService.exe" 2>/dev/null  # a copy the program restarted itself
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
