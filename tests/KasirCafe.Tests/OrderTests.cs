@@ -12,7 +12,7 @@ namespace KasirCafe.Tests
     /// <summary>
     /// The till's jobs as MainForm joins them: menu tiles, tables, order, payment, receipt.
     /// </summary>
-    public class OrderTests
+    public partial class OrderTests
     {
         const string Struk = "/var/spool/receipts/POS58";
 

@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using KasirCafe.FormHelper;
+using KasirCafe.Helper;
+using KasirCafe.Helper.Dao;
+using KasirCafe.ucMenu;
+using Xunit;
+
+namespace KasirCafe.Tests
+{
+    /// <summary>
+    /// Tables (move, guests, rename), the order list's finish/reprint/summary, the menu's categories and
+    /// search, and kitchen slips by printer group.
+    /// </summary>
+    public partial class OrderTests
+    {
+        static string Tunda(MainForm main, Ui ui, string kode, string meja)
+        {
+            ui.OnForm = f => PilihMejaBaru(f, meja);
+            Menu(main, kode);
+            Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+            Ui.Field<Button>(main, "btnTunda").PerformClick();
+            return (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+        }
+
+        static ucAddMeja Tile(frmDataMeja dm, string meja)
+        {
+            return dm.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<ucAddMeja>().First(x => Ui.Field<Control>(x, "txtNamaMeja").Text == meja);
+        }
+
+        static string Baca(long awal, string struk = Struk, string tanda = "")
+        {
+            string s = "";
+            for (int i = 0; i < 50 && !(s.Length > 0 && s.Contains(tanda)); i++)
+            {
+                Ui.Pump(100);
+                s = Encoding.ASCII.GetString(File.ReadAllBytes(struk).Skip((int)awal).ToArray());
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// From a booked table's tile: the number of guests (frmTambahKetOrang), then the order moved to a free
+        /// table (frmGantiMeja).
+        /// </summary>
+        [Fact]
+        public void Order_MovedToAnotherTable_WithItsGuests()
+        {
+            string kode = Ui.Item("MIE UJI", 15000), meja = "A" + DateTime.Now.Ticks % 100000, baru = "B" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                string nomor = Tunda(main, ui, kode, meja);
+                MejaDao.Simpan(string.Empty, baru, "1", BaseTUHL.Tambah);
+                ui.OnForm = f =>
+                {
+                    if (f is frmDataMeja dm)
+                    {
+                        Ui.Call(Tile(dm, meja), "mnKeteranganOrang_Click", dm, EventArgs.Empty);
+                        Ui.Call(Tile(dm, meja), "btnTransferMeja_Click", dm, EventArgs.Empty);
+                        return false;
+                    }
+                    if (f is frmTambahKetOrang o) { o.nmOrang.Value = 4; Tombol(o, "SIMPAN").PerformClick(); return true; }
+                    if (f is frmGantiMeja g)
+                    {
+                        g.cboMeja.SelectedValue = MejaDao.GetIDMeja(baru);
+                        Tombol(g, "SIMPAN").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(baru + " 4", Ui.Scalar("SELECT M.NAMA || ' ' || O.KETORANG FROM ORDERMEJA OM JOIN MEJA M ON M.ID = OM.IDMEJA JOIN ORDERPENJUALAN O ON O.NOMOR = OM.NOMORORDER WHERE OM.NOMORORDER = @p0", nomor));
+            }
+        }
+
+        /// <summary>
+        /// A table renamed from its tile (frmMeja).
+        /// </summary>
+        [Fact]
+        public void Table_RenamedFromItsTile()
+        {
+            string meja = "C" + DateTime.Now.Ticks % 100000;
+            MejaDao.Simpan(string.Empty, meja, "1", BaseTUHL.Tambah);
+            int id = MejaDao.GetIDMeja(meja);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (f is frmDataMeja dm) { Ui.Call(Tile(dm, meja), "btnUbah_Click", dm, EventArgs.Empty); return false; }
+                    if (f is frmMeja m) { m.txtNamaMeja.Text = meja + "X"; Tombol(m, "SIMPAN").PerformClick(); return true; }
+                    return false;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(meja + "X 1", Ui.Scalar("SELECT NAMA || ' ' || STATUS FROM MEJA WHERE ID = @p0", id));
+            }
+        }
+
+        /// <summary>
+        /// The order list marks an order complete and reprints it through its print preview (6 cm receipt).
+        /// </summary>
+        [Fact]
+        public void OrderList_MarksComplete_AndReprints()
+        {
+            string kode = Ui.Item("KUE UJI", 11000), meja = "E" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                string nomor = Tunda(main, ui, kode, meja);
+                CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 6CM");
+                long awal = new FileInfo(Struk).Length;
+                try
+                {
+                    ui.OnForm = f =>
+                    {
+                        if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                        if (f is Transaksi.frmDataOrder d)
+                        {
+                            var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                            d.dgvDataDiTempat.CurrentCell = row.Cells[1];
+                            Ui.Field<ToolStripMenuItem>(d, "nmPrintNotaDiTempat").PerformClick();
+                            Ui.Call(d, "mnStripDiTempat_Opening", d, new System.ComponentModel.CancelEventArgs());
+                            Ui.Field<ToolStripMenuItem>(d, "mnOrderSelesaiDiTempat").PerformClick();
+                            return false;
+                        }
+                        if (f is PrintPreviewDialog p) { ((ToolStrip)p.Controls[1]).Items[0].PerformClick(); return false; }
+                        return false;
+                    };
+                    Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                }
+                finally { CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 8CM"); }
+                Assert.Equal("1", Ui.Scalar("SELECT STATUSSELESAI FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor).ToString());
+                string struk = Baca(awal, Struk, "KUE UJI");
+                Assert.Contains(nomor, struk);
+                Assert.Contains("KUE UJI", struk);
+            }
+        }
+
+        /// <summary>
+        /// The sales tab's summary (Rekap Penjualan) for the day, printed from its preview.
+        /// </summary>
+        [Fact]
+        public void OrderList_PrintsTheDaySummary()
+        {
+            using (var ui = new Ui())
+            {
+                Assert.NotNull(Bayar(ui, "12000"));
+                double total = Convert.ToDouble(Ui.Scalar("SELECT SUM(P.TOTALHARGA) FROM PENJUALAN P JOIN PELANGGAN L ON L.KODE = P.KODEPELANGGAN WHERE P.STATUSAKTIF = 1 AND CAST(P.TANGGAL AS DATE) = CURRENT_DATE"));
+                long awal = new FileInfo(Struk).Length;
+                using (var main = Ui.Start())
+                {
+                    ui.OnForm = f =>
+                    {
+                        if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                        if (f is Transaksi.frmDataOrder d)
+                        {
+                            Ui.Call(d, "btnTampilkanDataPenjualan_Click", d, EventArgs.Empty);
+                            Ui.Field<ToolStripMenuItem>(d, "MnKlikKananPenjualanRekapPenjualan").PerformClick();
+                            return false;
+                        }
+                        if (f is PrintPreviewDialog p) { ((ToolStrip)p.Controls[1]).Items[0].PerformClick(); return false; }
+                        return false;
+                    };
+                    Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                }
+                string struk = Baca(awal, Struk, "Total");
+                Assert.Contains("REKAP PENJUALAN", struk);
+                Assert.Matches(@"Total\s*:\s*" + NumberHelper.Separator(total).Replace(".", @"\.") + @"\s", struk);
+            }
+        }
+    }
+}
