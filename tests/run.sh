@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all LANG=en_US.UTF-8
 dotnet build Suite.slnx -nologo -v:q 2>&1 | grep -E "error|Build succeeded" | sort -u
 [ "${PIPESTATUS[0]}" -eq 0 ] || { echo "0 passed, 1 failed"; exit 1; }
-bash db/setup.sh && bash stubs/Printer/setup.sh || { echo "0 passed, 1 failed"; exit 1; }
+bash db/setup.sh && bash stubs/Printer/setup.sh POS58 DAPUR BAR || { echo "0 passed, 1 failed"; exit 1; }
 mkdir -p TestResults
 passed=0; failed=0
 for dll in bin/*.Tests.dll; do

@@ -172,5 +172,66 @@ namespace KasirCafe.Tests
                 Assert.Matches(@"Total\s*:\s*" + NumberHelper.Separator(total).Replace(".", @"\.") + @"\s", struk);
             }
         }
+
+        static int Grup(string nama, string printer)
+        {
+            BarangDao.GetTambahGrupPrinter(nama);
+            int id = Convert.ToInt32(Ui.Scalar("SELECT MAX(ID) FROM MERKBARANG WHERE NAMA = @p0", nama));
+            BarangDao.GetUpdateListGrupPrinter(id.ToString(), printer);
+            return id;
+        }
+
+        static string[] Tiles(MainForm main)
+        {
+            for (int i = 0; i < 30 && Ui.Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy; i++) Ui.Pump(100);
+            Ui.Pump(300);
+            return Ui.Field<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.OfType<ucAddMenu>().Select(x => Ui.Field<string>(x, "KodeBarang")).ToArray();
+        }
+
+        /// <summary>
+        /// A category button (a printer group) shows only its items; the search box finds an item by name.
+        /// </summary>
+        [Fact]
+        public void Menu_ByCategory_AndSearch()
+        {
+            string nama = "KAT" + DateTime.Now.Ticks % 100000;
+            int grup = Grup(nama, "POS58");
+            string kode = Ui.Item("SOTO " + nama, 18000), lain = Ui.Item("BAKSO " + nama, 16000);
+            Ui.Scalar("UPDATE BARANG SET IDMERK = @p0 WHERE KODE = @p1", grup, kode);
+            using (var main = Ui.Start())
+            {
+                var tombol = Ui.Field<FlowLayoutPanel>(main, "flMenuKategori").Controls.Cast<Control>().First(b => (string)b.Tag == grup.ToString());
+                Ui.Call(main, "newButtonKategori_Click", tombol, EventArgs.Empty);
+                Assert.Equal(new[] { kode }, Tiles(main));
+                Ui.Field<Control>(main, "txtCari").Text = "BAKSO " + nama;
+                Ui.Call(main, "btnCariMenu_Click", main, EventArgs.Empty);
+                Assert.Equal(new[] { lain }, Tiles(main));
+            }
+        }
+
+        /// <summary>
+        /// A saved order sends each printer group's items to that group's printer (CUPS queues DAPUR, BAR).
+        /// </summary>
+        [Fact]
+        public void Order_KitchenSlips_GoToEachGroupsPrinter()
+        {
+            string n = (DateTime.Now.Ticks % 100000).ToString(), dapur = "/var/spool/receipts/DAPUR", bar = "/var/spool/receipts/BAR";
+            string nasi = Ui.Item("NASGOR " + n, 20000), es = Ui.Item("ESJERUK " + n, 8000);
+            Ui.Scalar("UPDATE BARANG SET IDMERK = @p0 WHERE KODE = @p1", Grup("DAPUR" + n, "DAPUR"), nasi);
+            Ui.Scalar("UPDATE BARANG SET IDMERK = @p0 WHERE KODE = @p1", Grup("BAR" + n, "BAR"), es);
+            long awalDapur = new FileInfo(dapur).Length, awalBar = new FileInfo(bar).Length;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                Menu(main, es);
+                string nomor = Tunda(main, ui, nasi, "K" + n);
+                string slipDapur = Baca(awalDapur, dapur, "NASGOR"), slipBar = Baca(awalBar, bar, "ESJERUK");
+                Assert.Contains(nomor, slipDapur);
+                Assert.Contains("NASGOR " + n, slipDapur);
+                Assert.DoesNotContain("ESJERUK", slipDapur);
+                Assert.Contains("ESJERUK " + n, slipBar);
+                Assert.DoesNotContain("NASGOR", slipBar);
+            }
+        }
     }
 }
