@@ -537,18 +537,18 @@ namespace KasirCafe
                         {
                             PajakRp = 0;
                         }
-                        else if (JenisPajak == PengaturanHelper.EnumJenisPajak.PajakInklusif)
+                        else if (JenisPajak == PengaturanHelper.EnumJenisPajak.PajakEkslusif)
                         {
                             double _PajakPersen = double.Parse(txtPajakPersen.Text);
-                            // Inclusive tax is taken from the after-discount amount, so 76500 at
+                            // Exclusive tax is taken from the after-discount amount, so 76500 at
                             // 10% gives 7650.
                             double PajxakRp = JumlahTotalServiceDanTotalSetelahDiskon * _PajakPersen / 100;
                             txtPajakRp.Text = Math.Round(PajxakRp, 0).ToString();
                             PajakRp = double.Parse(txtPajakRp.Text);
                         }
-                        else if (JenisPajak == PengaturanHelper.EnumJenisPajak.PajakEkslusif)
+                        else if (JenisPajak == PengaturanHelper.EnumJenisPajak.PajakInklusif)
                         {
-                            // Exclusive tax is zeroed here, in both the percent and the rupiah
+                            // Inclusive tax (already in the prices) is zeroed here, in both the percent and the rupiah
                             // field.
                             txtPajakPersen.Text = "0";
                             txtPajakRp.Text = "0";

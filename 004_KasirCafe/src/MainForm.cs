@@ -627,14 +627,14 @@ namespace KasirCafe
                         {
                             Pajak = 0;
                         }
-                        else if (this.JenisPajak == EnumJenisPajak.PajakInklusif)
+                        else if (this.JenisPajak == EnumJenisPajak.PajakEkslusif)
                         {
                             double PersenPajak = double.Parse(this.txtPajakPersen.Text);
                             double tPajak = (Total * PersenPajak) / 100;
                             this.txtPajakRp.Text = Math.Round(tPajak, 0).ToString();
                             Pajak = double.Parse(this.txtPajakRp.Text);
                         }
-                        else if (this.JenisPajak == EnumJenisPajak.PajakEkslusif)
+                        else if (this.JenisPajak == EnumJenisPajak.PajakInklusif)
                         {
                             this.txtPajakPersen.Text = "0";
                             this.txtPajakRp.Text = "0";

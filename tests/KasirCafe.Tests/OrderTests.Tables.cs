@@ -233,5 +233,30 @@ namespace KasirCafe.Tests
                 Assert.DoesNotContain("NASGOR", slipBar);
             }
         }
+
+        /// <summary>
+        /// With exclusive tax (S24 = 2, default 10 %), a discount typed on MainForm keeps the tax on the discounted
+        /// amount: 100,000 less 10 % is 90,000, tax 9,000.
+        /// </summary>
+        [Fact]
+        public void Discount_KeepsExclusiveTax()
+        {
+            string kode = Ui.Item("IGA UJI", 100000);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '1' WHERE KODESETTING = 'S62'");
+            Ui.Scalar("UPDATE SETTING SET NILAI = '2' WHERE KODESETTING = 'S24'");
+            try
+            {
+                using (var main = Ui.Start())
+                {
+                    Menu(main, kode);
+                    Assert.Equal("10000", main.txtPajakRp.Text);
+                    var t = Ui.Field<TextBox>(main, "txtPotonganPersen");
+                    t.Focus();
+                    t.Text = "10";
+                    Assert.Equal("9000", main.txtPajakRp.Text);
+                }
+            }
+            finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING IN ('S62', 'S24')"); }
+        }
     }
 }
