@@ -234,6 +234,10 @@ INSERT INTO SATUANBARANG (ID, NAMA, STATUS) VALUES (1, 'PCS', 1);
 SET GENERATOR GEN_SATUANBARANG_ID TO 1;
 INSERT INTO JENISBARANG (ID, NAMA, STATUS) VALUES (1, 'UMUM', 1);
 SET GENERATOR GEN_JENISBARANG_ID TO 1;
+/* the menu categories (printer groups, STATUS 3) a new install has: MainForm has icons for MAKANAN and MINUMAN, and
+   login gives the groups without a printer the receipt printer */
+INSERT INTO MERKBARANG (NAMA, STATUS) VALUES ('MAKANAN', 3);
+INSERT INTO MERKBARANG (NAMA, STATUS) VALUES ('MINUMAN', 3);
 
 /* menus: parent ids as HakAksesHelper.GetIDMenuInduk; child names as the code checks them */
 INSERT INTO MENUINDUK (ID, NAMA, NOURUT) VALUES (1001, 'MenuData', 1);
