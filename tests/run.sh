@@ -9,18 +9,22 @@ dotnet build Suite.slnx -nologo -v:q 2>&1 | grep -E "error|Build succeeded" | so
 bash db/setup.sh && bash stubs/Printer/setup.sh POS58 DAPUR BAR || { echo "0 passed, 1 failed"; exit 1; }
 mkdir -p TestResults
 passed=0; failed=0
+# each test class runs in a process of its own: the forms a class leaves to Mono's finalizer don't reach the next
 for dll in bin/*.Tests.dll; do
-  xml="TestResults/$(basename "$dll" .dll).xml"
-  rm -f "$xml"
-  (cd bin && timeout 900 xvfb-run -a mono xunit.console.exe "$(basename "$dll")" -noappdomain -parallel none -xml "../$xml")
-  if [ -f "$xml" ]; then
-    p=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*' | head -1)
-    f=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*' | head -1)
-    e=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' errors="[0-9]*"' | grep -o '[0-9]*' | head -1)
-    passed=$((passed + ${p:-0})); failed=$((failed + ${f:-0} + ${e:-0}))
-  else
-    echo "$dll: no result"; failed=$((failed + 1))
-  fi
+  name=$(basename "$dll" .dll)
+  for class in $(cat tests/$name/*.cs | awk '/^ *namespace /{ns=$2; sub(/[;{].*/,"",ns)} /(public|internal) +(sealed +|partial +)*class /{for(i=1;i<=NF;i++) if($i=="class"){c=$(i+1); sub(/[:{<(].*/,"",c)}} /\[(Fact|Theory)/{print (ns ? ns "." : "") c}' | sort -u); do
+    xml="TestResults/$class.xml"
+    rm -f "$xml"
+    (cd bin && timeout 600 xvfb-run -a mono xunit.console.exe "$name.dll" -noappdomain -parallel none -class "$class" -xml "../$xml")
+    if [ -f "$xml" ]; then
+      p=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*' | head -1)
+      f=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*' | head -1)
+      e=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' errors="[0-9]*"' | grep -o '[0-9]*' | head -1)
+      passed=$((passed + ${p:-0})); failed=$((failed + ${f:-0} + ${e:-0}))
+    else
+      echo "$class: no result"; failed=$((failed + 1))
+    fi
+  done
 done
 pkill -f "$PWD/bin/MobileService.exe" 2>/dev/null  # a copy the program restarted itself
 echo "$passed passed, $failed failed"

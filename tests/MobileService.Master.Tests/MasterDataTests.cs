@@ -149,7 +149,7 @@ namespace MobileService.Master.Tests
             Ok(gw.Ask("save_pegawai", "data", new { Kode = kode, Nama = "PEGAWAI UJI " + Stamp, TglLahir = DateTime.Today, Kota = "BOGOR",
                 TglMasuk = DateTime.Today, TglKeluar = DateTime.Today.AddYears(5), StatusAktif = "1", ItemGaji = "" }, "perintah", "Tambah"));
             var user = "U" + Stamp;
-            Ok(gw.Ask("save_user", "data", new { Kode = kode, KodeUser = user, Pass = "x", KodeCabang = "PST", KodeGudang = "G00001",
+            Ok(gw.Ask("save_user", "data", new { Kode = kode, KodeUser = user, Pass = CymeNo.Helper.EncryptorHelper.Encrypt("x", true), KodeCabang = "PST", KodeGudang = "G00001",
                 KodeKas = "KS0001", IdJenisUser = "1", StatusGudang = "0", StatusKas = "0", Status = "1", StatusGantiTanggal = "0",
                 StatusIzinkanHapusItem = "0", AksesDashBoard = "1", StatusAturStok = "1", StatusPerbaikanBarang = "0" }, "perintah", "Tambah"));
 
