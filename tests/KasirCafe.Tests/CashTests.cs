@@ -300,6 +300,7 @@ namespace KasirCafe.Tests
             }
             Assert.Equal("POS58", Scalar("SELECT DEFAULTPRINTER FROM MERKBARANG WHERE NAMA = @p0 AND STATUS = 3", grup));
             SettingAppHelper.UpdateSetting(KodeSettings.LainLainKunciMenuDenganPassword, "1");
+            SettingAppHelper.UpdateSetting(KodeSettings.LainLainDefaultPpn, "10");
         }
 
         [Fact]
