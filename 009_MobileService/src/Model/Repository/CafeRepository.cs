@@ -376,7 +376,7 @@ namespace MobileService.Model.Repository
                 INNER JOIN PELANGGAN ON (PELANGGAN.KODE=PENJUALAN.KODEPELANGGAN)
                 WHERE PENJUALAN.STATUSAKTIF=1 AND (UPPER(PELANGGAN.NAMA) LIKE '%{0}%' OR UPPER(PENJUALAN.ATASNAMA) LIKE '%{0}%')
                 AND STATUSKATEGORIORDER='{1}' {2}) {3} {4} ORDER BY TANGGAL ",
-                Cari.ToUpper().Replace("'", "''"), StatusOrder, QueryHelper.GetOperator(Operator), StatusBayar == "SEMUA" ? string.Empty : "WHERE STATUSSELESAI = '" + StatusBayar.Replace("'", "''") + "' ", filterJenisBarang);
+                Cari.ToUpper().Replace("'", "''"), StatusOrder, QueryHelper.GetOperator(Operator, ""), StatusBayar == "SEMUA" ? string.Empty : "WHERE STATUSSELESAI = '" + StatusBayar.Replace("'", "''") + "' ", filterJenisBarang);
 
                 using (FbDataAdapter da = new FbDataAdapter(SQL, Conn))
                 {
