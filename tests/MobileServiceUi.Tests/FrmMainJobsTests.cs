@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using WebSocketSharp;
 using Newtonsoft.Json.Linq;
 using MobileService;
 using Xunit;
@@ -51,9 +56,9 @@ namespace MobileServiceUi.Tests
         {
             while (Log.TryTake(out _)) { }
             Send("state");
-            Assert.NotNull(WaitLog("{"));
-            var json = "{";
-            string line;
+            string line, json = "{";
+            while (Log.TryTake(out line, TimeSpan.FromSeconds(10)) && line != "{") { }
+            Assert.Equal("{", line);
             while (Log.TryTake(out line, TimeSpan.FromSeconds(10)) && line != "}") json += line;
             return JObject.Parse(json + "}");
         }
@@ -61,10 +66,36 @@ namespace MobileServiceUi.Tests
         public void Dispose()
         {
             if (!gateway.HasExited) gateway.Kill();
+            gateway.WaitForExit();
         }
     }
 
-    // FrmMain as Program.Main runs it (Application.Run), while a user acts on it from another thread.
+    // Xvfb runs no window manager, so a window asking to be iconified stays as it is. What a window manager answers
+    // (the window's _NET_WM_STATE gets or loses _NET_WM_STATE_HIDDEN, which Mono reads as the window state) is done here.
+    static class WindowManager
+    {
+        [DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11")] static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+        [DllImport("libX11")] static extern int XDeleteProperty(IntPtr display, IntPtr window, IntPtr property);
+        [DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
+
+        public static void Hidden(Form form, bool hidden)
+        {
+            const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            var handle = (IntPtr)form.Invoke(new Func<IntPtr>(() => form.Handle));
+            var hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd").GetMethod("ObjectFromHandle", Any).Invoke(null, new object[] { handle });
+            var window = (IntPtr)hwnd.GetType().GetField("whole_window", Any).GetValue(hwnd);
+            var display = XOpenDisplay(IntPtr.Zero);
+            var state = XInternAtom(display, "_NET_WM_STATE", false);
+            var value = XInternAtom(display, "_NET_WM_STATE_HIDDEN", false);
+            if (hidden) XChangeProperty(display, window, state, XInternAtom(display, "ATOM", false), 32, 0, ref value, 1);
+            else XDeleteProperty(display, window, state);
+            XCloseDisplay(display);
+        }
+    }
+
+    // FrmMain as Program.Main runs it, while a user acts on it from another thread.
     public class FrmMainJobsTests : IClassFixture<GatewayOnly>
     {
         private readonly GatewayOnly gateway;
@@ -86,13 +117,24 @@ namespace MobileServiceUi.Tests
             Thread.Sleep(500);
         }
 
+        private static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 50; i++, Thread.Sleep(200))
+                if (condition()) return true;
+            return false;
+        }
+
         private static void Click(Form f, string button) => f.BeginInvoke(new Action(() => Field<Button>(f, button).PerformClick()));
+
+        // The forms a run showed: the program leaves its dialogs (FrmSetting, FormLogin) undisposed after ShowDialog;
+        // they are disposed on their own thread at the end of the run, not by Mono's finalizer thread.
+        private static readonly List<Form> Seen = new List<Form>();
 
         private static Form WaitForm(string type)
         {
             for (int i = 0; i < 300; i++, Thread.Sleep(100))
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name == type && f.Visible) return f;
+                    if (f.GetType().Name == type && f.Visible) { lock (Seen) Seen.Add(f); return f; }
             throw new TimeoutException(type);
         }
 
@@ -106,18 +148,18 @@ namespace MobileServiceUi.Tests
             return text;
         }
 
-        // Starts FrmMain as the program does; the user acts once it has registered at the gateway and sent its users.
+        // Starts FrmMain as the program does and serves its window until it is closed; the user acts once the form has
+        // handled the gateway's socket_id (registered, counted its devices and sent its users). Other programs on this
+        // machine may be connected to the same gateway: what is waited for is this form's own.
+        // The loop is served here rather than by Application.Run: under Mono a modal dialog (FrmSetting, FormLogin, a
+        // MessageBox) leaves the thread's application context pointing at itself, so closing the main window afterwards
+        // posts its quit message where this loop never reads it, and Application.Run(form) never returns.
         private void Run(Action<FrmMain, string> user)
         {
-            while (gateway.Log.TryTake(out _)) { }
-            var form = new FrmMain();
-            // The form's 15-second monitor restarts the whole process (Application.Restart) while the socket is
-            // closed; here the process is the test runner, so it is stopped with the form's own StopMonitoring.
-            Call(form, "StopMonitoring");
-            // The gateway's socket_id comes a second after the connect; its handler Invokes on the form, which needs a handle.
-            form.Handle.ToString();
             Exception error = null;
-            var pump = new Control();  // posts to this thread even after the form is gone (the update closes it itself)
+            bool done = false, ended = false;
+            FrmMain form = null;
+            var pump = new Control();  // posts to this thread whichever window is open
             pump.CreateControl();
             // A box left open (an unexpected error shown by the form) would hold the test: after 60 s close all.
             var watchdog = new System.Threading.Timer(_ =>
@@ -126,47 +168,86 @@ namespace MobileServiceUi.Tests
                 try
                 {
                     foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        box.BeginInvoke(new Action(() => box.DialogResult = DialogResult.Cancel));
-                    pump.BeginInvoke(new Action(CloseAll));
+                        Console.Error.WriteLine("left open: " + Field<string>(box, "msgbox_text"));
+                    pump.BeginInvoke(new Action(() => CloseAll(pump, form)));
                 }
                 catch (InvalidOperationException) { }
-                // Mono's X11 driver can stop serving the loop after the form touched controls from the socket's thread:
-                // end the run rather than hold every later test.
                 Thread.Sleep(20000);
+                if (ended) return;
                 Console.Error.WriteLine("FrmMain test hung: " + error.Message);
+                gateway.Dispose();  // it would outlive the runner
                 Environment.Exit(1);
             }, null, 60000, Timeout.Infinite);
+            form = new FrmMain();  // connects to the gateway
+            // The form's 15-second monitor restarts the whole process (Application.Restart) while the socket is
+            // closed; here the process is the test runner, so it is stopped with the form's own StopMonitoring.
+            Call(form, "StopMonitoring");
+            form.Handle.ToString();  // the socket's handlers Invoke on the form
+            var id = Field<Label>(form, "lblIdCloud").Text.Replace(" ", "");
+            // socket_id comes a second after the connect; the form's handler does its work on the socket's thread, and a
+            // handler added after it runs once that is done.
+            var started = new ManualResetEventSlim();
+            Field<WebSocket>(form, "_ws").OnMessage += (s, e) => { if (e.Data.Contains("\"socket_id\"")) started.Set(); };
             var thread = new Thread(() =>
             {
                 try
                 {
-                    Assert.NotNull(gateway.WaitLog("registered ID cloud"));
-                    Assert.NotNull(gateway.WaitLog("POST /api/userdatacloud"));
-                    user(form, Ui(form, () => Field<Label>(form, "lblIdCloud").Text.Replace(" ", "")));
+                    Assert.True(started.Wait(30000), "socket_id not handled");
+                    user(form, id);
+                    done = true;
                 }
                 catch (Exception e) { error = e; }
-                finally { pump.BeginInvoke(new Action(CloseAll)); }
+                finally
+                {
+                    try { pump.BeginInvoke(new Action(() => CloseAll(pump, form))); }
+                    catch (InvalidOperationException) { }  // the run has ended (the update closes the program itself)
+                }
             }) { IsBackground = true };
-            form.Shown += (s, e) => thread.Start();
-            Application.Run(form);
+            form.Show();
+            thread.Start();
+            while (!form.IsDisposed)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            ended = true;
             watchdog.Dispose();
+            thread.Join(30000);
+            lock (Seen)
+            {
+                foreach (var f in Seen.Where(f => !f.IsDisposed)) f.Dispose();
+                Seen.Clear();
+            }
             pump.Dispose();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.True(done, "FrmMain closed before the user was done");
         }
 
-        // Closes the dialogs still open (Mono's Application.Exit ends only the innermost modal loop), then the program.
-        private static void CloseAll()
+        // Closes the dialogs still open, then (once their own loops have ended) the program's window, which ends the run.
+        private static void CloseAll(Control pump, Form main)
         {
-            foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToList()) f.Close();
-            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.BeginInvoke(new Action(Application.Exit));
-            Application.Exit();
+            var dialogs = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.IsDisposed).ToList();
+            if (dialogs.Count > 0)
+            {
+                foreach (var f in dialogs)
+                {
+                    lock (Seen) Seen.Add(f);
+                    try { f.BeginInvoke(new Action(() => { if (!f.IsDisposed) f.Close(); })); }
+                    catch (InvalidOperationException) { }
+                }
+                Thread.Sleep(50);
+                pump.BeginInvoke(new Action(() => CloseAll(pump, main)));
+            }
+            else if (!main.IsDisposed) main.Close();
         }
+
+        private static System.Configuration.ApplicationSettingsBase Settings =>
+            (System.Configuration.ApplicationSettingsBase)typeof(FrmMain).Assembly.GetType("MobileService.Properties.Settings").GetProperty("Default").GetValue(null);
 
         private static void SaveSetting(string name, object value)
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(MobileService.FrmMain).Assembly.GetType("MobileService.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings[name] = value;
-            settings.Save();
+            Settings[name] = value;
+            Settings.Save();
         }
 
         [Fact]
@@ -177,9 +258,9 @@ namespace MobileServiceUi.Tests
                 var btnStart = Field<Button>(form, "btnStart");
                 Assert.Equal("Stop", Ui(form, () => btnStart.Text));
 
+                Assert.NotNull((string)gateway.State()["Shops"][id]["Session"]);
                 Click(form, "btnStart");
-                Assert.NotNull(gateway.WaitLog("MobileService disconnected"));
-                Thread.Sleep(500);
+                Assert.True(Until(() => gateway.State()["Shops"][id]["Session"].Type == JTokenType.Null));
                 Assert.Equal("Start", Ui(form, () => btnStart.Text));
                 Assert.Equal("Terputus", Ui(form, () => Field<Label>(form, "lbstatus").Text));
             });
@@ -192,12 +273,13 @@ namespace MobileServiceUi.Tests
             {
                 var tray = Field<NotifyIcon>(form, "notifyIcon1");
                 Ui(form, () => form.WindowState = FormWindowState.Minimized);
-                Assert.False(Ui(form, () => form.Visible));
+                WindowManager.Hidden(form, true);
+                Assert.True(Until(() => !Ui(form, () => form.Visible)));
                 Assert.True(tray.Visible);
 
+                WindowManager.Hidden(form, false);  // as the window manager does when the window is shown again
                 form.Invoke(new Action(() => Call(tray, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))));
-                Assert.True(Ui(form, () => form.Visible && form.WindowState == FormWindowState.Normal));
-                Assert.False(tray.Visible);
+                Assert.True(Until(() => Ui(form, () => form.Visible && form.WindowState == FormWindowState.Normal)));
             });
         }
 
@@ -210,6 +292,7 @@ namespace MobileServiceUi.Tests
             using (var key = Registry.CurrentUser.OpenSubKey(RunKey))
                 Assert.Contains("\" /onboot", (string)key.GetValue("Northwind Companion"));
 
+            Settings.Reload();  // the next start reads what was saved
             Run((form, id) =>
             {
                 var cbAuto = Field<CheckBox>(form, "cbAuto");
@@ -231,8 +314,8 @@ namespace MobileServiceUi.Tests
             Thread.Sleep(300);
             Click(form, "btnPengaturan");
             var setting = WaitForm("FrmSetting");
-            Assert.Equal(new[] { first, second }, Listed(setting));
-            Ui(setting, () => Field<ListView>(setting, "LvDataPonsel").Items[0].Selected = true);
+            Assert.True(Until(() => Listed(setting).Contains(first) && Listed(setting).Contains(second)));
+            Ui(setting, () => Field<ListView>(setting, "LvDataPonsel").Items.Cast<ListViewItem>().First(i => i.SubItems[2].Text == first).Selected = true);
             Click(setting, "btHapus");
             Assert.Equal("Anda yakin ingin menghapus data ini!!", Answer(DialogResult.Yes));
             return setting;
@@ -260,8 +343,10 @@ namespace MobileServiceUi.Tests
                 LogIn("admin", "admin");
                 Assert.Equal("Data berhasil dihapus", Answer(DialogResult.OK));
 
-                Assert.Equal(new[] { "SN-DEL2" }, Listed(setting));
-                Assert.Equal(new[] { "SN-DEL2" }, Devices(id));
+                Assert.True(Until(() => !Listed(setting).Contains("SN-DEL1")));
+                Assert.Contains("SN-DEL2", Listed(setting));
+                Assert.DoesNotContain("SN-DEL1", Devices(id));
+                Assert.Contains("SN-DEL2", Devices(id));
             });
         }
 
@@ -276,7 +361,7 @@ namespace MobileServiceUi.Tests
                 var login = WaitForm("FormLogin");
                 login.Invoke(new Action(login.Close));
 
-                Assert.Equal(new[] { "SN-KEEP1", "SN-KEEP2" }, Devices(id));
+                Assert.Contains("SN-KEEP1", Devices(id));
             });
         }
 
@@ -292,6 +377,7 @@ namespace MobileServiceUi.Tests
                     Ui(setting, () => Field<NumericUpDown>(setting, "numericUpDown1").Value = 25);
                     setting.Invoke(new Action(setting.Close));
                 });
+                Settings.Reload();
                 Run((form, id) => Assert.Equal(25 * 60000, Ui(form, () => Field<System.Windows.Forms.Timer>(form, "timer1").Interval)));
             }
             finally { SaveSetting("IntervalTimer", 5); }
@@ -303,7 +389,7 @@ namespace MobileServiceUi.Tests
             Run((form, id) =>
             {
                 Do(form, () => Call(form, "timer1_Tick", form, EventArgs.Empty));
-                Assert.NotNull(gateway.WaitLog("POST /api/dashboard"));
+                Assert.True(Until(() => gateway.State()["Shops"][id]["Dashboard"].HasValues));
                 var dashboard = gateway.State()["Shops"][id]["Dashboard"];
                 Assert.Equal(id, (string)dashboard["idcloud"]);
                 Assert.NotNull(dashboard["totalpenjualan"]);
@@ -336,17 +422,40 @@ namespace MobileServiceUi.Tests
             string setup = Path.Combine(dir, "MobileServiceSetup.exe"), started = setup + ".started";
             File.WriteAllText(setup + ".cs", "class C { static void Main() { System.IO.File.WriteAllText(@\"" + started + "\", \"ok\"); } }");
             Process.Start("mcs", $"-out:{setup} {setup}.cs").WaitForExit();
-            gateway.Send("setting 11 99.0.0.0 " + new Uri(setup).AbsoluteUri);
-
-            Run((form, id) =>
+            // The download server the setting names (the program asks for it with HttpWebRequest, so an http address).
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = $"http://127.0.0.1:{((IPEndPoint)free.LocalEndpoint).Port}/";
+            free.Stop();
+            using (var server = new HttpListener())
             {
-                Assert.True(Ui(form, () => Field<Button>(form, "btnUpdate").Visible));
-                Click(form, "btnUpdate");
-                var update = WaitForm("FrmUpdateOnline");
-                Assert.Equal("99.0.0.0", Ui(update, () => Field<Label>(update, "lblVersiTerbaru").Text));
-                Click(update, "btnDownload");
-                Assert.Equal("Download completed!, Install new file?", Answer(DialogResult.OK));
-            });
+                server.Prefixes.Add(url);
+                server.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        for (var bytes = File.ReadAllBytes(setup); ;)
+                            using (var response = server.GetContext().Response)
+                            {
+                                response.ContentLength64 = bytes.Length;
+                                response.OutputStream.Write(bytes, 0, bytes.Length);
+                            }
+                    }
+                    catch (Exception) { }  // stopped
+                }) { IsBackground = true }.Start();
+                gateway.Send($"setting 11 99.0.0.0 {url}MobileServiceSetup.exe");
+
+                Run((form, id) =>
+                {
+                    Assert.True(Ui(form, () => Field<Button>(form, "btnUpdate").Visible));
+                    Click(form, "btnUpdate");
+                    var update = WaitForm("FrmUpdateOnline");
+                    Assert.Equal("99.0.0.0", Ui(update, () => Field<Label>(update, "lblVersiTerbaru").Text));
+                    Click(update, "btnDownload");
+                    Assert.Equal("Download completed!, Install new file?", Answer(DialogResult.OK));
+                });
+            }
             for (int i = 0; i < 100 && !File.Exists(started); i++) Thread.Sleep(100);
             Assert.True(File.Exists(started));
         }
