@@ -277,7 +277,10 @@ namespace MobileServiceUi.Tests
                 Assert.True(Until(() => !Ui(form, () => form.Visible)));
                 Assert.True(tray.Visible);
 
+                var changed = new ManualResetEventSlim();
+                form.Invoke(new Action(() => form.Resize += (s, e) => changed.Set()));
                 WindowManager.Hidden(form, false);  // as the window manager does when the window is shown again
+                Assert.True(changed.Wait(10000));  // Mono has read it
                 form.Invoke(new Action(() => Call(tray, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))));
                 Assert.True(Until(() => Ui(form, () => form.Visible && form.WindowState == FormWindowState.Normal)));
             });
