@@ -590,6 +590,7 @@ namespace MobileService.Model.Repository
                                     command2.CommandType = CommandType.Text;
                                     command2.Connection = DBConnection.GetInstance().GetConnection();
                                     command2.CommandText = sqlHargaJual;
+                                    command2.Parameters.AddWithValue("@KodeBarang", BarangKode);
 
                                     using (FbDataReader barangHargaReader = command2.ExecuteReader())
                                     {

@@ -73,7 +73,7 @@ namespace MobileService.Model.Repository
             switch (UrutBerdasarkan)
             {
                 case "NOMOR":
-                    SortBy = "nomorpenjualan";
+                    SortBy = "p.nomor";
                     break;
                 case "TANGGAL":
                     {
@@ -87,7 +87,7 @@ namespace MobileService.Model.Repository
                     break;
                 default:
                     {
-                        SortBy = "b.nama";
+                        SortBy = "pg.nama";
                     }
                     break;
             }
