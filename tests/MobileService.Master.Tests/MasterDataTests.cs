@@ -228,5 +228,39 @@ namespace MobileService.Master.Tests
             var rows = gw.Ask("get_dt_konversistok", "data", nobukti);
             Assert.Equal(new[] { "-1", "1" }, rows.Select(r => (string)r["Posisi"]).OrderBy(int.Parse));
         }
+
+        [Fact]
+        public void Item_priced_by_unit_is_in_the_stock_cards_item_list_and_among_the_buy_prices_changed_today()
+        {
+            var kode = NextCode("BARANG");
+            var nama = "BARANG KARTU " + Stamp;
+            Ok(gw.Ask("save_barangjasa", "data", new { KodeUser = "ADMIN", TglTransaksi = DateTime.Now, Kode = kode, KodeSupplier = "000000", IdJenis = 1,
+                IdSatuan = 1, Nama = nama, HargaBeli1 = 1000, HargaJual1 = 1500, Barcode = "", StatusBarang = 1, StatusJual = 1, StatusAktif = 1,
+                Expired = DateTime.Today.AddYears(1), StatusHargaJual = 1, ItemHarga = Item(0, 1, 0, 0, 1000, 1500, 0), ItemSatuan = "" }));
+
+            Assert.Equal(kode, (string)gw.Ask("get_databarang_kartustok", "Nama", nama).Single()["Kode"]);
+            var today = DateTime.Today.ToString("yyyy-MM-dd");
+            Assert.Contains(gw.Ask("get_dthargabeli_barang", "Kategori", "Semua", "SubKategori", "Semua", "status", "true", "tglAwal", today,
+                "tglAkhir", today, "StatusNonAktif", "false", "baseStatusJBarang", "Barang"), b => (string)b["Kode"] == kode);
+        }
+
+        [Fact]
+        public void Salary_saved_is_listed_when_no_order_is_chosen()
+        {
+            var jabatan = "JABATAN UJI " + Stamp;
+            Ok(gw.Ask("simpan_jabatan", "Nama", jabatan));
+            var kode = "PGG" + Stamp;
+            Ok(gw.Ask("save_pegawai", "data", new { Kode = kode, Nama = "PEGAWAI GAJI " + Stamp, TglLahir = DateTime.Today, Kota = "BOGOR",
+                IDJabatan = (string)gw.Ask("get_jabatan").Single(j => (string)j["Nama"] == jabatan)["ID"], TglMasuk = DateTime.Today,
+                TglKeluar = DateTime.Today.AddYears(5), StatusAktif = "1", ItemGaji = "" }, "perintah", "Tambah"));
+            Ok(gw.Ask("simpan_gaji", "data", new { KodeCabang = "PST", KodePegawai = kode, KodeUser = "ADMIN", NoBukti = "GJ" + Stamp,
+                BulanGaji = DateTime.Today, Tanggal = DateTime.Now, GajiKotor = 100000, Penghasilan = 0, Potongan = 0, JumlahKasbon = 0,
+                Keterangan = "", Status = 1, ItemGaji = "" }, "paramStr1", "", "paramStr2", "", "paramStr3", "", "Posisi", "", "paramStr4", "", "paramStr5", ""));
+
+            var today = DateTime.Today.ToString("yyyy-MM-dd");
+            var list = gw.Ask("get_gaji_all", "NamaPegawai", "PEGAWAI GAJI " + Stamp, "tglAwal", today, "tglAkhir", today, "status", "SEMUA",
+                "UrutBerdasarkan", "", "enumPencarian", "Ascending");
+            Assert.Equal(100000, (double)list.Single()["TotalGaji"]);
+        }
     }
 }
