@@ -567,6 +567,7 @@ namespace MobileService.Model.Repository
                         string baris7 = dr["Keterangan"] is DBNull ? string.Empty : dr["Keterangan"].ToString();
                         double baris8 = 0;
 
+                        tempNomor = dr["nomor"].ToString();
                         if (tempNomor != nomor)
                         {
                             baris8 = dr["UANGMUKA"].ToString() == "null" ? 0 : double.Parse(dr["UANGMUKA"].ToString()) * -1;
