@@ -2478,7 +2478,7 @@ namespace MobileService.Model.Repository
 
                     using (var r = cmd.ExecuteReader())
                     {
-                        if (r.Read())
+                        if (r.Read() && !(r["tanggal"] is DBNull))
                         {
                             tgl = DateTime.Parse(r["tanggal"].ToString()).ToString("yyyy/MM/dd HH:mm:ss");
                         }
@@ -2512,7 +2512,7 @@ namespace MobileService.Model.Repository
 
                     using (var r = cmd.ExecuteReader())
                     {
-                        if (r.Read())
+                        if (r.Read() && !(r["tanggal"] is DBNull))
                         {
                             tgl = DateTime.Parse(r["tanggal"].ToString()).ToString("yyyy/MM/dd HH:mm:ss");
                         }
