@@ -288,7 +288,7 @@ namespace MobileService.Model.Repository
                     inner join barang b on(b.kode = dso.kodebarang)
                     inner join satuanbarang sb on (sb.id=dso.idsatuan)
                     where so.tanggal between '{0}' and '{1}' {2} {3} {4}
-                    group by dso.kodebarang, b.nama,sb.nama {5}", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"),
+                    group by dso.kodebarang, b.kode, b.nama, b.namajenis, b.namamerk, sb.nama {5}", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"),
                     GetJenisBarang(JenisBarang), GetMerkBarang(MerkBarang), GetSupplier(NamaSupplier), GetUrut(Urut));
                 }
                 else //LastHargaBeli
@@ -302,7 +302,7 @@ namespace MobileService.Model.Repository
                     inner join barang b on(b.kode = dso.kodebarang)
                     inner join satuanbarang sb on (sb.id=dso.idsatuan)
                     where so.tanggal between '{0}' and '{1}' {2} {3} {4}
-                    group by dso.kodebarang, b.nama,sb.nama {5}", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"),
+                    group by dso.kodebarang, b.kode, b.nama, b.namajenis, b.namamerk, sb.nama {5}", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"),
                     GetJenisBarang(JenisBarang), GetMerkBarang(MerkBarang), GetSupplier(NamaSupplier), GetUrut(Urut));
                 }
             }
@@ -318,7 +318,7 @@ namespace MobileService.Model.Repository
                     inner join stokopname so on(so.nomor = dso.nomorstokopname)
                     inner join barang b on(b.kode = dso.kodebarang)
                     where so.tanggal between '{0}' and '{1}' {2} {3} {4} {5}
-                    group by dso.kodebarang, b.nama {6} ", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"), GetKodeGudang(KodeGudang, "so"),
+                    group by dso.kodebarang, b.kode, b.nama, b.namajenis, b.namamerk {6} ", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"), GetKodeGudang(KodeGudang, "so"),
                      GetJenisBarang(JenisBarang), GetMerkBarang(MerkBarang), GetSupplier(NamaSupplier), GetUrut(Urut));
                 }
                 else // LastHargaBeli
@@ -331,7 +331,7 @@ namespace MobileService.Model.Repository
                     inner join stokopname so on(so.nomor = dso.nomorstokopname)
                     inner join barang b on(b.kode = dso.kodebarang)
                     where so.tanggal between '{0}' and '{1}' {2} {3} {4} {5}
-                    group by dso.kodebarang, b.nama {6} ", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"), GetKodeGudang(KodeGudang, "so"),
+                    group by dso.kodebarang, b.kode, b.nama, b.namajenis, b.namamerk {6} ", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"), GetKodeGudang(KodeGudang, "so"),
                      GetJenisBarang(JenisBarang), GetMerkBarang(MerkBarang), GetSupplier(NamaSupplier), GetUrut(Urut));
                 }
             }

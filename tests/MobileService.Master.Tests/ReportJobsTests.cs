@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace MobileService.Master.Tests
+{
+    // Issue 11's reports, charts, export, stock opname and cash book, asked through the handler on a day of their own
+    // (purchase 10 at 1000, cash sale 4 and credit sale 2 at 1500, all through the requests) so the totals are these.
+    public class ReportJobsTests : IClassFixture<Gateway>
+    {
+        private static readonly string Stamp = DateTime.Now.ToString("HHmmss");
+        private static readonly DateTime Day = new DateTime(2031, 1, 1).AddDays(int.Parse(Stamp) % 3000);
+        private static readonly string Tgl = Day.ToString("yyyy-MM-dd");
+        private static readonly string Kode = "RP" + Stamp, Nama = "LAPORAN UJI " + Stamp;
+        private static string jualTunai;
+        private readonly Gateway gw;
+
+        public ReportJobsTests(Gateway gw)
+        {
+            this.gw = gw;
+            if (jualTunai != null) return;
+            Barang(Kode, Nama);
+            Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('980101', 11, 'PELANGGAN LAPORAN', '', '980101', 1) matching (kode)");
+            Beli(Kode, 10, Day);
+            jualTunai = Jual(Kode, 4, false, Day);
+            Jual(Kode, 2, true, Day);
+        }
+
+        private static object Sql(string sql)
+        {
+            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
+            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private static void Barang(string kode, string nama)
+        {
+            Sql($"update or insert into barang (kode, barcode, nama, idsatuan, idjenis, kodesupplier, hargabeli1, hargajual1, jumlahminimal, statusbarang, statusjual, statusaktif) values ('{kode}', '{kode}', '{nama}', 1, 1, '000000', 1000, 1500, 20, 1, 1, 1) matching (kode)");
+            Sql($"update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('{kode}', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
+        }
+
+        // item strings: fields of 50 characters, row after row
+        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
+
+        private static string Saved(JToken reply)
+        {
+            Assert.True((string)reply["Status"] == "success", reply.ToString());
+            return ((string)reply["Keterangan"]).Trim();
+        }
+
+        private void Beli(string kode, int jumlah, DateTime day) => Saved(gw.Ask("simpan_pembelian", "status", "SimpanPembelian", "data", new
+        {
+            KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "000000", KodeUser = "ADMIN", NoBukti = "",
+            Tanggal = day, JatuhTempo = day, SubTotal = jumlah * 1000, TotalHarga = jumlah * 1000, Tunai = jumlah * 1000, Kredit = 0, StatusPembelian = "0",
+            StatusBiaya = "0", Keterangan = "beli lap", ItemBeli = Item(kode, 1, jumlah, 1000, 0, 0, 0, 0, 0, jumlah * 1000, 1500, ""), ItemSerial = ""
+        }));
+
+        private string Jual(string kode, int jumlah, bool kredit, DateTime day) => Saved(gw.Ask("simpan_penjualan", "status", "SimpanPenjualan", "data", new
+        {
+            NomorKerjasamaMitra = "", NomorTunda = "", NomorOrder = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001",
+            KodePelanggan = "980101", KodeSales = "", KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = day, JatuhTempo = day,
+            SubTotal = jumlah * 1500, TotalHarga = jumlah * 1500, Tunai = kredit ? 0 : jumlah * 1500, Kredit = kredit ? jumlah * 1500 : 0,
+            StatusPenjualan = kredit ? "1" : "0", StatusBiaya = "0", Keterangan = "jual lap",
+            ItemJual = Item(kode, "", 1, jumlah, 1500, 0, 0, 0, 0, 0, jumlah * 1500, "", ""), ItemMinimal = "", ItemSerial = ""
+        }));
+
+        private JToken Row(JToken list, string kolom, string nilai) => list.Single(r => ((string)r[kolom]).Trim() == nilai);
+
+        [Fact]
+        public void Sales_reports_total_the_days_sales_and_the_items_profit()
+        {
+            var harian = gw.Ask("get_laporan_penjualanharian", "jenis", "SEMUA", "Operator", "SEMUA", "Pelanggan", "", "tglAwal", Tgl, "tglAkhir", Tgl).Single();
+            Assert.Equal(9000, (double)harian["SUBTOTAL"]);
+
+            var rekap = gw.Ask("laporan_perbarangrekap_penjualan", "data", new { Date1 = Day, Date2 = Day.AddHours(23) });
+            Assert.Equal(6, (double)Row(rekap, "NAMABARANG", Nama)["JUMLAH"]);
+
+            var laba = Row(gw.Ask("get_laporanlabarugistokrekap_persediaan", "jenisBarang", "SEMUA", "data", "SEMUA", "defaultBarangTampilHargaPokok", "0",
+                "tglAwal", Tgl, "tglAkhir", Tgl), "KODEBARANG", Kode);
+            Assert.Equal(new[] { 9000.0, 6000, 3000 }, new[] { (double)laba["HARGATOTAL"], (double)laba["HARGAPOKOK"], (double)laba["LABAKOTOR"] });
+        }
+
+        [Fact]
+        public void Stock_reports_show_what_is_left_and_what_was_sold()
+        {
+            var barang = Row(gw.Ask("get_laporandatabarang_persediaan", "Gudang", "SEMUA", "jenisBarang", "SEMUA", "SubKategori", "SEMUA", "Nama", "SEMUA",
+                "TextUrut", "KODE", "defaultBarangTampilHargaPokok", "0"), "KODE", Kode);
+            Assert.Equal(4, (double)barang["JUMLAH"]);
+
+            Assert.Contains(gw.Ask("get_laporanstok_minimal", "KodeGudang", "SEMUA", "jenisBarang", "SEMUA", "Nama", "SEMUA", "SubKategori", "SEMUA", "TextUrut", "KODE"),
+                r => (string)r["KODE"] == Kode && (double)r["JMLMINIMAL"] == 20);
+
+            var putar = Row(gw.Ask("get_laporanperputaranbarang_persediaan", "Operator", "SEMUA", "jenisBarang", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
+                "tglAwal", Tgl, "tglAkhir", Tgl), "NAMABARANG", Nama);
+            Assert.Equal(new[] { 6.0, 4 }, new[] { (double)putar["JMLJUAL"], (double)putar["JMLSTOK"] });
+        }
+
+        [Fact]
+        public void Charts_plot_the_days_sales_and_the_best_seller()
+        {
+            Assert.Equal("9000", (string)gw.Ask("get_grafik_penjualan_harian", "tglAwal", Tgl, "tglAkhir", Tgl).Single()["Total"]);
+            var laris = gw.Ask("get_grafik_penjualan_terlaris", "filter", "SEMUA", "limit", "10", "status", "0", "tglAwal", Tgl, "tglAkhir", Tgl);
+            Assert.Equal("6", (string)Row(laris, "Nama", Nama)["Jumlahjual"]);
+            Assert.Equal("1500", (string)gw.Ask("get_grafik_hargajual_perbarang", "data", Kode, "tglAwal", Tgl, "tglAkhir", Tgl).Single()["Hargajual"]);
+        }
+
+        [Fact]
+        public void Export_gives_a_sale_with_its_rows()
+        {
+            Assert.Equal(6000, (double)gw.Ask("get_datapenjualan_export", "Nomor", jualTunai).Single()["TOTALHARGA"]);
+            var rows = gw.Ask("get_detailpenjualan_export", "Nomor", jualTunai).Single();
+            Assert.Equal(Kode, (string)rows["KODEBARANG"]);
+            Assert.Equal(4, (double)rows["JUMLAH"]);
+        }
+
+        [Fact]
+        public void Stock_opname_is_summed_per_item_in_the_opname_report()
+        {
+            string kode = "SO" + Stamp, nobukti = "SO-" + Stamp;
+            Barang(kode, "OPNAME LAPORAN " + Stamp);
+            Saved(gw.Ask("save_stokopname_barang", "data", new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeUser = "ADMIN", NoBukti = nobukti, Tanggal = Day, Keterangan = "opname lap",
+                KodeBarang = kode, IDSatuan = 1, JumlahTercatat = 0, JumlahFisik = 3, JumlahSelisih = 3, Catatan = "", AkunPenyesuaian = "510103",
+                ItemStok = "", StsPenyesuaian = 0, StsTransaksi = 0
+            }));
+
+            // sorted by code, as the app asks by default
+            var rekap = Row(gw.Ask("get_laporanstokopnamerekap_persediaan", "KodeGudang", "SEMUA", "jenisBarang", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
+                "TextUrut", "KODE", "defaultBarangTampilHargaPokok", "0", "tglAwal", Tgl, "tglAkhir", Tgl), "KODEBARANG", kode);
+            Assert.Equal(new[] { 3.0, 3000 }, new[] { (double)rekap["SELISIH"], (double)rekap["NILAISELISIH"] });
+        }
+
+        [Fact]
+        public void Cash_book_lists_the_days_cash_in_and_out()
+        {
+            var kas = gw.Ask("get_all_buku_kas", "tglAwal", Tgl, "tglAkhir", Tgl);
+            Assert.Equal("6000", (string)Row(kas, "Nobukti", jualTunai)["Masuk"]);
+            Assert.Equal(10000, kas.Sum(k => double.Parse((string)k["Keluar"])));
+        }
+
+        [Fact]
+        public void A_sales_return_takes_its_cost_back_out_of_the_items_profit()
+        {
+            // an item and a day of its own, so the other reports keep their totals
+            string kode = "RT" + Stamp, tgl = Day.AddDays(1).ToString("yyyy-MM-dd");
+            Barang(kode, "RETUR LAPORAN " + Stamp);
+            Beli(kode, 2, Day.AddDays(1));
+            var nomor = Jual(kode, 2, false, Day.AddDays(1));
+            Saved(gw.Ask("simpan_returpenjualan", "data", new[] { new
+            {
+                Nomor = "", KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodePelanggan = "980101", KodeSales = "", KodeTransaksi = "",
+                KodeUser = "ADMIN", IDShift = "1", NoBukti = "", Tanggal = Day.AddDays(1), TglKembali = Day.AddDays(1), SubTotal = "1500", PotonganRp = "0", PotonganPersen = "0",
+                PPnRp = "0", PPnPersen = "0", BiayaLain = "0", TotalHarga = "1500", Keterangan = "retur lap", Status = "2",
+                ItemRetur = Item(nomor, kode, 1, 1, 1500, 0, 0, 0, 0, 0, 1500, "", "")
+            } }));
+
+            var laba = Row(gw.Ask("get_barangrekap_labarugi", "Pelanggan", "SEMUA", "Operator", "SEMUA", "jenisBarang", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
+                "jenis", "HargaBeliRataRata", "tglAwal", tgl, "tglAkhir", tgl), "KODEBARANG", kode);
+            Assert.Equal(new[] { 1.0, 1500, 1000, 500 }, new[] { (double)laba["JUMLAH"], (double)laba["HARGATOTAL"], (double)laba["HARGAPOKOK"], (double)laba["LABAKOTOR"] });
+        }
+    }
+}
