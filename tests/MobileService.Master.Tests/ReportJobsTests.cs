@@ -93,6 +93,8 @@ namespace MobileService.Master.Tests
             var barang = Row(gw.Ask("get_laporandatabarang_persediaan", "Gudang", "SEMUA", "jenisBarang", "SEMUA", "SubKategori", "SEMUA", "Nama", "SEMUA",
                 "TextUrut", "KODE", "defaultBarangTampilHargaPokok", "0"), "KODE", Kode);
             Assert.Equal(4, (double)barang["JUMLAH"]);
+            var terakhir = gw.Ask("get_laporanhargabeliterakhir_persediaan", "KodeGudang", "SEMUA", "jenisBarang", "SEMUA", "Nama", "SEMUA", "SubKategori", "SEMUA", "TextUrut", "KODE");
+            Assert.Equal(1000, (double)Row(terakhir, "KODE", Kode)["HARGABELI"]);
 
             Assert.Contains(gw.Ask("get_laporanstok_minimal", "KodeGudang", "SEMUA", "jenisBarang", "SEMUA", "Nama", "SEMUA", "SubKategori", "SEMUA", "TextUrut", "KODE"),
                 r => (string)r["KODE"] == Kode && (double)r["JMLMINIMAL"] == 20);
