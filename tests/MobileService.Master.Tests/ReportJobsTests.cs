@@ -114,8 +114,17 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
-        public void Export_gives_a_sale_with_its_rows()
+        public void Export_gives_a_sale_with_its_rows_and_takes_an_item_in()
         {
+            var ekspor = "EX" + Stamp;
+            Saved(gw.Ask("simpan_barang_ekspor", "data", new
+            {
+                KodeUser = "ADMIN", TglTransaksi = Day, Kode = ekspor, KodeSupplier = "000000", IdJenis = 1, IdSatuan = 1, Nama = "EKSPOR " + Stamp,
+                HargaBeli1 = 1000, HargaJual1 = 1500, Barcode = ekspor, StatusBarang = 1, StatusJual = 1, StatusAktif = 1, Expired = Day, JumlahAwal = 5,
+                AkunPendapatan = "410101", PajakPersen = "10"
+            }));
+            Assert.Equal("true", (string)gw.Ask("get_cekbarang_export", "kode", ekspor)["Keterangan"]);
+
             Assert.Equal(6000, (double)gw.Ask("get_datapenjualan_export", "Nomor", jualTunai).Single()["TOTALHARGA"]);
             var rows = gw.Ask("get_detailpenjualan_export", "Nomor", jualTunai).Single();
             Assert.Equal(Kode, (string)rows["KODEBARANG"]);
