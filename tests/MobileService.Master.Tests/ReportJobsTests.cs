@@ -158,7 +158,7 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
-        public void A_sales_return_takes_its_cost_back_out_of_the_items_profit()
+        public void A_sales_return_takes_its_cost_back_out_of_the_profit()
         {
             // an item and a day of its own, so the other reports keep their totals
             string kode = "RT" + Stamp, tgl = Day.AddDays(1).ToString("yyyy-MM-dd");
@@ -176,6 +176,8 @@ namespace MobileService.Master.Tests
             var laba = Row(gw.Ask("get_barangrekap_labarugi", "Pelanggan", "SEMUA", "Operator", "SEMUA", "jenisBarang", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
                 "jenis", "HargaBeliRataRata", "tglAwal", tgl, "tglAkhir", tgl), "KODEBARANG", kode);
             Assert.Equal(new[] { 1.0, 1500, 1000, 500 }, new[] { (double)laba["JUMLAH"], (double)laba["HARGATOTAL"], (double)laba["HARGAPOKOK"], (double)laba["LABAKOTOR"] });
+            var hpp = gw.Ask("get_labarugi_akuntansi", "tglAwal", tgl, "tglAkhir", tgl, "jenis", "Langsung").Single(r => (string)r["KODE"] == "510101");
+            Assert.Equal(1000, (double)hpp["JUMLAH"]);
         }
     }
 }
