@@ -55,11 +55,11 @@ namespace MobileService.Master.Tests
             return ((string)reply["Keterangan"]).Trim();
         }
 
-        private void Beli(string kode, int jumlah, DateTime day) => Saved(gw.Ask("simpan_pembelian", "status", "SimpanPembelian", "data", new
+        private void Beli(string kode, int jumlah, DateTime day, int harga = 1000) => Saved(gw.Ask("simpan_pembelian", "status", "SimpanPembelian", "data", new
         {
             KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "000000", KodeUser = "ADMIN", NoBukti = "",
-            Tanggal = day, JatuhTempo = day, SubTotal = jumlah * 1000, TotalHarga = jumlah * 1000, Tunai = jumlah * 1000, Kredit = 0, StatusPembelian = "0",
-            StatusBiaya = "0", Keterangan = "beli lap", ItemBeli = Item(kode, 1, jumlah, 1000, 0, 0, 0, 0, 0, jumlah * 1000, 1500, ""), ItemSerial = ""
+            Tanggal = day, JatuhTempo = day, SubTotal = jumlah * harga, TotalHarga = jumlah * harga, Tunai = jumlah * harga, Kredit = 0, StatusPembelian = "0",
+            StatusBiaya = "0", Keterangan = "beli lap", ItemBeli = Item(kode, 1, jumlah, harga, 0, 0, 0, 0, 0, jumlah * harga, 1500, ""), ItemSerial = ""
         }));
 
         private string Jual(string kode, int jumlah, bool kredit, DateTime day) => Saved(gw.Ask("simpan_penjualan", "status", "SimpanPenjualan", "data", new
@@ -102,6 +102,18 @@ namespace MobileService.Master.Tests
             var putar = Row(gw.Ask("get_laporanperputaranbarang_persediaan", "Operator", "SEMUA", "jenisBarang", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
                 "tglAwal", Tgl, "tglAkhir", Tgl), "NAMABARANG", Nama);
             Assert.Equal(new[] { 6.0, 4 }, new[] { (double)putar["JMLJUAL"], (double)putar["JMLSTOK"] });
+        }
+
+        [Fact]
+        public void Buy_prices_are_the_average_of_the_stock_bought_and_the_last_purchase()
+        {
+            string kode = "RA" + Stamp;
+            Barang(kode, "RATA UJI " + Stamp);
+            Beli(kode, 10, Day);
+            Beli(kode, 10, Day.AddHours(1), 2000);
+            Assert.Equal("1500", ((string)gw.Ask("get_hargabelirata_barang", "KodeBarang", kode)["Keterangan"]).Trim());
+            var terakhir = gw.Ask("get_laporanhargabeliterakhir_persediaan", "KodeGudang", "SEMUA", "jenisBarang", "SEMUA", "Nama", "SEMUA", "SubKategori", "SEMUA", "TextUrut", "KODE");
+            Assert.Equal(2000, (double)Row(terakhir, "KODE", kode)["HARGABELI"]);
         }
 
         [Fact]
