@@ -126,8 +126,13 @@ namespace MobileService.Master.Tests
             var nomor = JObject.FromObject(tukar);
             nomor["NoBukti"] = saved[0];
             nomor["Nomor"] = saved[1];
-            foreach (var job in new[] { "simpan_kembalibarang_detailretur", "simpan_kembalibarangtransaksi_poinretur", "simpan_kembalibarang_jurnalretur" })
-                Ok(gw.Ask(job, "data", nomor.ToString()));
+            WithPoints(() =>
+            {
+                foreach (var job in new[] { "simpan_kembalibarang_detailretur", "simpan_kembalibarangtransaksi_poinretur", "simpan_kembalibarang_jurnalretur" })
+                    Ok(gw.Ask(job, "data", nomor.ToString()));
+            });
+            // 3000 given for 1500 taken back: a point for the 1500 more
+            Assert.Equal("1", Ok(gw.Ask("get_poin_transaksi", "Nomor", saved[1])));
 
             Assert.Equal(before - 1, Stok());
             Assert.Contains(gw.Ask("get_list_returpenjualan", "Gudang", "SEMUA", "Cari", "", "tglAwal", Now, "tglAkhir", Now, "Pelanggan", "SEMUA",
@@ -214,9 +219,7 @@ namespace MobileService.Master.Tests
         [Fact]
         public void A_sale_that_takes_an_order_marks_it_taken_and_earns_a_point_for_every_1000_of_its_total()
         {
-            var setting = new[] { "Q01", "Q03", "Q04" }.ToDictionary(k => k, k => (string)Sql($"select nilai from setting where kodesetting = '{k}'"));
-            Sql("update setting set nilai = iif(kodesetting = 'Q03', '1000', '1') where kodesetting in ('Q01', 'Q03', 'Q04')");
-            try
+            WithPoints(() =>
             {
                 var ket = "ambil " + Stamp;
                 Ok(gw.Ask("simpan_order_penjualan", "data", Order("", 3, ket)));
@@ -228,7 +231,15 @@ namespace MobileService.Master.Tests
                 Assert.Equal(poin + 4, double.Parse(Ok(gw.Ask("get_poin_pelanggan", "kode", "990101", "tglAwal", Now, "tglAkhir", Now))));
                 Assert.Equal("0", Ok(gw.Ask("get_jumlahdiambil_orderpenjualan", "data", order, "kode", "TRX01")));
                 Assert.Equal("SUDAH", (string)Orders(ket).Single()["Ambil"]);
-            }
+            });
+        }
+
+        // points on (Q01), a point (Q04) for every 1000 (Q03), the settings put back after
+        private static void WithPoints(Action test)
+        {
+            var setting = new[] { "Q01", "Q03", "Q04" }.ToDictionary(k => k, k => (string)Sql($"select nilai from setting where kodesetting = '{k}'"));
+            Sql("update setting set nilai = iif(kodesetting = 'Q03', '1000', '1') where kodesetting in ('Q01', 'Q03', 'Q04')");
+            try { test(); }
             finally
             {
                 foreach (var s in setting) Sql($"update setting set nilai = '{s.Value}' where kodesetting = '{s.Key}'");
