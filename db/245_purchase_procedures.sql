@@ -248,7 +248,7 @@ END^
 
 /* a purchase that was paid on or returned is kept; else it leaves the lists (STATUSAKTIF 0), its stock
    rows are cancelled and its journal, payable and deposit use go */
-CREATE PROCEDURE HAPUSPEMBELIAN (NOMOR VARCHAR(30), KODEUSER VARCHAR(20), KETERANGANHAPUS VARCHAR(200))
+CREATE PROCEDURE HAPUSPEMBELIAN (NOMOR VARCHAR(30), KODEUSER VARCHAR(20), KETERANGANHAPUS VARCHAR(200) = '')
 AS
 DECLARE KODEBARANG VARCHAR(20);
 BEGIN

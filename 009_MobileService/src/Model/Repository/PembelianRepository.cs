@@ -90,7 +90,7 @@ namespace MobileService.Model.Repository
             int result = 0;
             try
             {
-                string qry = "EXECUTE procedure hapuspembelian('{0}', '{1}', '')";
+                string qry = "EXECUTE procedure hapuspembelian('{0}', '{1}')";
                 qry = string.Format(qry, nobukti.Replace("'", "''"), kodeuser.Replace("'", "''"));
                 _context.Conn.Query<Pembelian>(qry, null, null, true, null, null);
                 result = 1;
