@@ -34,7 +34,7 @@ namespace CymeNo.Laporan.DatasetHelper
 
     public class DsLaporanAkuntansi : ReportDataSet
     {
-        public DataTable ARUSKAS => Table("ARUSKAS", "KODEAKUN", "NAMAAKUN", "NAMAAKUN2", "KODEAKUN2", "NAMAAKUN3", "JUMLAH:decimal", "KASAWAL:decimal", "TANGGALAWAL:object", "TANGGALAKHIR:object");
+        public DataTable ARUSKAS => Table("ARUSKAS", "KODEAKUN", "NAMAAKUN", "NAMAAKUN2", "KODEAKUN2", "NAMAAKUN3", "JUMLAH:decimal", "KASAWAL:decimal", "KASAKHIR:decimal", "TANGGALAWAL:object", "TANGGALAKHIR:object");
         public DataTable ARUSKASMULTIPERIODE => Table("ARUSKASMULTIPERIODE", "KODEAKUN", "KODEAKUN2", "NAMAAKUN", "NAMAAKUN2", "NAMAAKUN3", "JUMLAH{n}:decimal", "KASAWAL{n}:decimal", "KASAKHIR{n}:decimal");
         public DataTable LABARUGI => Table("LABARUGI", "KODEAKUN", "NAMA", "NAMAINDUK1", "NAMAINDUK2", "KODEAKUNINDUK1", "KODEAKUNINDUK2", "JUMLAH:decimal", "JUMLAHLABAKOTOR:decimal", "JUMLAHLABABERSIH:decimal", "STATUS", "KODE", "KELOMPOK", "PERSEN:decimal", "POSISI:decimal");
         public DataTable LABARUGILANGSUNG => Table("LABARUGILANGSUNG", "KODE", "NAMA", "KELOMPOK", "JUMLAH:double", "PERSEN", "POSISI:double");

@@ -277,6 +277,7 @@ namespace MobileService.Model.Repository
                         cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", KodeBarang, IDSatuan, Jumlah, IDJenisPelanggan);
                     else
                         throw new Exception("HargaJual dengan kodebarang '" + KodeBarang + "' tidak ditemukan!");
+                    AddParameterHargaJual(cmd, KodeBarang, IDSatuan, Jumlah, IDJenisPelanggan);
                     using (FbDataReader dr = cmd.ExecuteReader())
                     {
                         if (dr.Read())

@@ -57,6 +57,7 @@ namespace MobileService.Model.Repository
                     else if (HargaJual == 4) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", Kode, IDSatuan, 0, IDJenisPelanggan);
                     else if (HargaJual == 5) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", Kode, IDSatuan, 0, IDJenisPelanggan);
                     else return l_Penjualans;
+                    AddParameterHargaJual(Comm, Kode, IDSatuan, 0, IDJenisPelanggan);
 
                     using (FbDataReader Reader = Comm.ExecuteReader())
                     {
@@ -86,6 +87,7 @@ namespace MobileService.Model.Repository
                             {
                                 CommProm.Connection = Conn;
                                 CommProm.CommandText = SQLHargaJual("HargaJualBerdasarkanJenisSatuan", Kode, IDSatuan, Jumlah, IDJenisPelanggan);
+                                AddParameterHargaJual(CommProm, Kode, IDSatuan, Jumlah, IDJenisPelanggan);
 
                                 using (FbDataReader ReaderProm = CommProm.ExecuteReader())
                                 {

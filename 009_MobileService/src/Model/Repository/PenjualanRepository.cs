@@ -199,6 +199,7 @@ namespace MobileService.Model.Repository
                         cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", kodeBarang, IDSatuan, 0, IDJenisPelanggan);
                     else
                         return listpenjualanDT;
+                    AddParameterHargaJual(cmd, kodeBarang, IDSatuan, 0, IDJenisPelanggan);
 
                     using (var dr = cmd.ExecuteReader())
                     {
