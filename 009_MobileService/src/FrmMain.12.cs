@@ -224,7 +224,7 @@ namespace MobileService
                 results = _repositoryGaji.HapusPenggajian(Nomor);
             }
 
-            if (results.Keterangan == "Berhasil")
+            if (results.Status == "Berhasil")
             {
                 results.Status = "success";
             }
@@ -302,7 +302,7 @@ namespace MobileService
                 results = _repositoryGaji.GetCountSlipGaji(query);
             }
 
-            if (results.Keterangan == "Berhasil")
+            if (results.Status == "Berhasil")
             {
                 results.Status = "success";
             }
@@ -382,7 +382,7 @@ namespace MobileService
                 results = _repositoryGaji.CekStatusKomponenGaji(IDKomponenGaji, StatusKomponen);
             }
 
-            if (results.Keterangan == "Berhasil")
+            if (results.Status == "Berhasil")
             {
                 results.Status = "success";
             }
@@ -402,7 +402,7 @@ namespace MobileService
                 results = _repositoryGaji.CekNamaKomponenGaji(Nama, NamaUbah);
             }
 
-            if (results.Keterangan == "Berhasil")
+            if (results.Status == "Berhasil")
             {
                 results.Status = "success";
             }
@@ -422,7 +422,7 @@ namespace MobileService
                 results = _repositoryGaji.CekKomponenGajiPegawai(IDKomponenGaji);
             }
 
-            if (results.Keterangan == "Berhasil")
+            if (results.Status == "Berhasil")
             {
                 results.Status = "success";
             }

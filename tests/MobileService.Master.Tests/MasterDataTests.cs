@@ -261,6 +261,11 @@ namespace MobileService.Master.Tests
             var list = gw.Ask("get_gaji_all", "NamaPegawai", "PEGAWAI GAJI " + Stamp, "tglAwal", today, "tglAkhir", today, "status", "SEMUA",
                 "UrutBerdasarkan", "", "enumPencarian", "Ascending");
             Assert.Equal(100000, (double)list.Single()["TotalGaji"]);
+
+            // deleting the unpaid salary answers success (0: it was not paid)
+            var hapus = gw.Ask("hapus_gaji", "data", (string)list.Single()["Nomor"]);
+            Ok(hapus);
+            Assert.Equal("0", (string)hapus["Keterangan"]);
         }
     }
 }

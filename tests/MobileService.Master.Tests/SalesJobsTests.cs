@@ -245,5 +245,18 @@ namespace MobileService.Master.Tests
                 foreach (var s in setting) Sql($"update setting set nilai = '{s.Value}' where kodesetting = '{s.Key}'");
             }
         }
+
+        [Fact]
+        public void Price_by_quantity_is_the_price_of_the_range_the_quantity_is_in()
+        {
+            Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif) values ('HJ01', 'HJ01', 'BARANG HARGA JUMLAH', 1, 1000, 1500, 1, 1) matching (kode)");
+            Sql("update or insert into detailbarcode (kodebarang, idsatuan, barcode) values ('HJ01', 1, 'HJ01') matching (kodebarang, idsatuan)");
+            Ok(gw.Ask("simpan_ubahhargajual_pembelian", "data", new[] { new { Kode = "HJ01", StatusHargaJual = "4",
+                ItemHarga = Item(0, 1, 1, 9, 1000, 1500, 0) + Item(0, 1, 10, 99, 1000, 1200, 0) } }));
+            string Harga(int jumlah) => Ok(gw.Ask("get_hargajual_penjualan", "KodeBarang", "HJ01", "KodeGudang", "G00001", "ID", "1",
+                "Jumlah", jumlah.ToString(), "IDJenisPelanggan", "11"));
+            Assert.Equal("1500", Harga(3));
+            Assert.Equal("1200", Harga(12));
+        }
     }
 }
