@@ -10,7 +10,7 @@
                                  DISKONTOTAL, PAJAKRP, PAJAKPERSEN, JUMLAHHARGA, SERIAL, KODEPEGAWAI
    A purchase writes its stock card rows (in), its journal (stock and input tax against cash, payable and
    supplier deposit), a payable for the credit part (HUTANG/DETAILHUTANG, REFTRANSAKSI = the purchase) and
-   the last buy price (db/460 UPDATEHARGABELI). A held purchase (STATUSPEMBELIAN 2) writes only its rows.
+   the average and last buy prices (db/460 UPDATEHARGABELI). A held purchase (STATUSPEMBELIAN 2) writes only its rows.
    A return cut from the invoice (STATUSRETUR 1) lowers what the reads count as owed on that purchase/sale;
    one with money back (2) goes through the cash account. */
 
