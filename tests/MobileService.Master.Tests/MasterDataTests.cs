@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -69,6 +71,21 @@ namespace MobileService.Master.Tests
             Assert.Equal(header, (string)reply["HeaderX"]);
             return JToken.Parse((string)reply["Data"]);
         }
+
+        // data the tests put straight into the program's database
+        public static object Sql(string sql)
+        {
+            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
+            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        // item strings: fields of 50 characters, rows one after another (db/210, db/245)
+        public static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
 
         public void Dispose()
         {

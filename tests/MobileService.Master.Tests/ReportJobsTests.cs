@@ -1,9 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
-using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static MobileService.Master.Tests.Gateway;
 
 namespace MobileService.Master.Tests
 {
@@ -29,25 +28,11 @@ namespace MobileService.Master.Tests
             Jual(Kode, 2, true, Day);
         }
 
-        private static object Sql(string sql)
-        {
-            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
-            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         private static void Barang(string kode, string nama)
         {
             Sql($"update or insert into barang (kode, barcode, nama, idsatuan, idjenis, kodesupplier, hargabeli1, hargajual1, jumlahminimal, statusbarang, statusjual, statusaktif) values ('{kode}', '{kode}', '{nama}', 1, 1, '000000', 1000, 1500, 20, 1, 1, 1) matching (kode)");
             Sql($"update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('{kode}', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
         }
-
-        // item strings: fields of 50 characters, row after row
-        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
 
         private static string Saved(JToken reply)
         {

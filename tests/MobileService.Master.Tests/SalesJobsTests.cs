@@ -1,9 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
-using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static MobileService.Master.Tests.Gateway;
 
 namespace MobileService.Master.Tests
 {
@@ -28,20 +27,6 @@ namespace MobileService.Master.Tests
             Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('TRX01', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
             Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('990101', 11, 'PELANGGAN UJI', '', '990101', 1) matching (kode)");
         }
-
-        private static object Sql(string sql)
-        {
-            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
-            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        // item strings: fields of 50 characters, rows one after another (db/210_sales_procedures.sql)
-        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
 
         private static string Ok(JToken pesan)
         {

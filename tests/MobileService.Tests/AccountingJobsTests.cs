@@ -1,10 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
@@ -22,34 +22,10 @@ namespace MobileService.Tests
             Assert.NotNull(gateway.Registered);
         }
 
-        // the reply to one request: its Data, parsed when it is JSON
-        private JToken Ask(string header, params string[] fields)
-        {
-            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
-            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
-            gateway.Send(req.ToString(Formatting.None));
-            JObject reply;
-            while ((reply = gateway.NextReply()) != null && (string)reply["HeaderX"] != header) { }
-            Assert.True(reply != null, header + ": no reply");
-            var data = (string)reply["Data"];
-            try { return JToken.Parse(data); } catch (JsonException) { return data; }
-        }
+        private JToken Ask(string header, params string[] fields) => gateway.Ask(header, fields);
 
         private static string Json(object o) => JsonConvert.SerializeObject(o);
 
-        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f, System.Globalization.CultureInfo.InvariantCulture).PadRight(50)));
-
-        private static object Sql(string sql, params object[] args)
-        {
-            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
-            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                foreach (var a in args) cmd.Parameters.Add(new FbParameter { Value = a });
-                return cmd.ExecuteScalar();
-            }
-        }
 
         private static string Pegawai(string kode, string nama)
         {

@@ -1,10 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
-using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
@@ -29,30 +28,8 @@ namespace MobileService.Tests
             Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('990102', 11, 'PELANGGAN KAS', '', '990102', 1) matching (kode)");
         }
 
-        private JToken Ask(string header, params string[] fields)
-        {
-            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
-            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
-            gateway.Send(req.ToString(Formatting.None));
-            JObject reply;
-            while ((reply = gateway.NextReply()) != null && (string)reply["HeaderX"] != header) { }
-            Assert.True(reply != null, header + ": no reply");
-            var data = (string)reply["Data"];
-            try { return JToken.Parse(data); } catch (JsonException) { return data; }
-        }
+        private JToken Ask(string header, params string[] fields) => gateway.Ask(header, fields);
 
-        private static object Sql(string sql)
-        {
-            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
-            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
         private static string Json(object o) => JsonConvert.SerializeObject(o);
 
         private void Ok(JToken reply) => Assert.True((string)reply["Status"] == "success", reply.ToString());

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -53,6 +56,35 @@ namespace MobileService.Tests
         public string Registered => registered ?? (registered = WaitLog("registered ID cloud"));
 
         public JObject NextReply() => Replies.TryTake(out var line, TimeSpan.FromSeconds(60)) ? JObject.Parse(line) : null;
+
+        // the reply to one request typed at the gateway: its Data, parsed when it is JSON
+        public JToken Ask(string header, params string[] fields)
+        {
+            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
+            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
+            Send(req.ToString(Formatting.None));
+            JObject reply;
+            while ((reply = NextReply()) != null && (string)reply["HeaderX"] != header) { }
+            Assert.True(reply != null, header + ": no reply");
+            var data = (string)reply["Data"];
+            try { return JToken.Parse(data); } catch (JsonException) { return data; }
+        }
+
+        // data the tests put straight into the program's database
+        public static object Sql(string sql, params object[] args)
+        {
+            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
+            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                con.Open();
+                foreach (var a in args) cmd.Parameters.Add(new FbParameter { Value = a });
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        // item strings: fields of 50 characters, rows one after another
+        public static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f, System.Globalization.CultureInfo.InvariantCulture).PadRight(50)));
 
         public void Dispose()
         {

@@ -1,10 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
-using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
@@ -27,31 +26,7 @@ namespace MobileService.Tests
             Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('990101', 11, 'PELANGGAN UJI', '', '990101', 1) matching (kode)");
         }
 
-        private JToken Ask(string header, params string[] fields)
-        {
-            var req = new JObject { ["headerX"] = new JObject { ["value"] = header } };
-            for (int i = 0; i < fields.Length; i += 2) req[fields[i]] = new JObject { ["value"] = fields[i + 1] };
-            gateway.Send(req.ToString(Formatting.None));
-            JObject reply;
-            while ((reply = gateway.NextReply()) != null && (string)reply["HeaderX"] != header) { }
-            Assert.True(reply != null, header + ": no reply");
-            var data = (string)reply["Data"];
-            try { return JToken.Parse(data); } catch (JsonException) { return data; }
-        }
-
-        private static object Sql(string sql)
-        {
-            var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
-            using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        // item strings: fields of 50 characters, rows one after another
-        private static string Item(params object[] fields) => string.Concat(fields.Select(f => Convert.ToString(f).PadRight(50)));
+        private JToken Ask(string header, params string[] fields) => gateway.Ask(header, fields);
 
         // a save answers {Status: success, Keterangan: its number}
         private static string Saved(JToken reply)
