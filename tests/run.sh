@@ -8,7 +8,7 @@ dotnet build Suite.slnx -nologo -v:q 2>&1 | grep -E "error|Build succeeded" | so
 [ "${PIPESTATUS[0]}" -eq 0 ] || { echo "0 passed, 1 failed"; exit 1; }
 bash db/setup.sh && bash stubs/Printer/setup.sh POS58 DAPUR BAR || { echo "0 passed, 1 failed"; exit 1; }
 mkdir -p TestResults
-passed=0; failed=0
+passed=0; failed=0; fails=""
 # each test class runs in a process of its own: the forms a class leaves to Mono's finalizer don't reach the next
 for dll in bin/*.Tests.dll; do
   name=$(basename "$dll" .dll)
@@ -21,11 +21,15 @@ for dll in bin/*.Tests.dll; do
       f=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*' | head -1)
       e=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' errors="[0-9]*"' | grep -o '[0-9]*' | head -1)
       passed=$((passed + ${p:-0})); failed=$((failed + ${f:-0} + ${e:-0}))
+      fails="$fails$(grep -o '<test name="[^"]*"[^>]*result="Fail"' "$xml" | sed 's/<test name="\([^"]*\)".*/\1/')
+"
     else
-      echo "$class: no result"; failed=$((failed + 1))
+      echo "$class: no result"; failed=$((failed + 1)); fails="$fails$class: no result
+"
     fi
   done
 done
 pkill -f "$PWD/bin/MobileService.exe" 2>/dev/null  # a copy the program restarted itself
+printf "%s" "$fails" | grep . | sed "s/^/failed: /"  # the names, so the closing lines tell which
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]

@@ -183,7 +183,7 @@ namespace KasirCafe.Tests
 
         static string[] Tiles(MainForm main)
         {
-            for (int i = 0; i < 30 && Ui.Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy; i++) Ui.Pump(100);
+            for (int i = 0; i < 300 && Ui.Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy; i++) Ui.Pump(100);
             Ui.Pump(300);
             return Ui.Field<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.OfType<ucAddMenu>().Select(x => Ui.Field<string>(x, "KodeBarang")).ToArray();
         }

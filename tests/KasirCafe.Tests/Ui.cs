@@ -95,6 +95,9 @@ namespace KasirCafe.Tests
             login.btnLogin.PerformClick();
             main.Show();
             Pump(1500);
+            // the menu tiles come from backgroundWorker1, started by the constructor: a slow machine needs longer
+            var tiles = Field<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1");
+            for (int i = 0; i < 300 && tiles.IsBusy; i++) Pump(100);
             return main;
         }
 
