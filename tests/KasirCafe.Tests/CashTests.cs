@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CymeNo.Settings;
-using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.DataMaster;
 using KasirCafe.FormHelper;
 using KasirCafe.Helper;
@@ -23,77 +22,30 @@ namespace KasirCafe.Tests
 {
     /// <summary>
     /// Issue 7 through MainForm after login: customers, cash, password-locked menus, settings, closing, logout.
-    /// Modal forms are answered by a timer as a user would (message boxes: Yes/OK, their texts kept; a password
-    /// asked: ADMIN's; other forms: the test's handler, run after the tick so it may open dialogs itself).
+    /// Modal forms are answered by Ui as a user would (message boxes: Yes/OK, their texts kept; other forms: the
+    /// test's handler, run after the tick so it may open dialogs itself; a password it leaves: ADMIN's).
     /// </summary>
     public class CashTests : IDisposable
     {
         private const string Slip = "/var/spool/receipts/POS58";
-        private readonly List<string> messages = new List<string>();
         private Func<Form, bool> onForm = f => false;
-        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Ui ui = new Ui();
         private readonly MainForm main;
 
         public CashTests()
         {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!f.Modal || !f.Visible || !seen.Add(f)) continue;
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        messages.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string)));
-                        bool yesNo = f.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes");
-                        f.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
-                    }
-                    else f.BeginInvoke(new Action(() =>
-                    {
-                        if (onForm(f)) return;
-                        if (f is frmPassword p)
-                        {
-                            p.txtUsername.Text = "ADMIN";
-                            p.txtPassword.Text = "admin";
-                            p.btnLogin.PerformClick();
-                        }
-                        else f.Close();
-                    }));
-                }
-            };
-            timer.Start();
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            ui.OnForm = f => onForm(f) || Ui.Password(f);
             Penjualan.Save(EnumSave.PRINT_NAMA_PRINTER_PENJUALAN, "POS58");
-            main = new MainForm();
-            var login = new frmLogin();
-            login.Show();
-            login.txtUsername.Text = "ADMIN";
-            login.txtPassword.Text = "admin";
-            login.btnLogin.PerformClick();
-            main.Show();
+            main = Ui.Start();
         }
 
         public void Dispose()
         {
-            timer.Dispose();
+            ui.Dispose();
             main.Close();
         }
 
-        private static void Call(object o, string method) =>
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-
-        private static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-
-        private static object Scalar(string sql, params object[] values)
-        {
-            using (var cmd = new FbCommand(sql, KasirCafe.Helper.Koneksi.DBConnection.GetInstance().GetConnection()))
-            {
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
+        private static void Call(object o, string method) => Ui.Call(o, method, o, EventArgs.Empty);
 
         /// <summary>The bytes the printer queue got after `from`, waiting for CUPS to write them.</summary>
         private static string Printed(long from, string expect)
@@ -137,7 +89,7 @@ namespace KasirCafe.Tests
             };
             Call(main, "btnTransaksiKas_Click");
 
-            Assert.True(entry != null && entry.Nomor.StartsWith("KM"), string.Join("|", messages));
+            Assert.True(entry != null && entry.Nomor.StartsWith("KM"), string.Join("|", ui.Messages));
             Assert.Equal(saldo + 75310, KasDao.GetSaldoKas("KS0001"));
             var rows = ((DataTable)lists.Single().DataSource).Rows.Cast<DataRow>();
             Assert.Contains(rows, r => r["nomor"].ToString() == entry.Nomor && r["catatan"].ToString() == "SETOR MODAL K7");
@@ -151,7 +103,7 @@ namespace KasirCafe.Tests
         {
             Assert.Equal("0", SettingAppHelper.GetNilaiSetting(KodeSettings.LainLainIzinkanKasMinus));
             double saldo = KasDao.GetSaldoKas("KS0001");
-            int before = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS"));
+            int before = Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS"));
             using (var k = new frmKasMasukKeluar("TAMBAH KAS KELUAR", EnumTransaksi.KasKeluar))
             {
                 k.Show();
@@ -161,15 +113,15 @@ namespace KasirCafe.Tests
                 k.btnSimpan.PerformClick();
                 Assert.Equal(DialogResult.None, k.DialogResult);
             }
-            Assert.Contains(messages, m => m.Contains("Saldo kas tidak mencukupi!"));
-            Assert.Equal(before, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS")));
+            Assert.Contains(ui.Messages, m => m.Contains("Saldo kas tidak mencukupi!"));
+            Assert.Equal(before, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS")));
             Assert.Equal(saldo, KasDao.GetSaldoKas("KS0001"));
         }
 
         [Fact]
         public void Transfer_MovesCashBetweenAccounts_AndIsListed()
         {
-            Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K7', 'BANK K7', '110201', 1) MATCHING (KODE)");
+            Ui.Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K7', 'BANK K7', '110201', 1) MATCHING (KODE)");
             KasDao.SimpanKasMasukOrKeluar(new KasMasukOrKeluarDT { KodeKas = "KS0001", KodeUser = "ADMIN", NoBukti = "OTOMATIS", Tanggal = DateTime.Now,
                 PosisiKas = 1, Itemkas = "310101".PadRight(50) + "40000".PadRight(50) + "MODAL".PadRight(50) });
             double asal = KasDao.GetSaldoKas("KS0001"), tujuan = KasDao.GetSaldoKas("KS0K7");
@@ -195,7 +147,7 @@ namespace KasirCafe.Tests
             };
             Call(main, "btnTransaksiKas_Click");
 
-            Assert.True(asal - 25000 == KasDao.GetSaldoKas("KS0001"), string.Join("|", messages));
+            Assert.True(asal - 25000 == KasDao.GetSaldoKas("KS0001"), string.Join("|", ui.Messages));
             Assert.Equal(tujuan + 25000, KasDao.GetSaldoKas("KS0K7"));
             Assert.Contains(list.Rows.Cast<DataRow>(), r => r.ItemArray.Contains("TRANSFER K7"));
         }
@@ -237,9 +189,9 @@ namespace KasirCafe.Tests
                 {
                     cari.btnTambah.PerformClick();
                     var p = (frmPelanggan)cari.OwnedForms.Single();
-                    Field<Control>(p, "txtNama").Text = "PELANGGAN " + kartu;
-                    Field<ComboBox>(p, "cboJenisPelanggan").Text = "UMUM";
-                    Field<Control>(p, "txtNomorMember").Text = kartu;
+                    Ui.Field<Control>(p, "txtNama").Text = "PELANGGAN " + kartu;
+                    Ui.Field<ComboBox>(p, "cboJenisPelanggan").Text = "UMUM";
+                    Ui.Field<Control>(p, "txtNomorMember").Text = kartu;
                     Call(p, "btnSimpan_Click");
                     return true;
                 }
@@ -248,9 +200,9 @@ namespace KasirCafe.Tests
             Call(main, "btnCariPelanggan_Click");
 
             string kode = main._KodePelanggan;
-            Assert.True(kode != "000000", string.Join("|", messages));
+            Assert.True(kode != "000000", string.Join("|", ui.Messages));
             Assert.Equal("PELANGGAN " + kartu, main.txtAtasNama.Text);
-            Assert.Equal(kartu, Scalar("SELECT NOMORKARTU FROM PELANGGAN WHERE KODE = @p0", kode));
+            Assert.Equal(kartu, Ui.Scalar("SELECT NOMORKARTU FROM PELANGGAN WHERE KODE = @p0", kode));
 
             main.Kosong();
             Assert.Equal("000000", main._KodePelanggan);
@@ -258,7 +210,7 @@ namespace KasirCafe.Tests
             main.GetType().GetMethod("txtAtasNama_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(main, new object[] { main.txtAtasNama, new KeyEventArgs(Keys.Return) });
             Assert.Equal(kode, main._KodePelanggan);
-            Assert.Equal("UMUM", Scalar("SELECT NAMA FROM PELANGGAN WHERE KODE = '000000'"));
+            Assert.Equal("UMUM", Ui.Scalar("SELECT NAMA FROM PELANGGAN WHERE KODE = '000000'"));
         }
 
         [Fact]
@@ -269,23 +221,23 @@ namespace KasirCafe.Tests
             var printers = new List<string>();
             onForm = f =>
             {
-                if (f is frmEditGroupPrinter g) { Field<Control>(g, "txtNama").Text = grup; Call(g, "btnSimpan_Click"); return true; }
+                if (f is frmEditGroupPrinter g) { Ui.Field<Control>(g, "txtNama").Text = grup; Call(g, "btnSimpan_Click"); return true; }
                 if (!(f is frmPengaturan p)) return false;
-                var cboPrinter = Field<ComboBox>(p, "cboDefaultNamaPrinter");
+                var cboPrinter = Ui.Field<ComboBox>(p, "cboDefaultNamaPrinter");
                 printers.AddRange(cboPrinter.Items.Cast<object>().Select(x => x.ToString()));
                 cboPrinter.Text = "POS58";
-                Field<ComboBox>(p, "cboKunciMenuDenganPassword").Text = "Tidak";
-                Field<NumericUpDown>(p, "numPPn").Value = 11;
+                Ui.Field<ComboBox>(p, "cboKunciMenuDenganPassword").Text = "Tidak";
+                Ui.Field<NumericUpDown>(p, "numPPn").Value = 11;
                 Call(p, "btnTambah_Click");
-                printers.AddRange(Field<FlowLayoutPanel>(p, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Field<Label>(c, "lblKategoriPrinter").Text));
+                printers.AddRange(Ui.Field<FlowLayoutPanel>(p, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Ui.Field<Label>(c, "lblKategoriPrinter").Text));
                 printers.AddRange(new[] { "rdoNotaA4", "rdoNota21cm", "rdoNota9cm", "rdoNota8cm", "rdoNota6cm", "rdoNotaBesar" }
-                    .Select(r => Field<RadioButton>(p, r)).Where(r => r.Checked).Select(r => "TIPE " + r.Text));
+                    .Select(r => Ui.Field<RadioButton>(p, r)).Where(r => r.Checked).Select(r => "TIPE " + r.Text));
                 p.Close();
                 return true;
             };
             Call(main, "btnPengaturan_Click");
 
-            Assert.DoesNotContain(messages, m => m.Contains("Not found"));
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("Not found"));
             Assert.Contains("POS58", printers);
             Assert.Contains("TIPE NOTA 8CM", printers);
             Assert.Contains("PRINTER '" + grup + "'", printers);
@@ -298,7 +250,7 @@ namespace KasirCafe.Tests
                 Assert.Equal(KasirCafe.Helper.PengaturanHelper.EnumStatusYaTidak.Tidak, next.KunciMenuDenganPassword);
                 Assert.Equal(11, next.NilaiPajakPersen);
             }
-            Assert.Equal("POS58", Scalar("SELECT DEFAULTPRINTER FROM MERKBARANG WHERE NAMA = @p0 AND STATUS = 3", grup));
+            Assert.Equal("POS58", Ui.Scalar("SELECT DEFAULTPRINTER FROM MERKBARANG WHERE NAMA = @p0 AND STATUS = 3", grup));
             SettingAppHelper.UpdateSetting(KodeSettings.LainLainKunciMenuDenganPassword, "1");
             SettingAppHelper.UpdateSetting(KodeSettings.LainLainDefaultPpn, "10");
         }
@@ -335,15 +287,19 @@ namespace KasirCafe.Tests
                 if (++logins < 3) l.btnLogin.PerformClick(); else l.btnBatal.PerformClick();
                 return true;
             };
-            timer.Tick += (s, e) =>
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                var m = Application.OpenForms.OfType<MainForm>().FirstOrDefault(x => x != main && x.Visible && !mains.Contains(x));
-                if (m == null) return;
-                mains.Add(m);
-                Call(m, "dungeonButtonLeft2_Click");
-            };
-            typeof(MainForm).Assembly.GetType("KasirCafe.Program").GetMethod("Login").Invoke(null, null);
-            Application.DoEvents(); // the quit message of the last Application.Exit, so later loops run
+                timer.Tick += (s, e) =>
+                {
+                    var m = Application.OpenForms.OfType<MainForm>().FirstOrDefault(x => x != main && x.Visible && !mains.Contains(x));
+                    if (m == null) return;
+                    mains.Add(m);
+                    Call(m, "dungeonButtonLeft2_Click");
+                };
+                timer.Start();
+                typeof(MainForm).Assembly.GetType("KasirCafe.Program").GetMethod("Login").Invoke(null, null);
+                Application.DoEvents(); // the quit message of the last Application.Exit, so later loops run
+            }
 
             Assert.Equal(3, logins);
             Assert.Equal(2, mains.Count);
@@ -354,7 +310,7 @@ namespace KasirCafe.Tests
         [Fact]
         public void CashEntry_OfAClosedShift_IsNotDeletedFromTheList()
         {
-            Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K8', 'LACI K7', '110101', 1) MATCHING (KODE)");
+            Ui.Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K8', 'LACI K7', '110101', 1) MATCHING (KODE)");
             string nomor = KasDao.SimpanKasMasukOrKeluar(new KasMasukOrKeluarDT { KodeKas = "KS0K8", KodeUser = "ADMIN", NoBukti = "OTOMATIS",
                 Tanggal = DateTime.Now, PosisiKas = 1, Itemkas = "310101".PadRight(50) + "1234".PadRight(50) + "LACI".PadRight(50) });
             KasDao.SimpanTutupTransaksi(new TUHLTutupTransaksi { KodeKas = "KS0K8", KodeKas2 = "KS0K8", KodeUser = "ADMIN", Tanggal = DateTime.Now.AddMinutes(1),
@@ -366,8 +322,8 @@ namespace KasirCafe.Tests
                 foreach (DataGridViewRow r in kas.dgvDataKasMasuk.Rows) r.Selected = r.Cells[1].Value.ToString() == nomor;
                 Call(kas, "btnHapusKasMasuk_Click");
             }
-            Assert.Contains(messages, m => m.Contains("Data tidak bisa dihapus karena sudah tutup transaksi!!"));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS WHERE NOMOR = @p0", nomor)));
+            Assert.Contains(ui.Messages, m => m.Contains("Data tidak bisa dihapus karena sudah tutup transaksi!!"));
+            Assert.Equal(1, Convert.ToInt32(Ui.Scalar("SELECT COUNT(*) FROM TRANSAKSIKAS WHERE NOMOR = @p0", nomor)));
         }
     }
 }

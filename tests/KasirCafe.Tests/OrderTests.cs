@@ -130,7 +130,7 @@ namespace KasirCafe.Tests
 
                 ui.OnForm = f =>
                 {
-                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (Ui.Password(f)) return true;
                     if (f is Transaksi.frmDataOrder d)
                     {
                         var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
@@ -277,7 +277,7 @@ namespace KasirCafe.Tests
 
                 ui.OnForm = f =>
                 {
-                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (Ui.Password(f)) return true;
                     if (f is Transaksi.frmDataOrder d)
                     {
                         var row = d.dgvDataDiTempat.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
@@ -318,7 +318,7 @@ namespace KasirCafe.Tests
                 }
                 ui.OnForm = f =>
                 {
-                    if (f is frmPassword pw) { pw.txtUsername.Text = "ADMIN"; pw.txtPassword.Text = "admin"; pw.btnLogin.PerformClick(); return true; }
+                    if (Ui.Password(f)) return true;
                     if (f is Transaksi.frmDataOrder d)
                     {
                         Ui.Field<ToolStripMenuItem>(d, "MnGabungNotaOrder").PerformClick();

@@ -63,6 +63,18 @@ namespace KasirCafe.Tests
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
+        /// <summary>
+        /// Answers a password prompt (frmPassword) with ADMIN's, as the user would; false for any other form.
+        /// </summary>
+        public static bool Password(Form f)
+        {
+            if (!(f is KasirCafe.FormHelper.frmPassword p)) return false;
+            p.txtUsername.Text = "ADMIN";
+            p.txtPassword.Text = "admin";
+            p.btnLogin.PerformClick();
+            return true;
+        }
+
         public static void Pump(int ms = 300)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
