@@ -219,6 +219,38 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Searches_matching_a_code_or_a_name_find_the_row_by_its_longest_name()
+        {
+            // '%name%' is two longer than the name: a name column of 100 (items 200) is searched for up to 98 (198)
+            string Long(string head, int length) => (head + Stamp + " ").PadRight(length, 'N');
+            var produsen = new { Kode = NextCode("PRODUSEN"), KodeCabang = "PST", KodeUser = "ADMIN", Nama = Long("PRODUSEN ", 98), Alamat = "", Status = 1 };
+            Ok(gw.Ask("simpan_produsen", "data", produsen, "perintah", "Tambah"));
+            Assert.Equal(produsen.Kode, (string)gw.Ask("get_cari_produsen", "Nama", produsen.Nama, "Alamat", "").Single()["Kode"]);
+
+            var supplier = new { kode = NextCode("SUPPLIER"), KodeCabang = "PST", KodeUser = "ADMIN", Kota = "", Nama = Long("SUPPLIER ", 98),
+                Alamat = "", KodePos = "", Telp = "", NoRek = "", Bank = "", NPWP = "", PKP = "", tglpkp = DateTime.Today, SaldoHutang = 0,
+                LeadTime = 0, foto = "", Keterangan = "", Status = 1, StatusUbah = 0 };
+            Ok(gw.Ask("simpan_supplier", "data", new[] { supplier }, "perintah", "Tambah"));
+            Assert.Equal(supplier.kode, (string)gw.Ask("get_cari_supplier", "Nama", supplier.Nama, "Alamat", "").Single()["Kode"]);
+
+            var sales = new { Kode = NextCode("SALES"), Kota_ = "", Nama = Long("SALES ", 98), StatusAktif = 1 };
+            Ok(gw.Ask("simpan_sales", "data", sales, "perintah", "Tambah"));
+            Assert.Equal(sales.Kode, (string)gw.Ask("get_all_sales", "CariNamaOrKode", sales.Nama, "Alamat", "", "Kota", "", "StatusNonAktif", "false",
+                "NameSorting", "KODE", "sort", "ASC").Single()["Kode"]);
+
+            var pelanggan = new { Kode = NextCode("PELANGGAN"), KodeCabang = "PST", KodeUser = "ADMIN", Kota_ = "", IdJenisPelanggan = 11,
+                Nama = Long("PELANGGAN ", 98), Alamat = "", StatusAktif = 1 };
+            Ok(gw.Ask("simpan_pelanggan", "data", pelanggan, "perintah", "Tambah"));
+            Assert.Equal(pelanggan.Kode, (string)gw.Ask("get_cari_pelanggan", "Nama", pelanggan.Nama, "Alamat", "").Single()["Kode"]);
+            Assert.Equal(pelanggan.Kode, (string)gw.Ask("get_alldata_pelanggan", "Cari", pelanggan.Nama, "status", "1", "NameSorting", "KODE").Single()["Kode"]);
+
+            string barang = NextCode("BARANG"), nama = Long("BARANG ", 198);
+            Ok(gw.Ask("save_barangjasa", "data", Item(barang, nama, "", 1)));
+            Assert.Equal(barang, (string)gw.Ask("get_saldoawal_barang", "enumPencarian", "Tipe", "Kategori", "SEMUA", "Gudang", "SEMUA", "Cari", nama,
+                "TextUrut", "KODE", "pencarianSort", "ASC", "StatusNonAktif", "false").Single()["Kode"]);
+        }
+
+        [Fact]
         public void Price_adjustment_sets_the_items_selling_price()
         {
             var kode = NextCode("BARANG");
