@@ -114,11 +114,11 @@ namespace MobileService.Master.Tests
             return (string)pesan["Keterangan"];
         }
 
-        private static object Item(string kode, string nama, string barcode, double jumlahAwal, string itemSatuan = "") => new
+        private static object Item(string kode, string nama, string barcode, double jumlahAwal, string itemSatuan = "", double jumlah = 0) => new
         {
             KodeUser = "ADMIN", TglTransaksi = DateTime.Now, Kode = kode, KodeSupplier = "000000", IdJenis = 1, IdSatuan = 1,
             Nama = nama, HargaBeli1 = 1000, HargaJual1 = 1500, Barcode = barcode, StatusBarang = 1, StatusJual = 1,
-            StatusAktif = 1, Expired = DateTime.Today.AddYears(1), JumlahAwal = jumlahAwal, ItemSatuan = itemSatuan,
+            StatusAktif = 1, Expired = DateTime.Today.AddYears(1), JumlahAwal = jumlahAwal, ItemSatuan = itemSatuan, Jumlah = jumlah,
         };
 
         [Fact]
@@ -174,10 +174,10 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
-        public void Item_with_a_second_unit_opens_as_saved_and_a_moved_item_cannot_be_deleted()
+        public void Item_with_a_second_unit_opens_as_saved_its_card_holds_the_opening_and_a_transfer_and_it_cannot_be_deleted()
         {
             var kode = NextCode("BARANG");
-            Ok(gw.Ask("save_barangjasa", "data", Item(kode, "BARANG UJI " + Stamp, "U" + Stamp, 10, Item(2, 12, 10000, 15000, 0, 0))));
+            Ok(gw.Ask("save_barangjasa", "data", Item(kode, "BARANG UJI " + Stamp, "U" + Stamp, 0, Item(2, 12, 10000, 15000, 0, 0), jumlah: 10)));
 
             var card = gw.Ask("get_loaddataubah_barang", "kode", kode, "Harga", "0").Single();
             Assert.Equal("PCS", (string)card["NamaSatuan"]);
@@ -188,6 +188,9 @@ namespace MobileService.Master.Tests
             var mutasi = new[] { new { KodeCabang = "PST", KodeGudang1 = "G00001", KodeGudang2 = tujuan, KodeUser = "ADMIN",
                 NoBukti = "MG" + Stamp, Tanggal = DateTime.Now, Keterangan = "", ItemStok = Item(kode, 1, 4, "", ""), Itemminimal = "" } };
             Ok(gw.Ask("simpan_mutasistok", "data", mutasi));
+            var today = DateTime.Today.ToString("yyyy-MM-dd");
+            var kartu = gw.Ask("get_cari_kartustok", "KodeBarang", kode, "KodeCabang", "PST", "Nama", "GUDANG UTAMA", "tglAwal", today, "tglAkhir", today, "penjualanDecimal", "0");
+            Assert.Equal(new[] { 0d, 10, 6 }, kartu.Select(r => (double)r["SaldoBarang"]));
 
             var hapus = gw.Ask("delete_barangjasa", "data", new { Kode = kode });
             Assert.Equal("error", (string)hapus["Status"]);
