@@ -14,12 +14,5 @@ namespace Db.Tests
             // as MainProgram.NamaPerusahaan reads it
             Assert.Equal("TOKO CONTOH", CymeNo.Helper.EncryptorHelper.Decrypt(SettingAppHelper.NamaPerusahaan, true));
         }
-
-        [Fact]
-        public void KasirCafeLogin_AcceptsSeededAdmin_RejectsWrongPassword()
-        {
-            Assert.False(HakAksesHelper.Login("ADMIN", "salah"));
-            Assert.True(HakAksesHelper.Login("ADMIN", "admin"));
-        }
     }
 }

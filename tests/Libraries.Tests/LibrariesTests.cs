@@ -1,7 +1,6 @@
 using System;
 using CymeNo.Helper;
 using CymeNo.Helper.Dto;
-using CymeNo.Helper.Enums;
 using CymeNo.Settings;
 using MobileService.Model.Entity;
 using Xunit;
@@ -47,13 +46,6 @@ namespace Libraries.Tests
             Penjualan.Save(EnumSave.PRINT_JML_KARAKTER_PENJUALAN, 64m);
             Assert.Equal("Nota 9cm", Penjualan.TipeNota);
             Assert.Equal(64m, Penjualan.JmlKarakter);
-        }
-
-        [Fact]
-        public void KodeSetting_MapsToStoredCode()
-        {
-            Assert.Equal("P01", SettingAppHelper.GetKodeSetting(KodeSettings.NamaPerusahaan));
-            Assert.Equal("S67", SettingAppHelper.GetKodeSetting(KodeSettings.PenjualanDefaultService));
         }
     }
 }

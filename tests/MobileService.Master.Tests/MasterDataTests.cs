@@ -73,13 +73,14 @@ namespace MobileService.Master.Tests
         }
 
         // data the tests put straight into the program's database
-        public static object Sql(string sql)
+        public static object Sql(string sql, params object[] args)
         {
             var db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ellevel.axt");
             using (var con = new FbConnection($"Server=localhost;User=SYSDBA;Password=masterkey;Database={db};Charset=UTF8"))
             using (var cmd = new FbCommand(sql, con))
             {
                 con.Open();
+                foreach (var a in args) cmd.Parameters.Add(new FbParameter { Value = a });
                 return cmd.ExecuteScalar();
             }
         }

@@ -30,8 +30,8 @@ namespace MobileService.Master.Tests
 
         private static void Barang(string kode, string nama)
         {
-            Sql($"update or insert into barang (kode, barcode, nama, idsatuan, idjenis, kodesupplier, hargabeli1, hargajual1, jumlahminimal, statusbarang, statusjual, statusaktif) values ('{kode}', '{kode}', '{nama}', 1, 1, '000000', 1000, 1500, 20, 1, 1, 1) matching (kode)");
-            Sql($"update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('{kode}', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
+            Sql("update or insert into barang (kode, barcode, nama, idsatuan, idjenis, kodesupplier, hargabeli1, hargajual1, jumlahminimal, statusbarang, statusjual, statusaktif) values (?, ?, ?, 1, 1, '000000', 1000, 1500, 20, 1, 1, 1) matching (kode)", kode, kode, nama);
+            Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values (?, 1, 1, 1000, 1500) matching (kodebarang, idsatuan)", kode);
         }
 
         private static string Saved(JToken reply)

@@ -222,12 +222,12 @@ namespace MobileService.Master.Tests
         // points on (Q01), a point (Q04) for every 1000 (Q03), the settings put back after
         private static void WithPoints(Action test)
         {
-            var setting = new[] { "Q01", "Q03", "Q04" }.ToDictionary(k => k, k => (string)Sql($"select nilai from setting where kodesetting = '{k}'"));
+            var setting = new[] { "Q01", "Q03", "Q04" }.ToDictionary(k => k, k => (string)Sql("select nilai from setting where kodesetting = ?", k));
             Sql("update setting set nilai = iif(kodesetting = 'Q03', '1000', '1') where kodesetting in ('Q01', 'Q03', 'Q04')");
             try { test(); }
             finally
             {
-                foreach (var s in setting) Sql($"update setting set nilai = '{s.Value}' where kodesetting = '{s.Key}'");
+                foreach (var s in setting) Sql("update setting set nilai = ? where kodesetting = ?", s.Value, s.Key);
             }
         }
 

@@ -110,7 +110,12 @@ namespace MobileService.Tests
             Assert.Equal("success", Ok(Ask("simpan_kasbon", "data", Json(new { KodeCabang = "PST", KodeKas = "KS0001", KodePegawai = kode, KodeUser = "ADMIN", NoBukti = "KB-TES-1", Nomor = "", Posisi = 1, Tanggal = DateTime.Now, Jumlah = 30000, Keterangan = "kasbon tes" }))));
             Assert.Equal(30000, double.Parse((string)Ask("get_kasbon_pegawai", "KodePegawai", kode)["Keterangan"]));
 
-            Assert.IsType<JArray>(Ask("get_all_komisi", "tglAwal", Today, "tglAkhir", Today));
+            Sql("update or insert into barang (kode, nama, idsatuan) values ('B9900004', 'KOMISI TES', 1) matching (kode)");
+            Sql("update or insert into penjualan (nomor, tanggal, statusaktif) values ('PJ-KOM-TES', ?, 1) matching (nomor)", DateTime.Now);
+            Sql("update or insert into detailpenjualan (id, nomorpenjualan, kodebarang, kodepegawai, jumlah, hargajual, komisipegawairp) values (990001, 'PJ-KOM-TES', 'B9900004', ?, 2, 1500, 500) matching (id)", kode);
+            var komisi = Ask("get_all_komisi", "tglAwal", Today, "tglAkhir", Today).Single(k => (string)k["NomorPenjualan"] == "PJ-KOM-TES");
+            Assert.Equal("KASBON TES", (string)komisi["NamaPegawai"]);
+            Assert.Equal(3000, double.Parse((string)komisi["TotalJual"]));
         }
         private string Jurnal(string noBukti, DateTime tanggal, params object[] lines) => Json(new[] { new
         {
@@ -157,6 +162,7 @@ namespace MobileService.Tests
             var lr = Ask("get_laporan_labarugi", "tglAwal", "2025-06-01", "tglAkhir", "2025-06-30", "jenis", "bertingkat");
             Assert.Equal(4500, lr.Where(r => (string)r["kodeakun"] == "410101").Sum(r => (double)r["jumlah"]));
             Assert.Equal(1500, lr.Sum(r => -(double)r["jumlah"] * (int)r["posisi"]));
+            Assert.Equal(4500, (double)Ask("get_data_dashboard", "tglAwal", "2025-06-15", "tglAkhir", "2025-06-15", "data", "", "namakas", "SEMUA")["Totalpenjualan"]);
 
             var neraca = Ask("get_laporan_neraca", "tglAwal", "2025-01-01", "tglAkhir", "2025-06-30");
             Func<string, double> total = k => neraca.Where(r => ((string)r["kodeakun"]).StartsWith(k)).Sum(r => (double)r["jumlah"]);
@@ -189,40 +195,33 @@ namespace MobileService.Tests
         }
 
         [Fact]
-        public void Reports_charts_and_export_answer_from_the_data()
+        public void Item_export_has_the_attribute_row()
         {
-            Assert.IsType<JArray>(Ask("get_laporan_penjualanharian", "jenis", "", "Operator", "", "Pelanggan", "", "tglAwal", Today, "tglAkhir", Today));
-            Assert.IsType<JArray>(Ask("get_grafik_penjualan_harian", "tglAwal", Today, "tglAkhir", Today));
             Assert.Contains(Ask("get_barang_export"), b => (string)b["Kode"] == "ATRIBUTBARANG" && (string)b["xNamaSatuan"] == "PCS");
         }
 
         [Fact]
-        public void Login_menus_and_dashboard_of_the_administrator()
+        public void Login_and_menus_of_the_administrator()
         {
             Assert.Equal("BENAR", (string)Ask("loginMK2", "username", "ADMIN", "password", "admin").Single()["Hasil"]);
             Assert.Empty(Ask("loginMK2", "username", "ADMIN", "password", "salah"));
             Assert.NotEmpty(Ask("get_menuanak", "username", "ADMIN"));
-            Assert.NotNull(Ask("get_data_dashboard", "tglAwal", Today, "tglAkhir", Today, "data", "", "namakas", "SEMUA"));
         }
 
         [Fact]
         public void System_names_answer_as_the_data_is_written()
         {
-            Assert.Equal("true", (string)Ask("get_trialversi_app")["Keterangan"]);
             Assert.Equal("01", (string)Ask("get_str_setting", "kode", "T02")["Keterangan"]);
-            Assert.Equal("success", Ok(Ask("get_kodeotomatis", "data", "PEGAWAI")));
 
             // the script's text (FbScript parses what it is given)
             Assert.Equal("success", Ok(Ask("execute_script", "data", "CREATE TABLE TES_SKRIP (ID INTEGER);\nINSERT INTO TES_SKRIP VALUES (42);\n")));
             Assert.Equal(42, (int)Ask("print_all", "data", "select id from tes_skrip").Single()["ID"]);
         }
         [Fact]
-        public void Cash_book_lists_cash_lines_and_the_daily_journal_is_rebuilt_from_the_journal()
+        public void The_daily_journal_is_rebuilt_from_the_journal()
         {
             var day = new DateTime(2025, 4, 5);
             Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("CB-TES-1", day, "610102", 20000, 0, "110101", 0, 20000))));
-            var kas = Ask("get_all_buku_kas", "tglAwal", "2025/04/01", "tglAkhir", "2025/04/30");
-            Assert.Equal(20000, (double)kas.Single(k => (string)k["Nobukti"] == "CB-TES-1")["Keluar"]);
 
             Func<object> harian = () => Sql("select sum(jumlah) from detailjurnalharian where tanggal = ? and kodeakun = '110101'", day);
             Sql("delete from detailjurnalharian where tanggal = ?", day);

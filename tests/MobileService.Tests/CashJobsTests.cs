@@ -24,7 +24,7 @@ namespace MobileService.Tests
             Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif, statusbarang) values ('CSH01', 'CSH01', 'BARANG UJI KAS', 1, 1000, 1500, 1, 1, 1) matching (kode)");
             Sql("update or insert into detailsatuan (kodebarang, idsatuan, nilai, hargabeli, hargajual) values ('CSH01', 1, 1, 1000, 1500) matching (kodebarang, idsatuan)");
             foreach (var kode in new[] { "SP9902", "SP9903" })
-                Sql($"update or insert into supplier (kode, nama, alamat, statusaktif) values ('{kode}', 'SUPPLIER KAS {kode}', '', 1) matching (kode)");
+                Sql("update or insert into supplier (kode, nama, alamat, statusaktif) values (?, ?, '', 1) matching (kode)", kode, "SUPPLIER KAS " + kode);
             Sql("update or insert into pelanggan (kode, idjenispelanggan, nama, alamat, nomorkartu, statusaktif) values ('990102', 11, 'PELANGGAN KAS', '', '990102', 1) matching (kode)");
         }
 
@@ -76,7 +76,7 @@ namespace MobileService.Tests
         {
             Ok(Ask("save_masukkeluar_kas", "data", Json(new { IdShift = 1, Itemkas = Item("410101", 25000, "masuk"), Keterangan = "cetak " + Stamp, KodeCabang = "PST",
                 KodeKas = "KS0001", KodePartner = "", KodeUser = "ADMIN", NoBukti = "", NomorKerjasamaMitra = "", PosisiKas = 1, Subtotal = 25000, Tanggal = Now })));
-            var nomor = (string)Sql($"select nomor from transaksikas where keterangan = 'cetak {Stamp}'");
+            var nomor = (string)Sql("select nomor from transaksikas where keterangan = ?", "cetak " + Stamp);
             var slip = Ask("print_kasmasuk", "data", "select 'KAS MASUK' as judul, tk.tanggal, tk.nomor, tk.nobukti, tk.kodekas, k.nama as jeniskas, tk.subtotal as total, tk.keterangan, tk.kodeuser, a.nama as jenisakun, dtk.catatan, dtk.jumlah From TransaksiKas tk inner join Kas k on(k.kode = tk.kodekas) inner join detailtransaksikas dtk on(dtk.nomortransaksikas = tk.nomor) inner join akun a on(a.kode = dtk.kodeakun) where tk.nomor = '" + nomor + "'").Single();
             Assert.Equal("25000", (string)slip["Jumlah"]);
             Assert.Contains((JArray)Ask("print_rekap_bukukas", "jenis", "KAS", "tglAwal", Now.Substring(0, 10) + " 00:00:00", "tglAkhir", Now.Substring(0, 10) + " 23:59:59"),
@@ -105,7 +105,7 @@ namespace MobileService.Tests
             JToken Tutup() => ((JArray)Ask("get_tutuptransaksi_kas", "tglAwal", Now, "tglAkhir", Now, "User", "SEMUA", "Penyesuaian", "Semua")).SingleOrDefault(t => (string)t["Keterangan"] == "hapus " + Stamp);
             Ok(Ask("hapus_tutuptransaksi", "data", Tutup().ToString(Formatting.None)));
             Assert.Null(Tutup());
-            Ok(Ask("hapus_masukkeluar_kas", "data", Json(new { Nomor = (string)Sql($"select nomor from transaksikas where keterangan = 'hapus {Stamp}'") })));
+            Ok(Ask("hapus_masukkeluar_kas", "data", Json(new { Nomor = (string)Sql("select nomor from transaksikas where keterangan = ?", "hapus " + Stamp) })));
             Assert.Equal(saldo, Kas());
         }
 
@@ -136,7 +136,7 @@ namespace MobileService.Tests
         public void A_purchase_order_is_changed_and_deleted_and_a_purchase_return_and_its_deletion_move_the_stock()
         {
             Ok(Ask("simpan_order_pembelian", "data", Order("", 4)));
-            var order = (string)Sql($"select nomor from orderpembelian where keterangan = 'order uji {Stamp}'");
+            var order = (string)Sql("select nomor from orderpembelian where keterangan = ?", "order uji " + Stamp);
             Ok(Ask("simpan_ubahorder_pembelian", "data", Order(order, 6)));
             Assert.Equal(6, (double)Ask("get_detail_orderpembelian", "data", order).Single()["JUMLAH"]);
             Ok(Ask("hapus_order_pembelian", "data", Json(new[] { new { Nomor = order, KeteranganHapus = "batal" } }), "kode", "ADMIN"));

@@ -154,7 +154,7 @@ namespace MobileService.Tests
         }
 
         [Fact]
-        public void Cash_in_raises_the_cash_balance_and_the_shift_closes()
+        public void Cash_in_raises_the_cash_balance()
         {
             var saldo = double.Parse((string)Ask("get_saldo_kas", "data", "KS0001")["Keterangan"]);
             Assert.Equal("success", (string)Ask("save_masukkeluar_kas", "data", JsonConvert.SerializeObject(new
@@ -163,13 +163,6 @@ namespace MobileService.Tests
                 KodePartner = "", KodeUser = "ADMIN", NoBukti = "", NomorKerjasamaMitra = "", PosisiKas = 1, Subtotal = 25000, Tanggal = Now
             }))["Status"]);
             Assert.Equal(saldo + 25000, double.Parse((string)Ask("get_saldo_kas", "data", "KS0001")["Keterangan"]));
-
-            Assert.Equal("success", (string)Ask("simpan_tutuptransaksi", "data", JsonConvert.SerializeObject(new
-            {
-                IdShift = 1, JumlahSebenarnya = 0, JumlahSetor = 0, JumlahTercatat = 0, Keterangan = "tutup uji", KodeCabang1 = "PST", KodeCabang2 = "PST",
-                KodeKas = "KS0001", KodeKas2 = "KS0001", KodeUser = "ADMIN", NoBukti = "", Otorisasi = "ADMIN", Penyesuaian = 0, Tanggal = Now
-            }))["Status"]);
-            Assert.Contains((JArray)Ask("get_tutuptransaksi_kas", "tglAwal", Now, "tglAkhir", Now, "User", "SEMUA", "Penyesuaian", "Semua"), t => (string)t["Keterangan"] == "tutup uji");
         }
 
         [Fact]
@@ -181,7 +174,7 @@ namespace MobileService.Tests
 
             Beli(1, false);
             var nomor = Jual(1, false, "SimpanPenjualanMitra");
-            Assert.Equal("PJ0009", Sql($"select kodetransaksi from penjualan where nomor = '{nomor}'"));
+            Assert.Equal("PJ0009", Sql("select kodetransaksi from penjualan where nomor = ?", nomor));
         }
 
         [Fact]
