@@ -26,6 +26,33 @@ namespace KasirCafe.Tests
             return (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
         }
 
+        /// <summary>
+        /// Pays an item directly on a new table (Uang Pas) and prints what FrmPilihCetakNotaBayar is ticked with
+        /// (its boxes by name); returns the sale's number.
+        /// </summary>
+        static string Lunas(MainForm main, Ui ui, string kode, params string[] cetak)
+        {
+            string meja = "L" + DateTime.Now.Ticks % 100000;
+            ui.OnForm = f =>
+            {
+                if (PilihMejaBaru(f, meja)) return true;
+                if (f is FrmPilihCetakNotaBayar pc)
+                {
+                    foreach (string cb in new[] { "cbNotaKasir", "cbNotaDapurAll", "cbNotaDapurKategori" }) Ui.Field<CheckBox>(pc, cb).Checked = cetak.Contains(cb);
+                    Ui.Field<Button>(pc, "btnCetak").PerformClick();
+                    return true;
+                }
+                if (!(f is frmBayar b)) return false;
+                Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                Ui.Field<Button>(b, "btnBayar").PerformClick();
+                return true;
+            };
+            Menu(main, kode);
+            Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+            main.btnBayar.PerformClick();
+            return (string)Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode);
+        }
+
         static ucAddMeja Tile(frmDataMeja dm, string meja)
         {
             return dm.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<ucAddMeja>().First(x => Ui.Field<Control>(x, "txtNamaMeja").Text == meja);
@@ -232,6 +259,32 @@ namespace KasirCafe.Tests
                 Assert.Contains("ESJERUK " + n, slipBar);
                 Assert.DoesNotContain("NASGOR", slipBar);
             }
+        }
+
+        /// <summary>
+        /// A sale with exclusive tax (S24 = 2, 10 %) paid directly: its receipt (6 cm) has the tax line.
+        /// </summary>
+        [Fact]
+        public void TaxedSale_ReceiptHasTheTaxLine()
+        {
+            string kode = Ui.Item("PAJAK UJI", 55000);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '2' WHERE KODESETTING = 'S24'");
+            long awal = new FileInfo(Struk).Length;
+            try
+            {
+                using (var main = Ui.Start())
+                using (var ui = new Ui())
+                {
+                    CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 6CM");
+                    Lunas(main, ui, kode, "cbNotaKasir");
+                }
+            }
+            finally
+            {
+                Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S24'");
+                CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 8CM");
+            }
+            Assert.Matches(@"Sub Total\s*:\s*55,000\s+Pajak\s*:\s*5,500\s+=+\s+Total Harga\s*:\s*60,500", Baca(awal, Struk, "Total Harga"));
         }
 
         /// <summary>

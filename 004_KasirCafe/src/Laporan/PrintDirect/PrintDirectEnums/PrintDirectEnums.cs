@@ -12,7 +12,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectEnums
 
 
     /// <summary>
-    /// None is 21; a zero value means a sales receipt.
+    /// None is last, at 21; a zero value means a sales receipt.
     /// </summary>
     public enum EnumPrintNota
     {
@@ -38,9 +38,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectEnums
         NotaDepositPelangganTarik = 19,
         NotaDepositPelangganSetor = 20,
         None = 21,
-        PrintNota = 22,
-        NotaAwal = 23,
-        DaftarPenjualan = 24,
+        PrintNota = NotaPenjualan,
+        NotaAwal = NotaPenjualan,
+        DaftarPenjualan = NotaPenjualan,
     }
 
     /// <summary>
