@@ -744,7 +744,7 @@ namespace KasirCafe
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
 																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter2, printerNameCetakNota2, defaultTipeNota2);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter2, BarangDao.GetIDGroupPrinter(num2), defaultTipeNota2);
 															}
 														}
 													}
@@ -1047,7 +1047,7 @@ namespace KasirCafe
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
 																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(num2), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 															}
 														}
 													}
@@ -1345,7 +1345,7 @@ namespace KasirCafe
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
 																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(num2), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 															}
 														}
 													}

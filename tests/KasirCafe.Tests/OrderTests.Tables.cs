@@ -237,10 +237,13 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
-        /// A saved order sends each printer group's items to that group's printer (CUPS queues DAPUR, BAR).
+        /// A saved order, or a sale paid directly with the kitchen slips ticked (no order: slips of the sale), sends
+        /// each printer group's items to that group's printer (CUPS queues DAPUR, BAR).
         /// </summary>
-        [Fact]
-        public void Order_KitchenSlips_GoToEachGroupsPrinter()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void KitchenSlips_GoToEachGroupsPrinter(bool lunas)
         {
             string n = (DateTime.Now.Ticks % 100000).ToString(), dapur = "/var/spool/receipts/DAPUR", bar = "/var/spool/receipts/BAR";
             string nasi = Ui.Item("NASGOR " + n, 20000), es = Ui.Item("ESJERUK " + n, 8000);
@@ -251,7 +254,8 @@ namespace KasirCafe.Tests
             using (var ui = new Ui())
             {
                 Menu(main, es);
-                string nomor = Tunda(main, ui, nasi, "K" + n);
+                string nomor = lunas ? Lunas(main, ui, nasi, "cbNotaDapurKategori") : Tunda(main, ui, nasi, "K" + n);
+                Assert.Empty(ui.Messages.Where(m => m.Contains("kesalahan")));
                 string slipDapur = Baca(awalDapur, dapur, "NASGOR"), slipBar = Baca(awalBar, bar, "ESJERUK");
                 Assert.Contains(nomor, slipDapur);
                 Assert.Contains("NASGOR " + n, slipDapur);
