@@ -91,6 +91,42 @@ namespace KasirCafe.Tests
     
 
         /// <summary>
+        /// With Tampilkan Logo (D11 = 1) the receipt starts with the logo of logocafe.json (temp.jpg, written at the
+        /// start) as an ESC/POS raster image: GS v 0, 2 bytes a row, 2 rows, the left 8 dots black.
+        /// </summary>
+        [Fact]
+        public void Receipt_WithTheLogo_StartsWithItsRasterImage()
+        {
+            string kode = Ui.Item("LOGO UJI", 10000), json = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logocafe.json");
+            using (var logo = new System.Drawing.Bitmap(16, 2))
+            {
+                for (int x = 0; x < 16; x++) for (int y = 0; y < 2; y++) logo.SetPixel(x, y, x < 8 ? System.Drawing.Color.Black : System.Drawing.Color.White);
+                File.WriteAllText(json, "{\"StringLogo\":\"" + Helper.ImageHelper.ImageToString(logo) + "\"}");
+            }
+            Ui.Scalar("UPDATE SETTING SET NILAI = '1' WHERE KODESETTING = 'D11'");
+            long awal = new FileInfo(Struk).Length;
+            string nomor;
+            try
+            {
+                using (var main = Ui.Start())
+                using (var ui = new Ui())
+                {
+                    typeof(MainForm).Assembly.GetType("KasirCafe.MainProgram").GetMethod("SetDefaultSettingUmum").Invoke(null, null); // as Program.Login after the login
+                    nomor = Lunas(main, ui, kode, "cbNotaKasir");
+                }
+            }
+            finally
+            {
+                Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'D11'");
+                File.Delete(json);
+            }
+            Baca(awal, Struk, "Kembali");
+            string struk = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(Struk).Skip((int)awal).ToArray());
+            int gambar = struk.IndexOf("\x1Dv0\0\x02\0\x02\0\xFF\0\xFF\0");
+            Assert.InRange(gambar, 0, struk.IndexOf(nomor));
+        }
+
+        /// <summary>
         /// An order saved on a table (Tunda), added to later from the table's tile (Pesanan Baru), then paid from the
         /// order list (frmDataOrder, dine-in tab, Bayar).
         /// </summary>

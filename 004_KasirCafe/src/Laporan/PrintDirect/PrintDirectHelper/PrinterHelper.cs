@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Text;
 using KasirCafe.Helper;
 
@@ -85,6 +86,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
     {
         public static bool SendStringToPrinter(string printerName, string text)
         {
+            return SendBytesToPrinter(printerName, Encoding.GetEncoding(437).GetBytes(text));
+        }
+
+        private static bool SendBytesToPrinter(string printerName, byte[] bytes)
+        {
             var p = Process.Start(new ProcessStartInfo("lp", "-d \"" + printerName + "\" -o raw")
             {
                 UseShellExecute = false,
@@ -92,7 +98,6 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                 RedirectStandardOutput = true,
                 RedirectStandardError = true
             });
-            byte[] bytes = Encoding.GetEncoding(437).GetBytes(text);
             p.StandardInput.BaseStream.Write(bytes, 0, bytes.Length);
             p.StandardInput.Close();
             p.WaitForExit();
@@ -100,11 +105,29 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
         }
 
         /// <summary>
-        /// The logo is not sent: the text alone is printed.
+        /// Sends the logo (MainProgram.TempLogoPerusahaan, written at start from logocafe.json)
+        /// centred as an ESC/POS raster image, GS v 0 m xL xH yL yH then one bit a dot (1 black,
+        /// rows padded to whole bytes), and the text after it. Without a logo the text alone is
+        /// printed. The third argument, false at every call, is not read.
         /// </summary>
         public static bool SendStringAndLogoToPrinter(string printerName, string text, bool cetakLogo)
         {
-            return SendStringToPrinter(printerName, text);
+            var bytes = new List<byte>();
+            if (LogoHelper.IsLogoExists())
+                using (var logo = new Bitmap(MainProgram.TempLogoPerusahaan))
+                {
+                    int lebar = (logo.Width + 7) / 8;
+                    bytes.AddRange(new byte[] { 0x1B, (byte)'a', 1, 0x1D, (byte)'v', (byte)'0', 0, (byte)(lebar % 256), (byte)(lebar / 256), (byte)(logo.Height % 256), (byte)(logo.Height / 256) });
+                    for (int y = 0; y < logo.Height; y++)
+                        for (int x = 0; x < lebar * 8; x++)
+                        {
+                            if (x % 8 == 0) bytes.Add(0);
+                            if (x < logo.Width && logo.GetPixel(x, y).GetBrightness() < 0.5f)
+                                bytes[bytes.Count - 1] |= (byte)(0x80 >> (x % 8));
+                        }
+                }
+            bytes.AddRange(Encoding.GetEncoding(437).GetBytes(text));
+            return SendBytesToPrinter(printerName, bytes.ToArray());
         }
 
         /// <summary>
