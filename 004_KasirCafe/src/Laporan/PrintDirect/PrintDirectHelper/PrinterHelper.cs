@@ -107,7 +107,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
         /// <summary>
         /// Sends the logo (MainProgram.TempLogoPerusahaan, written at start from logocafe.json)
         /// centred as an ESC/POS raster image, GS v 0 m xL xH yL yH then one bit a dot (1 black,
-        /// rows padded to whole bytes), and the text after it. Without a logo the text alone is
+        /// rows padded to whole bytes), and the text after it, aligned left again. Without a logo the text alone is
         /// printed. The third argument, false at every call, is not read.
         /// </summary>
         public static bool SendStringAndLogoToPrinter(string printerName, string text, bool cetakLogo)
@@ -125,6 +125,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                             if (x < logo.Width && logo.GetPixel(x, y).GetBrightness() < 0.5f)
                                 bytes[bytes.Count - 1] |= (byte)(0x80 >> (x % 8));
                         }
+                    bytes.AddRange(new byte[] { 0x1B, (byte)'a', 0 });
                 }
             bytes.AddRange(Encoding.GetEncoding(437).GetBytes(text));
             return SendBytesToPrinter(printerName, bytes.ToArray());
