@@ -214,6 +214,27 @@ namespace KasirCafe.Tests
         }
 
         [Fact]
+        public void Customer_EditedFromTheCustomerSearch_KeepsItsCard_AndIsSaved()
+        {
+            string kode = "8" + (DateTime.Now.Ticks % 100000).ToString("D5"), kartu = "KB" + kode;
+            Ui.Scalar("INSERT INTO PELANGGAN (KODE, IDJENISPELANGGAN, NAMA, NOMORKARTU, STATUSAKTIF) VALUES (@p0, 11, @p1, @p2, 1)", kode, "LAMA " + kode, kartu);
+            onForm = f =>
+            {
+                if (!(f is frmCariPelanggan cari)) return false;
+                cari.txtCari.Text = kode;
+                cari.dgvData.CurrentCell = cari.dgvData.Rows[0].Cells[0];
+                cari.btnUbah.PerformClick();
+                var p = (frmPelanggan)cari.OwnedForms.Single();
+                Ui.Field<Control>(p, "txtNama").Text = "BARU " + kode;
+                Call(p, "btnSimpan_Click");
+                return false; // a refused save leaves the search open: closed here
+            };
+            Call(main, "btnCariPelanggan_Click");
+
+            Assert.Equal("BARU " + kode + " " + kartu, Ui.Scalar("SELECT NAMA || ' ' || NOMORKARTU FROM PELANGGAN WHERE KODE = @p0", kode));
+        }
+
+        [Fact]
         public void Settings_SavedOnClose_AreReadBackAtTheNextStart_WithPrinterGroups()
         {
             Penjualan.Save(EnumSave.PRINT_TIPE_NOTA_PENJUALAN, "Nota 8cm"); // the setting's default

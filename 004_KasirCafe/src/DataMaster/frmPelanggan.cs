@@ -93,8 +93,8 @@ namespace KasirCafe.DataMaster
                 txtAlamat.Text = row.Alamat;
                 txtTelp.Text = row.Telp;
                 txtNomorMember.Text = row.NomorKartu;
-                // Keeps the loaded card number. The edit-mode duplicate check passes it in.
-                kodePelangganLama = row.NomorKartu;
+                // Keeps the loaded customer code. The edit-mode duplicate check leaves that customer out.
+                kodePelangganLama = row.Kode;
             }
         }
 
@@ -305,7 +305,7 @@ namespace KasirCafe.DataMaster
             }
 
             // In add mode the card number is checked against all customers. In edit mode the
-            // number loaded by LoadDataUbah is passed as the second argument.
+            // customer loaded by LoadDataUbah is left out.
             if (PelangganDao.IsNomorKartuDuplicate(txtNomorMember.Text, null) && _perintah == BaseTUHL.Tambah)
             {
                 MessageBox.Show("Nomor kartu sudah terdaftar pada pelanggan lain!", "Peringatan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
