@@ -378,6 +378,63 @@ namespace KasirCafe.Tests
     
 
         /// <summary>
+        /// An order on a table settled with BAYAR NANTI is listed in the order list's unpaid tab (BLM LUNAS) and paid
+        /// there (BAYAR, frmBayarOrder).
+        /// </summary>
+        [Fact]
+        public void Order_PaidLater_IsListedUnpaid_AndPaidFromThatTab()
+        {
+            string kode = Ui.Item("BAKMI UJI", 15000), meja = "L" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (!(f is frmBayar b)) return false;
+                    Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
+                    Ui.Field<Control>(b, "txtTunai").Text = "0";
+                    Ui.Field<Button>(b, "btnBayar").PerformClick();
+                    return true;
+                };
+                Menu(main, kode);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                bool listed = false, gone = false;
+                ui.OnForm = f =>
+                {
+                    if (Ui.Password(f)) return true;
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        Func<DataGridViewRow> row = () => d.dgvDataBlmLunas.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor);
+                        TabControl tabs = Ui.Field<TabControl>(d, "tabMenuData");
+                        TabPage tab = Ui.Field<TabPage>(d, "tabBelumBayar");
+                        if (tabs.TabPages.Contains(tab)) tabs.SelectedTab = tab; // choosing a tab not shown hangs Mono
+                        if (listed = row() != null)
+                        {
+                            d.dgvDataBlmLunas.CurrentCell = row().Cells[1];
+                            (tab.Controls.Find("btnBayar", true).FirstOrDefault() as Button)?.PerformClick(); // the tab's own BAYAR
+                            gone = row() == null;
+                        }
+                        return false;
+                    }
+                    if (f is Transaksi.frmBayarOrder bo)
+                    {
+                        Ui.Field<Button>(bo, "btnUangPas").PerformClick();
+                        Ui.Field<Button>(bo, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.True(listed && gone, "listed " + listed + ", gone after paying " + gone);
+                Assert.Equal("15000.00 15000.00", Ui.Scalar("SELECT TOTALHARGA || ' ' || TUNAI FROM PENJUALAN WHERE NOMORORDER = @p0", nomor));
+            }
+        }
+    
+
+        /// <summary>
         /// Order lines: an item discount through FrmUbahDiskon, a quantity typed in the grid, a line removed;
         /// the subtotal follows each.
         /// </summary>

@@ -291,7 +291,7 @@ namespace KasirCafe.Transaksi
             this.btnBayar.Location = new System.Drawing.Point(144, 66);
             this.btnBayar.Size = new System.Drawing.Size(130, 26);
             this.btnBayar.Text = "BAYAR";
-            this.panel2.Controls.Add(this.btnBayar);
+            this.panel7.Controls.Add(this.btnBayar);
             this.btnHapusDiTempat.Name = "btnHapusDiTempat";
             this.btnHapusDiTempat.Location = new System.Drawing.Point(280, 66);
             this.btnHapusDiTempat.Size = new System.Drawing.Size(130, 26);

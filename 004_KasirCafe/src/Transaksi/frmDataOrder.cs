@@ -221,9 +221,6 @@ namespace KasirCafe.Transaksi
 
             btnHapusPenjualan.Enabled = HakAksesHelper.GetAksesButton("MenuPenjualan", BaseTUHL.Hapus);
 
-            // The unpaid tab is taken out of the tab control, so users never see it.
-            // LoadDataBlmBayar still fills its grid and still sets its title on every call.
-            tabMenuData.TabPages.Remove(tabBelumBayar);
             LoadNamaPegawai();
             // This runs after InitializeComponent so that CheckGabungNota and the other designer
             // columns already exist on dgvDataDiTempat.
