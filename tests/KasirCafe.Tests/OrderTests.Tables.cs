@@ -27,6 +27,26 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// Settles an item on a new table with BAYAR NANTI, paying what is given in cash now; returns the order's number.
+        /// </summary>
+        static string BayarNanti(MainForm main, Ui ui, string kode, string meja, string tunai)
+        {
+            ui.OnForm = f =>
+            {
+                if (PilihMejaBaru(f, meja)) return true;
+                if (!(f is frmBayar b)) return false;
+                Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
+                Ui.Field<Control>(b, "txtTunai").Text = tunai;
+                Ui.Field<Button>(b, "btnBayar").PerformClick();
+                return true;
+            };
+            Menu(main, kode);
+            Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+            main.btnBayar.PerformClick();
+            return (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+        }
+
+        /// <summary>
         /// Pays an item directly on a new table (Uang Pas) and prints what FrmPilihCetakNotaBayar is ticked with
         /// (its boxes by name); returns the sale's number.
         /// </summary>

@@ -390,23 +390,8 @@ namespace KasirCafe.Tests
             using (var main = Ui.Start())
             using (var ui = new Ui())
             {
-                ui.OnForm = f =>
-                {
-                    if (PilihMejaBaru(f, meja)) return true;
-                    if (f is frmBayar b)
-                    {
-                        Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
-                        Ui.Field<Control>(b, "txtTunai").Text = "5000";
-                        Ui.Field<Button>(b, "btnBayar").PerformClick();
-                        return true;
-                    }
-                    return false;
-                };
                 Ui.Field<ComboBox>(main, "cboKategoriOrder").Text = "DELIVERY";
-                Menu(main, kode);
-                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
-                main.btnBayar.PerformClick();
-                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                string nomor = BayarNanti(main, ui, kode, meja, "5000");
                 Assert.Equal("3 1 5000.00 7000.00", Ui.Scalar("SELECT STATUSKATEGORIORDER || ' ' || STATUSJENISBAYAR || ' ' || TUNAI || ' ' || KREDIT FROM ORDERPENJUALAN WHERE NOMOR = @p0", nomor));
                 Assert.Null(Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string);
             }
@@ -424,19 +409,7 @@ namespace KasirCafe.Tests
             using (var main = Ui.Start())
             using (var ui = new Ui())
             {
-                ui.OnForm = f =>
-                {
-                    if (PilihMejaBaru(f, meja)) return true;
-                    if (!(f is frmBayar b)) return false;
-                    Ui.Field<ComboBox>(b, "cboJenisPembayaran").Text = "BAYAR NANTI";
-                    Ui.Field<Control>(b, "txtTunai").Text = "0";
-                    Ui.Field<Button>(b, "btnBayar").PerformClick();
-                    return true;
-                };
-                Menu(main, kode);
-                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
-                main.btnBayar.PerformClick();
-                string nomor = (string)Ui.Scalar("SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0", kode);
+                string nomor = BayarNanti(main, ui, kode, meja, "0");
                 bool listed = false, gone = false;
                 ui.OnForm = f =>
                 {
