@@ -126,6 +126,12 @@ namespace KasirCafe
         {
             try
             {
+                //aturan nota dan transaksi: the flags the receipts and the closing checks read
+                TampilkanPersenDiskonPadaNota = PengaturanHelper.PengaturanUmumHelper.GetSelectYaTidak(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.TampilkanPersenDiskonPadaNota));
+                LainLainIzinKanTransaksiSaatTutupTransaksi = PengaturanHelper.PengaturanUmumHelper.GetSelectYaTidak(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.LainLainIzinKanTransaksiSaatTutupTransaksi));
+                SPSettingPoin = PengaturanHelper.PengaturanUmumHelper.GetSelectSPSettingPoin(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.SPSettingPoin));
+                TampilkanSaldoHutangPiutangNota = PengaturanHelper.PengaturanUmumHelper.GetExPiutangHutang(KodeSettings.TampilkanSaldoHutangPiutangNota);
+
                 //aturan gambar
                 if (LogoHelper.IsLogoExists())
                 {

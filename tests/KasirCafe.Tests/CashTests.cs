@@ -249,6 +249,7 @@ namespace KasirCafe.Tests
                 cboPrinter.Text = "POS58";
                 Ui.Field<ComboBox>(p, "cboKunciMenuDenganPassword").Text = "Tidak";
                 Ui.Field<NumericUpDown>(p, "numPPn").Value = 11;
+                Ui.Field<NumericUpDown>(p, "nmJmlCetakOrder").Value = 2;
                 Call(p, "btnTambah_Click");
                 printers.AddRange(Ui.Field<FlowLayoutPanel>(p, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Ui.Field<Label>(c, "lblKategoriPrinter").Text));
                 printers.AddRange(new[] { "rdoNotaA4", "rdoNota21cm", "rdoNota9cm", "rdoNota8cm", "rdoNota6cm", "rdoNotaBesar" }
@@ -266,6 +267,11 @@ namespace KasirCafe.Tests
             var store = typeof(Penjualan).Assembly.GetType("CymeNo.Settings.Helper.SettingsPenjualan");
             ((System.Configuration.ApplicationSettingsBase)store.GetProperty("Default").GetValue(null)).Reload();
             Assert.Equal("POS58", Penjualan.PrinterNameCetakNota);
+            var order = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("KasirCafe.Properties.Settings").GetProperty("Default").GetValue(null);
+            order.Reload();
+            Assert.Equal(2, order["NotaOrderJmlCetakNota"]); // Jumlah Cetak Order, the order slips MainForm prints
+            order["NotaOrderJmlCetakNota"] = 1;
+            order.Save();
             using (var next = new MainForm())
             {
                 Assert.Equal(KasirCafe.Helper.PengaturanHelper.EnumStatusYaTidak.Tidak, next.KunciMenuDenganPassword);

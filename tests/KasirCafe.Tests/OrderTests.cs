@@ -111,7 +111,6 @@ namespace KasirCafe.Tests
                 using (var main = Ui.Start())
                 using (var ui = new Ui())
                 {
-                    typeof(MainForm).Assembly.GetType("KasirCafe.MainProgram").GetMethod("SetDefaultSettingUmum").Invoke(null, null); // as Program.Login after the login
                     nomor = Lunas(main, ui, kode, "cbNotaKasir");
                 }
             }
@@ -444,6 +443,44 @@ namespace KasirCafe.Tests
     
 
         /// <summary>
+        /// Gives order line `row` a discount of 10 % through FrmUbahDiskon (MainForm's Ubah Diskon menu).
+        /// </summary>
+        static void Diskon10(MainForm main, Ui ui, int row)
+        {
+            ui.OnForm = f =>
+            {
+                if (!(f is CymeNo.FrmHelper.FrmUbahDiskon d)) return false;
+                var persen = Ui.Field<TextBox>(d, "TxtDiskonPersen");
+                persen.Focus();
+                persen.Text = "10";
+                Ui.Field<Button>(d, "btnSimpan").PerformClick();
+                return true;
+            };
+            main.dgvData.ClearSelection(); main.dgvData.Rows[row].Selected = true;
+            Ui.Call(main, "MnUbahDiskon_Click", main, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// A line discount's receipt (NOTA 6CM) shows its percent, as setting D23 (Tampilkan Persen Diskon Pada Nota,
+        /// "1" in the seed) says from the start, the settings form never opened: 2 x 30,000 less 10 %.
+        /// </summary>
+        [Fact]
+        public void Receipt_OfADiscountedLine_ShowsItsPercent_AsStored()
+        {
+            string kode = Ui.Item("ES UJI", 30000);
+            long awal = new FileInfo(Struk).Length;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 6CM");
+                Menu(main, kode);
+                Diskon10(main, ui, 0);
+                Lunas(main, ui, kode, "cbNotaKasir");
+            }
+            Assert.Matches(@"Diskon \(10%\)\s*-6,000", Baca(awal, Struk, "Kembali"));
+        }
+
+        /// <summary>
         /// Order lines: an item discount through FrmUbahDiskon, a quantity typed in the grid, a line removed;
         /// the subtotal follows each.
         /// </summary>
@@ -454,19 +491,9 @@ namespace KasirCafe.Tests
             using (var main = Ui.Start())
             using (var ui = new Ui())
             {
-                ui.OnForm = f =>
-                {
-                    if (!(f is CymeNo.FrmHelper.FrmUbahDiskon d)) return false;
-                    var persen = Ui.Field<TextBox>(d, "TxtDiskonPersen");
-                    persen.Focus();
-                    persen.Text = "10";
-                    Ui.Field<Button>(d, "btnSimpan").PerformClick();
-                    return true;
-                };
                 Menu(main, sate); Menu(main, krupuk);
                 var g = main.dgvData;
-                g.ClearSelection(); g.Rows[0].Selected = true;
-                Ui.Call(main, "MnUbahDiskon_Click", main, EventArgs.Empty);
+                Diskon10(main, ui, 0);
                 Assert.Equal("18000", g.Rows[0].Cells[NumberCellsDataOrder.Total].Value.ToString());
 
                 g.Rows[1].Cells[NumberCellsDataOrder.QTY].Value = "3";

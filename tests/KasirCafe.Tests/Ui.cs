@@ -91,7 +91,8 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
-        /// Logs in as frmLogin does at the start and opens MainForm with its menu loaded.
+        /// Logs in as frmLogin does at the start, loads the general settings as Program.Login then does, and opens
+        /// MainForm with its menu loaded.
         /// </summary>
         public static MainForm Start()
         {
@@ -105,6 +106,7 @@ namespace KasirCafe.Tests
             login.txtUsername.Text = "ADMIN";
             login.txtPassword.Text = "admin";
             login.btnLogin.PerformClick();
+            typeof(MainForm).Assembly.GetType("KasirCafe.MainProgram").GetMethod("SetDefaultSettingUmum").Invoke(null, null); // as Program.Login after the login
             main.Show();
             Pump(1500);
             // the menu tiles come from backgroundWorker1, started by the constructor: a slow machine needs longer

@@ -442,9 +442,9 @@ namespace KasirCafe.FormHelper
                 Penjualan.Save(EnumSave.PRINT_CASHDRAWER, StatusHelper.statusNonaktif(((ComboBox)cboCashdrawer).Text));
                 Penjualan.Save(EnumSave.PRINT_JML_CETAK_PENJUALAN, decimal.Parse(numJmlCetak.Value.ToString()));
 
-                // This count is written to the application Settings object in memory. Nothing in
-                // this method calls Save on it.
+                // The number of order slips MainForm prints, saved in the user settings.
                 Settings.Default.NotaOrderJmlCetakNota = (int)nmJmlCetakOrder.Value;
+                Settings.Default.Save();
 
                 // The main window is looked up by its form name, so this method assumes a form
                 // named "MainForm" is open. If that lookup finds nothing, the empty catch below
