@@ -38,6 +38,8 @@ namespace BackupRestoreDB
             try
             {
                 string newFile = Path.Combine(database, "Ellevel.axt");
+                if (!File.Exists(Path.Combine(database, this.backupname)))
+                    throw new FileNotFoundException("File restore tidak ditemukan", Path.Combine(database, this.backupname));
                 if (File.Exists(newFile))
                     File.Delete(newFile);
 
@@ -104,6 +106,12 @@ namespace BackupRestoreDB
 
         private void WBackup_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error" + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+                return;
+            }
             wRestore.RunWorkerAsync();
         }
 
@@ -121,6 +129,8 @@ namespace BackupRestoreDB
                 process1.StartInfo.UseShellExecute = false;
                 process1.Start();
                 process1.WaitForExit();
+                if (process1.ExitCode != 0)
+                    throw new Exception("gbak exit code " + process1.ExitCode);
             }
             catch (Exception ex)
             {
@@ -136,6 +146,8 @@ namespace BackupRestoreDB
                     process2.StartInfo.UseShellExecute = false;
                     process2.Start();
                     process2.WaitForExit();
+                    if (process2.ExitCode != 0)
+                        throw new Exception("gbak exit code " + process2.ExitCode);
                 }
                 catch (Exception e1)
                 {
