@@ -136,8 +136,8 @@ namespace CymeNo.FrmHelper
             if (TxtDiskonRp.Focused)
             {
                 double tempRp; double.TryParse(TxtDiskonRp.Text, out tempRp);
-                // When HargaJual is 0 this division yields NaN or infinity instead of throwing.
-                double tempPersen = (tempRp / HargaJual) * 100;
+                // When HargaJual is 0 the percent is set to 0.
+                double tempPersen = HargaJual == 0 ? 0 : (tempRp / HargaJual) * 100;
                 TotalHarga = HargaJual - tempRp;
                 TxtDiskonPersen.Text = tempPersen.ToString("N0");
                 TxtTotal.Text = TotalHarga.ToString("N0");
