@@ -17,7 +17,7 @@ namespace KasirCafe.DataMaster
         {
             string counter = (e.RowIndex + 1).ToString();
             PoisonDataGridView pg = sender as PoisonDataGridView;
-            Font font = new Font("Segoe UI", 10, FontStyle.Bold);
+            using (Font font = new Font("Segoe UI", 10, FontStyle.Bold))
             using (SolidBrush titleBrush = new SolidBrush(Color.Black))
             {
                 StringFormat format = new StringFormat()
@@ -27,6 +27,7 @@ namespace KasirCafe.DataMaster
                 };
                 Rectangle r = new Rectangle(e.RowBounds.Left, e.RowBounds.Top - 1, pg.RowHeadersWidth, e.RowBounds.Height);
                 e.Graphics.DrawString(counter, font, titleBrush, r, format);
+                format.Dispose();
             }
         }
 
@@ -37,7 +38,7 @@ namespace KasirCafe.DataMaster
 
         private void btnTambahKasMasuk_Click(object sender, EventArgs e)
         {
-            frmKasMasukKeluar frm = new frmKasMasukKeluar("TAMBAH KAS MASUK", EnumTransaksi.KasMasuk); frm.ShowDialog();
+            using (frmKasMasukKeluar frm = new frmKasMasukKeluar("TAMBAH KAS MASUK", EnumTransaksi.KasMasuk)) frm.ShowDialog();
             btnTampilkanData_Click(btnTampilkanData, e);
         }
       
@@ -94,7 +95,7 @@ namespace KasirCafe.DataMaster
 
         private void btnTambahKasKeluar_Click(object sender, EventArgs e)
         {
-            frmKasMasukKeluar frm = new frmKasMasukKeluar("TAMBAH KAS KELUAR", EnumTransaksi.KasKeluar); frm.ShowDialog();
+            using (frmKasMasukKeluar frm = new frmKasMasukKeluar("TAMBAH KAS KELUAR", EnumTransaksi.KasKeluar)) frm.ShowDialog();
             btnTampilkanData1_Click(btnTampilkanData1, new EventArgs());
         }
 
@@ -110,7 +111,7 @@ namespace KasirCafe.DataMaster
                     string number = rows.Cells[NumberCellDataKasMasukKeluar.Nomor].Value.ToString();
                     DateTime tanggal = DateTime.Parse(rows.Cells[NumberCellDataKasMasukKeluar.Tanggal].Value.ToString());
 
-                    string kode = TransaksiDao.GetKodeKasTransaksi(EnumTransaksi.KasMasuk, number);
+                    string kode = TransaksiDao.GetKodeKasTransaksi(EnumTransaksi.KasKeluar, number);
 
                     DateTime tgl = DateTime.Parse(tanggal.ToString("yyyy/MM/dd HH:mm:ss"));
                     DateTime date = DateTime.Parse(KasDao.GetCekTutupTransaksi(kode, tgl));
