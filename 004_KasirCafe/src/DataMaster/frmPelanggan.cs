@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MobileService.Model.Entity;
 
@@ -23,6 +24,9 @@ namespace KasirCafe.DataMaster
         private bool _FormCari = false;
         private bool _StatusAktif = false;
         private string kodePelangganLama = string.Empty;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Opens the customer form in add, edit or copy mode. Copy mode is add mode with Salin set,
         /// prefilled from the record named by kode. With FormCari and DataPenjualan, a save passes
@@ -34,7 +38,9 @@ namespace KasirCafe.DataMaster
             this.FormBorderStyle = FormBorderStyle.None;
             // The region is built from Width and Height, so it must come after InitializeComponent
             // has sized the form.
-            Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
 
             this._SelectForm = SelectForm;
             this._enumTransaksi = enumTransaksi;
