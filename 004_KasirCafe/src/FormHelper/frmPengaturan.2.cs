@@ -419,7 +419,7 @@ namespace KasirCafe.FormHelper
         {
             // Everything here runs in one try block, so the first exception stops every later
             // save. For example, a combo box with no SelectedValue throws, and then the printer
-            // settings and main-window fields are skipped with no message shown.
+            // settings and main-window fields are skipped and the error is shown as a message.
             try
             {
                 SettingAppHelper.UpdateSetting(KodeSettings.LainLainJenisPajak, ((ComboBox)cboDefaultJenisPajak).SelectedValue.ToString());
@@ -447,8 +447,8 @@ namespace KasirCafe.FormHelper
                 Settings.Default.Save();
 
                 // The main window is looked up by its form name, so this method assumes a form
-                // named "MainForm" is open. If that lookup finds nothing, the empty catch below
-                // swallows the error, and none of the main-window fields are updated.
+                // named "MainForm" is open. If that lookup finds nothing, the catch below
+                // shows the error, and none of the main-window fields are updated.
                 MainForm main = (MainForm)Application.OpenForms["MainForm"];
                 main.DefaultService = (int)nmDefaultService.Value;
                 // The comparison of the text with "Ya" happens first, giving 1 or 0, and that
@@ -459,7 +459,7 @@ namespace KasirCafe.FormHelper
                 main.JenisPajak = PengaturanHelper.PengaturanUmumHelper.GetSelectJenisPajak(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.LainLainJenisPajak));
                 // The tax percentage is read back from the setting just written, not from numPPn,
                 // and parsed as a long. A decimal value such as "10.5" would make long.Parse
-                // throw, and the empty catch would hide it.
+                // throw, and the catch would show it as a message.
                 main.NilaiPajakPersen = long.Parse(SettingAppHelper.GetNilaiSetting(KodeSettings.LainLainDefaultPpn));
                 main.PenjualanGantiPotongan = PengaturanHelper.PengaturanUmumHelper.GetSelectYaTidak(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.PenjualanGantiPotongan));
                 main.PenjualanGantiPajak = PengaturanHelper.PengaturanUmumHelper.GetSelectYaTidak(PengaturanHelper.PengaturanUmumHelper.GetValue(KodeSettings.LainLainGantiPajak));
@@ -469,8 +469,9 @@ namespace KasirCafe.FormHelper
                 // new values.
                 main.Kosong();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MsgHelper.MsgError(ex.Message);
 
             }
         }
