@@ -490,8 +490,8 @@ namespace KasirCafe.FormHelper
 
         /// <summary>
         /// Only chooses the radio button for the saved paper type. An empty type goes to
-        /// GetSaveTipeNota with the 6 cm option instead of throwing. "NOTA ONLINE" and other
-        /// unknown values throw, and the caller catches it.
+        /// GetSaveTipeNota with the 6 cm option instead of throwing. "NOTA ONLINE" has no radio
+        /// button and checks none. Other unknown values throw, and the caller catches it.
         /// </summary>
         private void GetDefaultTipeNota(string tipetNota)
         {
@@ -514,6 +514,8 @@ namespace KasirCafe.FormHelper
                     break;
                 case "NOTA BESAR":
                     rdoNotaBesar.Checked = true;
+                    break;
+                case "NOTA ONLINE":
                     break;
                 case "":
                     GetSaveTipeNota(rdoNota6cm);
