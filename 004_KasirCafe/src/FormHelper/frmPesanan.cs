@@ -157,7 +157,7 @@ namespace KasirCafe.FormHelper
             // 
             // dateTimePicker2
             // 
-            dateTimePicker2.CustomFormat = "mm:ss";
+            dateTimePicker2.CustomFormat = "HH:mm";
             dateTimePicker2.Format = DateTimePickerFormat.Custom;
             dateTimePicker2.Location = new Point(255, 32);
             dateTimePicker2.Name = "dateTimePicker2";
