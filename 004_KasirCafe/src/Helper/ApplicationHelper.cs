@@ -189,7 +189,7 @@ namespace KasirCafe.Helper
         /// <summary>
         /// Older login path. It has no trim and no status filter, and inner joins require both a
         /// Pegawai and a Jabatan row, so a user without either one fails. The reader and command
-        /// are not disposed here.
+        /// are disposed before returning.
         /// </summary>
         public static bool LoginApp(string UserName, string Password)
         {
@@ -199,15 +199,18 @@ namespace KasirCafe.Helper
                       + " from Muser inner join Pegawai on (Muser.kodepegawai=Pegawai.kode) inner join Jabatan on (Pegawai.IdJabatan=Jabatan.Id) where KodeUser=@UserName and Pass=@Pass", MainProgram.Conn);
             cmd.Parameters.AddWithValue("@UserName", UserName);
             cmd.Parameters.AddWithValue("@Pass", enCh);
-            dr = cmd.ExecuteReader();
-            if (dr.Read())
+            using (cmd)
+            using (dr = cmd.ExecuteReader())
             {
-                KodePegawai = dr["KodePegawai"].ToString();
-                return true;
-            }
-            else
-            {
-                return false;
+                if (dr.Read())
+                {
+                    KodePegawai = dr["KodePegawai"].ToString();
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
         }
 
@@ -478,13 +481,13 @@ namespace KasirCafe.Helper
         }
 
         /// <summary>
-        /// Returns only the discount amount. With Persen 0 it returns the full Rupiah, not 0.
+        /// Returns only the discount amount. With Persen 0 it returns 0.
         /// </summary>
         public static double DiskonRupiahFull(double Persen, double Rupiah)
         {
             double Total = 0;
             if (Persen == 0)
-                return Rupiah;
+                return Total;
             double DiskonPersen = Math.Round(Rupiah * (Persen / 100), 0);
             Total = DiskonPersen;
             return Total;
@@ -544,25 +547,25 @@ namespace KasirCafe.Helper
         }
 
         /// <summary>
-        /// A zero Value2 returns 0, not Value1.
+        /// A zero Value2 returns Value1, rounded.
         /// </summary>
         public static double Penjumlahan(double Value1, double Value2)
         {
             double Total = 0;
             if (Value2 == 0)
-                return Total;
+                return Math.Round(Value1, 0);
             Total = Math.Round(Value1 + Value2, 0);
             return Total;
         }
 
         /// <summary>
-        /// A zero Value2 returns 0, not Value1.
+        /// A zero Value2 returns Value1, rounded.
         /// </summary>
         public static double Pengurangan(double Value1, double Value2)
         {
             double Total = 0;
             if (Value2 == 0)
-                return Total;
+                return Math.Round(Value1, 0);
             Total = Math.Round(Value1 - Value2, 0);
             return Total;
         }
