@@ -20,6 +20,8 @@ namespace KasirCafe.Helper.CustomComponent
               int nheightRect, // width of ellipse
               int nweightRect
         );
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
         Pen P1;
         readonly SolidBrush B1;
         private Color _BorderColor = Color.FromArgb(180, 180, 180);
@@ -27,6 +29,8 @@ namespace KasirCafe.Helper.CustomComponent
         public RoundedTextBox()
         {
             InitializeComponent();
+            P1 = new Pen(_BorderColor);
+            B1 = new SolidBrush(this.BackColor);
             // Keeps the control at least 150 by 30 so the rounded corners have room.
             this.MinimumSize = new Size(150, 30);
         }
@@ -36,8 +40,11 @@ namespace KasirCafe.Helper.CustomComponent
             base.OnResize(e);
             // The clip region starts at (2, 3), so the top two pixel columns and three pixel rows
             // are cut away; corners use a 5 by 5 ellipse.
-            this.Region = Region.FromHrgn(CreateRoundRectRgn(2, 3, this.Width, this.Height, 5, 5));
+            IntPtr hRgn = CreateRoundRectRgn(2, 3, this.Width, this.Height, 5, 5);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Rebuilt on every resize because the arc positions depend on Width and Height.
+            if (Shape != null) Shape.Dispose();
             Shape = new GraphicsPath();
             Shape.AddArc(0, 0, 10, 10, 180, 90);
             // Width - 11 puts the 10-pixel arc one pixel inside the right edge, e.g. Width 150
@@ -58,7 +65,7 @@ namespace KasirCafe.Helper.CustomComponent
             G.Clear(this.BackColor);
             G.FillPath(B1, Shape);
             G.DrawPath(P1, Shape);
-            e.Graphics.DrawImage((Bitmap)B.Clone(), 0, 0);
+            e.Graphics.DrawImage(B, 0, 0);
             G.Dispose();
             B.Dispose();
         }
