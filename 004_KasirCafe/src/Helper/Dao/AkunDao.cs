@@ -44,13 +44,13 @@ namespace KasirCafe.Helper.Dao
                                                 "from akun a " +
                                                 " inner join akun a1 on (a.kodeakuninduk=a1.kode) " +
                                                 " inner join akun a2 on (a1.kodeakuninduk=a2.kode) " +
-                                                " where  a.statusaktif=0 and Upper(a.nama) like @NamaCari order by kode";
+                                                " where  a.statusaktif=0 and Upper(a.nama) like @NamaCari order by" + SortFilter("KODE", sort);
                     else
                         cmm.CommandText = "select a.*,a1.nama as jenis,a2.nama as kategori " +
                                                 "from akun a " +
                                                 " inner join akun a1 on (a.kodeakuninduk=a1.kode) " +
                                                 " inner join akun a2 on (a1.kodeakuninduk=a2.kode) " +
-                                                " where  a.statusaktif=0 and Upper(a2.nama) like @Kategori and Upper(a.nama) like @NamaCari  order by kode ";
+                                                " where  a.statusaktif=0 and Upper(a2.nama) like @Kategori and Upper(a.nama) like @NamaCari  order by" + SortFilter("KODE", sort);
                 }
                 else
                 {
@@ -59,13 +59,13 @@ namespace KasirCafe.Helper.Dao
                                                 "from akun a " +
                                                 " inner join akun a1 on (a.kodeakuninduk=a1.kode) " +
                                                 " inner join akun a2 on (a1.kodeakuninduk=a2.kode) " +
-                                                " where  a.statusaktif=1 and Upper(a.nama) like @NamaCari  order by kode ";
+                                                " where  a.statusaktif=1 and Upper(a.nama) like @NamaCari  order by" + SortFilter("KODE", sort);
                     else
                         cmm.CommandText = "select a.*,a1.nama as jenis,a2.nama as kategori " +
                                                 "from akun a " +
                                                 " inner join akun a1 on (a.kodeakuninduk=a1.kode) " +
                                                 " inner join akun a2 on (a1.kodeakuninduk=a2.kode) " +
-                                                " where  a.statusaktif=1 and Upper(a2.nama) like @Kategori and Upper(a.nama) like @NamaCari order by kode ";
+                                                " where  a.statusaktif=1 and Upper(a2.nama) like @Kategori and Upper(a.nama) like @NamaCari order by" + SortFilter("KODE", sort);
                 }
                 // The name filter is a case-insensitive substring match. For example, "kas"
                 // becomes "%KAS%". A null NamaCari throws here.
@@ -776,11 +776,12 @@ namespace KasirCafe.Helper.Dao
             FbCommand cmm = new FbCommand(ls_sql);
             cmm.Connection = MainProgram.Conn;
             cmm.Parameters.AddWithValue("@KodeAkun", KodeAkun ?? string.Empty);
-            var rs = cmm.ExecuteReader();
+            using (var rs = cmm.ExecuteReader())
             if (rs.Read())
             {
                 result = rs["LevelAkun"] is DBNull ? "0" : rs["LevelAkun"].ToString();
             }
+            cmm.Dispose();
             return result;
         }
 
@@ -879,11 +880,12 @@ namespace KasirCafe.Helper.Dao
             cmm.CommandText = ls_sql;
             cmm.Connection = MainProgram.Conn;
             cmm.Parameters.AddWithValue("@KodeAkun", KodeAkun ?? string.Empty);
-            var rs = cmm.ExecuteReader();
+            using (var rs = cmm.ExecuteReader())
             if (rs.Read())
             {
                 result = rs["saldoawal"] is DBNull ? 0 : double.Parse(rs["saldoawal"].ToString());
             }
+            cmm.Dispose();
             return result;
         }
 
@@ -914,10 +916,10 @@ namespace KasirCafe.Helper.Dao
             {
                 using (FbCommand cmm = MainProgram.Conn.CreateCommand())
                 {
-                    cmm.CommandText = "UPDATE SETTINGAKUN SET KODEAKUN = @KODEAKUN WHERE (KETERANGAN = @KETERANGAN) ";
+                    cmm.CommandText = "UPDATE SETTINGAKUN SET KODEAKUN = @KODEAKUN WHERE (UPPER(KETERANGAN) = @KETERANGAN) ";
                     cmm.CommandType = CommandType.Text;
                     cmm.Parameters.AddWithValue("@KODEAKUN", FbDbType.Char).Value = KodeAkun;
-                    cmm.Parameters.AddWithValue("@KETERANGAN", FbDbType.VarChar).Value = Keterangan;
+                    cmm.Parameters.AddWithValue("@KETERANGAN", FbDbType.VarChar).Value = Keterangan.ToUpper();
 
                     cmm.ExecuteNonQuery();
                 }
@@ -981,12 +983,13 @@ namespace KasirCafe.Helper.Dao
             FbCommand cmm = new FbCommand();
             cmm.CommandText = ls_sql;
             cmm.Connection = MainProgram.Conn;
-            var rs = cmm.ExecuteReader();
+            using (var rs = cmm.ExecuteReader())
             while (rs.Read())
             {
                 var NamaAkun = rs["NAMAAKUN"] is DBNull ? string.Empty : rs["NAMAAKUN"].ToString();
                 items40.Add(NamaAkun);
             }
+            cmm.Dispose();
             return items40;
         }
     }
