@@ -47,14 +47,16 @@ namespace KasirCafe.Helper.Dao{
         public static bool GetCekDetailSatuan(string KodeBarang, string IDSatuan){
             bool _Hasil = false;
             string SQLCommd = "select first 1 idsatuan from detailSatuan where idsatuan = @IDSATUAN and kodebarang = @KODEBARANG";
-            FbCommand cmd = new FbCommand(SQLCommd, MainProgram.Conn);
-            cmd.Parameters.AddWithValue("@IDSATUAN", IDSatuan ?? string.Empty);
-            cmd.Parameters.AddWithValue("@KODEBARANG", KodeBarang ?? string.Empty);
-            FbDataReader drd = cmd.ExecuteReader();
-            if (drd.Read()){
-                // The query filters on idsatuan equal to a parameter, so a returned row carries a
-                // non-null idsatuan and this is true whenever a row is read.
-                _Hasil = drd["idsatuan"] is DBNull ? false : true;
+            using (FbCommand cmd = new FbCommand(SQLCommd, MainProgram.Conn)){
+                cmd.Parameters.AddWithValue("@IDSATUAN", IDSatuan ?? string.Empty);
+                cmd.Parameters.AddWithValue("@KODEBARANG", KodeBarang ?? string.Empty);
+                using (FbDataReader drd = cmd.ExecuteReader()){
+                    if (drd.Read()){
+                        // The query filters on idsatuan equal to a parameter, so a returned row carries a
+                        // non-null idsatuan and this is true whenever a row is read.
+                        _Hasil = drd["idsatuan"] is DBNull ? false : true;
+                    }
+                }
             }
             return _Hasil;
         }
@@ -66,10 +68,12 @@ namespace KasirCafe.Helper.Dao{
         public static string GetIDGroupPrinter(int ID){
             string hasil = CymeNo.Settings.Penjualan.PrinterNameCetakNota;
             string SQLCommand = string.Format(@"select defaultprinter from merkbarang where id={0} ",  ID);
-            FbCommand cmd = new FbCommand(SQLCommand, MainProgram.Conn);
-            FbDataReader drd = cmd.ExecuteReader();
-            if (drd.Read()) {
-                hasil = drd["defaultprinter"] is DBNull ? CymeNo.Settings.Penjualan.PrinterNameCetakNota : drd["defaultprinter"].ToString();
+            using (FbCommand cmd = new FbCommand(SQLCommand, MainProgram.Conn)){
+                using (FbDataReader drd = cmd.ExecuteReader()){
+                    if (drd.Read()) {
+                        hasil = drd["defaultprinter"] is DBNull ? CymeNo.Settings.Penjualan.PrinterNameCetakNota : drd["defaultprinter"].ToString();
+                    }
+                }
             }
             return hasil;
         }
