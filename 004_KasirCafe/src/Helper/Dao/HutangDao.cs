@@ -114,8 +114,8 @@ namespace KasirCafe.Helper.Dao
                 command.Connection = Conn;
                 command.CommandText = "select sp.kode, sp.nama, sp.alamat, sum(dh.posisi * (dh.potongan + dh.jumlah)) as SaldoHutang " +
                                         "from detailhutang dh inner join hutang h on(h.nomor = dh.nomorhutang) inner join supplier sp on(sp.kode = h.kodesupplier) " +
-                                        "where sp.nama like @NamaCari group by sp.kode, sp.nama, sp.alamat ";
-                // NamaCari is upper-cased, but sp.nama is compared as stored.
+                                        "where upper(sp.nama) like @NamaCari group by sp.kode, sp.nama, sp.alamat ";
+                // NamaCari and sp.nama are both compared upper-cased.
                 command.Parameters.AddWithValue("@NamaCari", "%" + NamaCari.ToUpper() + "%");
 
                 using (FbDataReader reader = command.ExecuteReader())
@@ -234,7 +234,7 @@ namespace KasirCafe.Helper.Dao
             string KodeSupp = FilterSupplier ? Convert.ToString(SupplierDao.GetKodeSupplier(NamaSupplier)) : string.Empty;
             string NamaSupp = FilterSupplier ? " AND  H.KODESUPPLIER = @KodeSupplier " : string.Empty;
             // A null search text becomes "%%", which matches every non-null NoBukti or keterangan.
-            string Cari = "%" + (TextCari == null ? string.Empty : TextCari) + "%";
+            string Cari = "%" + (TextCari == null ? string.Empty : TextCari).ToUpper() + "%";
 
             int no = 1;
             double SaldoAwal = 0, Jumlah = 0;
@@ -243,10 +243,10 @@ namespace KasirCafe.Helper.Dao
             {
                 command.CommandType = CommandType.Text;
                 command.Connection = Conn;
-                // The opening balance sums jumlah * posisi for headers dated strictly before Awal,
+                // The opening balance sums jumlah * posisi less potongan for headers dated strictly before Awal,
                 // using the same search and supplier filters as the period query. The date is
                 // spliced in as a yyyy/MM/dd literal at midnight.
-                command.CommandText = string.Format(" SELECT SUM(DH.JUMLAH * DH.POSISI) AS SALDOAWAL " +
+                command.CommandText = string.Format(" SELECT SUM(DH.JUMLAH * DH.POSISI - COALESCE(DH.POTONGAN, 0)) AS SALDOAWAL " +
                                                     " FROM DETAILHUTANG DH " +
                                                     " INNER JOIN HUTANG H ON(H.NOMOR = DH.NOMORHUTANG) " +
                                                     " WHERE H.TANGGAL < '{0}' and (upper(h.NoBukti) like @Cari or upper(h.keterangan) like @Cari) {1} ",
@@ -304,8 +304,8 @@ namespace KasirCafe.Helper.Dao
                 }
                 else
                 {
-                    // The summary mode has no ORDER BY, so the row order, and with it the running
-                    // balance, follows whatever order the database returns.
+                    // The summary mode is ordered by date, so the running balance follows the
+                    // date order.
                     command.CommandText = string.Format("SELECT TANGGAL, NOMOR, NOBUKTI, NAMA, SUM(JUMLAHHUTANG) AS JUMLAHHUTANG, " +
                                                         "SUM(JUMLAHBAYAR) AS JUMLAHBAYAR, JENISKAS, KETERANGAN, KODEUSER, SUM(POTONGAN) AS POTONGAN " +
                                                         "FROM (SELECT H.TANGGAL, H.NOMOR, H.NOBUKTI, SP.NAMA, " +
@@ -316,7 +316,7 @@ namespace KasirCafe.Helper.Dao
                                                         "INNER JOIN SUPPLIER SP ON(SP.KODE = H.KODESUPPLIER) " +
                                                         "LEFT OUTER JOIN KAS K ON(K.KODE = H.KODEKAS) " +
                                                         "WHERE H.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(h.NoBukti) like @Cari or upper(h.keterangan) like @Cari) {2}) " +
-                                                        "GROUP BY TANGGAL, NOMOR, NOBUKTI, NAMA, JENISKAS, KETERANGAN, KODEUSER ",
+                                                        "GROUP BY TANGGAL, NOMOR, NOBUKTI, NAMA, JENISKAS, KETERANGAN, KODEUSER ORDER BY TANGGAL, NOMOR ",
                                                         Awal.ToString("yyyy/MM/dd 00:00:00"),
                                                         Akhir.ToString("yyyy/MM/dd 23:59:59"), NamaSupp);
                 }
