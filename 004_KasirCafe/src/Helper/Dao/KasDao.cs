@@ -175,7 +175,7 @@ namespace KasirCafe.Helper.Dao
                         // A missing journal date is shown as 01/01/9998 without a time, while real
                         // dates keep their time, so the two display formats differ.
                         Obj.Tanggal = dr["Tanggal"] is DBNull ? DateTime.Parse("9998/01/01").ToString("dd/MM/yyyy") : DateTime.Parse(dr["Tanggal"].ToString()).ToString("dd/MM/yyyy HH:mm:ss");
-                        Obj.Nobukti = dr["RefJurnal"] is DBNull ? string.Empty : dr["RefJurnal"].ToString();
+                        Obj.Nobukti = dr["NoBukti"] is DBNull ? string.Empty : dr["NoBukti"].ToString();
                         Obj.Keterangan = dr["keterangan"] is DBNull ? string.Empty : dr["keterangan"].ToString();
 
                         // Only a posisi of exactly "1" counts as money in. Every other value,
@@ -237,7 +237,7 @@ namespace KasirCafe.Helper.Dao
                 left outer join detailjurnalharian dj on (dj.kodeakun= k.kodeakun)
                 left outer join akun a on (a.kode= k.kodeakun)
                 where k.statusaktif = '{0}' and upper(k.nama) like '%{1}%' group by k.kode, k.nama, k.norekening, a.saldoawal,
-                k.pemilik, k.keterangan order by k.nama ", Aktif.ToUpper().Replace("'","''"), NamaCari.ToUpper().Replace("'", "''"));
+                k.pemilik, k.keterangan order by k.{2} ", Aktif.ToUpper().Replace("'","''"), NamaCari.ToUpper().Replace("'", "''"), SortFilter(NameSorting, sort).Trim());
                 cm.CommandType = CommandType.Text;
                 cm.Connection = MainProgram.Conn;
 
@@ -523,14 +523,18 @@ namespace KasirCafe.Helper.Dao
             string Nama = string.Empty;
             string SQL = @"select Nama from kas where kode = @KodeKas ";
 
-            FbCommand Cmd = new FbCommand();
-            Cmd.CommandText = SQL;
-            Cmd.Connection = MainProgram.Conn;
-            Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
-            FbDataReader rdr = Cmd.ExecuteReader();
-            if (rdr.Read())
+            using (FbCommand Cmd = new FbCommand())
             {
-                Nama = rdr["Nama"] is DBNull ? string.Empty : rdr["Nama"].ToString();
+                Cmd.CommandText = SQL;
+                Cmd.Connection = MainProgram.Conn;
+                Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
+                using (FbDataReader rdr = Cmd.ExecuteReader())
+                {
+                    if (rdr.Read())
+                    {
+                        Nama = rdr["Nama"] is DBNull ? string.Empty : rdr["Nama"].ToString();
+                    }
+                }
             }
 
             return Nama;
@@ -571,14 +575,18 @@ namespace KasirCafe.Helper.Dao
                 left outer join detailjurnal dj on (dj.kodeakun = a.kode) 
                 where k.kode = @KodeKas group by a.saldoawal ";
 
-            FbCommand Cmd = new FbCommand();
-            Cmd.CommandText = SQL;
-            Cmd.Connection = MainProgram.Conn;
-            Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
-            FbDataReader rdr = Cmd.ExecuteReader();
-            if (rdr.Read())
+            using (FbCommand Cmd = new FbCommand())
             {
-                Saldo = rdr["SaldoKas"] is DBNull ? 0 : double.Parse(rdr["SaldoKas"].ToString());
+                Cmd.CommandText = SQL;
+                Cmd.Connection = MainProgram.Conn;
+                Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
+                using (FbDataReader rdr = Cmd.ExecuteReader())
+                {
+                    if (rdr.Read())
+                    {
+                        Saldo = rdr["SaldoKas"] is DBNull ? 0 : double.Parse(rdr["SaldoKas"].ToString());
+                    }
+                }
             }
 
             return Saldo;
@@ -1112,16 +1120,20 @@ namespace KasirCafe.Helper.Dao
             string TglKemarin = Date1.AddDays(-1).ToString("yyyy/MM/dd 23:59:59");
 
             string SQL = @"select distinct MAX(TANGGAL) AS TANGGAL FROM TUTUPTRANSAKSI WHERE KODEKAS = @KodeKas";
-            FbCommand Cmd = new FbCommand();
-            Cmd.CommandText = SQL;
-            Cmd.Connection = MainProgram.Conn;
-            Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
-            FbDataReader rdr = Cmd.ExecuteReader();
-            if (rdr.Read())
+            using (FbCommand Cmd = new FbCommand())
             {
-                // MAX over no rows still returns one row holding null, so the fallback here is
-                // what covers a cash account with no closings.
-                TglKemarin = rdr["TANGGAL"] is DBNull ? Date1.AddDays(-1).ToString("yyyy/MM/dd 23:59:59") : DateTime.Parse(rdr["TANGGAL"].ToString()).ToString("yyyy/MM/dd 23:59:59");
+                Cmd.CommandText = SQL;
+                Cmd.Connection = MainProgram.Conn;
+                Cmd.Parameters.AddWithValue("@KodeKas", KodeKas);
+                using (FbDataReader rdr = Cmd.ExecuteReader())
+                {
+                    if (rdr.Read())
+                    {
+                        // MAX over no rows still returns one row holding null, so the fallback here is
+                        // what covers a cash account with no closings.
+                        TglKemarin = rdr["TANGGAL"] is DBNull ? Date1.AddDays(-1).ToString("yyyy/MM/dd 23:59:59") : DateTime.Parse(rdr["TANGGAL"].ToString()).ToString("yyyy/MM/dd 23:59:59");
+                    }
+                }
             }
 
             return TglKemarin;
