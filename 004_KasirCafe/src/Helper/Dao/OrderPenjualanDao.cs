@@ -983,10 +983,12 @@ namespace KasirCafe.Helper.Dao
                 command.CommandText = "select p.nomororder from penjualan p where p.nomor=@NOMOR";
                 command.Connection = MainProgram.Conn;
                 command.Parameters.AddWithValue("@NOMOR", NoBuktiPenjualan);
-                var dr = command.ExecuteReader();
-                if (dr.Read() == true)
+                using (var dr = command.ExecuteReader())
                 {
-                    nomor = dr["nomororder"].ToString();
+                    if (dr.Read() == true)
+                    {
+                        nomor = dr["nomororder"].ToString();
+                    }
                 }
             }
             return nomor;
