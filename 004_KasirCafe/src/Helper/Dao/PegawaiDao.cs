@@ -95,14 +95,16 @@ namespace KasirCafe.Helper.Dao
             bool Result = false;
             string Query;
             Query = "SELECT NAMA FROM JABATAN WHERE UPPER(NAMA) = '" + Nama.ToUpper().Replace("'", "''") + "' AND UPPER(NAMA) <> '"+NamaUbah.ToUpper().Replace("'","''")+"' ";
-            FbCommand Command = new FbCommand();
-            Command.Connection = MainProgram.Conn;
-            Command.CommandText = Query;
-            using (var Reader = Command.ExecuteReader())
+            using (FbCommand Command = new FbCommand())
             {
-                if (Reader.Read())
+                Command.Connection = MainProgram.Conn;
+                Command.CommandText = Query;
+                using (var Reader = Command.ExecuteReader())
                 {
-                    Result = true;
+                    if (Reader.Read())
+                    {
+                        Result = true;
+                    }
                 }
             }
             return Result;
@@ -113,15 +115,17 @@ namespace KasirCafe.Helper.Dao
             bool Result = false;
             string Query;
             Query = "SELECT IDJABATAN FROM PEGAWAI WHERE IDJABATAN = @ID ";
-            FbCommand Command = new FbCommand();
-            Command.Connection = MainProgram.Conn;
-            Command.CommandText = Query;
-            Command.Parameters.AddWithValue("@ID", ID);
-            using (var Reader = Command.ExecuteReader())
+            using (FbCommand Command = new FbCommand())
             {
-                if (Reader.Read())
+                Command.Connection = MainProgram.Conn;
+                Command.CommandText = Query;
+                Command.Parameters.AddWithValue("@ID", ID);
+                using (var Reader = Command.ExecuteReader())
                 {
-                    Result = Reader["IDJABATAN"] is DBNull ? false : true;
+                    if (Reader.Read())
+                    {
+                        Result = Reader["IDJABATAN"] is DBNull ? false : true;
+                    }
                 }
             }
             return Result;
@@ -506,7 +510,7 @@ namespace KasirCafe.Helper.Dao
             if (Alamat != string.Empty)
                 alamat = " And upper(Alamat) like '%" + Alamat.ToUpper().Replace("'", "''") + "%' ";
             if (Kota != string.Empty)
-                namakota = " And upper(NamaKota) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
+                namakota = " And upper(p.kota_) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
 
             List<PegawaiDT> Result = new List<PegawaiDT>();
             using (var Command = new FbCommand())
