@@ -214,13 +214,13 @@ namespace KasirCafe.Helper.Dao {
             List<PenjualanDT> items = new List<PenjualanDT>();
             string SQLBarangBarcode = string.Empty;
             // Single quotes in the input are doubled before being joined into the SQL text. The
-            // two barcode comparisons put the stored barcode in upper case but leave the input as
-            // typed, so a lowercase input matches only by item code.
+            // two barcode comparisons put both the stored barcode and the input in upper case, so
+            // a barcode matches whatever the letter case of the input.
             SQLBarangBarcode = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db 
                                  left outer join Barang b on(b.kode = db.kodebarang) 
 								 inner join satuanbarang sb on(sb.id = db.idsatuan) 
 								 where statusaktif = 1 
-								 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.Replace("'", "''") + "') order by B.nama";
+								 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "') order by B.nama";
 
             string KodeBarang = string.Empty;
             int IDSatuan = 0;
@@ -256,9 +256,9 @@ namespace KasirCafe.Helper.Dao {
                     else if (StatusHargaJual == 3)
                         cm.CommandText = SQLHargaJual(BaseTipeHargaJual.HargaJualBerdasarkanPelangganMultiSatuan, KodeBarang, IDSatuan, 0, IDJenisPelanggan);
                     else if (StatusHargaJual == 4)
-                        cm.CommandText = SQLHargaJual(BaseTipeHargaJual.HargaJualBerdasarkanJumlah, KodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                        cm.CommandText = SQLHargaJual(BaseTipeHargaJual.HargaJualBerdasarkanJumlah, KodeBarang, IDSatuan, 1, IDJenisPelanggan);
                     else if (StatusHargaJual == 5)
-                        cm.CommandText = SQLHargaJual(BaseTipeHargaJual.HargaJualBerdasarkanJumlahMultiSatuan, KodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                        cm.CommandText = SQLHargaJual(BaseTipeHargaJual.HargaJualBerdasarkanJumlahMultiSatuan, KodeBarang, IDSatuan, 1, IDJenisPelanggan);
                     else
                         return items;
 
@@ -267,9 +267,9 @@ namespace KasirCafe.Helper.Dao {
                             PenjualanDT Obj = new PenjualanDT();
                             Obj.Kode = dr["Kode"] is DBNull ? string.Empty : dr["Kode"].ToString();
                             Obj.NamaBarang = dr["Nama"] is DBNull ? string.Empty : dr["Nama"].ToString();
-                            // Every lookup starts at a quantity of 1. The quantity passed to
-                            // SQLHargaJual is 0, though, so rules 4 and 5 only match a range that
-                            // contains 0.
+                            // Every lookup starts at a quantity of 1. Rules 4 and 5 pass that same
+                            // quantity of 1 to SQLHargaJual, so they match the range that
+                            // contains 1.
                             Obj.Jumlah = "1";
                             Obj.Satuan = dr["Satuan"] is DBNull ? string.Empty : dr["Satuan"].ToString();
                             Obj.HargaJual = dr["HargaJual"] is DBNull ? string.Empty : dr["HargaJual"].ToString();
@@ -306,11 +306,10 @@ namespace KasirCafe.Helper.Dao {
                                         Obj.HargaJual = dr2["HargaJual"] is DBNull ? string.Empty : dr2["HargaJual"].ToString();
                                         Obj.DiskonPersen = dr2["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonPersen).ToString();
                                         Obj.DiskonRp = dr2["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonRp).ToString();
-                                        // Unlike the first path, the line total here starts from
-                                        // the query's own discounted total and then subtracts the
-                                        // recalculated discount again. For example, a price of
-                                        // 20000 with 10% comes out as 18000 − 2000 = 16000.
-                                        Obj.JumlahHarga = dr2["JumlahHarga"] is DBNull ? string.Empty : (double.Parse(dr2["JumlahHarga"].ToString()) - double.Parse(Obj.DiskonRp)).ToString();
+                                        // Like the first path, the line total here is the unit
+                                        // price minus the recalculated discount. For example, a
+                                        // price of 20000 with 10% comes out as 20000 − 2000 = 18000.
+                                        Obj.JumlahHarga = dr2["JumlahHarga"] is DBNull ? string.Empty : (double.Parse(Obj.HargaJual) - double.Parse(Obj.DiskonRp)).ToString();
                                         Obj.Berat = dr2["Berat"] is DBNull ? string.Empty : dr2["Berat"].ToString();
                                         Obj.IDSatuan = dr2["IDSatuan"] is DBNull ? string.Empty : dr2["IDSatuan"].ToString();
                                         Obj.IDJenisPelanggan = dr2["IDJenisPelanggan"] is DBNull ? string.Empty : dr2["IDJenisPelanggan"].ToString();
@@ -588,8 +587,8 @@ namespace KasirCafe.Helper.Dao {
         }
 
         /// <summary>
-        /// Only the first line of the sale is checked. If that item is inactive, the method throws,
-        /// which blocks deleting the sale.
+        /// Every line of the sale is checked. If any item is inactive, the method throws, which
+        /// blocks deleting the sale.
         /// </summary>
         public static void GetCekBarangTidakAktif(string Nomor) {
             using (FbCommand cm = new FbCommand()) {
@@ -597,7 +596,7 @@ namespace KasirCafe.Helper.Dao {
                 cm.CommandText = "select dp.kodebarang, b.nama from detailPenjualan dp inner join barang b on (b.kode=dp.kodebarang) where dp.nomorPenjualan=@Nomor ";
                 cm.Parameters.AddWithValue("@Nomor", Nomor.Trim());
                 using (FbDataReader dr = cm.ExecuteReader()) {
-                    if (dr.Read()) {
+                    while (dr.Read()) {
                         string _KodeBarang = dr["kodebarang"] is DBNull ? string.Empty : dr["kodebarang"].ToString();
                         string _NamaBarang = dr["nama"] is DBNull ? string.Empty : dr["nama"].ToString();
                         bool status = BarangHelper.GetCekBarangNonAktifTransaksi(_KodeBarang);
