@@ -122,7 +122,7 @@ namespace KasirCafe.Helper.Dao
                 com.CommandType = CommandType.Text;
                 com.Connection = MainProgram.Conn;
                 com.CommandText = string.Format("select * from tampildatasupplier where (upper(kode) " +
-                        "like '%" + cari.ToUpper().Replace("'", "''") + "%' or upper(nama) like '%" + cari.ToUpper().Replace("'", "''") + "%' ) " + Kota_ + " and status='1' order by {0} ", ("nama"));
+                        "like '%{1}%' or upper(nama) like '%{1}%' ) {2} and status='1' order by {0} ", ("nama"), cari.ToUpper().Replace("'", "''"), Kota_);
                 using (FbDataReader dr = com.ExecuteReader())
                 {
                     while (dr.Read())
