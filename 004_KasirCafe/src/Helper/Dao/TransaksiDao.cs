@@ -78,7 +78,7 @@ namespace KasirCafe.Helper.Dao
                    TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + " " +
                    "union " +
                    "select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, -1 as statuspenjualan, rp.totalharga * -1 as total, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp left outer join pelanggan pl on(pl.kode= rp.kodepelanggan) " +
-                   "where rp.statusaktif = 1 and rp.tanggal between '" +
+                   "where rp.statusaktif = 1 and (Upper(rp.nobukti) like '%" + TextCari.ToUpper().Replace("'", "''") + "%' or Upper(rp.keterangan) like '%" + TextCari.ToUpper().Replace("'", "''") + "%') and rp.tanggal between '" +
                    TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperatorretur + " " +
                    ") p " +
                    "order by p.tanggal, p.nomor ";
@@ -489,10 +489,10 @@ namespace KasirCafe.Helper.Dao
                 }
                 else if (ModeForm == EnumTransaksi.DataReturPenjualan)
                 {
-                    // The return mode aliases the status as statuspembelian and selects no tunai
-                    // or kredit columns. The reader below expects statuspenjualan and tunai, so
-                    // this mode depends on those columns being present.
-                    cmd.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.kode || '-' || pl.nama as namapelanggan, rp.statusretur as statuspembelian, rp.totalharga as total, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp inner join detailreturpenjualan drp on (drp.nomorreturpenjualan = rp.nomor) left outer join penjualan p on (p.nomor = drp.nomorpenjualan) left outer join pelanggan pl on(pl.kode = rp.kodepelanggan) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama <> 'PENJUALAN MITRA' and rp.statusaktif = 1 " + jenisretur +
+                    // The return mode aliases the status as statuspenjualan and selects zero
+                    // tunai, kredit and card columns. The reader below expects statuspenjualan and
+                    // tunai, so this mode depends on those columns being present.
+                    cmd.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.kode || '-' || pl.nama as namapelanggan, rp.statusretur as statuspenjualan, rp.totalharga as total, 0 as tunai, 0 as kredit, 0 as kartukredit, 0 as kartudebit, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp inner join detailreturpenjualan drp on (drp.nomorreturpenjualan = rp.nomor) left outer join penjualan p on (p.nomor = drp.nomorpenjualan) left outer join pelanggan pl on(pl.kode = rp.kodepelanggan) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama <> 'PENJUALAN MITRA' and rp.statusaktif = 1 " + jenisretur +
                         "and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperatorretur + namapelanggan +
                         ") rp where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' )" +                      
@@ -1005,8 +1005,8 @@ namespace KasirCafe.Helper.Dao
             return cekretur;
         }
         /// <summary>
-        /// Same result as GetCekTutupTransaksi. Here the command and reader are not wrapped in
-        /// using blocks.
+        /// Same result as GetCekTutupTransaksi. Here the command and reader are disposed by hand
+        /// rather than by using blocks.
         /// </summary>
         public static String CekTutupTransaksi(String KodeKas, DateTime Date1)
         {
@@ -1020,6 +1020,8 @@ namespace KasirCafe.Helper.Dao
             {
                 cektutup = dr["TANGGAL"] is DBNull ? Date1.AddDays(-1).ToString("yyyy/MM/dd 23:59:59") : DateTime.Parse(dr["TANGGAL"].ToString()).ToString("yyyy/MM/dd 23:59:59");
             }
+            dr.Dispose();
+            cmd.Dispose();
             return cektutup;
         }
         /// <summary>
@@ -1907,7 +1909,7 @@ namespace KasirCafe.Helper.Dao
                 cmd.CommandType = CommandType.Text;
                 if (ModeForm == EnumTransaksi.DataPenjualan)
                 {
-                    cmd.CommandText = "select * from (select p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspenjualan, p.totalharga as total," +
+                    cmd.CommandText = "select * from (select distinct p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspenjualan, p.totalharga as total," +
                         "p.tunai, p.kredit, p.kartukredit, p.kartudebit, p.keterangan, p.kodeuser from penjualan p inner join gudang g on(g.kode = p.kodegudang) inner join pelanggan pl on(pl.kode= p.kodepelanggan) inner join detailpenjualan dpl on(dpl.nomorpenjualan= p.nomor) where p.statusaktif = 1 and p.reftukartambah is null " + jenistransaksi +
                         " and (upper(dpl.kadaremas) like '%%') and p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + kdgudang + namapelanggan + tipetransaksi +
@@ -1916,7 +1918,7 @@ namespace KasirCafe.Helper.Dao
                 }
                 else if (ModeForm == EnumTransaksi.DataReturPenjualan)
                 {
-                    cmd.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, rp.statusretur as statuspembelian, rp.totalharga as total, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp inner join pelanggan pl on(pl.kode = rp.kodepelanggan) where rp.statusaktif = 1 " + jenisretur +
+                    cmd.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, rp.statusretur as statuspenjualan, rp.totalharga as total, 0 as tunai, 0 as kredit, 0 as kartukredit, 0 as kartudebit, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp inner join pelanggan pl on(pl.kode = rp.kodepelanggan) where rp.statusaktif = 1 " + jenisretur +
                         "and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperatorretur + namapelanggan +
                         ") rp where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' )" +
@@ -2120,7 +2122,7 @@ namespace KasirCafe.Helper.Dao
                 case "NOBUKTI":
                     return " nobukti " + Order;
                 case "JENIS TRANSAKSI":
-                    return " statuspenjualan " + Order;
+                    return " statuspembelian " + Order;
                 case "SUPPLIER":
                     return " namasupplier " + Order;
                 case "USER":
@@ -2480,7 +2482,7 @@ namespace KasirCafe.Helper.Dao
                 // CommandText.
                 if (ModeForm == EnumTransaksi.DataPenjualanMitra)
                 {
-                    cmd.CommandText = "select * from (select p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspenjualan, p.totalharga as total," +
+                    cmd.CommandText = "select * from (select distinct p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspenjualan, p.totalharga as total," +
                         "p.tunai, p.kredit, p.kartukredit, p.kartudebit, p.keterangan, p.kodeuser, p.nomorkerjasamamitra from penjualan p inner join gudang g on(g.kode = p.kodegudang) inner join pelanggan pl on(pl.kode= p.kodepelanggan) inner join detailpenjualan dpl on(dpl.nomorpenjualan= p.nomor) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama = 'PENJUALAN MITRA' and p.statusaktif = 1 and p.reftukartambah is null " +
                         " and (upper(dpl.kadaremas) like '%%') and p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + kdgudang + namapelanggan + tipetransaksi +
@@ -2532,14 +2534,14 @@ namespace KasirCafe.Helper.Dao
             String jenispembelian = " and p.statuspembelian in (" + GetJenisTransaksi(Jenistransaksi) + ") ";
             String jenisretur = "and rp.statusretur in (" + GetJenisRetur(Jenistransaksi) + ") ";
             String tipetransaksi = Tipetransaksi == ("Tampilkan tanpa retur").ToUpper() ? String.Empty :
-                " union select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, -1 as STATUSPEMBELIAN, rp.totalharga * -1 as total, case when rp.statusretur = 2 then rp.totalharga * -1 else 0 end as tunai, 0 as kredit,0 as kartukredit,0 as kartudebit, rp.keterangan, rp.kodeuser, p.nomorkerjasamamitra from returpembelian rp inner join detailreturPEMBELIAN drp on (drp.nomorreturpembelian = rp.nomor) inner join PEMBELIAN p on (p.nomor = drp.nomorreturpembelian) inner join gudang g on (g.kode = rp.kodegudang) inner join PELANGGAN pl on(pl.kode= rp.kodesupplier) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama = 'PEMBELIAN MITRA' and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperatorretur + kdgudang + namapelanggan + " ";
+                " union select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, -1 as STATUSPEMBELIAN, rp.totalharga * -1 as total, case when rp.statusretur = 2 then rp.totalharga * -1 else 0 end as tunai, 0 as kredit,0 as kartukredit,0 as kartudebit, rp.keterangan, rp.kodeuser, p.nomorkerjasamamitra from returpembelian rp inner join detailreturPEMBELIAN drp on (drp.nomorreturpembelian = rp.nomor) inner join PEMBELIAN p on (p.nomor = rp.refjurnal) inner join gudang g on (g.kode = rp.kodegudang) inner join PELANGGAN pl on(pl.kode= rp.kodesupplier) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama = 'PEMBELIAN MITRA' and rp.statusaktif = 1 and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperatorretur + kdgudang + namapelanggan + " ";
             using (FbCommand cmd = new FbCommand())
             {
                 cmd.Connection = MainProgram.Conn;
                 cmd.CommandType = CommandType.Text;
                 if (ModeForm == EnumTransaksi.DataPembelian)
                 {
-                    cmd.CommandText = "select * from (select p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspembelian, p.totalharga as total," +
+                    cmd.CommandText = "select * from (select distinct p.tanggal, p.nomor, p.nobukti, pl.nama as namapelanggan, p.statuspembelian, p.totalharga as total," +
                         "p.tunai, p.kredit, p.kartukredit, p.kartudebit, p.keterangan, p.kodeuser, p.nomorkerjasamamitra from PEMBELIAN p inner join gudang g on(g.kode = p.kodegudang) inner join PELANGGAN pl on(pl.kode= p.kodesupplier) inner join detailpembelian dpl on(dpl.nomorpembelian = p.nomor) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama = 'PEMBELIAN MITRA' AND p.statusaktif = 1 " + jenispembelian +
                         "and p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + kdgudang + namapelanggan + tipetransaksi +
@@ -2592,6 +2594,8 @@ namespace KasirCafe.Helper.Dao
                     cektutup = true;
                 }
             }
+            dr.Dispose();
+            cmd.Dispose();
             return cektutup;
         }
         /// <summary>
@@ -2614,6 +2618,8 @@ namespace KasirCafe.Helper.Dao
                     cektutup = true;
                 }
             }
+            dr.Dispose();
+            cmd.Dispose();
             return cektutup;
         }
         /// <summary>
