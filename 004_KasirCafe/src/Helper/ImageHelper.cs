@@ -11,24 +11,31 @@ namespace KasirCafe.Helper
    {
       /// <summary>
       /// Encodes as BMP in base64, so output is large. A null image or the placeholder resource
-      /// gives an empty string. The placeholder is compared by reference, and a property read may
-      /// return a new instance each time.
+      /// gives an empty string. The placeholder is recognised by the marker in its Tag, since a
+      /// property read may return a new instance each time.
       /// </summary>
       public static string ImageToString(this Image image)
       {
          if (image == null) return string.Empty;
-         if (image == Properties.Resources.no_camera_100) return string.Empty;
+         if (image.Tag == PlaceholderTag) return string.Empty;
          MemoryStream ms = new MemoryStream();
          image.Save(ms, ImageFormat.Bmp);
          byte[] imageBytes = ms.ToArray();
          return Convert.ToBase64String(imageBytes);
       }
 
+      private static readonly object PlaceholderTag = new object();
+
       public static Image StringToImage(this string base64String)
       {
           // Empty input maps back to the placeholder, mirroring ImageToString. Image.FromStream
           // needs the stream left open, so it is not disposed.
-          if (string.IsNullOrWhiteSpace(base64String)) return Properties.Resources.no_camera_100;
+          if (string.IsNullOrWhiteSpace(base64String))
+          {
+             Image placeholder = Properties.Resources.no_camera_100;
+             placeholder.Tag = PlaceholderTag;
+             return placeholder;
+          }
          byte[] bytes = Convert.FromBase64String(base64String);
          MemoryStream ms = new MemoryStream(bytes);
          return Image.FromStream(ms);
@@ -97,9 +104,9 @@ namespace KasirCafe.Helper
             string initials = $"{firstName[0]}{initialSecond}".ToUpper();
 
             Random random = new Random();
-            int colour = random.Next();
-            // Random.Next can exceed 0xFFFFFF, and then the hex text has 7 or 8 digits, which
-            // FromHtml reads with an alpha part.
+            int colour = random.Next(0x1000000);
+            // The value stays at or below 0xFFFFFF, so the hex text has 6 digits and FromHtml
+            // reads it without an alpha part.
             string randomColour = string.Format("#{0:X6}", colour);
 
             Bitmap bitmap = new Bitmap(192, 192);
@@ -119,10 +126,15 @@ namespace KasirCafe.Helper
             }
 
             // Text is centred near the middle of the 192px canvas.
-            graphics.DrawString(initials, font, new SolidBrush(Color.WhiteSmoke), 95, 100, stringFormat);
+            using (Brush textBrush = new SolidBrush(Color.WhiteSmoke))
+                graphics.DrawString(initials, font, textBrush, 95, 100, stringFormat);
             graphics.Flush();
             var stream = new MemoryStream();
             bitmap.Save(stream, ImageFormat.Png);
+            graphics.Dispose();
+            font.Dispose();
+            stringFormat.Dispose();
+            bitmap.Dispose();
             return stream;
         }
 
