@@ -64,6 +64,8 @@ namespace KasirCafe.Helper
                     else kode = kodedepan + (int.Parse(reader[0].ToString()) + 1).ToString("00000");
                 }
             }
+            reader.Close();
+            cmd.Dispose();
             return kode;
         }
         /// <summary>
@@ -135,12 +137,12 @@ namespace KasirCafe.Helper
             string kode = kodedepan + kodetanggal + "0001";
             string kodekhusus = kodecabang + kodedepan + kodetanggal;
 
-            string sql = @"SELECT RIGHT (MAX(NOMOR), 4) AS KODE FROM {0} WHERE LEFT(NOMOR, 12) = @kodekhusus ";
+            string sql = @"SELECT RIGHT (MAX(NOMOR), 4) AS KODE FROM {0} WHERE LEFT(NOMOR, {1}) = @kodekhusus ";
 
             FbCommand cmd = new FbCommand();
             cmd.CommandType = System.Data.CommandType.Text;
             cmd.Connection = MainProgram.Conn;
-            cmd.CommandText = string.Format(sql, NamaTabel);
+            cmd.CommandText = string.Format(sql, NamaTabel, kodekhusus.Length);
             cmd.Parameters.AddWithValue("@kodekhusus", kodekhusus);
 
             FbDataReader reader = cmd.ExecuteReader();
@@ -149,6 +151,8 @@ namespace KasirCafe.Helper
             {
                 kode = kodedepan + kodetanggal + (int.Parse(reader[0].ToString()) + 1).ToString("0000");
             }
+            reader.Close();
+            cmd.Dispose();
             return kode;
         }
 
@@ -169,12 +173,14 @@ namespace KasirCafe.Helper
             reader.Read();
             if (reader[0].ToString() != string.Empty)
             {
-                if (reader[0].ToString() == "000000") return kode;
+                if (reader[0].ToString() == "000000") { reader.Close(); cmd.Dispose(); return kode; }
 
                 string iddepan = IDDepanPasien(reader[0].ToString().Substring(0, 2), reader[0].ToString().Substring(3, 5));
                 string idbelakang = IDBelakangPasien(reader[0].ToString().Substring(3, 5));
                 kode = iddepan + "." + idbelakang;
             }
+            reader.Close();
+            cmd.Dispose();
             return kode;
         }
 
@@ -283,6 +289,8 @@ namespace KasirCafe.Helper
             {
                 kode = kodecabang + kodetanggal + int.Parse(reader[0].ToString()).ToString("00000");
             }
+            reader.Close();
+            cmd.Dispose();
             return kode;
         }
     }
