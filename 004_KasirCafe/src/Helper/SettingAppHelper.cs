@@ -430,10 +430,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NamaPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
