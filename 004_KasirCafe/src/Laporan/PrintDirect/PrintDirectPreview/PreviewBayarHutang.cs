@@ -174,7 +174,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             string str = s;
             string str1 = string.Empty;
             string str2;
-            if (str.Length > fixedLength) str.PadRight(fixedLength);
+            if (str.Length > fixedLength) str = str.Substring(0, fixedLength);
             int i = fixedLength - str.Length;
             for (int j = 1; (int)Math.Round((double)i / 2.0, 0) >= j; j++)
             {
@@ -260,6 +260,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)printPreview.Controls[1]).Items.Insert(0, btPrint);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception ex)
             {
