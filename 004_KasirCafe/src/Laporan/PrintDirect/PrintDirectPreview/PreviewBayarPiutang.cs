@@ -187,25 +187,24 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
         {
             string x = s;
             string spcKanan = string.Empty;
-            // PadRight returns a new string and its result is dropped here, so text longer than
-            // the width is not cut; such a line is returned at full length, and the padding count
-            // below comes out negative.
-            if (x.Length > fixedLength) x.PadRight(fixedLength);
+            // Text longer than the width is cut to the width, so the padding count below is
+            // never negative.
+            if (x.Length > fixedLength) x = x.Substring(0, fixedLength);
 
             int SisanyaBerapa = fixedLength - x.Length;
 
-            // Both sides get the same number of spaces, half the spare width rounded, so the text
+            // Both sides get the same number of spaces, half the spare width rounded down, so the text
             // is centred; for example, 10 characters in 40 gives 15 spaces on each side.
-            for (int i = 1; i <= Math.Round((SisanyaBerapa / 2.00), 0); i++)
+            for (int i = 1; i <= Math.Floor(SisanyaBerapa / 2.00); i++)
             {
                 spcKanan += " ";
             }
 
             string lstRes = spcKanan + x + spcKanan;
 
-            // When the spare width is odd, rounding can add one space too many (7 characters in 40
-            // gives 17 on each side, 41 in all); PadRight only lengthens and never trims, so such
-            // a line ends up one character wider than the set width.
+            // When the spare width is odd, rounding down leaves one space short (7 characters in 40
+            // gives 16 on each side, 39 in all), and PadRight adds it on the right, so the line
+            // matches the set width.
             return lstRes.PadRight(fixedLength);
         }
 
@@ -304,6 +303,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)printPreview.Controls[1]).Items.Insert(0, print);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception xc)
             {
