@@ -70,6 +70,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)printPreview.Controls[1]).Items.Insert(0, print);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception xc)
             {
@@ -188,7 +190,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
         {
             string x = s;
             string spcKanan = string.Empty;
-            if (x.Length > fixedLength) x.PadRight(fixedLength);
+            if (x.Length > fixedLength) x = x.Substring(0, fixedLength);
 
             int SisanyaBerapa = fixedLength - x.Length;
 
