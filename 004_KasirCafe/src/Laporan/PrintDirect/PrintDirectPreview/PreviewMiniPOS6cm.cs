@@ -88,6 +88,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 // This blocks until the preview closes, and the statics must not change meanwhile
                 // because PrintPage reads them while rendering.
                 printPreview.ShowDialog();
+                printPreview.Dispose();
 
             }
             catch (Exception ex)
