@@ -72,6 +72,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((System.Windows.Forms.ToolStrip)printPreview.Controls[1]).Items.Insert(0, printButton);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
 
             }
             catch (Exception ex)
