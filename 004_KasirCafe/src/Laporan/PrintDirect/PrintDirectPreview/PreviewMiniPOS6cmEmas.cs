@@ -77,6 +77,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)(PPD.Controls[1])).Items.Insert(0, tombol);//insert new print
                 PPD.WindowState = FormWindowState.Maximized;
                 PPD.ShowDialog();
+                PPD.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception ex)
             {
@@ -160,9 +162,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                     {
                         string title = "BUKTI PEMBAYARAN";
                         DateTime jatuhTempo = DateTime.Now;
-                        // JenisPenjualan and the two labels are set only for a gold sale; for any
-                        // other receipt type they keep whatever an earlier draw left in these
-                        // static fields.
+                        JenisPenjualan = "TUNAI";
+                        TextUangBayar = "Bayar";
+                        TextKembali = "Kembali";
+                        // JenisPenjualan and the two labels start as cash and are set from the
+                        // sale status only for a gold sale.
                         if (_printNota == EnumPrintNota.NotaPenjualanEmas)
                         {
                             title = "BUKTI PEMBAYARAN";
@@ -246,15 +250,15 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                             BuildHeaderValnenix.AppendLine(CreateIsi4(NumberHelper.Separator(Ongkos), fixedLength));
 
                         // Accumulates from the previous TotalHarga, but the line below then
-                        // overwrites it with just the first item's price plus fee, dropping the
-                        // discount and any earlier value.
+                        // overwrites it with the first item's price, fee and discount, dropping
+                        // any earlier value.
                         TotalHarga = TotalHarga + JumlahHarga + Ongkos + DiskonTotalRp;
 
 
                         // The payment fields are taken from the first row only; they are
                         // sale-level values repeated on each row.
                         Dibayar = double.Parse(dr["Bayar"].ToString());
-                        TotalHarga = JumlahHarga + Ongkos;
+                        TotalHarga = JumlahHarga + Ongkos + DiskonTotalRp;
                         UangKembali = double.Parse(dr["kembali"].ToString());
                         Potongan = double.Parse(dr["potonganrp"].ToString());
                         PPN = double.Parse(dr["ppnrp"].ToString());
