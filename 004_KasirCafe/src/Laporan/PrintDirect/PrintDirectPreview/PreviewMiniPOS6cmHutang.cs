@@ -63,6 +63,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)(PPD.Controls[1])).Items.Insert(0, tombol);//insert new print
                 PPD.WindowState = FormWindowState.Maximized;
                 PPD.ShowDialog();
+                PPD.Dispose();
+                printDoc.Dispose();
 
             }
             catch (Exception ex)
