@@ -97,6 +97,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 // these statics still hold this slip's values.
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
 
             }
             catch (Exception ex)
