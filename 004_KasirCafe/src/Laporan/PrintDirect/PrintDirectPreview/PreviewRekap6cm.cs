@@ -78,6 +78,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((Form)MyPrintPreview).WindowState = FormWindowState.Maximized;
 
                 MyPrintPreview.ShowDialog();
+                MyPrintPreview.Dispose();
             }
             catch (Exception ex)
             {
