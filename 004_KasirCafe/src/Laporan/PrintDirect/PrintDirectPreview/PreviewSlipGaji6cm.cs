@@ -63,6 +63,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((Form)MyPrintPreview).WindowState = FormWindowState.Maximized;
 
                 MyPrintPreview.ShowDialog();
+                MyPrintPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception ex)
             {
