@@ -87,10 +87,15 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 sb.AppendLine(CreateFooterTotal("Supplier", _Supplier.ToString(), JumlahKarakter));
                 sb.AppendLine(CreateFooterTotal("Jenis", _Jenis.ToString(), JumlahKarakter));
 
-                // Unlike the preview page, this printed text has no separator before Total and no
-                // Hutang line, so paper and preview can differ.
+                // Like the preview page, this printed text has a separator before Total and a
+                // Hutang line when Total and Bayar differ.
+                sb.AppendLine(CreateGarisPemisah('=', JumlahKarakter));
                 sb.AppendLine(CreateFooterTotal("Total", NumberHelper.Separator(_Total.ToString()), JumlahKarakter));
                 sb.AppendLine(CreateFooterTotal("Bayar", NumberHelper.Separator(_Bayar.ToString()), JumlahKarakter));
+                if (_Total - _Bayar != 0)
+                {
+                    sb.AppendLine(CreateFooterTotal("Hutang", NumberHelper.Separator((_Total - _Bayar).ToString()), JumlahKarakter));
+                }
                 sb.AppendLine(CreateGarisPemisah('=', JumlahKarakter));
                 sb.AppendLine(CreateUser(MainProgram.KodeUser, JumlahKarakter));
                 sb.AppendLine(CreateUser(_TglCetak.ToString("dd/MM/yyyy HH:mm:ss"), JumlahKarakter));
@@ -174,17 +179,16 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
         /// <summary>
         /// Centres s within fixedLength using the same padding on both sides. E.g. "ABC" in 10 has
-        /// 7 spare places, rounded to 4 spaces each side (round half to even), giving 11
-        /// characters. The final PadRight does not trim, so a line can end up wider than
-        /// fixedLength. Text longer than fixedLength is not cut.
+        /// 7 spare places, rounded down to 3 spaces each side, then padded on the right to 10
+        /// characters. Text longer than fixedLength is cut to fixedLength.
         /// </summary>
         static string CreateHeader(string s, int fixedLength)
         {
             string t = s;
             string r = string.Empty;
-            if (t.Length > fixedLength) t = t.PadRight(fixedLength);
+            if (t.Length > fixedLength) t = t.Substring(0, fixedLength);
             int center = fixedLength - t.Length;
-            for (int i = 1; i <= Math.Round((double)center / 2, 0); i++) r += " ";
+            for (int i = 1; i <= center / 2; i++) r += " ";
             string final = r + t + r;
             return final.PadRight(fixedLength);
         }
@@ -289,6 +293,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)printPreview.Controls[1]).Items.Insert(0, btnPrintPrint);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception ex)
             {
