@@ -62,6 +62,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 ((ToolStrip)printPreview.Controls[1]).Items.Insert(0, btnPrintPrint);
                 printPreview.WindowState = FormWindowState.Maximized;
                 printPreview.ShowDialog();
+                printPreview.Dispose();
+                printDoc.Dispose();
             }
             catch (Exception ex)
             {
@@ -210,9 +212,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
         {
             string t = s;
             string r = string.Empty;
-            if (t.Length > fixedLength) t = t.PadRight(fixedLength);
+            if (t.Length > fixedLength) t = t.Substring(0, fixedLength);
             int center = fixedLength - t.Length;
-            for (int i = 1; i <= Math.Round((double)center / 2, 0); i++) r += " ";
+            for (int i = 1; i <= center / 2; i++) r += " ";
             string final = r + t + r;
             return final.PadRight(fixedLength);
         }
