@@ -99,6 +99,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -250,6 +251,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -378,6 +380,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -510,6 +513,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -646,6 +650,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
@@ -749,6 +754,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
                 preview.WindowState = FormWindowState.Maximized;
                 preview.ShowDialog();
+                preview.Dispose();
             }
             catch (Exception ex)
             {
