@@ -343,9 +343,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 sb.Append(VuTotalFix).Append(ESCCommand.LineFeed(1));
 
                 string Total1 = "Sub Total";
-                // The first total is captioned "Total Harga" only when there is neither discount
-                // nor tax, since no second total line is printed in that case (see 333).
-                if (Potongan == 0 && PPN == 0)
+                // The first total is captioned "Total Harga" only when there is no discount, tax,
+                // shipping or service, since no second total line is printed in that case (see 333).
+                if (Potongan == 0 && PPN == 0 && Biayalain == 0 && Servis == 0)
                 {
                     Total1 = "Total Harga";
                 }
@@ -390,25 +390,25 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 
                 sb.Append(VuTotalFix).Append(ESCCommand.LineFeed(1));
 
-                // The second "Total Harga" appears only when a discount or tax exists. Service is
-                // not added in any of the three branches.
-                if (Potongan != 0 || PPN != 0)
+                // The second "Total Harga" appears only when a discount, tax, shipping or service
+                // exists.
+                if (Potongan != 0 || PPN != 0 || Biayalain != 0 || Servis != 0)
                 {
                     if (_StatusPPn == 1)
                     {
-                        double ttlharga = TotalHarga - Potongan + Biayalain;
+                        double ttlharga = TotalHarga - Potongan + Biayalain + Servis;
                         sb.Append(StringPrinter.FixedLength("Total Harga", TitleLength));
                         sb.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(ttlharga), totalNumberLength)).Append(ESCCommand.LineFeed(1));
                     }
                     else if (_StatusPPn == 2)
                     {
-                        double DasarPengenaanPajak = TotalHarga - Potongan + PPN + Biayalain;
+                        double DasarPengenaanPajak = TotalHarga - Potongan + PPN + Biayalain + Servis;
                         sb.Append(StringPrinter.FixedLength("Total Harga", TitleLength));
                         sb.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(DasarPengenaanPajak), totalNumberLength)).Append(ESCCommand.LineFeed(1));
                     }
                     else
                     {
-                        double totalikutpajak = TotalHarga - Potongan + PPN + Biayalain;
+                        double totalikutpajak = TotalHarga - Potongan + PPN + Biayalain + Servis;
                         sb.Append(StringPrinter.FixedLength("Total Harga", TitleLength));
                         sb.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(totalikutpajak), totalNumberLength)).Append(ESCCommand.LineFeed(1));
                     }
@@ -442,7 +442,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                         // Balances below 1 are treated as none and the whole section is skipped.
                         if (totalHutang >= 1)
                         {
-                            sb.Append(CreateHeader("--- HUTANG ---", TitleLength)).Append(ESCCommand.LineFeed(1));
+                            sb.Append(CreateHeader("--- HUTANG ---", jumlahKarakter)).Append(ESCCommand.LineFeed(1));
                             if (JenisPenjualan == "TUNAI")
                             {
                                 sb.Append(StringPrinter.FixedLength("Saldo Awal", TitleLength));
@@ -465,7 +465,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                         double totalPiutang = PelangganDao.GetTotalPiutang(KodeCustomer);
                         if (totalPiutang >= 1)
                         {
-                            sb.Append(CreateHeader("--- PIUTANG ---", TitleLength)).Append(ESCCommand.LineFeed(1));
+                            sb.Append(CreateHeader("--- PIUTANG ---", jumlahKarakter)).Append(ESCCommand.LineFeed(1));
                             if (JenisPenjualan == "TUNAI")
                             {
                                 sb.Append(StringPrinter.FixedLength("Saldo Awal", TitleLength));
@@ -515,7 +515,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     sb.Append(ESCCommand.CenterText());
                     sb.Append("Hemat Harga " + JenisPelanggan + " : " + NumberHelper.Separator(Math.Round(JumlahHemat + TotalDIskonRp, 0))).Append(ESCCommand.LineFeed(1));
                 }
-                if (MainProgram.SPSettingPoin == EnumSettingPoin.PoinTukarHadiah)
+                if (MainProgram.SPSettingPoin == EnumSettingPoin.PoinTukarHadiah && jenisNota == EnumPrintNota.NotaPenjualan)
                 {
                     sb.Append(ESCCommand.CenterText());
                     sb.Append("Anda Mendapatkan Poin = " + Poin.ToString()).Append(ESCCommand.LineFeed(1));
