@@ -185,9 +185,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                             // split are sale-wide values, so they are read from the first row
                             // only.
                             Dibayar = Double.Parse(rd["Bayar"].ToString());
-                            // TotalHarga starts from the first row's JumlahHarga without its
-                            // making fee. Each later row adds its JumlahHarga plus its making fee,
-                            // so only the first item's fee is left out of the total.
+                            // TotalHarga starts from the first row's JumlahHarga, which already
+                            // holds its making fee. Each later row adds its JumlahHarga the same way.
                             TotalHarga = Math.Round(Double.Parse(rd["JumlahHarga"].ToString()));
                             UangKembali = Double.Parse(rd["kembali"].ToString());
                             Potongan = Double.Parse(rd["potonganrp"].ToString());
@@ -288,7 +287,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                                     StrBuild.Append(ongkosketerangan2).Append(ESCCommand.LineFeed(1));
                                 }
 
-                                TotalHarga = TotalHarga + Math.Round(Double.Parse(rd["JumlahHarga"].ToString()), 0) + ongkos;
+                                TotalHarga = TotalHarga + Math.Round(Double.Parse(rd["JumlahHarga"].ToString()), 0);
                             }
                         }
                     }
@@ -296,9 +295,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 StrBuild.Append(SeperatorGarisAtas).Append(ESCCommand.LineFeed(1));
 
                 string totalhargastring = "Sub Total";
-                // The heading reads "Total Harga" when there is neither a deduction nor tax.
+                // The heading reads "Total Harga" when there is no deduction, tax or other fee.
                 // Otherwise it is a subtotal, and a final total line follows.
-                if (Potongan == 0 && PPN == 0)
+                if (Potongan == 0 && PPN == 0 && Biayalain == 0)
                 {
                     totalhargastring = "Total Harga";
                 }
@@ -320,10 +319,10 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     StrBuild.Append(StringPrinter.FixedLength("Biayalain", PanjangLebar1));
                     StrBuild.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Biayalain), panjanglebar2)).Append(ESCCommand.LineFeed(1));
                 }
-                if (Potongan != 0 || PPN != 0)
+                if (Potongan != 0 || PPN != 0 || Biayalain != 0)
                 {
                     // Final total = subtotal - deduction + tax + other fees. For example,
-                    // 5,000,000 - 100,000 + 0 + 50,000 = 4,950,000. Other fees alone do not make
+                    // 5,000,000 - 100,000 + 0 + 50,000 = 4,950,000. Other fees alone also make
                     // this line appear.
                     double totalharga = (TotalHarga - Potongan) + PPN + Biayalain;
                     StrBuild.Append(StringPrinter.FixedLength("Total Harga", PanjangLebar1));
