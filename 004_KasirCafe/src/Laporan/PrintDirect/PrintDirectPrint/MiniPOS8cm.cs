@@ -433,9 +433,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 b.Append(GarisPembatas).Append(ESCCommand.LineFeed(1));
 
                 string TampilanSubTotal = "Sub Total";
-                // The label reads "Total Harga" when there is neither a discount nor tax, because
-                // no grand-total row is printed further down in that case.
-                if (double.Parse(Potongan.ToString()) == 0 && double.Parse(PPN.ToString()) == 0)
+                // The label reads "Total Harga" when there is no discount, tax or shipping cost,
+                // because no grand-total row is printed further down in that case.
+                if (double.Parse(Potongan.ToString()) == 0 && double.Parse(PPN.ToString()) == 0 && Biayalain == 0)
                 {
                     TampilanSubTotal = "Total Harga";
                 }
@@ -471,10 +471,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     }
                 }
                 b.AppendLine(GarisPembatas);
-                // A grand total is printed only when there is a discount or tax; otherwise the
-                // subtotal row already carries the total. Example with status 1: 100000 - 5000 +
-                // 10000 = 105000, with PPN left out because it is already inside the prices.
-                if (Potongan != 0 || PPN != 0)
+                // A grand total is printed only when there is a discount, tax or shipping cost;
+                // otherwise the subtotal row already carries the total. Example with status 1:
+                // 100000 - 5000 + 10000 = 105000, with PPN left out because it is already inside
+                // the prices.
+                if (Potongan != 0 || PPN != 0 || Biayalain != 0)
                 {
                     if (_StatusPPn == 1)
                     {
@@ -603,7 +604,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     b.Append("Hemat Harga " + JenisPelanggan + " : " + NumberHelper.Separator(Math.Round(JumlahHemat + TotalDiskonRp, 0))).Append(ESCCommand.LineFeed(1));
                 }
 
-                if (MainProgram.SPSettingPoin == PengaturanHelper.EnumSettingPoin.PoinTukarHadiah)
+                if (MainProgram.SPSettingPoin == PengaturanHelper.EnumSettingPoin.PoinTukarHadiah && jenisNota == EnumPrintNota.NotaPenjualan)
                 {
                     b.Append(ESCCommand.CenterText());
                     b.Append("Anda Mendapatkan Poin = " + Poin.ToString()).Append(ESCCommand.LineFeed(1));
