@@ -334,9 +334,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 
                 //--Cetak Total Harga, Jasa, Potongan, PPN dan Diskon--
                 string strGrandTot = "Sub Total";
-                // With no cut or tax, the subtotal is already the final figure and is printed as
+                // With no cut, tax or other costs, the subtotal is already the final figure and is printed as
                 // "Total Harga". In that case it is not printed a second time below.
-                if (Potongan == 0 && PPN == 0)
+                if (Potongan == 0 && PPN == 0 && Biayalain == 0)
                 {
                     strGrandTot = "Total Harga";
                 }
@@ -363,9 +363,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 }
 
  
-                // When there is only an other-costs amount, the final total is not printed and the
-                // subtotal shown excludes it.
-                if (Potongan != 0 || PPN != 0)
+                // The final total is printed whenever there is a cut, tax or other costs.
+                if (Potongan != 0 || PPN != 0 || Biayalain != 0)
                 {
                     double totalakhirpenjualan = TotalHarga - Potongan + PPN + Biayalain;
 
