@@ -219,7 +219,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
         private static string CreateJenis(string s, int jumlahKarakter)
         {
             return string.Format("{0}{1}", KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringPrinter.FixedLength("Jenis Kas  : ", 13),
-                (s.PadRight(jumlahKarakter - 11))).PadRight(jumlahKarakter);
+                (s.PadRight(jumlahKarakter - 13))).PadRight(jumlahKarakter);
         }
 
         private static string CreateKeterangan(string s, int jumlahKarakter)
@@ -235,13 +235,13 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 
 
         /// <summary>
-        /// Each amount is right-aligned in a 32-char field, so on a 32-char paper width it ends at
-        /// the right margin.
+        /// The amounts are right-aligned together in one 32-char field, so on a 32-char paper width
+        /// they end at the right margin.
         /// </summary>
         private static string CreateIsi2(string HargaBeli, string JumlahHarga, int jumlahKarakter)
         {
-            return string.Format("{0}{1}", KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringPrinter.RightAlignment(HargaBeli, 32),
-                KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringPrinter.RightAlignment(JumlahHarga, 32)).PadRight(jumlahKarakter);
+            return string.Format("{0}{1}", KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringPrinter.RightAlignment(HargaBeli, 32 - JumlahHarga.Length),
+                KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringPrinter.RightAlignment(JumlahHarga, JumlahHarga.Length)).PadRight(jumlahKarakter);
         }
 
 
