@@ -25,14 +25,14 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
         private System.DateTime _Date2 = DateTime.Now;
         private string _User = string.Empty;
         /// <summary>
-        /// These amounts are static, so all instances share them. Each constructor call replaces
-        /// the values for every instance, and Cetak prints whatever was set last.
+        /// These amounts belong to each instance. The constructor sets them, and Cetak prints
+        /// the values given to this instance.
         /// </summary>
-        private static double _Tunai = 0;
-        private static double _Kredit = 0;
-        private static double _Kkredit = 0;
-        private static double _Kdebet = 0;
-        private static double _Total = 0;
+        private double _Tunai = 0;
+        private double _Kredit = 0;
+        private double _Kkredit = 0;
+        private double _Kdebet = 0;
+        private double _Total = 0;
 
 
         public MiniPOSRekap6cm(string printerName, System.DateTime Date1, System.DateTime Date2, string User,
