@@ -128,11 +128,10 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
             string str = s;
             string str1 = string.Empty;
             string str2;
-            if (str.Length > fixedLength) str.PadRight(fixedLength);
+            if (str.Length > fixedLength) str = str.Substring(0, fixedLength);
             int i = fixedLength - str.Length;
-            // Math.Round uses banker's rounding by default, so an odd gap is split as its nearest
-            // even half.
-            for (int j = 1; (int)Math.Round((double)i / 2.0, 0) >= j; j++)
+            // An odd gap is split with its lower half on each side; the final pad fills the rest.
+            for (int j = 1; (int)Math.Floor((double)i / 2.0) >= j; j++)
             {
                 str1 = str1 + " ";
             }
