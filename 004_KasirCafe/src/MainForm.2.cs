@@ -157,8 +157,11 @@ namespace KasirCafe
                     {
                         double QTY = double.Parse(dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.QTY].Value.ToString());
                         double Harga = double.Parse(dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.HargaJual].Value.ToString());
-                        // Total is written here as separator-formatted text from Qty * HargaJual.
-                        dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.Total].Value = NumberHelper.Separator(QTY * Harga);
+                        double DiskonItem;
+                        double.TryParse(dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.DiskonItem].Value.ToString(), out DiskonItem);
+                        // Total is written here as separator-formatted text from Qty * (HargaJual - DiskonItem).
+                        dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.Total].Value = NumberHelper.Separator(QTY * (Harga - DiskonItem));
+                        dgvData.Rows[e.RowIndex].Cells[NumberCellsDataOrder.DiskonTotal].Value = QTY * DiskonItem;
 
                         if (JenisPajak == EnumJenisPajak.PajakInklusif)
                         {
@@ -462,6 +465,7 @@ namespace KasirCafe
                             rows.Cells[NumberCellsDataOrder.DiskonPersen].Value = 0;
                             rows.Cells[NumberCellsDataOrder.PajakRP].Value = 0;
                             rows.Cells[NumberCellsDataOrder.PajakPersen].Value = 0;
+                            rows.Cells[NumberCellsDataOrder.StatusPajak].Value = false;
                             rows.Cells[NumberCellsDataOrder.Kode].Value = _dt.Kode;
                             rows.Cells[NumberCellsDataOrder.IDSatuan].Value = _dt.IDSatuan;
                             rows.Cells[NumberCellsDataOrder.KodePegawai].Value = string.Empty;
