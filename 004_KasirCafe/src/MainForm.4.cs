@@ -30,7 +30,7 @@ namespace KasirCafe
 
                 #region KONDISI
 
-                aloneProgressBar1.Value = 0;
+                SetProgressValue(0);
                 switch (_Kategori)
                 {
                     case "SEMUA":
@@ -70,7 +70,8 @@ namespace KasirCafe
                                     MemoryStream ms = new MemoryStream(img);
                                     // Stored photos are resized to 126 x 84 so every tile has the
                                     // same picture size.
-                                    image = Helper.ImageHelper.ResizeImage(Image.FromStream(ms), new Size(126, 84), true);
+                                    using (Image foto = Image.FromStream(ms))
+                                        image = Helper.ImageHelper.ResizeImage(foto, new Size(126, 84), true);
 
                                 }
 
@@ -87,7 +88,7 @@ namespace KasirCafe
                                 // gives 100. The loop body only runs when there is at least one
                                 // row, so nilaiTampil is never 0 here.
                                 int c = i * 100 / nilaiTampil;
-                                aloneProgressBar1.Value = c;
+                                SetProgressValue(c);
 
 
                                 // Cancellation is checked after the tile is added, so the tile
@@ -128,7 +129,8 @@ namespace KasirCafe
                                 {
                                     byte[] img = (byte[])dr["FOTO"];
                                     MemoryStream ms = new MemoryStream(img);
-                                    image = image = Helper.ImageHelper.ResizeImage(Image.FromStream(ms), new Size(126, 84), true);
+                                    using (Image foto = Image.FromStream(ms))
+                                        image = image = Helper.ImageHelper.ResizeImage(foto, new Size(126, 84), true);
 
                                 }
 
@@ -141,7 +143,7 @@ namespace KasirCafe
 
                                 i++;
                                 int c = i * 100 / nilaiTampil;
-                                aloneProgressBar1.Value = c;
+                                SetProgressValue(c);
                                 if (backgroundWorker1.CancellationPending)
                                 {
                                     e.Cancel = true;
@@ -179,7 +181,8 @@ namespace KasirCafe
                                 {
                                     byte[] img = (byte[])dr["FOTO"];
                                     MemoryStream ms = new MemoryStream(img);
-                                    image = image = Helper.ImageHelper.ResizeImage(Image.FromStream(ms), new Size(126, 84), true);
+                                    using (Image foto = Image.FromStream(ms))
+                                        image = image = Helper.ImageHelper.ResizeImage(foto, new Size(126, 84), true);
 
                                 }
 
@@ -191,7 +194,7 @@ namespace KasirCafe
 
                                 i++;
                                 int c = i * 100 / nilaiTampil;
-                                aloneProgressBar1.Value = c;
+                                SetProgressValue(c);
 
                                 if (backgroundWorker1.CancellationPending)
                                 {
@@ -227,7 +230,8 @@ namespace KasirCafe
                                 {
                                     byte[] img = (byte[])dr["FOTO"];
                                     MemoryStream ms = new MemoryStream(img);
-                                    image = image = Helper.ImageHelper.ResizeImage(Image.FromStream(ms), new Size(126, 84), true);
+                                    using (Image foto = Image.FromStream(ms))
+                                        image = image = Helper.ImageHelper.ResizeImage(foto, new Size(126, 84), true);
 
                                 }
 
@@ -239,7 +243,7 @@ namespace KasirCafe
 
                                 i++;
                                 int c = i * 100 / nilaiTampil;
-                                aloneProgressBar1.Value =c;
+                                SetProgressValue(c);
 
                                 if (backgroundWorker1.CancellationPending)
                                 {
@@ -277,7 +281,8 @@ namespace KasirCafe
                                 {
                                     byte[] img = (byte[])dr["FOTO"];
                                     MemoryStream ms = new MemoryStream(img);
-                                    image = Helper.ImageHelper.ResizeImage(Image.FromStream(ms), new Size(126, 84), true);
+                                    using (Image foto = Image.FromStream(ms))
+                                        image = Helper.ImageHelper.ResizeImage(foto, new Size(126, 84), true);
                                 }
 
                                 UserControl menu = new ucMenu.ucAddMenu(nama, "Rp " + Helper.NumberHelper.Separator(hargaJual),statusFavorit,image, kode, JenisPajak, pajakPersen, statusPajakBarang);
@@ -288,7 +293,7 @@ namespace KasirCafe
 
                                 i++;
                                 int c = i * 100 / nilaiTampil;
-                                aloneProgressBar1.Value = c;
+                                SetProgressValue(c);
 
                                 if (backgroundWorker1.CancellationPending)
                                 { 
@@ -312,6 +317,14 @@ namespace KasirCafe
 
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+        }
+
+        private void SetProgressValue(int value)
+        {
+            if (aloneProgressBar1.InvokeRequired)
+                aloneProgressBar1.Invoke((MethodInvoker)(() => aloneProgressBar1.Value = value));
+            else
+                aloneProgressBar1.Value = value;
         }
         /// <summary>
         /// Hides the progress bar whether the load finished, was cancelled or failed.
