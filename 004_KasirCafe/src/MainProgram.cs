@@ -137,14 +137,15 @@ namespace KasirCafe
                 {
                     // When no logo exists the temp file is left untouched, so a file from an
                     // earlier run may remain.
-                    Image img = ImageHelper.StringToImage(LogoHelper.LogoCafe.StringLogo);
-                    Bitmap b = new Bitmap(img);
+                    using (Image img = ImageHelper.StringToImage(LogoHelper.LogoCafe.StringLogo))
+                    using (Bitmap b = new Bitmap(img))
+                    {
+                        if (File.Exists(TempLogoPerusahaan))
+                            File.Delete(TempLogoPerusahaan);
 
-                    if (File.Exists(TempLogoPerusahaan))
-                        File.Delete(TempLogoPerusahaan);
-
-                    b.Save(TempLogoPerusahaan, ImageFormat.Jpeg);
-                    b.Dispose();
+                        b.Save(TempLogoPerusahaan, ImageFormat.Jpeg);
+                        b.Dispose();
+                    }
                 }
             }
             catch (Exception ex)
