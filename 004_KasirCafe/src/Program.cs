@@ -40,7 +40,9 @@ namespace KasirCafe
                 frmMain.FormClosed += new FormClosedEventHandler(frmMain_FormClosed);
 
                 frmLogin frmlogin = new frmLogin();
-                if (frmlogin.ShowDialog(frmMain) == DialogResult.OK)
+                DialogResult loginResult = frmlogin.ShowDialog(frmMain);
+                frmlogin.Dispose();
+                if (loginResult == DialogResult.OK)
                 {
                     MainProgram.SetDefaultSettingUmum();
                     Application.Run(frmMain);
