@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DezLib.Controls;
 using KasirCafe.Helper;
@@ -22,6 +23,8 @@ namespace KasirCafe.Transaksi
     {
         #region **** INIT ****
         string _nomor = string.Empty;
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region **** CONSTRUCTOR ****
         public frmBayarOrder(string Nomor)
@@ -30,7 +33,9 @@ namespace KasirCafe.Transaksi
             FormBorderStyle = FormBorderStyle.None;
             // The form has no border and is clipped to a rounded shape with a radius of 20. This
             // uses the size at construction time, so resizing later does not update the shape.
-            Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            var hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             txtUangMuka.BackColor = SystemColors.Control;
             txtKembali.BackColor = SystemColors.Control;
 
@@ -104,7 +109,7 @@ namespace KasirCafe.Transaksi
                 txtTunai.Text = (tunai + rupiah).Separator();
 
                 tunai = double.Parse(txtTunai.Text);
-                double total = double.Parse(lblTotal.Text);
+                double total = double.Parse(lblTotal.Text) - double.Parse(txtUangMuka.Text);
                 // A negative difference is a shortfall and is shown as a negative number under
                 // KURANG. Zero or more is change under KEMBALI.
                 if ((tunai - total) == 0)
@@ -142,9 +147,9 @@ namespace KasirCafe.Transaksi
                     tanggal = DateTime.Parse(dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
                     tanggalTutupKas = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, dtpTanggal.Value));
                 }
-                // Only the exact text "0" counts as no cash entered. An amount below the total
-                // still passes this check and is saved.
-                if (txtTunai.Text == "0")
+                // Only the exact text "0" counts as no cash entered. An amount that leaves a
+                // shortfall is refused as well.
+                if (txtTunai.Text == "0" || double.Parse(txtKembali.Text) < 0)
                 {
                     MsgHelper.MsgWarning("Uang tunai masih kurang!!");
                     return;
@@ -207,8 +212,7 @@ namespace KasirCafe.Transaksi
                     _penjualanDB.Kembali = double.Parse(txtKembali.Text);
                     _penjualanDB.UangMuka = double.Parse(txtUangMuka.Text);
                     // Stored cash is what was handed over minus the change, so it equals the
-                    // amount kept. With a shortfall the change is negative and the two add back.
-                    // Example: 100000 tendered, 82000 change, 18000 kept.
+                    // amount kept. Example: 100000 tendered, 82000 change, 18000 kept.
                     _penjualanDB.Tunai = double.Parse(txtTunai.Text) - double.Parse(txtKembali.Text);
                     _penjualanDB.SaldoDeposit = 0;
                     _penjualanDB.Kredit = 0;
@@ -294,7 +298,7 @@ namespace KasirCafe.Transaksi
                         txtTunai.Text = "0";
                     }
                     tunai = double.Parse(txtTunai.Text);
-                    double total = double.Parse(lblTotal.Text);
+                    double total = double.Parse(lblTotal.Text) - double.Parse(txtUangMuka.Text);
                     if ((tunai - total) == 0)
                     {
                         lblKembali.Text = "KEMBALI";
