@@ -484,8 +484,10 @@ namespace KasirCafe.Transaksi
                     DataGridViewRow dr = dgvDataBlmLunas.Rows[row];
                     var NomorOrder = dr.Cells[NumberCellDataPenjualan.Nomor].Value.ToString();
 
-                    frmBayarOrder OBayarOrder = new frmBayarOrder(NomorOrder);
-                    OBayarOrder.ShowDialog();
+                    using (frmBayarOrder OBayarOrder = new frmBayarOrder(NomorOrder))
+                    {
+                        OBayarOrder.ShowDialog();
+                    }
                     // The list is reloaded after the payment dialog closes, whatever the dialog's
                     // result.
                     LoadDataBlmBayar(dgvDataBlmLunas);
@@ -567,8 +569,9 @@ namespace KasirCafe.Transaksi
                             // count match the database.
                             btnTampilkanDataDiTempat_Click(btnTampilkanDataDiTempat, new EventArgs());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Helper.MsgHelper.MsgError(ex.Message);
                         }
 
                      
@@ -642,8 +645,9 @@ namespace KasirCafe.Transaksi
 
                             btnTampilDataReservasi_Click(btnTampilDataReservasi, new EventArgs());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Helper.MsgHelper.MsgError(ex.Message);
                         }
                 }
             }
