@@ -58,6 +58,7 @@ public partial class frmDataOrder : Form
                 }
                 catch (Exception ex)
                 {
+                    Helper.MsgHelper.MsgError(ex.Message);
                 }
             }
         }
@@ -97,6 +98,7 @@ public partial class frmDataOrder : Form
                     }
                     catch (Exception ex)
                     {
+                        Helper.MsgHelper.MsgError(ex.Message);
                     }
                 }
             }
@@ -122,6 +124,7 @@ public partial class frmDataOrder : Form
                     }
                     catch (Exception ex)
                     {
+                        Helper.MsgHelper.MsgError(ex.Message);
                     }
                 }
             }
@@ -145,6 +148,7 @@ public partial class frmDataOrder : Form
                 }
                 catch (Exception ex)
                 {
+                    Helper.MsgHelper.MsgError(ex.Message);
                 }
             }
         }
@@ -204,16 +208,16 @@ public partial class frmDataOrder : Form
             .ToArray();
 
         CheckGabungNota.DisplayIndex = 0;
+        int displayIndex = 0;
         for (int i = 0; i < orderedColumns.Length; i++)
         {
             var column = orderedColumns[i];
             if (column.c == CheckGabungNota)
             {
-                i++;
                 continue;
             }
-            i++;
-            column.c.DisplayIndex = i;
+            displayIndex++;
+            column.c.DisplayIndex = displayIndex;
         }
     }
 
@@ -221,7 +225,7 @@ public partial class frmDataOrder : Form
     {
         try
         {
-            if (CheckGabungNota.Visible)
+            if (CheckGabungNota.Visible && GetSelectedgabungNotaRows().Count() > 1)
             {
                 HandleMnBayarGabungNota();
             }
