@@ -7,6 +7,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace KasirCafe.Transaksi
@@ -196,6 +197,9 @@ namespace KasirCafe.Transaksi
         private ToolStripSeparator toolStripSeparator11;
         private IContainer components = null;
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public frmDataOrder()
         {
             InitializeComponent();
@@ -203,7 +207,9 @@ namespace KasirCafe.Transaksi
             // The rounded region is cut from the form's size at construction time, with corners of
             // radius 20. It is not rebuilt if the form is resized later, so any size change made
             // after this line leaves the old outline in place.
-            this.Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Delete and edit rights for the three open-order tabs are checked under
             // "MenuOrderPenjualan". Completed-sales delete is checked under "MenuPenjualan", so
             // the two can be granted separately.
@@ -316,10 +322,10 @@ namespace KasirCafe.Transaksi
             // RowIndex is zero-based, so the first row is labelled "1".
             string index = (e.RowIndex + 1).ToString();
             PoisonDataGridView dgv = sender as PoisonDataGridView;
-            Font rowPostFontNo = new Font("Segoe UI", 10, FontStyle.Bold);
+            using (Font rowPostFontNo = new Font("Segoe UI", 10, FontStyle.Bold))
             using (SolidBrush brush = new SolidBrush(Color.Black))
+            using (StringFormat sf = new StringFormat())
             {
-                StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
                 // The number is centred in the row header, whose width is RowHeadersWidth. The
