@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PrintDirectEnums = KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using PrintDirectHelper = KasirCafe.Laporan.PrintDirect.PrintDirectHelper;
@@ -27,7 +28,9 @@ namespace KasirCafe
 		{
 			this.InitializeComponent();
 			base.FormBorderStyle = FormBorderStyle.None;
-			base.Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20));
+			IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
+			base.Region = Region.FromHrgn(hRgn);
+			frmBayar.DeleteObject(hRgn);
 		}
 
 		/// <summary>
@@ -40,7 +43,9 @@ namespace KasirCafe
 			base.FormBorderStyle = FormBorderStyle.None;
 			// Cuts the borderless window to a shape with 20-pixel rounded corners. The region is
 			// sized from the window size at this point.
-			base.Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20));
+			IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
+			base.Region = Region.FromHrgn(hRgn);
+			frmBayar.DeleteObject(hRgn);
 			this.lblTotal.Text = NumberHelper.Separator(Total);
 			this._NomorOrder = NomorOrder;
 			this._StatusJenisOrder = StatusJenisOrder;
@@ -595,12 +600,12 @@ namespace KasirCafe
 				else
 				{
 					DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-					DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+					DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 					bool flag12 = this.txtTunai.Text != "0";
 					if (flag12)
 					{
 						dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-						dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+						dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 					}
 					// The cash check applies to a full payment only. The equality case (tendered
 					// equals total) passes.
@@ -1818,7 +1823,7 @@ namespace KasirCafe
 			this.dungeonLabel13.TabIndex = 58;
 			this.dungeonLabel13.Text = "KARTU DEBIT";
 			this.dungeonLabel13.Visible = false;
-			this.dtpJam.CustomFormat = "hh:mm";
+			this.dtpJam.CustomFormat = "HH:mm";
 			this.dtpJam.Font = new Font("Trebuchet MS", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.dtpJam.Format = DateTimePickerFormat.Custom;
 			this.dtpJam.Location = new Point(304, 25);
@@ -2221,6 +2226,9 @@ namespace KasirCafe
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}
+
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
 
 		private static Font FontFooter = new Font("Courier New", 9f, FontStyle.Bold);
 
