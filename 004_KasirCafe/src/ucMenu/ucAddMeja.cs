@@ -237,10 +237,12 @@ namespace KasirCafe.ucMenu
         {
             try
             {
-                frmMeja f = new frmMeja("UBAH MEJA", _IDMeja,
+                using (frmMeja f = new frmMeja("UBAH MEJA", _IDMeja,
                                    txtNamaMeja.Text,
-                                   MejaDao.GetStatusMeja(_IDMeja).ToString(), _FormIndux, BaseTUHL.Ubah);
-                f.ShowDialog();
+                                   MejaDao.GetStatusMeja(_IDMeja).ToString(), _FormIndux, BaseTUHL.Ubah))
+                {
+                    f.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
@@ -254,7 +256,7 @@ namespace KasirCafe.ucMenu
             // the primary screen's working area. For example, with the button's bottom at screen
             // Y=1000, a menu 116 high and a working area 1040 high, 1116 > 1040, so it is shown at
             // offset -116.
-            if (btnPengaturan.PointToScreen(new Point(btnPengaturan.Left, btnPengaturan.Bottom)).Y + contextMenuStrip1.Size.Height > Screen.PrimaryScreen.WorkingArea.Height)
+            if (btnPengaturan.Parent.PointToScreen(new Point(btnPengaturan.Left, btnPengaturan.Bottom)).Y + contextMenuStrip1.Size.Height > Screen.PrimaryScreen.WorkingArea.Height)
             {
                 contextMenuStrip1.Show(btnPengaturan, new Point(0, -contextMenuStrip1.Size.Height));
             }
@@ -491,9 +493,11 @@ namespace KasirCafe.ucMenu
             {
                 if (MsgHelper.MsgKonfirmasi("Apakah anda yakin ingin mengganti meja?"))
                 {
-                    FormHelper.frmGantiMeja FormGantiMeja = new FormHelper.frmGantiMeja(_TanggalFilter,
-                                                                      int.Parse(_IDMeja), _NomorOrder);
-                    FormGantiMeja.ShowDialog();
+                    using (FormHelper.frmGantiMeja FormGantiMeja = new FormHelper.frmGantiMeja(_TanggalFilter,
+                                                                      int.Parse(_IDMeja), _NomorOrder))
+                    {
+                        FormGantiMeja.ShowDialog();
+                    }
 
                     // The table screen is reloaded after the dialog closes, whether or not the
                     // move went through.
@@ -514,8 +518,10 @@ namespace KasirCafe.ucMenu
                 // The current headcount is read back from the label by removing " Orang". The
                 // constructor always writes it as "{n} Orang", so both places must keep the same
                 // format.
-                FormHelper.frmTambahKetOrang FormTambahOKetOrang = new FormHelper.frmTambahKetOrang(int.Parse(lblOrang.Text.Replace(" Orang", string.Empty)), _NomorOrder);
-                FormTambahOKetOrang.ShowDialog();
+                using (FormHelper.frmTambahKetOrang FormTambahOKetOrang = new FormHelper.frmTambahKetOrang(int.Parse(lblOrang.Text.Replace(" Orang", string.Empty)), _NomorOrder))
+                {
+                    FormTambahOKetOrang.ShowDialog();
+                }
 
                 frmDataMeja FormIndux = (frmDataMeja)System.Windows.Forms.Application.OpenForms["frmDataMeja"];
                 FormIndux.LoadData();
