@@ -97,7 +97,7 @@ namespace KasirCafe.ucMenu
                         // match. The same dish in another add-menu batch gets its own row.
                         if (dr.Cells[NumberCellsDataOrder.Kode].Value != null)
                             if (dr.Cells[NumberCellsDataOrder.Kode].Value.ToString().Equals(KodeBarang) &&
-                            dr.Cells[NumberCellsDataOrder.NoTambahMenu].Value.ToString().Trim() == main._NoTambahMenu?.ToString().Trim())
+                            dr.Cells[NumberCellsDataOrder.NoTambahMenu].Value?.ToString().Trim() == main._NoTambahMenu?.ToString().Trim())
                             {
                                 double qty = double.Parse(dr.Cells[1].Value.ToString()) + 1;
                                 double hargaJual, item_diskon, diskon_persen;
