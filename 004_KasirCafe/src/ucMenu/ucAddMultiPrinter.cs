@@ -13,6 +13,7 @@ namespace KasirCafe.ucMenu
   public partial class ucAddMultiPrinter : UserControl
   {
     string _ID = string.Empty, _NamaGrup = string.Empty;
+    private bool _loading;
 
     public ucAddMultiPrinter(string ID, string NamaGrup, string NamaPrinter, object DataListPrinter)
     {
@@ -21,9 +22,11 @@ namespace KasirCafe.ucMenu
       this._NamaGrup = NamaGrup;
       this.lblKategoriPrinter.Text = string.Format("PRINTER '{0}'", NamaGrup);
       // DataSource must be set before Text, because Text picks the matching entry from that list.
-      // The selection change this causes also runs the save handler.
+      // The selection change this causes is not saved while the control is being set up.
+      this._loading = true;
       this.cboPrinter.DataSource = DataListPrinter;
       this.cboPrinter.Text = NamaPrinter;
+      this._loading = false;
       //setting dropshadow panel
       this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.dropShadow);
       this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
@@ -53,6 +56,8 @@ namespace KasirCafe.ucMenu
     private void cboPrinter_SelectedIndexChanged(object sender, EventArgs e)
     {
       // Every selection change is saved at once under this group's ID, with no separate save step.
+      if (this._loading)
+        return;
       BarangDao.GetUpdateListGrupPrinter(this._ID, this.cboPrinter.Text);
     }
 
@@ -60,8 +65,8 @@ namespace KasirCafe.ucMenu
     {
       try
       {
-        frmEditGroupPrinter frmEditGroupPrinter = new frmEditGroupPrinter("UBAH NAMA GRUP PRINTER", this._NamaGrup, this._ID, BaseTUHL.Ubah, this);
-        frmEditGroupPrinter.ShowDialog();
+        using (frmEditGroupPrinter frmEditGroupPrinter = new frmEditGroupPrinter("UBAH NAMA GRUP PRINTER", this._NamaGrup, this._ID, BaseTUHL.Ubah, this))
+          frmEditGroupPrinter.ShowDialog();
         this.Refresh();
       }
       catch (Exception ex)
