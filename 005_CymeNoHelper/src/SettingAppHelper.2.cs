@@ -19,7 +19,7 @@ namespace CymeNo.Helper
             get
             {
                 var cek = false;
-                // Each getter builds a new FbCommand on the shared Conn and opens a reader that is
+                // This getter builds a new FbCommand on the shared Conn and opens a reader that is
                 // never closed or disposed. The Firebird client allows only one open reader per
                 // connection in some modes, so calling two of these getters back to back can fail
                 // if the earlier reader is still open.
@@ -56,14 +56,17 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.JenisAplikasi));
-                var read = comm.ExecuteReader();
-                if (read.Read())
+                using (comm)
+                using (var read = comm.ExecuteReader())
                 {
-                    jenisAplikasi = read["NIlai"] is DBNull ? string.Empty : read["NIlai"].ToString();
+                    if (read.Read())
+                    {
+                        jenisAplikasi = read["NIlai"] is DBNull ? string.Empty : read["NIlai"].ToString();
 
+                    }
+                    else
+                        jenisAplikasi = string.Empty;
                 }
-                else
-                    jenisAplikasi = string.Empty;
 
                 return jenisAplikasi;
             }
@@ -108,14 +111,17 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.VersiAplikasi));
-                var read = comm.ExecuteReader();
-                if (read.Read())
+                using (comm)
+                using (var read = comm.ExecuteReader())
                 {
-                    versiAplikasi = read["NIlai"] is DBNull ? string.Empty : read["NIlai"].ToString();
+                    if (read.Read())
+                    {
+                        versiAplikasi = read["NIlai"] is DBNull ? string.Empty : read["NIlai"].ToString();
 
+                    }
+                    else
+                        versiAplikasi = string.Empty;
                 }
-                else
-                    versiAplikasi = string.Empty;
 
                 return versiAplikasi;
             }
@@ -325,7 +331,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.GajiPermenit));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? 0 : double.Parse(reader["NIlai"].ToString());
@@ -425,7 +432,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.SettingCabang));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "0" : reader["NIlai"].ToString();
@@ -862,7 +870,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header1));
-                var Read = Comm.ExecuteReader();
+                using (Comm)
+                using (var Read = Comm.ExecuteReader())
                 if (Read.Read())
                     Header1 = (Read["NIlai"] is DBNull ? string.Empty : Read["NIlai"].ToString());
                 return Header1;
