@@ -31,6 +31,8 @@ namespace CymeNo.Helper
                     // the mixed-case spelling still resolves.
                     hasil = dr["NIlai"] is System.DBNull ? string.Empty : dr["NIlai"].ToString();
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -57,6 +59,8 @@ namespace CymeNo.Helper
                     hasil = false;
                 }
 
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -78,6 +82,8 @@ namespace CymeNo.Helper
                 {
                     hasil = dr["NIlai"] is System.DBNull ? string.Empty : dr["NIlai"].ToString();
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -494,6 +500,8 @@ namespace CymeNo.Helper
                 {
                     hasil = dr["NIlai"] is System.DBNull ? string.Empty : dr["NIlai"].ToString();
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -546,6 +554,8 @@ namespace CymeNo.Helper
                 {
                     hasil = false;
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -592,6 +602,8 @@ namespace CymeNo.Helper
                 {
                     hasil = false;
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
@@ -662,6 +674,8 @@ namespace CymeNo.Helper
                 }
                 // Exact ordinal comparison, so surrounding whitespace or any other truthy text
                 // such as "true" or "Y" reads as off.
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil == "1";
             }
         }
@@ -712,6 +726,8 @@ namespace CymeNo.Helper
                 {
                     hasil = dr["NIlai"] is System.DBNull ? string.Empty : dr["NIlai"].ToString();
                 }
+                dr.Dispose();
+                cmd.Dispose();
                 return hasil;
             }
         }
