@@ -31,9 +31,10 @@ namespace CymeNo.Helper
                 // property here is read. Each read issues a fresh query, so repeated access in a
                 // loop hits the database each time.
                 cmd.Connection = Conn;
-                // The reader is left for the garbage collector, so the command stays tied to Conn
-                // until collection.
-                FbDataReader dr = cmd.ExecuteReader();
+                // The command and reader are disposed once the value is read, which frees the
+                // statement on Conn.
+                using (cmd)
+                using (FbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                 {
                     // Firebird reports unquoted column names in upper case. The reader's name
@@ -63,7 +64,8 @@ namespace CymeNo.Helper
                 cmd.CommandText = "select Nilai from setting where kodesetting=@kodesetting ";
                 cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.TampilkanSaldoHutangPiutangNota));
                 cmd.Connection = Conn;
-                FbDataReader dr = cmd.ExecuteReader();
+                using (cmd)
+                using (FbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                     ret = dr["NIlai"] is DBNull ? false : true;
                 else
@@ -819,7 +821,8 @@ namespace CymeNo.Helper
                 cmd.CommandText = "select nilai from setting where kodesetting=@kodesetting";
                 cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.SPHitungSetiapKelipatanFaktur));
                 cmd.Connection = Conn;
-                FbDataReader dr = cmd.ExecuteReader();
+                using (cmd)
+                using (FbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                 {
                     // decimal.Parse uses the current thread culture, so a stored value such as
@@ -870,7 +873,8 @@ namespace CymeNo.Helper
                 cmd.CommandText = "select nilai from setting where kodesetting=@kodesetting";
                 cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.SPNilaiPoin));
                 cmd.Connection = Conn;
-                FbDataReader dr = cmd.ExecuteReader();
+                using (cmd)
+                using (FbDataReader dr = cmd.ExecuteReader())
                 if (dr.Read())
                 {
                     // The parse rules above apply here too. A null value or a missing row yields
