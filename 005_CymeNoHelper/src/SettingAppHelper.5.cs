@@ -19,12 +19,13 @@ namespace CymeNo.Helper
                 com.CommandText = "select Nilai from setting where kodesetting=@kodesetting ";
                 com.Connection = Conn;
                 com.Parameters.Add("@kodesetting", FbDbType.Char).Value = GetKodeSetting(Enums.KodeSettings.SPBerlakuUntukSemuaItem);
-                FbDataReader read = com.ExecuteReader();
+                using (FbDataReader read = com.ExecuteReader())
                 if (read.Read())
                     jenis = read["NIlai"] is DBNull ? false : true;
                 else
                     jenis = false;
 
+                com.Dispose();
                 return jenis;
             }
         }
@@ -230,12 +231,13 @@ namespace CymeNo.Helper
             com.CommandText = "select Nilai from setting where kodesetting=@kodesetting ";
             com.Connection = Conn;
             com.Parameters.Add("@kodesetting", FbDbType.Char).Value = GetKodeSetting(kode);
-            FbDataReader read = com.ExecuteReader();
+            using (FbDataReader read = com.ExecuteReader())
 
             if (read.Read())
                 nilai = read["NIlai"] is DBNull ? "0" : read["NIlai"].ToString();
             else
                 nilai = "0";
+            com.Dispose();
             return nilai;
         }
         public static bool GetTrialVersiApp()
@@ -350,14 +352,14 @@ namespace CymeNo.Helper
                 FbCommand com = new FbCommand();
                 com.CommandText = string.Format("SELECT Count(NOMOR) AS jmltransaksi from kartustok where kodetransaksi <> 'BR0001' ", NamaTabel);
                 com.Connection = Conn;
-                FbDataReader read = com.ExecuteReader();
+                using (FbDataReader read = com.ExecuteReader())
                 if (read.Read())
                 {
                     var double_val = read["jmltransaksi"] is DBNull ? 0 : double.Parse(read["jmltransaksi"].ToString());
                     double_result = double_val;
                 }
 
-
+                com.Dispose();
                 return double_result;
             }
             catch (Exception ex)
@@ -448,7 +450,7 @@ namespace CymeNo.Helper
                 com.CommandText = "select nilai from setting where kodesetting=@kodesetting";
                 com.Connection = Conn;
                 com.Parameters.Add("@kodesetting", FbDbType.Char).Value = GetKodeSetting(Enums.KodeSettings.BarangTampilHargaPokok);
-                FbDataReader read = com.ExecuteReader();
+                using (FbDataReader read = com.ExecuteReader())
                 if (read.Read())
                 {
                     jenis = true;
@@ -457,6 +459,7 @@ namespace CymeNo.Helper
                 {
                     jenis = false;
                 }
+                com.Dispose();
                 return jenis;
             }
         }
