@@ -20,7 +20,8 @@ namespace CymeNo.Helper
                 // Starts as false so that the property reports "not stored" unless a row is found.
                 bool value = false;
 
-                FbCommand command = new FbCommand();
+                using (FbCommand command = new FbCommand())
+                {
                 // Every property in this class uses this same SQL text, and only the bound key
                 // differs. The key is passed as a parameter rather than spliced into the
                 // statement.
@@ -34,8 +35,8 @@ namespace CymeNo.Helper
                 command.Connection = Conn;
 
 
-                FbDataReader reader = command.ExecuteReader();
-
+                using (FbDataReader reader = command.ExecuteReader())
+                {
                 // Read advances to the first row only. Two rows with the same kodesetting still
                 // give true, and zero rows give false.
                 if (reader.Read())
@@ -45,6 +46,9 @@ namespace CymeNo.Helper
                 else
                 {
                     value = false;
+                }
+
+                }
                 }
 
                 return value;
