@@ -17,7 +17,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainRekamMedisTglKembaliTempoHari));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -41,7 +42,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainRekamMedisAktifPeringatanTglKembali));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -64,7 +66,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainDefaultGudangTukarTambah));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -87,7 +90,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainIzinKanTransaksiSaatTutupTransaksi));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -110,7 +114,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainNotifikasiExpiredDateTerbaru));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -133,7 +138,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainModeTutupTransaksi));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -156,7 +162,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainLogKeteranganHapus));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -179,7 +186,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainAktifkanPesanBackupTutupAplikasi));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -202,7 +210,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainAutoLoadData));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -225,7 +234,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.LainLainKunciMenuDenganPassword));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
@@ -248,7 +258,8 @@ namespace CymeNo.Helper
 					Connection = Conn
 				};
 				cmd.Parameters.AddWithValue("@kodesetting", GetKodeSetting(KodeSettings.PaketAturHargaJualDariDetailBahan));
-				var rdr = cmd.ExecuteReader();
+				using (cmd)
+				using (var rdr = cmd.ExecuteReader())
 				if (rdr.Read())
 				{
 					result = true;
