@@ -514,15 +514,18 @@ namespace CymeNo.Helper
                 // concatenated literal is always one of the codes listed there.
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.NamaPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                // The reader is never closed or disposed here, so each property access leaves a
-                // reader and a command open on the shared connection until they are collected.
-                FbDataReader reader = cmd.ExecuteReader();
-                // Only the first matching row is read. If kodesetting is not unique in the table,
-                // any further rows with the same code are ignored.
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                // The reader and the command are disposed when this block ends, so neither stays
+                // open on the shared connection.
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    // Only the first matching row is read. If kodesetting is not unique in the table,
+                    // any further rows with the same code are ignored.
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -543,13 +546,16 @@ namespace CymeNo.Helper
                 // the two disagree.
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.NamaPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                // Convert.ToString turns a non-string column value into text using the current
-                // culture.
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    // Convert.ToString turns a non-string column value into text using the current
+                    // culture.
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -566,11 +572,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.AlamatPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -587,11 +596,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.AlamatPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -607,11 +619,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.TelpPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -627,11 +642,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.TelpPerusahaan) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -648,11 +666,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.Fax) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -669,11 +690,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.Fax) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -689,11 +713,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.WebSite) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -709,11 +736,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.WebSite) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -729,11 +759,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.Email) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -749,11 +782,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.Email) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -769,11 +805,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.NPWP) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? false : true;
-                else
-                    result = false;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? false : true;
+                    else
+                        result = false;
+                }
                 return result;
             }
         }
@@ -790,11 +829,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.NPWP) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
@@ -830,11 +872,14 @@ namespace CymeNo.Helper
                 FbCommand cmd = new FbCommand();
                 cmd.CommandText = @"select Nilai from setting where kodesetting='" + GetKodeSetting(Enums.KodeSettings.NoPKP) + "' ";
                 cmd.Connection = Conn;
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
-                    result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
-                else
-                    result = string.Empty;
+                using (cmd)
+                using (FbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.Read())
+                        result = reader["NIlai"] is DBNull ? string.Empty : Convert.ToString(reader["NIlai"]);
+                    else
+                        result = string.Empty;
+                }
                 return result;
             }
         }
