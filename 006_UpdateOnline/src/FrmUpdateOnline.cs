@@ -49,6 +49,7 @@ namespace UpdateOnline
                     if (pees[i].ProcessName == "CymeNo")
                     {
                         pees[i].Kill();
+                        pees[i].WaitForExit();
                         try
                         {
                             if (System.IO.File.Exists(sourceFileToDelete))
@@ -84,6 +85,7 @@ namespace UpdateOnline
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                throw;
             }
         }
 
@@ -99,6 +101,11 @@ namespace UpdateOnline
 
         private void ExtractFile_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.label1.Text = "Install Error";
+                return;
+            }
             this.axataProgressBar1.Value = 0x7fffffff;
             this.label1.Text = "Done!";
            
