@@ -61,6 +61,7 @@ namespace CymeNo.Helper.Koneksi
         /// </summary>
         public static DBConnection ReConnection()
         {
+            conn?.Dispose();
             conn = null;
             dbConn = null;
             if (dbConn == null)
