@@ -73,7 +73,7 @@ namespace CymeNo.Helper
                 fileName += "{0}.json";
             }
 
-            fileName.Replace("/", "-").Replace("\\", "-");
+            fileName = fileName.Replace("/", "-").Replace("\\", "-");
             return fileName;
         }
 
