@@ -88,9 +88,11 @@ namespace CymeNo.SettingAbsensi
                 // task cannot be replaced.
                 dto.SaveSettings();
 
+                var taskDeleted = false;
                 try
                 {
                     SettingAbsensi.Helper.ProcessHelper.DeleteTask("CymeNo.SettingAbsensi.exe");
+                    taskDeleted = true;
                     // Recreated even when auto delete is off; the job itself checks the flag and
                     // exits.
                     SettingAbsensi.Helper.ProcessHelper.CreateTaskForDailyRun("CymeNo.SettingAbsensi.exe", DtpCek.Value);
@@ -103,12 +105,26 @@ namespace CymeNo.SettingAbsensi
                     current.SaveSettings();
                     _logger?.Error(exTask);
 
+                    if (taskDeleted)
+                    {
+                        try
+                        {
+                            SettingAbsensi.Helper.ProcessHelper.CreateTaskForDailyRun("CymeNo.SettingAbsensi.exe", DateTime.Now.Date.Add(current.DeleteTime));
+                        }
+                        catch (Exception exRestore)
+                        {
+                            _logger?.Error(exRestore);
+                        }
+                    }
+
                     MessageBox.Show(exTask.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception ex)
             {
                 _logger.Error(ex);
+
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
