@@ -16,23 +16,31 @@ namespace CymeNo.Helper
 
             string cryptFile = outputFile;
             FileStream fsCrypt = new FileStream(cryptFile, FileMode.Create);
+            CryptoStream cs = null;
+            FileStream fsIn = null;
+            try
+            {
 
             RijndaelManaged RMCrypto = new RijndaelManaged();
 
-            CryptoStream cs = new CryptoStream(fsCrypt,
+            cs = new CryptoStream(fsCrypt,
                 RMCrypto.CreateEncryptor(key, key),
                 CryptoStreamMode.Write);
 
-            FileStream fsIn = new FileStream(inputFile, FileMode.Open);
+            fsIn = new FileStream(inputFile, FileMode.Open);
 
             int data;
             while ((data = fsIn.ReadByte()) != -1)
                 cs.WriteByte((byte)data);
 
 
-            fsIn.Close();
-            cs.Close();
-            fsCrypt.Close();
+            }
+            finally
+            {
+                if (fsIn != null) fsIn.Close();
+                if (cs != null) cs.Close();
+                fsCrypt.Close();
+            }
             
         }
 
@@ -44,22 +52,30 @@ namespace CymeNo.Helper
             byte[] key = UE.GetBytes(password);
 
             FileStream fsCrypt = new FileStream(inputFile, FileMode.Open);
+            CryptoStream cs = null;
+            FileStream fsOut = null;
+            try
+            {
 
             RijndaelManaged RMCrypto = new RijndaelManaged();
 
-            CryptoStream cs = new CryptoStream(fsCrypt,
+            cs = new CryptoStream(fsCrypt,
                 RMCrypto.CreateDecryptor(key, key),
                 CryptoStreamMode.Read);
 
-            FileStream fsOut = new FileStream(outputFile, FileMode.Create);
+            fsOut = new FileStream(outputFile, FileMode.Create);
 
             int data;
             while ((data = cs.ReadByte()) != -1)
                 fsOut.WriteByte((byte)data);
 
-            fsOut.Close();
-            cs.Close();
-            fsCrypt.Close();
+            }
+            finally
+            {
+                if (fsOut != null) fsOut.Close();
+                if (cs != null) cs.Close();
+                fsCrypt.Close();
+            }
 
         }
 
@@ -71,14 +87,18 @@ namespace CymeNo.Helper
             byte[] key = UE.GetBytes(password);
 
             FileStream fsCrypt = new FileStream(inputFile, FileMode.Open);
+            CryptoStream cs = null;
+            MemoryStream fsOut = null;
+            try
+            {
 
             RijndaelManaged RMCrypto = new RijndaelManaged();
 
-            CryptoStream cs = new CryptoStream(fsCrypt,
+            cs = new CryptoStream(fsCrypt,
                 RMCrypto.CreateDecryptor(key, key),
                 CryptoStreamMode.Read);
 
-            MemoryStream fsOut = new MemoryStream();
+            fsOut = new MemoryStream();
 
             int data;
             while ((data = cs.ReadByte()) != -1)
@@ -88,11 +108,14 @@ namespace CymeNo.Helper
             var data1 = fsOut.ToArray();
             base64 = Convert.ToBase64String(data1);
             
-            fsOut.Close();
-            cs.Close();
-            fsCrypt.Close();
-
             return base64;
+            }
+            finally
+            {
+                if (fsOut != null) fsOut.Close();
+                if (cs != null) cs.Close();
+                fsCrypt.Close();
+            }
 
         }
 
