@@ -387,9 +387,11 @@ namespace MobileService
         {
             try
             {
-                FrmSetting frm = new FrmSetting();
-                frm.IdCloud = lblIdCloud.Text.Replace(" ", "");
-                frm.ShowDialog();
+                using (FrmSetting frm = new FrmSetting())
+                {
+                    frm.IdCloud = lblIdCloud.Text.Replace(" ", "");
+                    frm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
