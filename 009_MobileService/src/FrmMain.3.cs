@@ -530,6 +530,15 @@ namespace MobileService
                 string header1 = ConvertMessageToJson(header, obj.Kode.ToString());
                 ws.Send(header1);
             }
+            else
+            {
+                var pesan = new Pesan();
+                pesan.Status = "error";
+                pesan.Keterangan = "Data Gagal Disimpan";
+
+                string header1 = ConvertMessageToJson(header, pesan);
+                ws.Send(header1);
+            }
         }
 
         private void UpdateHandlerSupplier(Supplier obj)
