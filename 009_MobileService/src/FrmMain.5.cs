@@ -485,6 +485,14 @@ namespace MobileService
                 var res = ConvertMessageToJson(header, obj.Kode.ToString());
                 ws.Send(res);
             }
+            else
+            {
+                var Psn = new Pesan();
+                Psn.Status = "error";
+                Psn.Keterangan = "Data Gagal Disimpan";
+                var res = ConvertMessageToJson(header, Psn);
+                ws.Send(res);
+            }
         }
 
         void UpdateHandlerPelanggan(Pelanggan obj)
