@@ -570,6 +570,11 @@ namespace MobileService
                 string send = ConvertMessageToJson(header, result);
                 ws.Send(send);
             }
+            else
+            {
+                string send = ConvertMessageToJson(header, result);
+                ws.Send(send);
+            }
         }
 
         private void StatusSerialBarang(string KodeBarang, string header, WebSocket ws)
