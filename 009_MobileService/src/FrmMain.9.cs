@@ -512,6 +512,12 @@ namespace MobileService
                 var messageResult = ConvertMessageToJson(header, results);
                 ws.Send(messageResult);
             }
+            else
+            {
+                /** Objek menjadi json */
+                var messageResult = ConvertMessageToJson(header, results);
+                ws.Send(messageResult);
+            }
         }
 
         private void GetCBPembelian(string header, bool SemuaData, string NamaCari, string KodeGudang, string enumPencarian, string ComboKriteria2, string ComboTextKriteria1, int defaultPembelianSatuanBeli, int defaultBarangTampilkanMultiSatuanPadaPencarian, WebSocket ws)
