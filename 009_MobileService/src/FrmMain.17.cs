@@ -380,6 +380,8 @@ namespace MobileService
 
         private void btnStart_Click(object sender, EventArgs e)
         {
+            if (btnStart.Text == "Stop")
+                StopMonitoring();
             HubungkanKeGateWay();
         }
 

@@ -207,7 +207,8 @@ namespace MobileService
         {
             var isConnected = _ws.ReadyState == WebSocketState.Open;
             Logger.log("Info", $"Web Socket state: {_ws.ReadyState}");
-            if (lbAktivasi.Text.Equals("Gratis, Habis", StringComparison.OrdinalIgnoreCase))
+            var aktivasi = (string)lbAktivasi.Invoke(new Func<string>(() => lbAktivasi.Text));
+            if (aktivasi.Equals("Gratis, Habis", StringComparison.OrdinalIgnoreCase))
             {
 
                 if (!isConnected && NetworkHelper.IsNetworkAvailable())
@@ -273,6 +274,7 @@ namespace MobileService
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.Show();
             this.WindowState = FormWindowState.Normal;
         }
 
@@ -336,6 +338,7 @@ namespace MobileService
             {
                 _ws.Connect();
                 StartMonitoring();
+                _timerMonitor.Start();
                 success = true;
             }
             catch (Exception ex)
