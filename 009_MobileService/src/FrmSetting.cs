@@ -86,7 +86,9 @@ namespace MobileService
 
         private void hapusDataDetilCloud(string id)
         {
-            var clientHttp = new RestClient("http://" + QueryHelper.AlamatServer);
+            string pLocal = QueryHelper.PortLocal == "7000" ? string.Empty : ":" + QueryHelper.PortLocal;
+            string aLokal = QueryHelper.Type == "dev" ? QueryHelper.AlamatServerLocal + pLocal : QueryHelper.AlamatServer;
+            var clientHttp = new RestClient("http://" + aLokal);
             var request = new RestRequest("/api/detailcloud/new/" + id, Method.DELETE);
             var response = clientHttp.Execute(request);
             Console.WriteLine(response.Content);
