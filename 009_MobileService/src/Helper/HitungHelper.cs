@@ -22,7 +22,7 @@ namespace MobileService.Helper
         public static double DiskonRupiahFull(double Persen, double Rupiah)
         {
             double result = 0;
-            if (Persen == 0) return Rupiah;
+            if (Persen == 0) return result;
             double HasilHitungDiskon = System.Math.Round(Rupiah * (Persen / 100), 0);
             result = HasilHitungDiskon;
             return result;
