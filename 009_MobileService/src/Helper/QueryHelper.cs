@@ -408,7 +408,7 @@ namespace MobileService.Helper
 						from detailhutang dh
 						inner join hutang h on(h.nomor = dh.nomorhutang)
 						inner join supplier sp on(sp.kode = h.kodesupplier)
-						where sp.nama like '%{0}%'
+						where upper(sp.nama) like '%{0}%'
 						group by
 							sp.kode,
 							sp.nama,
@@ -616,7 +616,7 @@ namespace MobileService.Helper
             @"select coalesce(sum(saldo), 0) as saldo from (
                         select coalesce(sum(saldoawal), 0) as saldo from akun
                         where kode in (select kodeakun from kas where kas.statusaktif = 1 {1} )
-                        union
+                        union all
                         select coalesce(sum(dj.jumlah*dj.posisi*saldonormal), 0) as saldo from detailjurnal dj
                         inner join jurnal j on (dj.refjurnal=j.refjurnal)
                         inner join akun a on (dj.kodeakun=a.kode)
@@ -715,7 +715,7 @@ namespace MobileService.Helper
                             inner join pegawai pg on(pg.kode = kbn.kodepegawai)
                             inner join jabatan jb on(jb.id = pg.idjabatan)
                             where upper(pg.nama) like '%{0}%'
-                            and upper(jb.nama) like '%{0}%'
+                            or upper(jb.nama) like '%{0}%'
                             group by
                                 kbn.kodepegawai,pg.nama, jb.nama
                             )
@@ -771,7 +771,7 @@ namespace MobileService.Helper
                         inner join penjualan p on(p.nomor = dp.nomorpenjualan)
                         inner Join Pegawai pg on (pg.kode=dp.kodepegawai)
                         where 
-                        pg.nama like '%{2}%'
+                        upper(pg.nama) like '%{2}%'
                         and dp.komisipegawairp <> 0
                         and (dp.komisipegawaipersen <> 0 or dp.komisipegawairp <> 0)
                         and p.statusaktif = 1
