@@ -84,16 +84,18 @@ namespace MobileService.Helper
         {
             try
             {
-                var regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-                if (isAutoStart)
+                using (var regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
                 {
-                    regKey.SetValue("Northwind Companion", "\"" + System.Windows.Forms.Application.ExecutablePath + "\" /onboot");
-                }
-                else
-                {
-                    if (regKey.GetValue("Northwind Companion") != null)
+                    if (isAutoStart)
                     {
-                        regKey.DeleteValue("Northwind Companion", false);
+                        regKey.SetValue("Northwind Companion", "\"" + System.Windows.Forms.Application.ExecutablePath + "\" /onboot");
+                    }
+                    else
+                    {
+                        if (regKey.GetValue("Northwind Companion") != null)
+                        {
+                            regKey.DeleteValue("Northwind Companion", false);
+                        }
                     }
                 }
 
