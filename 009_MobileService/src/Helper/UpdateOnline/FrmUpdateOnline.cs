@@ -97,14 +97,17 @@ namespace MobileService.Helper.UpdateOnline
                         request = (HttpWebRequest)WebRequest.Create(_urlDownload);
                         request.Timeout = 10000;
                         int putus = 0;
+                        string pesan = "File Not Found!!!";
                         try
                         {
                             label1.Text = "Please wait ... ";
                             response = (HttpWebResponse)request.GetResponse();
+                            response.Close();
                             putus = 1;
                         }
-                        catch
+                        catch (Exception exProbe)
                         {
+                            pesan = exProbe.Message;
                             putus = -1;
                         }
 
@@ -122,8 +125,8 @@ namespace MobileService.Helper.UpdateOnline
                         }
                         else
                         {
-                            MsgHelper.MsgError("File Not Found!!!");
-                            label1.Text = "Gagal Download : File Not Found!!!";
+                            MsgHelper.MsgError(pesan);
+                            label1.Text = "Gagal Download : " + pesan;
                         }
 
                     }
@@ -152,9 +155,14 @@ namespace MobileService.Helper.UpdateOnline
 
         private void Completed(object sender, AsyncCompletedEventArgs e)
         {
-            if (axataProgressBar1.Value == 100)
+            if (e.Error == null && !e.Cancelled)
             {
-                MessageBox.Show("Download completed!, Install new file?");
+                if (MessageBox.Show("Download completed!, Install new file?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                {
+                    btnDownload.Enabled = true;
+                    BtnTutup.Enabled = true;
+                    return;
+                }
                 if (File.Exists(_pathSave))
                 {
                     Application.Exit();
@@ -164,7 +172,9 @@ namespace MobileService.Helper.UpdateOnline
             }
             else
             {
-                MessageBox.Show("Download not completed!!");
+                MessageBox.Show("Download not completed!!" + (e.Error != null ? " " + e.Error.Message : string.Empty));
+                btnDownload.Enabled = true;
+                BtnTutup.Enabled = true;
             }
         }
 
