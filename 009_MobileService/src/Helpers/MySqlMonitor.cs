@@ -17,6 +17,8 @@ namespace MobileService.Helpers
 
         private readonly string _idCloud;
 
+        private int _isChecking;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="MySqlMonitor"/> class for monitoring MySQL server status via API.
         /// </summary>
@@ -59,14 +61,26 @@ namespace MobileService.Helpers
         /// <param name="e">ElapsedEventArgs instance containing event data.</param>
         private void CheckMySqlConnection(object sender, ElapsedEventArgs e)
         {
-            if (IsMySqlOnline())
+            if (System.Threading.Interlocked.CompareExchange(ref _isChecking, 1, 0) != 0)
             {
-                _logger.Info("MySQL masih terhubung melalui endpoint.");
+                return;
             }
-            else
+
+            try
             {
-                _logger.Error("MySQL offline melalui endpoint.");
-                _onConnectionLost?.Invoke();
+                if (IsMySqlOnline())
+                {
+                    _logger.Info("MySQL masih terhubung melalui endpoint.");
+                }
+                else
+                {
+                    _logger.Error("MySQL offline melalui endpoint.");
+                    _onConnectionLost?.Invoke();
+                }
+            }
+            finally
+            {
+                System.Threading.Interlocked.Exchange(ref _isChecking, 0);
             }
         }
 
@@ -84,6 +98,7 @@ namespace MobileService.Helpers
 
                 request.AddParameter("appId", _idCloud);
                 request.AddParameter("timeout", "10");
+                request.Timeout = 10000;
 
                 IRestResponse response = client.Execute(request);
 
