@@ -19,8 +19,8 @@ namespace MobileService.Model.Context
             {
                 try
                 {
-                    string alamatDatabase = "Ellevel.axt";
-                    string ipAddress = string.Empty;
+                    string alamatDatabase = App.AlamatDatabase;
+                    string ipAddress = App.IPAddress;
                     if (ipAddress == string.Empty)
                     {
                         if (alamatDatabase.ToUpper() == "Ellevel.axt".ToUpper())
@@ -48,6 +48,7 @@ namespace MobileService.Model.Context
                 {
                     MessageBox.Show("Database tidak ditemukan!");
                     Application.Exit();
+                    Environment.Exit(1);
                 }
             }
         }
