@@ -63,6 +63,10 @@ namespace MobileService.Model.Context
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+
+                if (connection != null)
+                    connection.Dispose();
+                connection = null;
             }
 
             return connection;
@@ -155,7 +159,7 @@ namespace MobileService.Model.Context
                 int totalCount = _conn.QuerySingleOrDefault<int>(sql, param);
                 pageCount = (int)Math.Ceiling((decimal)totalCount / (decimal)pageSize);
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
 
             return pageCount;
         }
