@@ -8,6 +8,7 @@ namespace MobileService.Model.Entity
         private DateTime b_Tanggal;
         private string b_Keterangan;
         private double b_Jumlah;
+        private double b_Bayar;
 
         public EviewDetailPembayaranMitraSelamanyaHutang()
         {
@@ -37,8 +38,8 @@ namespace MobileService.Model.Entity
 
         public double Bayar
         {
-            get { return b_Jumlah; }
-            set { b_Jumlah = value; }
+            get { return b_Bayar; }
+            set { b_Bayar = value; }
         }
     }
     }
