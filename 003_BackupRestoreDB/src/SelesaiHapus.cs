@@ -29,6 +29,12 @@ namespace BackupRestoreDB
 
         private void WRestore_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error" + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+                return;
+            }
             if (!File.Exists(Path.Combine(database, "Ellevel.fbk")))
             {
                 MessageBox.Show("Maaf, terjadi kesalahan saat hapus database, Namun database anda berhasil terhapus dan dapat digunakan dengan semestinya.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -81,6 +87,8 @@ namespace BackupRestoreDB
                 process1.StartInfo.UseShellExecute = false;
                 process1.Start();
                 process1.WaitForExit();
+                if (process1.ExitCode != 0)
+                    throw new Exception("gbak exit code " + process1.ExitCode);
             }
             catch (Exception ex)
             {
@@ -96,6 +104,8 @@ namespace BackupRestoreDB
                     process2.StartInfo.UseShellExecute = false;
                     process2.Start();
                     process2.WaitForExit();
+                    if (process2.ExitCode != 0)
+                        throw new Exception("gbak exit code " + process2.ExitCode);
                 }
                 catch (Exception)
                 {
