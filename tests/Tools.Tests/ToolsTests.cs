@@ -123,6 +123,25 @@ public class ToolsTests
         Directory.Delete(dir, true);
     }
 
+    [Fact]
+    public void BackupRestoreDB_RestoreFails_KeepsDatabase()
+    {
+        string dir = NewDir(), db = Path.Combine(dir, "Ellevel.axt");
+        File.WriteAllText(Path.Combine(dir, "c.sql"), "CREATE DATABASE '" + db + "' USER 'SYSDBA' PASSWORD 'masterkey';\n"
+            + "CREATE TABLE T (NAMA VARCHAR(20));\nINSERT INTO T VALUES ('disimpan');\nCOMMIT;\n");
+        Run("isql-fb", "-q -i " + Path.Combine(dir, "c.sql"));
+        File.WriteAllText(Path.Combine(dir, string.Format("Ellevel_{0:yyyy_MM_dd}.axt", DateTime.Now)), "salinan lama");
+        string started = MakeCymeNo(Path.Combine(dir, "CymeNo.exe"));
+
+        var texts = RunSelesaiHapus(dir);
+
+        Assert.Equal("Error", texts[texts.Count - 1]);
+        File.WriteAllText(Path.Combine(dir, "q.sql"), "SELECT NAMA FROM T;\n");
+        Assert.Contains("disimpan", Run("isql-fb", "-q " + db + " -i " + Path.Combine(dir, "q.sql")));
+        Assert.False(WaitFor(started, 20));
+        Directory.Delete(dir, true);
+    }
+
     static List<string> RunMain(Type form) => RunAnsweringMessageBoxes(() => form.Assembly.EntryPoint.Invoke(null, null));
 
     [Fact]
@@ -144,6 +163,32 @@ public class ToolsTests
             Assert.True(WaitFor(started));
         }
         finally { Clean(Path.Combine(Bin, "Donwload", "CymeNo.zip"), tmp, started); }
+    }
+
+    [Fact]
+    public void UpdateOnline_BrokenZip_ReportsErrorAndStartsNothing()
+    {
+        string started = MakeCymeNo(Path.Combine(Bin, "CymeNo.exe"));
+        Directory.CreateDirectory(Path.Combine(Bin, "Donwload"));
+        File.WriteAllText(Path.Combine(Bin, "Donwload", "CymeNo.zip"), "unduhan terputus");
+        // the form stays open on "Install Error"; the user closes it
+        var closer = new System.Threading.Timer(_ =>
+        {
+            try
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is UpdateOnline.FrmUpdateOnline)
+                        f.BeginInvoke(new Action(() => { if (f.Controls["label1"].Text == "Install Error") f.Close(); }));
+            }
+            catch (InvalidOperationException) { }
+        }, null, 500, 500);
+        try
+        {
+            Assert.Single(RunMain(typeof(UpdateOnline.FrmUpdateOnline)));
+
+            Assert.False(WaitFor(started, 20));
+        }
+        finally { closer.Dispose(); Clean(Path.Combine(Bin, "Donwload", "CymeNo.zip"), started); }
     }
 
     [Fact]
