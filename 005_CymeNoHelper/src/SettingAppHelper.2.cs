@@ -579,7 +579,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.PeriodeAwal));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "01" : reader["NIlai"].ToString();
@@ -627,7 +628,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.PeriodeAkhir));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "12" : reader["NIlai"].ToString();
@@ -676,7 +678,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.DefaultKodeGudang));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "G00001" : reader["NIlai"].ToString();
@@ -725,7 +728,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.DBVersi));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
@@ -773,7 +777,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 comm.Parameters.AddWithValue("@kode", GetKodeSetting(Enums.KodeSettings.AppVersi));
-                var reader = comm.ExecuteReader();
+                using (comm)
+                using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
                     flag = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
@@ -910,7 +915,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header2));
-                var Read = Comm.ExecuteReader();
+                using (Comm)
+                using (var Read = Comm.ExecuteReader())
                 if (Read.Read())
                     Header2 = (Read["NIlai"] is DBNull ? string.Empty : Read["NIlai"].ToString());
                 return Header2;
@@ -948,7 +954,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header3));
-                var Read = Comm.ExecuteReader();
+                using (Comm)
+                using (var Read = Comm.ExecuteReader())
                 if (Read.Read())
                     Header3 = (Read["NIlai"] is DBNull ? string.Empty : Read["NIlai"].ToString());
                 return Header3;
@@ -986,7 +993,8 @@ namespace CymeNo.Helper
                     Connection = Conn
                 };
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header4));
-                var Read = Comm.ExecuteReader();
+                using (Comm)
+                using (var Read = Comm.ExecuteReader())
                 if (Read.Read())
                     Header4 = (Read["NIlai"] is DBNull ? string.Empty : Read["NIlai"].ToString());
                 return Header4;
