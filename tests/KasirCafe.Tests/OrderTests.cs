@@ -505,5 +505,27 @@ namespace KasirCafe.Tests
                 Assert.Equal("18,000", Ui.Field<TextBox>(main, "txtSubTotal").Text);
             }
         }
+
+        /// <summary>
+        /// A scanned item priced by quantity (price rule 4) takes the price of the tier that holds one item,
+        /// not its unit price.
+        /// </summary>
+        [Fact]
+        public void ScannedItem_PricedByQuantity_TakesThePriceOfItsTier()
+        {
+            string teh = Ui.Item("TEH UJI", 15000), barcode = "899" + teh.Substring(1);
+            Ui.Scalar("UPDATE BARANG SET STATUSHARGAJUAL = 4 WHERE KODE = @p0", teh);
+            Ui.Scalar("INSERT INTO DETAILBARCODE (KODEBARANG, IDSATUAN, BARCODE) VALUES (@p0, 1, @p1)", teh, barcode);
+            Ui.Scalar("INSERT INTO DETAILSATUAN (KODEBARANG, IDSATUAN, NILAI, HARGAJUAL) VALUES (@p0, 1, 1, 15000)", teh);
+            Ui.Scalar("INSERT INTO DETAILHGJUMLAHJUAL (KODEBARANG, NILAIAWAL, NILAIAKHIR, HARGAJUAL) VALUES (@p0, 1, 10, 12000)", teh);
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                var scan = Ui.Field<Control>(main, "txtScanBarcode");
+                scan.Text = barcode;
+                Ui.Call(main, "txtScanBarcode_KeyDown", scan, new KeyEventArgs(Keys.Enter));
+                Assert.Equal("12000", main.dgvData.Rows[0].Cells[NumberCellsDataOrder.HargaJual].Value.ToString());
+            }
+        }
     }
 }
