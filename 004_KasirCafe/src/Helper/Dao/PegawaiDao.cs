@@ -21,7 +21,7 @@ namespace KasirCafe.Helper.Dao
                 Command.CommandText = string.Format(@"select p.kode, p.nama, p.tgllahir, p.jeniskelamin, p.alamat, p.telp, j.nama as namajabatan, p.gajipokok, p.keterangan
                                            from Pegawai p 
                                            inner join jabatan j on(j.id = p.idjabatan) 
-                                           where upper(p.nama) like '%" + NamaCari.ToUpper().Replace("'", "''") + "%' and p.statusaktif = {0} order by p.kode", StatNonAktif);
+                                           where upper(p.nama) like '%{1}%' and p.statusaktif = {0} order by p.kode", StatNonAktif, NamaCari.ToUpper().Replace("'", "''"));
                 using (var Reader = Command.ExecuteReader())
                 {
                     var j = 1;
@@ -291,7 +291,7 @@ namespace KasirCafe.Helper.Dao
                                                     "left outer join pegawai pg on (pg.kode=m.kodepegawai) " +
                                                     "left outer join kas k on (k.kode=m.kodekas) " +
                                                     "left outer join gudang gd on (gd.kode=m.kodegudang) " +
-                                                    "Where m.status={0} and upper(m.kodeuser) like '%" + Username.ToUpper().Replace("'", "''") + "%' ", StatusNA);
+                                                    "Where m.status={0} and upper(m.kodeuser) like '%{1}%' ", StatusNA, Username.ToUpper().Replace("'", "''"));
                 using (var Reader = Command.ExecuteReader())
                 {
                     var j = 1;
