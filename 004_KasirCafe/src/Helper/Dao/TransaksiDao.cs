@@ -345,7 +345,7 @@ namespace KasirCafe.Helper.Dao
                         "case when p.statuspembelian = 1 then((p.totalharga - p.kredit) + p.kartukredit + p.kartudebit) else case when p.statuspembelian = 0 then((p.totalharga - p.kredit) + p.kartukredit + p.kartudebit) " +
                         "else ((p.totalharga - p.kredit) + p.kartukredit + p.kartudebit) end end as bayar, p.keterangan, p.kodeuser from pembelian p inner join supplier sp on (sp.kode = p.kodesupplier) inner join gudang g on (g.kode = p.kodegudang) INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama <> 'PEMBELIAN MITRA' and p.statusaktif = 1 " + jenispembelian + " and p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + kdgudang + namasupplier + tipetransaksi +
                             ") p where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' )" +
-                            "order by " + SortFilter(NameSorting, sort) + " ";
+                            "order by " + SortFilterPembelian(NameSorting, sort) + " ";
                 }
                 else if (ModeForm == EnumTransaksi.DataReturPembelian)
                 {
@@ -364,7 +364,7 @@ namespace KasirCafe.Helper.Dao
                         " where rp.statusaktif = 1 " + jenisretur +
                         "and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") +
                         "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdgudang + kdoperatorretur + namasupplier + ") rp where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' )" +
-                      "order by " + SortFilter(NameSorting, sort) + " ";
+                      "order by " + SortFilterPembelian(NameSorting, sort) + " ";
                 }
 
                 using (FbDataReader dr = cmd.ExecuteReader())
@@ -2036,7 +2036,7 @@ namespace KasirCafe.Helper.Dao
                 case "NOBUKTI":
                     return " nobukti " + Order;
                 case "JENIS TRANSAKSI":
-                    return " statuspenjualan " + Order;
+                    return " statuspembelian " + Order;
                 case "PELANGGAN":
                     return " namasupplier " + Order;
                 case "USER":
@@ -2256,7 +2256,7 @@ namespace KasirCafe.Helper.Dao
                     "(p.tunai) as bayar, p.keterangan, p.kodeuser from orderpembelian p left outer join supplier pl on(pl.kode= p.kodesupplier) " +
                     "where p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + kdoperator + jenistransaksi + namapelanggan + " ) " +
                     "where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' )" +
-                      "order by " + SortFilter(NameSorting, sort) + " ";
+                      "order by " + SortFilterPembelian(NameSorting, sort) + " ";
                 using (FbDataReader dr = cmd.ExecuteReader())
                 {
                     int No = 1;
