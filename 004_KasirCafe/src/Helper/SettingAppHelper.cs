@@ -445,10 +445,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NamaPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -460,10 +460,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AlamatPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -475,10 +475,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AlamatPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -490,10 +490,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TelpPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -505,10 +505,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TelpPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -520,10 +520,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Fax) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -535,10 +535,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Fax) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -550,10 +550,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.WebSite) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -565,10 +565,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.WebSite) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -580,10 +580,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Email) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -595,10 +595,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Email) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -610,10 +610,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NPWP) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -625,10 +625,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NPWP) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -640,10 +640,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NoPKP) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -655,10 +655,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.NoPKP) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -670,10 +670,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.JenisAplikasi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -685,10 +685,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.JenisAplikasi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -700,10 +700,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.VersiAplikasi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -715,10 +715,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.VersiAplikasi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -730,10 +730,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TAT) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -745,10 +745,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TAT) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -760,10 +760,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SerialNumber) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -775,10 +775,10 @@ namespace KasirCafe.Helper
             get
             {
                 string nama = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SerialNumber) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) nama = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
                 else nama = string.Empty;
                 return nama;
@@ -790,10 +790,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.IzinkanTransaksi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -805,10 +805,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.IzinkanTransaksi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -836,10 +836,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.GajiPermenit) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -857,10 +857,10 @@ namespace KasirCafe.Helper
             get
             {
                 double nilai = 0;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.GajiPermenit) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     nilai = data["NIlai"] is DBNull ? 0 : double.Parse(data["NIlai"].ToString());
@@ -874,10 +874,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TanggalAwalProgram) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -895,10 +895,10 @@ namespace KasirCafe.Helper
             get
             {
                 DateTime tgl = DateTime.Parse(DateTime.Now.Year.ToString() + "/01/01");
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TanggalAwalProgram) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     tgl = data["NIlai"] is DBNull ? DateTime.Parse(DateTime.Now.Year.ToString() + "/01/01") : DateTime.Parse(data["NIlai"].ToString());
@@ -912,10 +912,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SettingCabang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -933,10 +933,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "0";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SettingCabang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "0" : data["NIlai"].ToString();
@@ -950,10 +950,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AktifFiturCabang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -971,10 +971,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AktifFiturCabang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = data["NIlai"] is DBNull ? false : data["NIlai"].ToString() == "1" ? true : false;
@@ -988,10 +988,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PeriodeAwal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -1009,10 +1009,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "01";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PeriodeAwal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "01" : data["NIlai"].ToString();
@@ -1026,10 +1026,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PeriodeAkhir) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -1047,10 +1047,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "12";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PeriodeAkhir) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "12" : data["NIlai"].ToString();
@@ -1064,10 +1064,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultKodeGudang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -1085,10 +1085,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "G00001";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultKodeGudang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "G00001" : data["NIlai"].ToString();
@@ -1102,10 +1102,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DBVersi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) 
                 {
                     Cek = true;
@@ -1123,10 +1123,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "19.01.01";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DBVersi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "19.01.01" : data["NIlai"].ToString();
@@ -1140,10 +1140,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AppVersi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) 
                 {
                     Cek = true;
@@ -1161,10 +1161,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = "19.01.01";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.AppVersi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? "19.01.01" : data["NIlai"].ToString();
@@ -1178,10 +1178,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.IDCloud) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -1199,10 +1199,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header1) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1214,10 +1214,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header1) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1231,10 +1231,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header2) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1246,10 +1246,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header2) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1264,10 +1264,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header3) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1279,10 +1279,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header3) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1296,10 +1296,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header4) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1311,10 +1311,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header4) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1328,10 +1328,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header5) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1343,10 +1343,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Header5) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1360,10 +1360,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer1) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1375,10 +1375,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer1) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1392,10 +1392,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer2) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1407,10 +1407,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer2) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1424,10 +1424,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer3) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1439,10 +1439,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer3) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1456,10 +1456,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer4) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1471,10 +1471,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer4) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1488,10 +1488,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer5) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1503,10 +1503,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.Footer5) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1520,10 +1520,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanLogo) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1535,10 +1535,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanLogo) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1552,10 +1552,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanUserPadaNota) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1567,10 +1567,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanUserPadaNota) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1584,10 +1584,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTanggalCetak) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1599,10 +1599,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTanggalCetak) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1616,10 +1616,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanSales) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1631,10 +1631,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanSales) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1648,10 +1648,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanPelanggan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1663,10 +1663,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanPelanggan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1680,10 +1680,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanAlamatPelanggan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1695,10 +1695,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanAlamatPelanggan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1712,10 +1712,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTeleponPelanggan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1727,10 +1727,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTeleponPelanggan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1744,10 +1744,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanJenisBayar) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1759,10 +1759,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanJenisBayar) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1776,10 +1776,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanKeteranganNota) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1791,10 +1791,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanKeteranganNota) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1808,10 +1808,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanKeteranganHemat) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1823,10 +1823,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanKeteranganHemat) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1840,10 +1840,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanSaldoHutangPiutangNota) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1855,10 +1855,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanSaldoHutangPiutangNota) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1872,10 +1872,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanPersenDiskonPadaNota) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1887,10 +1887,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanPersenDiskonPadaNota) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1904,10 +1904,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanHargaPadaNotaOrderPenjualan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1919,10 +1919,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanHargaPadaNotaOrderPenjualan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1936,10 +1936,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTanggalTransaksi) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1951,10 +1951,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.TampilkanTanggalTransaksi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -1968,10 +1968,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultHeaderNamaPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -1983,10 +1983,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultHeaderNamaPerusahaan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2000,10 +2000,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultHeaderAlamatPerusahaan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2015,10 +2015,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.DefaultHeaderAlamatPerusahaan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2032,10 +2032,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.EmasHarga24K) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2047,10 +2047,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.EmasHarga24K) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2064,10 +2064,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.EmasSelisih) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2079,10 +2079,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.EmasSelisih) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2096,10 +2096,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.RangeKadarAtas) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2111,10 +2111,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.RangeKadarAtas) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2128,10 +2128,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.RangeKadarBawah) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2143,10 +2143,10 @@ namespace KasirCafe.Helper
             get
             {
                 string setting = string.Empty;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.RangeKadarBawah) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2160,10 +2160,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PrintMode) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2175,10 +2175,10 @@ namespace KasirCafe.Helper
             get
             {
                 string vMultiPrint = string.Empty;
-                FbCommand vCmd = new FbCommand();
+                using FbCommand vCmd = new FbCommand();
                 vCmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PrintMode) + "'";
                 vCmd.Connection = MainProgram.Conn;
-                FbDataReader vData = vCmd.ExecuteReader();
+                using FbDataReader vData = vCmd.ExecuteReader();
                 if (vData.Read()) 
                 {
                     vMultiPrint = vData["NIlai"] is DBNull ? string.Empty : vData["NIlai"].ToString();
@@ -2201,10 +2201,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPSettingPoin) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2216,10 +2216,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPHitungPoinBerdasarkan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2231,10 +2231,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPHitungSetiapKelipatanFaktur) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2246,10 +2246,10 @@ namespace KasirCafe.Helper
             get
             {
                 decimal setting = 0;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPHitungSetiapKelipatanFaktur) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? 0 : decimal.Parse(data["NIlai"].ToString());
@@ -2263,10 +2263,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPNilaiPoin) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2278,10 +2278,10 @@ namespace KasirCafe.Helper
             get
             {
                 decimal setting = 0;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPNilaiPoin) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? 0 : decimal.Parse(data["NIlai"].ToString());
@@ -2295,10 +2295,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPBerlakuUntukSemuaItem) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2310,10 +2310,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPBerlakuUntukSemuaJenisPelanggan) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2325,10 +2325,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodePoinAwal) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2340,10 +2340,10 @@ namespace KasirCafe.Helper
             get
             {
                 DateTime setting = DateTime.Now;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodePoinAwal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? DateTime.Now : DateTime.Parse(data["NIlai"].ToString());
@@ -2357,10 +2357,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodePoinAkhir) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2372,10 +2372,10 @@ namespace KasirCafe.Helper
             get
             {
                 DateTime setting = DateTime.Now;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodePoinAkhir) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? DateTime.Now : DateTime.Parse(data["NIlai"].ToString());
@@ -2389,10 +2389,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodeTukarAwal) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2404,10 +2404,10 @@ namespace KasirCafe.Helper
             get
             {
                 DateTime setting = DateTime.Now;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodeTukarAwal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? DateTime.Now : DateTime.Parse(data["NIlai"].ToString());
@@ -2421,10 +2421,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodeTukarAkhir) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read()) Cek = data["NIlai"] is DBNull ? false : true;
                 else Cek = false;
                 return Cek;
@@ -2436,10 +2436,10 @@ namespace KasirCafe.Helper
             get
             {
                 DateTime setting = DateTime.Now;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SPPeriodeTukarAkhir) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     setting = data["NIlai"] is DBNull ? DateTime.Now : DateTime.Parse(data["NIlai"].ToString());
@@ -2485,10 +2485,10 @@ namespace KasirCafe.Helper
         public static string GetNilaiSetting(KodeSettings kode)
         {
             string Nilai = "0";
-            FbCommand cmd = new FbCommand();
+            using FbCommand cmd = new FbCommand();
             cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(kode) + "' ";
             cmd.Connection = MainProgram.Conn;
-            FbDataReader data = cmd.ExecuteReader();
+            using FbDataReader data = cmd.ExecuteReader();
             if (data.Read()) Nilai = data["NIlai"] is DBNull ? "0" : data["NIlai"].ToString();
             else Nilai = "0";
             return Nilai;
@@ -2654,10 +2654,10 @@ namespace KasirCafe.Helper
             try
             {
                 bool Trial = true;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SerialNumber) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     string Nilai = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2687,10 +2687,10 @@ namespace KasirCafe.Helper
             try
             {
                 string Trial = "0001";
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select Nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.SerialNumber) + "' ";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     string Nilai = data["NIlai"] is DBNull ? string.Empty : data["NIlai"].ToString();
@@ -2746,10 +2746,10 @@ namespace KasirCafe.Helper
                 double Jml = 0;
                 if (NamaTabel == null || !Regex.IsMatch(NamaTabel, @"^[A-Za-z_][A-Za-z0-9_$]*$"))
                     throw new ArgumentException("Nama tabel tidak valid");
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = string.Format("select Count(*) as jmltransaksi from {0} ", NamaTabel);
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     double ambil = data["jmltransaksi"] is DBNull ? 0 : double.Parse(data["jmltransaksi"].ToString());
@@ -2834,10 +2834,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilHargaPokok) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2855,10 +2855,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilModeBarang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2876,10 +2876,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangPeringatanStokMinimal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2897,10 +2897,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilkanMultiSatuanPadaPencarian) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2918,10 +2918,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangPeringatanExpiredDate) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2939,10 +2939,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangExpiredDateHari) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2960,10 +2960,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilkanKeteranganMultiSatuan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -2981,10 +2981,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangAktifkanKunciStok) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3002,10 +3002,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilkanRakPadaPencarian) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3023,10 +3023,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.BarangTampilkanSupplierPadaPencarian) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3044,10 +3044,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanFocusEnter) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3065,10 +3065,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanOpsiDiskon) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3086,10 +3086,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanJenisPelanggan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3107,10 +3107,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanJenisBayar) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3128,10 +3128,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanBiayaKirim) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3149,10 +3149,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanPesanSimpan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3170,10 +3170,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanPesanBarangYgSama) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3191,10 +3191,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanPesanCetakNota) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3212,10 +3212,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanPesanStokMinimal) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3233,10 +3233,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanMenambahBarangYgSama) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3254,10 +3254,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanHargaJualLebihKecilHargaBeli) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3275,10 +3275,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanTampilGambarBarang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3296,10 +3296,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanDefaultJumlahJual) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3317,10 +3317,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanDecimalPlace) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3338,10 +3338,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanTampilkanPesanOrderPenjualanPelangganUmum) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3359,10 +3359,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanModePembayaran) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3380,10 +3380,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanJumlahNol) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3401,10 +3401,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanUmumBisaKredit) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3422,10 +3422,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanTampilkanPembayaranTunaiSDTotalBayar) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3443,10 +3443,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanMengubahJumlahHarga) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3464,10 +3464,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanAktifkanDeposit) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3485,10 +3485,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanBatasiOrderPelanggan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3506,10 +3506,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanReturTotalNol) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3527,10 +3527,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanTampilkanBarcodeDanNamaBarang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3548,10 +3548,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanGantiPotongan) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3569,10 +3569,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanDefaultService) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3590,10 +3590,10 @@ namespace KasirCafe.Helper
             get
             {
                 int Cek = 0;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanDefaultService) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = data["NIlai"] is DBNull ? 0 : int.Parse(data["NIlai"].ToString());
@@ -3607,10 +3607,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanTanpaMeja) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3628,10 +3628,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PenjualanIzinkanTanpaMeja) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = data["NIlai"] is DBNull ? false : data["NIlai"].ToString() == "0" ? false : true;
@@ -3645,10 +3645,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianAktifkanDeposit) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3666,10 +3666,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianTampilanHargaBeli) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3687,10 +3687,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianReturTotalNol) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3708,10 +3708,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianOpsiDiskon) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3729,10 +3729,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianJenisBayar) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3750,10 +3750,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianSatuanBeli) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3771,10 +3771,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianIzinkanHargaBeliLebihBesarHargaJual) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3792,10 +3792,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianTampilExpired) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3813,10 +3813,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianModePembayaran) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3834,10 +3834,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.PembelianTampilkanPesanHargaBeliBerubah) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3855,10 +3855,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainJenisPajak) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3876,10 +3876,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainHutangJatuhTempoHari) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3897,10 +3897,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainPiutangJatuhTempoHari) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3918,10 +3918,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainAktifPeringatanHutang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3939,10 +3939,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainAktifPeringatanPiutang) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3960,10 +3960,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainDefaultPpn) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -3981,10 +3981,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainIzinkanInputSaldo) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4002,10 +4002,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainIzinkanKasMinus) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4023,10 +4023,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainTampilkanSaldoAwalMaster) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4044,10 +4044,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainTanggalLebihBesar) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4065,10 +4065,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainRekamMedisTglKembaliTempoHari) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4086,10 +4086,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainRekamMedisAktifPeringatanTglKembali) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4107,10 +4107,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainDefaultGudangTukarTambah) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4128,10 +4128,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainIzinKanTransaksiSaatTutupTransaksi) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4149,10 +4149,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainNotifikasiExpiredDateTerbaru) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4170,10 +4170,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainKunciMenuDenganPassword) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
@@ -4191,10 +4191,10 @@ namespace KasirCafe.Helper
             get
             {
                 bool Cek = false;
-                FbCommand cmd = new FbCommand();
+                using FbCommand cmd = new FbCommand();
                 cmd.CommandText = "select nilai from setting where kodesetting='" + GetKodeSetting(KodeSettings.LainLainGantiPajak) + "'";
                 cmd.Connection = MainProgram.Conn;
-                FbDataReader data = cmd.ExecuteReader();
+                using FbDataReader data = cmd.ExecuteReader();
                 if (data.Read())
                 {
                     Cek = true;
