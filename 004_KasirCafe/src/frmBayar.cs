@@ -436,7 +436,7 @@ namespace KasirCafe
 						if (flag3)
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
 						// An empty customer code stops the save, because every record carries a
 						// customer.
@@ -447,7 +447,7 @@ namespace KasirCafe
 						}
 						else
 						{
-							// Blocks the save when the last cash closing for the default cash
+							// Blocks the save when the last cash closing for the chosen cash
 							// account is at or after the chosen date and time, unless the setting
 							// allows transactions after closing.
 							bool flag5 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
@@ -793,7 +793,7 @@ namespace KasirCafe
 						if (flag3)
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
 						bool flag4 = this._KodePelanggan == string.Empty;
 						if (flag4)
@@ -1099,7 +1099,7 @@ namespace KasirCafe
 						if (flag3)
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
 						bool flag4 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
 						if (flag4)
@@ -1225,12 +1225,12 @@ namespace KasirCafe
 					else
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						bool flag13 = this.txtTunai.Text != "0";
 						if (flag13)
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
-							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
+							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
 						bool flag14 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
 						if (flag14)
