@@ -440,6 +440,46 @@ namespace KasirCafe.Tests
                 Assert.Equal("15000.00 15000.00", Ui.Scalar("SELECT TOTALHARGA || ' ' || TUNAI FROM PENJUALAN WHERE NOMORORDER = @p0", nomor));
             }
         }
+
+        /// <summary>
+        /// An order with a down payment, paid from the unpaid tab (frmBayarOrder) in banknotes: cash short of what is
+        /// left is refused, what is left is taken with no change.
+        /// </summary>
+        [Fact]
+        public void Order_WithADownPayment_PaidFromTheUnpaidTab_TakesWhatIsLeft()
+        {
+            string kode = Ui.Item("SOTO UJI", 15000), meja = "L" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                string nomor = BayarNanti(main, ui, kode, meja, "5000");
+                ui.OnForm = f =>
+                {
+                    if (Ui.Password(f)) return true;
+                    if (f is Transaksi.frmDataOrder d)
+                    {
+                        TabControl tabs = Ui.Field<TabControl>(d, "tabMenuData");
+                        TabPage tab = Ui.Field<TabPage>(d, "tabBelumBayar");
+                        if (tabs.TabPages.Contains(tab)) tabs.SelectedTab = tab;
+                        d.dgvDataBlmLunas.CurrentCell = d.dgvDataBlmLunas.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Transaksi.NumberCellDataPenjualan.Nomor].Value.ToString() == nomor).Cells[1];
+                        (tab.Controls.Find("btnBayar", true).FirstOrDefault() as Button)?.PerformClick();
+                        return false;
+                    }
+                    if (f is Transaksi.frmBayarOrder bo)
+                    {
+                        Ui.Field<Button>(bo, "btnUang5Ribu").PerformClick();
+                        Ui.Field<Button>(bo, "btnBayar").PerformClick(); // 5,000 of the 10,000 left
+                        Ui.Field<Button>(bo, "btnUang5Ribu").PerformClick();
+                        Ui.Field<Button>(bo, "btnBayar").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Ui.Call(main, "btnHistoriOrder_Click", main, EventArgs.Empty);
+                Assert.Contains("Uang tunai masih kurang!!", ui.Messages);
+                Assert.Equal("15000.00 5000.00 10000.00 0.00", Ui.Scalar("SELECT LIST(TOTALHARGA || ' ' || UANGMUKA || ' ' || TUNAI || ' ' || KEMBALI) FROM PENJUALAN WHERE NOMORORDER = @p0", nomor));
+            }
+        }
     
 
         /// <summary>
