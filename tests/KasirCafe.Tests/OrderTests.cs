@@ -227,6 +227,36 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// A sale into a cash account other than the default, chosen in frmBayar, is refused once that account is closed.
+        /// </summary>
+        [Fact]
+        public void Paying_IntoAClosedChosenCashAccount_IsRefused()
+        {
+            string kode = Ui.Item("ES UJI", 12000), meja = "M" + DateTime.Now.Ticks % 100000;
+            Ui.Scalar("UPDATE OR INSERT INTO KAS (KODE, NAMA, KODEAKUN, STATUSAKTIF) VALUES ('KS0K9', 'LACI K9', '110101', 1) MATCHING (KODE)");
+            Ui.Scalar("INSERT INTO TUTUPTRANSAKSI (ID, KODEKAS, KODEUSER, TANGGAL) VALUES (GEN_ID(GEN_TUTUPTRANSAKSI_ID, 1), 'KS0K9', 'ADMIN', CURRENT_TIMESTAMP)");
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                Menu(main, kode);
+                ui.OnForm = f =>
+                {
+                    if (PilihMejaBaru(f, meja)) return true;
+                    if (!(f is frmBayar b)) return false;
+                    Ui.Field<ComboBox>(b, "cboJenisKas").Text = "LACI K9";
+                    Ui.Field<Button>(b, "btnUangPas").PerformClick();
+                    Ui.Field<Button>(b, "btnBayar").PerformClick();
+                    Ui.Field<Button>(b, "btnBatal").PerformClick();
+                    return true;
+                };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                main.btnBayar.PerformClick();
+                Assert.Contains("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!", ui.Messages);
+            }
+            Assert.Null(Ui.Scalar("SELECT MAX(NOMORPENJUALAN) FROM DETAILPENJUALAN WHERE KODEBARANG = @p0", kode) as string);
+        }
+
+        /// <summary>
         /// The trial (no serial in P10) refuses a sale once 50 sales exist; filler sales are removed afterwards.
         /// </summary>
         [Fact]
