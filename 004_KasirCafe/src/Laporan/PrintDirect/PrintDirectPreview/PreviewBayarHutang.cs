@@ -176,7 +176,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             string str2;
             if (str.Length > fixedLength) str = str.Substring(0, fixedLength);
             int i = fixedLength - str.Length;
-            for (int j = 1; (int)Math.Round((double)i / 2.0, 0) >= j; j++)
+            for (int j = 1; i / 2 >= j; j++)
             {
                 str1 = str1 + " ";
             }
