@@ -194,7 +194,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
             int SisanyaBerapa = fixedLength - x.Length;
 
-            for (int i = 1; i <= Math.Round((SisanyaBerapa / 2.00), 0); i++)
+            for (int i = 1; i <= SisanyaBerapa / 2; i++)
             {
                 spcKanan += " ";
             }
