@@ -295,9 +295,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                         BuildHeaderValnenix.AppendLine(CreateGarisPemisah('=', fixedLength));
                         string LebelTotalHarga = "Sub Total";
                         // The first total is labelled "Total Harga" only when there is no
-                        // reduction and no tax, since no second total line is printed in that
-                        // case.
-                        if ((Potongan == 0) && (PPN == 0))
+                        // reduction, tax or other fee, since no second total line is printed in
+                        // that case.
+                        if ((Potongan == 0) && (PPN == 0) && (Biayalain == 0))
                         {
                             LebelTotalHarga = "Total Harga";
                         }
@@ -314,7 +314,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                         {
                             BuildHeaderValnenix.AppendLine(CreateFooter1("Biayalain", PrintDirectHelper.NumberPrinter.NumberToString(Biayalain), fixedLength));
                         }
-                        if ((Potongan != 0) || (PPN != 0))
+                        if ((Potongan != 0) || (PPN != 0) || (Biayalain != 0))
                         {
                             // For example a subtotal of 1,000,000 with a 50,000 reduction, 10,000
                             // tax and 5,000 other fees gives 965,000.
@@ -377,10 +377,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             // first 32.
             if (Text.Length > fixedLength) Text = Text.Substring(0, fixedLength);    //remove overlength karakter
             int count = (fixedLength - Text.Length);
-            // Centres with equal padding on both sides, rounded; 20 characters leave 12 spare, so
-            // 6 spaces go on each side. An odd remainder may round the padding past 32, and
-            // PadRight does not cut it back.
-            for (double i = 1; i <= Math.Round((count / 2d), 0); i++)
+            // Centres with equal padding on both sides, rounded down; 20 characters leave 12
+            // spare, so 6 spaces go on each side. PadRight fills an odd remainder on the right.
+            for (double i = 1; i <= count / 2; i++)
             {
                 textCenter += " ";
             }
