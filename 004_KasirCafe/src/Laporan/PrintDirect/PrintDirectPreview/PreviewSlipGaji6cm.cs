@@ -224,8 +224,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
         }
 
         /// <summary>
-        /// Same centering rule as the recap: the padding is Math.Round(spare / 2) on each side, and
-        /// longer text stays unclipped.
+        /// Same centering rule as the recap: the padding is half the spare, rounded down, on each
+        /// side, and longer text is cut to fixedLength.
         /// </summary>
         private static string CreateHeader(string s, int fixedLength)
         {
@@ -233,11 +233,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             string Pad = string.Empty;
 
             if (_s.Length > fixedLength)
-                _s.PadRight(fixedLength);
+                _s = _s.Substring(0, fixedLength);
 
             int _spacercount = fixedLength - _s.Length;
 
-            for (int x = 1; x <= Math.Round((double)_spacercount / 2, 0); x++)
+            for (int x = 1; x <= _spacercount / 2; x++)
                 Pad += " ";
 
             string Header = Pad + _s + Pad;
