@@ -160,23 +160,21 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
 
         /// <summary>
         /// Centers s within fixedLength characters. For example, "ABC" at 32 has 29 spare;
-        /// Math.Round(14.5) gives 14 (banker's rounding), so the line is 14 + 3 + 14 = 31
-        /// characters, then padded to 32.
+        /// half of it rounded down gives 14, so the line is 14 + 3 + 14 = 31 characters, then
+        /// padded to 32.
         /// </summary>
         private static string CreateHeader(string s, int fixedLength)
         {
             string _s = s;
             string Pad = string.Empty;
 
-            // PadRight never shortens a string, and this result is discarded, so text longer than
-            // fixedLength stays untrimmed. In that case _spacercount is negative and no padding is
-            // added.
+            // Text longer than fixedLength is cut to it, so _spacercount is never negative.
             if (_s.Length > fixedLength)
-                _s.PadRight(fixedLength);
+                _s = _s.Substring(0, fixedLength);
 
             int _spacercount = fixedLength - _s.Length;
 
-            for (int x = 1; x <= Math.Round((double)_spacercount / 2, 0); x++)
+            for (int x = 1; x <= _spacercount / 2; x++)
                 Pad += " ";
 
             string Header = Pad + _s + Pad;
