@@ -555,7 +555,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 
         /// <summary>
         /// Centers s within fixedLength by putting the same padding on both sides, with half the
-        /// spare room rounded, then right-pads. Example: 14 characters in 32 gives 9 spaces each
+        /// spare room rounded down, then right-pads. Example: 14 characters in 32 gives 9 spaces each
         /// side, 32 in all. When s is longer than fixedLength, the loop adds nothing and the text
         /// is returned at full length, not cut.
         /// </summary>
@@ -565,10 +565,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
             string Spasi = string.Empty;
             if (ss.Length > fixedLength) ss.PadRight(fixedLength);
             int sisa = fixedLength - ss.Length;
-            // Math.Round uses banker's rounding, so a spare of 5 gives 2 spaces each side and
-            // PadRight fills the rest. A spare of 3 also gives 2 spaces each side, which makes the
-            // header one character longer than fixedLength.
-            for (int i = 1; i <= Math.Round(sisa / 2d, 0); i++)
+            // A spare of 5 gives 2 spaces each side and a spare of 3 gives 1, and PadRight fills
+            // the rest.
+            for (int i = 1; i <= sisa / 2; i++)
                 Spasi += " ";
             string header = Spasi + ss + Spasi;
             return header.PadRight(fixedLength);
