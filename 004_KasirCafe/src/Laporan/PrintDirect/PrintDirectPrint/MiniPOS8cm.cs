@@ -526,7 +526,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                         // this sale or purchase.
                         if (totalhutang >= 1)
                         {
-                            b.Append(CreateHeader("--- HUTANG ---", LengthDescription)).Append(ESCCommand.LineFeed(1));
+                            b.Append(CreateHeader("--- HUTANG ---", jumlahKarakter)).Append(ESCCommand.LineFeed(1));
                             if (JenisPenjualan == "TUNAI")
                             {
                                 b.Append(StringPrinter.FixedLength("Saldo Awal", LengthDescription));
@@ -546,7 +546,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                         double totalpiutang = PelangganDao.GetTotalPiutang(KodeCustomer);
                         if (totalpiutang >= 1)
                         {
-                            b.Append(CreateHeader("--- PIUTANG ---", LengthDescription)).Append(ESCCommand.LineFeed(1));
+                            b.Append(CreateHeader("--- PIUTANG ---", jumlahKarakter)).Append(ESCCommand.LineFeed(1));
                             if (JenisPenjualan == "TUNAI")
                             {
                                 b.Append(StringPrinter.FixedLength("Saldo Awal", LengthDescription));
@@ -642,10 +642,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
         }
 
         /// <summary>
-        /// Centers s by padding both sides with round(gap/2) spaces, then pads the result to
-        /// fixedLength. Example: a 14-char text in 48 gives 17 spaces on each side. With an odd
-        /// gap, banker's rounding in Math.Round can make the text one char longer than fixedLength.
-        /// When s is longer than fixedLength it is returned unchanged.
+        /// Centers s by padding both sides with half the gap, rounded down, then pads the result
+        /// to fixedLength. Example: a 14-char text in 48 gives 17 spaces on each side. When s is
+        /// longer than fixedLength it is returned unchanged.
         /// </summary>
         private static string CreateHeader(string s, int fixedLength)
         {
@@ -656,7 +655,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 inStr.PadRight(fixedLength);
 
             int subtrahend = fixedLength - inStr.Length;
-            for (int index = 1; Math.Round((double)subtrahend / 2.0, 0) >= (double)index; ++index)
+            for (int index = 1; subtrahend / 2 >= index; ++index)
                 kosong += " ";
             string returnStr = kosong + inStr + kosong;
             return returnStr.PadRight(fixedLength);
