@@ -146,8 +146,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
 
         /// <summary>
         /// Centres text by putting the same number of spaces on both sides, then pads on the right
-        /// up to the width. Math.Round rounds halves to even. Example: "REKAP PENJUALAN" (15 chars)
-        /// at width 32 leaves 17; 8.5 rounds to 8, giving 8 + 15 + 8 = 31, then one space is padded
+        /// up to the width. Half the spare is rounded down. Example: "REKAP PENJUALAN" (15 chars)
+        /// at width 32 leaves 17; 8.5 gives 8, giving 8 + 15 + 8 = 31, then one space is padded
         /// on to reach 32.
         /// </summary>
         private static string CreateHeader(string s, int fixedLength)
@@ -156,21 +156,19 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
             string strspace = string.Empty;
             ////panjang string data harus lbh pendek dr panjang keteriakan
             if (Data.Length > fixedLength)
-                Data.PadRight(fixedLength);
+                Data = Data.Substring(0, fixedLength);
 
             ////jml karakter yg akan ditambahkan
             int JmlKarakter = fixedLength - Data.Length;
 
             ////tambah spasi sebelum & dibelakang header
-            for (int i = 1; i <= (int)Math.Round((double)(JmlKarakter / 2.0), 0); i++)
+            for (int i = 1; i <= JmlKarakter / 2; i++)
                 strspace += " ";
 
             //   //gabungkan spasi+header spasi
             string Val = strspace + Data + strspace;
 
 
-            // PadRight only adds characters and never cuts. A line that is already longer than the
-            // width is returned at its full length.
             return Val.PadRight(fixedLength);
 
         }
