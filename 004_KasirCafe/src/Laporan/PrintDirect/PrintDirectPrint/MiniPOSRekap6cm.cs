@@ -115,13 +115,13 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
             string strspace = string.Empty;
             ////panjang string data harus lbh pendek dr panjang keteriakan
             if (Data.Length > fixedLength)
-                Data.PadRight(fixedLength);
+                Data = Data.Substring(0, fixedLength);
 
             ////jml karakter yg akan ditambahkan
             int JmlKarakter = fixedLength - Data.Length;
 
             ////tambah spasi sebelum & dibelakang header
-            for (int i = 1; i <= (int)Math.Round((double)(JmlKarakter / 2.0), 0); i++)
+            for (int i = 1; i <= JmlKarakter / 2; i++)
                 strspace += " ";
 
             //   //gabungkan spasi+header spasi
