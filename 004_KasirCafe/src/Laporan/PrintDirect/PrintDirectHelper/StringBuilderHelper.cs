@@ -356,10 +356,10 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                             //TOTAL HARGA
                             //--------------------------
                             string SubTotal = "Sub Total";
-                            // With no cut and no tax, the first sum is already the final figure,
-                            // so it is labelled as the total and the second total line below is
-                            // skipped.
-                            if (Potongan == 0 && PPN == 0)
+                            // With no cut, tax or delivery cost, the first sum is already the
+                            // final figure, so it is labelled as the total and the second total
+                            // line below is skipped.
+                            if (Potongan == 0 && PPN == 0 && Biayalain == 0)
                             {
                                 SubTotal = "Total Harga";
                             }
@@ -402,9 +402,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                             //GARIS TANDA / PEMISAH
                             //-----------------------------------
                             SB.Append(LineTanda).Append(ESCCommand.LineFeed(1));
-                            // A second total line is printed only when a cut or tax changes the
-                            // subtotal.
-                            if (Potongan == 0 && PPN == 0) { }
+                            // A second total line is printed only when a cut, tax or delivery cost
+                            // changes the subtotal.
+                            if (Potongan == 0 && PPN == 0 && Biayalain == 0) { }
                             else
                             {
                                 //------------------
@@ -568,7 +568,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                             //-----------------------
                             ///POIN
                             //-----------------------
-                            if (MainProgram.SPSettingPoin == PengaturanHelper.EnumSettingPoin.PoinTukarHadiah)
+                            if (MainProgram.SPSettingPoin == PengaturanHelper.EnumSettingPoin.PoinTukarHadiah && _printNota == PrintDirectEnums.EnumPrintNota.NotaPenjualan)
                             {
                                 SB.Append(CreateHeader("Anda Mendapatkan Poin = " + Poin.ToString(), JumlahKarakter)).Append(ESCCommand.LineFeed(1));
                                 SB.Append(CreateHeader("Total Poin = " + TotalPoin.ToString(), JumlahKarakter)).Append(ESCCommand.LineFeed(1));
@@ -1098,7 +1098,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                         //TOTAL HARGA
                         //--------------------------
                         string SubTotal = "Sub Total";
-                        if (Potongan == 0 && PPN == 0)
+                        if (Potongan == 0 && PPN == 0 && Biayalain == 0)
                         {
                             SubTotal = "Total Harga";
                         }
@@ -1132,7 +1132,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                         }
                         SB.AppendLine(CreateGarisPemisah('=', JumlahKarakter));
 
-                        if (Potongan == 0 && PPN == 0) { }
+                        if (Potongan == 0 && PPN == 0 && Biayalain == 0) { }
                         else
                         {
                             //------------------
@@ -1510,7 +1510,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                         //TOTAL HARGA
                         //--------------------------
                         string SubTotal = "Sub Total";
-                        if (Potongan == 0 && PPN == 0)
+                        if (Potongan == 0 && PPN == 0 && Biayalain == 0)
                         {
                             SubTotal = "Total Harga";
                         }
@@ -1530,7 +1530,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                         {
                             SB.AppendLine(CreateFooter1("Biayalain", NumberPrinter.NumberToString(Biayalain), JumlahKarakter));
                         }
-                        if (Potongan == 0 && PPN == 0) { }
+                        if (Potongan == 0 && PPN == 0 && Biayalain == 0) { }
                         else
                         {
                             //------------------
@@ -2123,15 +2123,15 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
 
         private static string CreateHeader(string s, int fixedLength)
         {
-            // Centres text by padding both sides with half the free space. Math.Round on a decimal
-            // rounds half to even: for 10 characters on 32, 22 free gives 11 per side. Text longer
-            // than the width is returned unchanged.
+            // Centres text by padding both sides with half the free space, rounded down: for 10
+            // characters on 32, 22 free gives 11 per side. Text longer than the width is returned
+            // unchanged.
             string words = s;
             string st = string.Empty;
             if (words.Length > fixedLength) words.PadRight(fixedLength);
 
             int spaceCount = fixedLength - words.Length;
-            for (int i = 1; i <= Math.Round(spaceCount / 2m, 0); i++)
+            for (int i = 1; i <= spaceCount / 2; i++)
                 st += " ";
             string TempString = st + words + st;
             return TempString.PadRight(fixedLength);
