@@ -312,6 +312,35 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// A sale with service (S67, Penjualan Default Service, 10 %) and neither discount nor tax: its receipt (6 cm,
+        /// 8 cm) ends with the total that includes the service.
+        /// </summary>
+        [Theory]
+        [InlineData("NOTA 6CM")]
+        [InlineData("NOTA 8CM")]
+        public void ServiceSale_ReceiptTotalHasTheService(string tipe)
+        {
+            string kode = Ui.Item("SERVIS UJI", 50000);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '10' WHERE KODESETTING = 'S67'");
+            long awal = new FileInfo(Struk).Length;
+            try
+            {
+                using (var main = Ui.Start())
+                using (var ui = new Ui())
+                {
+                    CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, tipe);
+                    Lunas(main, ui, kode, "cbNotaKasir");
+                }
+            }
+            finally
+            {
+                Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S67'");
+                CymeNo.Settings.Penjualan.Save(CymeNo.Settings.EnumSave.TipeNota, "NOTA 8CM");
+            }
+            Assert.Matches(@"Sub Total\s*:\s*50,000\s+Servis\s*:\s*5,000\s+=+\s+Total Harga\s*:\s*55,000", Baca(awal, Struk, "Kembali"));
+        }
+
+        /// <summary>
         /// With exclusive tax (S24 = 2, default 10 %), a discount typed on MainForm keeps the tax on the discounted
         /// amount: 100,000 less 10 % is 90,000, tax 9,000.
         /// </summary>
