@@ -306,6 +306,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                             Potongan = double.Parse(drd1["potonganrp"].ToString());
                             PPN = double.Parse(drd1["ppnrp"].ToString());
                             Biayalain = double.Parse(drd1["biayalain"].ToString());
+                            Servis = double.Parse(drd1["servicerp"].ToString());
 
                             Tunai = double.Parse(drd1["Tunai"].ToString());
                             Kredit = double.Parse(drd1["Kredit"].ToString());
@@ -433,9 +434,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 b.Append(GarisPembatas).Append(ESCCommand.LineFeed(1));
 
                 string TampilanSubTotal = "Sub Total";
-                // The label reads "Total Harga" when there is no discount, tax or shipping cost,
-                // because no grand-total row is printed further down in that case.
-                if (double.Parse(Potongan.ToString()) == 0 && double.Parse(PPN.ToString()) == 0 && Biayalain == 0)
+                // The label reads "Total Harga" when there is no discount, tax, shipping cost or
+                // service, because no grand-total row is printed further down in that case.
+                if (double.Parse(Potongan.ToString()) == 0 && double.Parse(PPN.ToString()) == 0 && Biayalain == 0 && Servis == 0)
                 {
                     TampilanSubTotal = "Total Harga";
                 }
@@ -462,6 +463,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     b.Append(StringPrinter.FixedLength("Biaya Kirim", LengthDescription));
                     b.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Biayalain), LengthValue)).Append(ESCCommand.LineFeed(1));
                 }
+                if (Servis != 0)
+                {
+                    b.Append(StringPrinter.FixedLength("Servis", LengthDescription));
+                    b.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Servis), LengthValue)).Append(ESCCommand.LineFeed(1));
+                }
                 if (jenisNota == EnumPrintNota.NotaPenjualan)
                 {
                     if (DpOrder != 0)
@@ -471,27 +477,27 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     }
                 }
                 b.AppendLine(GarisPembatas);
-                // A grand total is printed only when there is a discount, tax or shipping cost;
-                // otherwise the subtotal row already carries the total. Example with status 1:
-                // 100000 - 5000 + 10000 = 105000, with PPN left out because it is already inside
-                // the prices.
-                if (Potongan != 0 || PPN != 0 || Biayalain != 0)
+                // A grand total is printed only when there is a discount, tax, shipping cost or
+                // service; otherwise the subtotal row already carries the total. Example with
+                // status 1: 100000 - 5000 + 10000 = 105000, with PPN left out because it is already
+                // inside the prices.
+                if (Potongan != 0 || PPN != 0 || Biayalain != 0 || Servis != 0)
                 {
                     if (_StatusPPn == 1)
                     {
-                        double TotalHarga2 = (TotalHarga - Potongan) + Biayalain;
+                        double TotalHarga2 = (TotalHarga - Potongan) + Biayalain + Servis;
                         b.Append(StringPrinter.FixedLength("Total Harga", LengthDescription));
                         b.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(TotalHarga2), LengthValue)).Append(ESCCommand.LineFeed(1));
                     }
                     else if (_StatusPPn == 2)
                     {
-                        double TotalHarga3 = (TotalHarga - Potongan) + PPN + Biayalain;
+                        double TotalHarga3 = (TotalHarga - Potongan) + PPN + Biayalain + Servis;
                         b.Append(StringPrinter.FixedLength("Total Harga", LengthDescription));
                         b.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(TotalHarga3), LengthValue)).Append(ESCCommand.LineFeed(1));
                     }
                     else
                     {
-                        double TotalHarga1 = (TotalHarga - Potongan) + PPN + Biayalain;
+                        double TotalHarga1 = (TotalHarga - Potongan) + PPN + Biayalain + Servis;
                         b.Append(StringPrinter.FixedLength("Total Harga", LengthDescription));
                         b.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(TotalHarga1), LengthValue)).Append(ESCCommand.LineFeed(1));
                     }
@@ -671,6 +677,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
         private double PPN = 0;//jumlah ppn
         private double Dibayar = 0; //dibayar
         private double Biayalain = 0; //biaya-biaya lain
+        private double Servis = 0;
         private double JumlahHemat = 0;//jumlah hemat rupiah
         private double TotalDiskonRp = 0;//jumlah diskon rupiah
         private static double Poin = 0;
