@@ -95,11 +95,12 @@ namespace KasirCafe.Helper.Koneksi
         }
 
         /// <summary>
-        /// Clears both statics first so the constructor takes its null branch and builds a new
-        /// connection; the old connection object is dropped without being closed here.
+        /// Disposes the old connection and clears both statics, so the constructor takes its null
+        /// branch and builds a new connection.
         /// </summary>
         public static DBConnection ReConnection()
         {
+            conn?.Dispose();
             conn = null;
             dbConn = null;
 
