@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using KasirCafe.Helper;
 using KasirCafe.ucMenu;
@@ -154,13 +155,18 @@ namespace KasirCafe.FormHelper
         private DezLib.Controls.DungeonLabel lblAktifkanPesanSimpan;
         private System.ComponentModel.IContainer components = null;
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public frmPengaturan()
         {
             InitializeComponent();
             this.FormBorderStyle = FormBorderStyle.None;
             // The rounded outline is cut from the size at construction time, so it does not follow
             // later changes to Width or Height.
-            this.Region = Region.FromHrgn(MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20));
+            IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
+            this.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             // Each combo box is filled with its choices here, before Load runs, so that the Text
             // values Load assigns can match an existing item.
             cboDefaultJenisPajak = PengaturanUmumHelper.GetJenisPajak(cboDefaultJenisPajak);
