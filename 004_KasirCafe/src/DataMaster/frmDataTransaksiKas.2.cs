@@ -506,8 +506,8 @@ namespace KasirCafe.DataMaster
         {
             try
             {
-                frmMutasiKas frmMutasiKas = new frmMutasiKas("TAMBAH TRANSFER KAS", EnumTransaksi.MutasiKas);
-                frmMutasiKas.ShowDialog();
+                using (frmMutasiKas frmMutasiKas = new frmMutasiKas("TAMBAH TRANSFER KAS", EnumTransaksi.MutasiKas))
+                    frmMutasiKas.ShowDialog();
                 btnTampilkanData2_Click(btnTampilkanData2, new EventArgs());
             }
             catch (Exception ex)
