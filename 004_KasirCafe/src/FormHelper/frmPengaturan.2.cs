@@ -520,8 +520,8 @@ namespace KasirCafe.FormHelper
         {
             try
             {
-                frmEditGroupPrinter frmEditGroupPrinter = new frmEditGroupPrinter("TAMBAH GROUP PRINTER", string.Empty, string.Empty, BaseTUHL.Tambah, this);
-                frmEditGroupPrinter.ShowDialog();
+                using (frmEditGroupPrinter frmEditGroupPrinter = new frmEditGroupPrinter("TAMBAH GROUP PRINTER", string.Empty, string.Empty, BaseTUHL.Tambah, this))
+                    frmEditGroupPrinter.ShowDialog();
 
                 // Runs after the modal dialog closes, so groups added in the dialog show up in the
                 // list.
