@@ -41,7 +41,7 @@ namespace KasirCafe.FormHelper
             Controls.Add(btnPilih);
             Controls.Add(btnTambah);
             btnPilih.Click += btnPilih_Click;
-            btnTambah.Click += (s, e) => new frmMeja("TAMBAH MEJA", string.Empty, string.Empty, "1", this, BaseTUHL.Tambah).ShowDialog();
+            btnTambah.Click += (s, e) => { using (var f = new frmMeja("TAMBAH MEJA", string.Empty, string.Empty, "1", this, BaseTUHL.Tambah)) f.ShowDialog(); };
             Load += (s, e) => LoadData();
         }
 
