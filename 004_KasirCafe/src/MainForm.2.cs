@@ -469,6 +469,7 @@ namespace KasirCafe
                             rows.Cells[NumberCellsDataOrder.Kode].Value = _dt.Kode;
                             rows.Cells[NumberCellsDataOrder.IDSatuan].Value = _dt.IDSatuan;
                             rows.Cells[NumberCellsDataOrder.KodePegawai].Value = string.Empty;
+                            rows.Cells[NumberCellsDataOrder.NoTambahMenu].Value = _NoTambahMenu;
 
                             dgvData.Rows.Add(rows);
                         }
