@@ -364,5 +364,37 @@ namespace KasirCafe.Tests
             }
             finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING IN ('S62', 'S24')"); }
         }
+
+        /// <summary>
+        /// With inclusive tax (S24 = 1), an item scanned by its barcode beside a taxed tile (10 %): the tile's tax
+        /// of 10,000 shows, and the order saved on a table (Tunda) has both lines.
+        /// </summary>
+        [Fact]
+        public void ScannedItem_BesideATaxedTile_IsSavedOnTheTable()
+        {
+            string scan = Ui.Item("SCAN UJI", 12000), teh = Ui.Item("TEH PAJAK UJI", 10000), meja = "M" + DateTime.Now.Ticks % 100000;
+            Ui.Scalar("UPDATE BARANG SET STATUSHARGAJUAL = 1 WHERE KODE = @p0", scan);
+            Ui.Scalar("INSERT INTO DETAILHARGASATUAN (KODEBARANG, IDSATUAN, HARGABELI, HARGAJUAL) VALUES (@p0, 1, 1000, 12000)", scan);
+            Ui.Scalar("INSERT INTO DETAILBARCODE (KODEBARANG, IDSATUAN, BARCODE, KETERANGAN) VALUES (@p0, 1, @p1, '0')", scan, "89" + scan);
+            Ui.Scalar("UPDATE BARANG SET STATUSPAJAK = 1, PAJAKPERSEN = 10 WHERE KODE = @p0", teh);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '1' WHERE KODESETTING = 'S24'");
+            try
+            {
+                using (var main = Ui.Start())
+                using (var ui = new Ui())
+                {
+                    var box = Ui.Field<Control>(main, "txtScanBarcode");
+                    box.Text = "89" + scan;
+                    Ui.Call(main, "txtScanBarcode_KeyDown", box, new KeyEventArgs(Keys.Enter));
+                    Menu(main, teh);
+                    Assert.Equal("1000", main.txtPajakRp.Text);
+                    ui.OnForm = f => PilihMejaBaru(f, meja);
+                    Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                    Ui.Field<Button>(main, "btnTunda").PerformClick();
+                    Assert.Equal(2L, Convert.ToInt64(Ui.Scalar("SELECT COUNT(*) FROM DETAILORDERPENJUALAN WHERE NOMORORDERPENJUALAN = (SELECT MAX(NOMORORDERPENJUALAN) FROM DETAILORDERPENJUALAN WHERE KODEBARANG = @p0)", scan)));
+                }
+            }
+            finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S24'"); }
+        }
     }
 }
