@@ -282,6 +282,23 @@ namespace KasirCafe.Tests
             SettingAppHelper.UpdateSetting(KodeSettings.LainLainDefaultPpn, "10");
         }
 
+        /// <summary>
+        /// A printer group whose stored printer is not installed here keeps it when the settings form opens and closes.
+        /// </summary>
+        [Fact]
+        public void Settings_KeepAPrinterGroupsPrinter_NotInstalledHere()
+        {
+            string grup = "BAR K7 " + DateTime.Now.Ticks % 100000;
+            Ui.Scalar("INSERT INTO MERKBARANG (NAMA, STATUS, DEFAULTPRINTER) VALUES (@p0, 3, 'PRINTER LAMA')", grup);
+            try
+            {
+                onForm = f => { if (!(f is frmPengaturan p)) return false; p.Close(); return true; };
+                Call(main, "btnPengaturan_Click");
+                Assert.Equal("PRINTER LAMA", Ui.Scalar("SELECT DEFAULTPRINTER FROM MERKBARANG WHERE NAMA = @p0", grup));
+            }
+            finally { Ui.Scalar("DELETE FROM MERKBARANG WHERE NAMA = @p0", grup); }
+        }
+
         [Fact]
         public void Closing_PrintsTheCountedCashAndTheDeposit_OfThatShift()
         {
