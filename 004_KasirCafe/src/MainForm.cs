@@ -664,7 +664,7 @@ namespace KasirCafe
             // The row header shows the 1-based row number.
             string nomor = (e.RowIndex + 1).ToString();
             PoisonDataGridView gridView = sender as PoisonDataGridView;
-            Font gridFont = new Font("Segoe UI", 10, FontStyle.Bold);
+            using (Font gridFont = new Font("Segoe UI", 10, FontStyle.Bold))
             using (SolidBrush b = new SolidBrush(Color.Black))
             {
                 StringFormat stringFormat = new StringFormat
@@ -676,6 +676,7 @@ namespace KasirCafe
                 // number is centred in the header cell.
                 Rectangle rectangle = new Rectangle(e.RowBounds.Left, e.RowBounds.Top - 1, gridView.RowHeadersWidth, e.RowBounds.Height);
                 e.Graphics.DrawString(nomor, gridFont, b, rectangle, stringFormat);
+                stringFormat.Dispose();
             }
         }
     }
