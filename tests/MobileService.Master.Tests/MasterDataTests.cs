@@ -266,6 +266,18 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Price_adjustment_of_zero_percent_keeps_the_selling_price()
+        {
+            var kode = "PH" + Stamp;
+            Gateway.Sql("update or insert into barang (kode, nama, idsatuan, hargabeli1, hargajual1, statusbarang, statushargajual, statusaktif) values (?, ?, 1, 1000, 1500, 1, 1, 1) matching (kode)", kode, "HARGA NOL " + Stamp);
+            Gateway.Sql("update or insert into detailhargasatuan (kodebarang, idsatuan, hargabeli, hargajual) values (?, 1, 1000, 1500) matching (kodebarang, idsatuan)", kode);
+
+            var harga = gw.Ask("get_hargajual_penyesuaianharga", "Tipe", "Persen", "Penyesuaian", "0", "jenis", "Semua", "Kategori", "Semua", "SubKategori", "Semua", "baseStatusJBarang", "Barang")
+                .Single(h => (string)h["Kode"] == kode);
+            Assert.Equal(1500, (double)harga["NilaiAkhir"]);
+        }
+
+        [Fact]
         public void Stock_conversion_saved_is_read_back_with_both_sides()
         {
             var a = NextCode("BARANG");

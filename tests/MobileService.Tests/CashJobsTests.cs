@@ -89,6 +89,17 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void Cash_book_opening_balance_is_the_accounts_opening_balance_plus_the_earlier_entries()
+        {
+            var nama = "KAS BUKU " + Stamp;
+            Ok(Ask("save_kas", "perintah", "Tambah", "data", Json(new { Kode = "", KodeAkun = "", AkunKartuKredit = "", Nama = nama, NoRekening = "", Pemilik = "", SaldoKas = 5000, Keterangan = "" })));
+            Ok(Ask("save_masukkeluar_kas", "data", Json(new { IdShift = 1, Itemkas = Item("410101", 5000, "masuk"), Keterangan = "buku " + Stamp, KodeCabang = "PST",
+                KodeKas = (string)Sql("select kode from kas where nama = ?", nama), KodePartner = "", KodeUser = "ADMIN", NoBukti = "", NomorKerjasamaMitra = "", PosisiKas = 1, Subtotal = 5000, Tanggal = Now })));
+            var saldo = Ask("get_saldo_awal_buku_kas", "tglAkhir", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"), "namakas", nama).Single()["Saldo"];
+            Assert.Equal(10000, double.Parse((string)saldo, System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void A_transfer_a_closing_and_a_cash_in_are_deleted_and_the_cash_balance_is_back()
         {
             var saldo = Kas();

@@ -267,6 +267,36 @@ namespace MobileServiceUi.Tests
         }
 
         [Fact]
+        public void Stop_holds_until_Start_while_a_dropped_connection_stays_watched()
+        {
+            Run((form, id) =>
+            {
+                var btnStart = Field<Button>(form, "btnStart");
+                var monitor = Field<System.Timers.Timer>(form, "_timerMonitor");
+                monitor.Interval = 600000;  // on as in a run of the program (Run stops it), and not due during the test
+                monitor.Start();
+                try
+                {
+                    Field<WebSocket>(form, "_ws").Close();  // the connection drops: the monitor restarts the program to reconnect
+                    Assert.True(Until(() => Ui(form, () => btnStart.Text) == "Start"));
+                    Assert.True(monitor.Enabled);
+
+                    Click(form, "btnStart");
+                    Assert.True(Until(() => Ui(form, () => btnStart.Text) == "Stop"));
+                    Click(form, "btnStart");  // the user stops the service and goes to another window
+                    Assert.True(Until(() => Ui(form, () => btnStart.Text) == "Start"));
+                    form.Invoke(new Action(() => Call(form, "OnDeactivate", EventArgs.Empty)));
+                    Assert.False(monitor.Enabled);
+
+                    Click(form, "btnStart");
+                    Assert.True(Until(() => Ui(form, () => btnStart.Text) == "Stop"));
+                    Assert.True(monitor.Enabled);
+                }
+                finally { monitor.Stop(); }
+            });
+        }
+
+        [Fact]
         public void Minimizing_goes_to_the_tray_icon_and_its_double_click_restores_the_window()
         {
             Run((form, id) =>
@@ -456,7 +486,7 @@ namespace MobileServiceUi.Tests
                     var update = WaitForm("FrmUpdateOnline");
                     Assert.Equal("99.0.0.0", Ui(update, () => Field<Label>(update, "lblVersiTerbaru").Text));
                     Click(update, "btnDownload");
-                    Assert.Equal("Download completed!, Install new file?", Answer(DialogResult.OK));
+                    Assert.Equal("Download completed!, Install new file?", Answer(DialogResult.Yes));
                 });
             }
             for (int i = 0; i < 100 && !File.Exists(started); i++) Thread.Sleep(100);
