@@ -82,7 +82,7 @@ namespace MobileService.Model.Repository
 							   inner join akun on (detailjurnalharian.kodeakun=akun.kode)
 							   where tanggal < '{0}' and detailjurnalharian.kodeakun in (SELECT DISTINCT KODEAKUN FROM KAS where kas.statusaktif = 1 {1})
 							   group by akun.saldoawal
-							   union
+							   union all
 							   select saldoawal from akun where kode in (SELECT DISTINCT KODEAKUN FROM KAS where kas.statusaktif = 1 {1})
 							)";
                 strSQL = String.Format(strSQL, tglAwal,KasRepository.GetJenisKas(namaKas));
