@@ -314,7 +314,7 @@ namespace MobileService.Model.Repository
 									where p.statusaktif = 1
 									and p.statuspenjualan in (0, 1)
 									and p.tanggal between '{0} 00:00:00' and '{1} 23:59:59'
-									union
+									union all
 									select
 										rp.tanggal,
 										rp.totalharga * -1 as total
@@ -353,7 +353,7 @@ namespace MobileService.Model.Repository
 
                 string queryTotalPenjualanToko = string.Format(@"select sum(jumlah) as totaltransaksi from
 								(select count(*) as jumlah from penjualan where tanggal between '{0} 00:00:00' and '{1} 23:59:59'
-								union
+								union all
 								 select count(*) as jumlah from returpenjualan where tanggal between '{0} 00:00:00' and '{1} 23:59:59')", tglAwal, tglAkhir);
 
                 string queryPiutang = "select sum(dp.posisi * (dp.potongan + dp.jumlah)) as saldo from detailpiutang dp";
