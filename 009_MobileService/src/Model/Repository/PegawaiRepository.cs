@@ -38,7 +38,7 @@ namespace MobileService.Model.Repository
                 AlamatSc = " And upper(Alamat) like '%" + Alamat.ToUpper().Replace("'", "''") + "%' ";
 
             if (!string.IsNullOrEmpty(Kota))
-                KotaSc = " And upper(NamaKota) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
+                KotaSc = " And upper(p.kota_) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
 
             List<PegawaiDT> Pegawai = new List<PegawaiDT>();            
             using (FbCommand com = new FbCommand())
