@@ -424,7 +424,7 @@ namespace MobileService.Model.Repository
             Hasil.Columns.Add("User");
             Hasil.Columns.Add("Ref");
 
-            string SQL0 = string.Format(" SELECT SUM(DH.JUMLAH * DH.POSISI) AS SALDOAWAL FROM DETAILHUTANG DH INNER JOIN HUTANG H ON(H.NOMOR = DH.NOMORHUTANG) WHERE H.TANGGAL < '{0}' and (upper(h.NoBukti) like '%{1}%' or upper(h.keterangan) like '%{1}%') {2} ", Awal.ToString("yyyy/MM/dd 00:00:00"), EscapeSql(TextCari), FilterBy);
+            string SQL0 = string.Format(" SELECT SUM(DH.JUMLAH * DH.POSISI - COALESCE(DH.POTONGAN, 0)) AS SALDOAWAL FROM DETAILHUTANG DH INNER JOIN HUTANG H ON(H.NOMOR = DH.NOMORHUTANG) WHERE H.TANGGAL < '{0}' and (upper(h.NoBukti) like '%{1}%' or upper(h.keterangan) like '%{1}%') {2} ", Awal.ToString("yyyy/MM/dd 00:00:00"), EscapeSql(TextCari)?.ToUpper(), FilterBy);
             using (var cmd = new FbCommand(SQL0, Conn))
             {
                 using (var Reader = cmd.ExecuteReader())
@@ -446,11 +446,11 @@ namespace MobileService.Model.Repository
                                         + " CASE WHEN DH.POSISI=-1 THEN DH.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, H.KETERANGAN, H.KODEUSER AS KODEUSER, DH.POTONGAN, DH.reftransaksi"
                                         + " FROM DETAILHUTANG DH INNER JOIN HUTANG H ON(H.NOMOR=DH.NOMORHUTANG)"
                                         + " INNER JOIN SUPPLIER SP ON(SP.KODE = H.KODESUPPLIER) LEFT OUTER JOIN KAS K ON(K.KODE = H.KODEKAS)"
-                                        + " WHERE H.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(h.NoBukti) like '%{2}%' or upper(h.keterangan) like '%{2}%') {3} order by H.tanggal ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari), FilterBy);
+                                        + " WHERE H.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(h.NoBukti) like '%{2}%' or upper(h.keterangan) like '%{2}%') {3} order by H.tanggal ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari)?.ToUpper(), FilterBy);
             }
             else
             {
-                SQL = string.Format("SELECT TANGGAL, NOMOR, NOBUKTI, NAMA, SUM(JUMLAHHUTANG) AS JUMLAHHUTANG, SUM(JUMLAHBAYAR) AS JUMLAHBAYAR, JENISKAS, KETERANGAN, KODEUSER, SUM(POTONGAN) AS POTONGAN FROM (SELECT H.TANGGAL, H.NOMOR, H.NOBUKTI, SP.NAMA, CASE WHEN DH.POSISI=1 THEN DH.JUMLAH ELSE 0 END AS JUMLAHHUTANG, CASE WHEN DH.POSISI=-1 THEN DH.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, H.KETERANGAN, H.KODEUSER AS KODEUSER, DH.POTONGAN FROM DETAILHUTANG DH INNER JOIN HUTANG H ON(H.NOMOR=DH.NOMORHUTANG) INNER JOIN SUPPLIER SP ON(SP.KODE = H.KODESUPPLIER) LEFT OUTER JOIN KAS K ON(K.KODE = H.KODEKAS) WHERE H.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(h.NoBukti) like '%{2}%' or upper(h.keterangan) like '%{2}%') {3}) GROUP BY TANGGAL, NOMOR, NOBUKTI, NAMA, JENISKAS, KETERANGAN, KODEUSER ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari), FilterBy);
+                SQL = string.Format("SELECT TANGGAL, NOMOR, NOBUKTI, NAMA, SUM(JUMLAHHUTANG) AS JUMLAHHUTANG, SUM(JUMLAHBAYAR) AS JUMLAHBAYAR, JENISKAS, KETERANGAN, KODEUSER, SUM(POTONGAN) AS POTONGAN FROM (SELECT H.TANGGAL, H.NOMOR, H.NOBUKTI, SP.NAMA, CASE WHEN DH.POSISI=1 THEN DH.JUMLAH ELSE 0 END AS JUMLAHHUTANG, CASE WHEN DH.POSISI=-1 THEN DH.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, H.KETERANGAN, H.KODEUSER AS KODEUSER, DH.POTONGAN FROM DETAILHUTANG DH INNER JOIN HUTANG H ON(H.NOMOR=DH.NOMORHUTANG) INNER JOIN SUPPLIER SP ON(SP.KODE = H.KODESUPPLIER) LEFT OUTER JOIN KAS K ON(K.KODE = H.KODEKAS) WHERE H.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(h.NoBukti) like '%{2}%' or upper(h.keterangan) like '%{2}%') {3}) GROUP BY TANGGAL, NOMOR, NOBUKTI, NAMA, JENISKAS, KETERANGAN, KODEUSER ORDER BY TANGGAL, NOMOR ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari)?.ToUpper(), FilterBy);
             }
             using (var cmd = new FbCommand(SQL, Conn))
             {
