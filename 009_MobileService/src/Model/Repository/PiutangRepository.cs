@@ -349,7 +349,7 @@ namespace MobileService.Model.Repository
             if (Alamat != string.Empty)
                 filteralamat = " And upper(Alamat) like '%" + Alamat.ToUpper().Replace("'", "''") + "%' ";
             if (Kota != string.Empty)
-                filterkota = " And upper(NamaKota) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
+                filterkota = " And upper(pl.kota_) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
 
             var SQL = "";
             if (NamaSales == "Semua")
@@ -669,7 +669,7 @@ namespace MobileService.Model.Repository
             Result.Columns.Add("User");
             Result.Columns.Add("Ref");
             Result.Columns.Add("Kode");
-            var SaldoAwalSQL = string.Format(" SELECT SUM(DP.JUMLAH * DP.POSISI) AS SALDOAWAL FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) WHERE P.TANGGAL < '{0}' and (upper(p.NoBukti) like '%{1}%' or upper(p.keterangan) like '%{1}%') {2} ", Awal.ToString("yyyy/MM/dd 00:00:00"), EscapeSql(TextCari), filterpelanggan);
+            var SaldoAwalSQL = string.Format(" SELECT SUM(DP.JUMLAH * DP.POSISI - COALESCE(DP.POTONGAN, 0)) AS SALDOAWAL FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) WHERE P.TANGGAL < '{0}' and (upper(p.NoBukti) like '%{1}%' or upper(p.keterangan) like '%{1}%') {2} ", Awal.ToString("yyyy/MM/dd 00:00:00"), EscapeSql(TextCari)?.ToUpper(), filterpelanggan);
             using (FbCommand cmd = new FbCommand(SaldoAwalSQL, Conn))
             {
                 using (var dr = cmd.ExecuteReader())
@@ -685,11 +685,11 @@ namespace MobileService.Model.Repository
             var SQL = string.Empty;
             if (ModeDetail)
             {
-                SQL = string.Format("SELECT P.TANGGAL, P.KODEPELANGGAN, P.NOMOR, P.NOBUKTI, PL.NAMA, CASE WHEN DP.POSISI=1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHPIUTANG, CASE WHEN DP.POSISI=-1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, P.KETERANGAN, P.KODEUSER, DP.POTONGAN, DP.REFTRANSAKSI FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR=DP.NOMORPIUTANG) INNER JOIN PELANGGAN PL ON(PL.KODE = P.KODEPELANGGAN) LEFT OUTER JOIN KAS K ON(K.KODE = P.KODEKAS) WHERE P.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(p.NoBukti) like '%{2}%' or upper(p.keterangan) like '%{2}%') {3} order by p.tanggal ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari), filterpelanggan);
+                SQL = string.Format("SELECT P.TANGGAL, P.KODEPELANGGAN, P.NOMOR, P.NOBUKTI, PL.NAMA, CASE WHEN DP.POSISI=1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHPIUTANG, CASE WHEN DP.POSISI=-1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, P.KETERANGAN, P.KODEUSER, DP.POTONGAN, DP.REFTRANSAKSI FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR=DP.NOMORPIUTANG) INNER JOIN PELANGGAN PL ON(PL.KODE = P.KODEPELANGGAN) LEFT OUTER JOIN KAS K ON(K.KODE = P.KODEKAS) WHERE P.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(p.NoBukti) like '%{2}%' or upper(p.keterangan) like '%{2}%') {3} order by p.tanggal ", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari)?.ToUpper(), filterpelanggan);
             }
             else
             {
-                SQL = string.Format(@"SELECT TANGGAL, NOMOR, NOBUKTI, KODEPELANGGAN, NAMA, SUM(JUMLAHPIUTANG) AS JUMLAHPIUTANG, SUM(JUMLAHBAYAR) AS JUMLAHBAYAR, JENISKAS, KETERANGAN, KODEUSER, POTONGAN FROM (SELECT P.TANGGAL, P.NOMOR, P.NOBUKTI, P.KODEPELANGGAN, PL.NAMA, CASE WHEN DP.POSISI = 1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHPIUTANG, CASE WHEN DP.POSISI = -1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, P.KETERANGAN, P.KODEUSER, DP.POTONGAN FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) INNER JOIN PELANGGAN PL ON(PL.KODE = P.KODEPELANGGAN) LEFT OUTER JOIN KAS K ON(K.KODE = P.KODEKAS) WHERE P.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(p.NoBukti) like '%{2}%' or upper(p.keterangan) like '%{2}%') {3}) GROUP BY TANGGAL, NOMOR, NOBUKTI, KODEPELANGGAN, NAMA, JENISKAS, KETERANGAN, KODEUSER, POTONGAN", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari), filterpelanggan);
+                SQL = string.Format(@"SELECT TANGGAL, NOMOR, NOBUKTI, KODEPELANGGAN, NAMA, SUM(JUMLAHPIUTANG) AS JUMLAHPIUTANG, SUM(JUMLAHBAYAR) AS JUMLAHBAYAR, JENISKAS, KETERANGAN, KODEUSER, POTONGAN FROM (SELECT P.TANGGAL, P.NOMOR, P.NOBUKTI, P.KODEPELANGGAN, PL.NAMA, CASE WHEN DP.POSISI = 1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHPIUTANG, CASE WHEN DP.POSISI = -1 THEN DP.JUMLAH ELSE 0 END AS JUMLAHBAYAR, K.NAMA AS JENISKAS, P.KETERANGAN, P.KODEUSER, DP.POTONGAN FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) INNER JOIN PELANGGAN PL ON(PL.KODE = P.KODEPELANGGAN) LEFT OUTER JOIN KAS K ON(K.KODE = P.KODEKAS) WHERE P.TANGGAL BETWEEN '{0}' AND '{1}' and (upper(p.NoBukti) like '%{2}%' or upper(p.keterangan) like '%{2}%') {3}) GROUP BY TANGGAL, NOMOR, NOBUKTI, KODEPELANGGAN, NAMA, JENISKAS, KETERANGAN, KODEUSER, POTONGAN ORDER BY TANGGAL, NOMOR", Awal.ToString("yyyy/MM/dd 00:00:00"), Akhir.ToString("yyyy/MM/dd 23:59:59"), EscapeSql(TextCari)?.ToUpper(), filterpelanggan);
             }
             using (FbCommand cmd = new FbCommand(SQL, Conn))
             {
