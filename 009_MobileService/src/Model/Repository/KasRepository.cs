@@ -317,7 +317,7 @@ namespace MobileService.Model.Repository
                 left outer join detailjurnalharian dj on (dj.kodeakun= k.kodeakun)
                 left outer join akun a on (a.kode= k.kodeakun)
                 where k.statusaktif = '{0}' and upper(k.nama) like '%{1}%' group by k.kode, k.nama, k.norekening, a.saldoawal,
-                k.pemilik, k.keterangan order by k.nama ", nonAktif, NamaCari.ToUpper().Replace("'", "''"));
+                k.pemilik, k.keterangan {2} ", nonAktif, NamaCari.ToUpper().Replace("'", "''"), GetOrderby("k", NameSorting, sort));
 
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.Connection = Conn;
@@ -1030,7 +1030,7 @@ namespace MobileService.Model.Repository
                                 var Lempar = new BukuKasDT();
                                 Lempar.No = NO;
                                 Lempar.Tanggal = dr["Tanggal"] is DBNull ? DateTime.Parse("9998/01/01").ToString("dd/MM/yyyy") : DateTime.Parse(dr["Tanggal"].ToString()).ToString("dd/MM/yyyy HH:mm:ss");
-                                Lempar.Nobukti = dr["RefJurnal"] is DBNull ? string.Empty : dr["RefJurnal"].ToString();
+                                Lempar.Nobukti = dr["NoBukti"] is DBNull ? string.Empty : dr["NoBukti"].ToString();
                                 Lempar.KodeTransaksi = dr["kodetransaksi"] is DBNull ? string.Empty : dr["kodetransaksi"].ToString();
                                 Lempar.Keterangan = dr["keterangan"] is DBNull ? string.Empty : dr["keterangan"].ToString();
 
@@ -2088,7 +2088,7 @@ namespace MobileService.Model.Repository
                     {
                         Lempar = Result.NewRow();
                         Lempar["Tanggal"] = dr["Tanggal"] is DBNull ? "9998/01/01" : DateTime.Parse(dr["Tanggal"].ToString()).ToString("dd/MM/yyyy HH:mm:ss");
-                        Lempar["Nobukti"] = dr["RefJurnal"] is DBNull ? string.Empty : dr["RefJurnal"].ToString();
+                        Lempar["Nobukti"] = dr["NoBukti"] is DBNull ? string.Empty : dr["NoBukti"].ToString();
                         Lempar["Keterangan"] = dr["keterangan"] is DBNull ? string.Empty : dr["keterangan"].ToString();
 
                         double Masuk = 0, Keluar = 0;
