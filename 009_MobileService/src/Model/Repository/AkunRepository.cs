@@ -215,10 +215,10 @@ namespace MobileService.Model.Repository
                 {
                     using (FbCommand fbCommand = Conn.CreateCommand())
                     {
-                        fbCommand.CommandText = "UPDATE SETTINGAKUN SET KODEAKUN = @KODEAKUN WHERE (KETERANGAN = @KETERANGAN) ";
+                        fbCommand.CommandText = "UPDATE SETTINGAKUN SET KODEAKUN = @KODEAKUN WHERE (UPPER(KETERANGAN) = @KETERANGAN) ";
                         fbCommand.CommandType = System.Data.CommandType.Text;
                         fbCommand.Parameters.AddWithValue("@KODEAKUN", FbDbType.Char).Value = KodeAkun;
-                        fbCommand.Parameters.AddWithValue("@KETERANGAN", FbDbType.VarChar).Value = Keterangan;
+                        fbCommand.Parameters.AddWithValue("@KETERANGAN", FbDbType.VarChar).Value = Keterangan.ToUpper();
                         fbCommand.ExecuteNonQuery();
                     }
                 }
