@@ -227,7 +227,7 @@ namespace MobileService.Model.Repository
             List<PembelianDT> list = new List<PembelianDT>();
             try
             {
-                string cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.Replace("'", "''") + "') order by B.nama";
+                string cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "') order by B.nama";
                 string kodeBarang = string.Empty;
                 int idSatuan = 0;
                 int statusHargaJual = 0;
@@ -330,11 +330,11 @@ namespace MobileService.Model.Repository
             string cmdText = string.Empty;
             if (defaultBarangTampilkanMultiSatuanPadaPencarian == PengaturanHelper.EnumStatusYaTidak("Ya"))
             {
-                cmdText = "select first 1 b.KODE,b.nama, ds.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join detailsatuan ds on(ds.kodebarang = b.kode) inner join satuanbarang sb on(sb.id = ds.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.Replace("'", "''") + "') order by B.nama";
+                cmdText = "select first 1 b.KODE,b.nama, ds.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join detailsatuan ds on(ds.kodebarang = b.kode) inner join satuanbarang sb on(sb.id = ds.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "') order by B.nama";
             }
             else
             {
-                cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.Replace("'", "''") + "') order by B.nama";
+                cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "') order by B.nama";
             }
             string kodeBarang = string.Empty;
             int idSatuan = 0;
@@ -427,7 +427,7 @@ namespace MobileService.Model.Repository
         {
             List<PembelianDT> list = new List<PembelianDT>();
             string cmdText = string.Empty;
-            cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.Replace("'", "''") + "') order by B.nama";
+            cmdText = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Kode.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Kode.ToUpper().Replace("'", "''") + "') order by B.nama";
             string kodeBarang = string.Empty;
             int idSatuan = 0;
             int statusHargaJual = 0;
