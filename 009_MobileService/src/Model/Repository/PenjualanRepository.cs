@@ -162,6 +162,7 @@ namespace MobileService.Model.Repository
             int IDSatuan = 0;
             int statushargajual = 0;
             int StatusDiskonJual = 0;
+            double.TryParse(defaultPenjualanDefaultJumlahJual, out double jumlah);
 
             using (var cmd = new FbCommand())
             {
@@ -194,12 +195,12 @@ namespace MobileService.Model.Repository
                     else if (statushargajual == 3)
                         cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanPelangganMultiSatuan", kodeBarang, IDSatuan, 0, IDJenisPelanggan);
                     else if (statushargajual == 4)
-                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", kodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", kodeBarang, IDSatuan, jumlah, IDJenisPelanggan);
                     else if (statushargajual == 5)
-                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", kodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", kodeBarang, IDSatuan, jumlah, IDJenisPelanggan);
                     else
                         return listpenjualanDT;
-                    AddParameterHargaJual(cmd, kodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                    AddParameterHargaJual(cmd, kodeBarang, IDSatuan, jumlah, IDJenisPelanggan);
 
                     using (var dr = cmd.ExecuteReader())
                     {
@@ -232,6 +233,7 @@ namespace MobileService.Model.Repository
                             {
                                 cmd2.Connection = Conn;
                                 cmd2.CommandText = SQLHargaJual("HargaJualBerdasarkanJenisSatuan", kodeBarang, IDSatuan, 0, IDJenisPelanggan);
+                                AddParameterHargaJual(cmd2, kodeBarang, IDSatuan, 0, IDJenisPelanggan);
 
                                 using (var dr2 = cmd2.ExecuteReader())
                                 {
@@ -245,7 +247,7 @@ namespace MobileService.Model.Repository
                                         penjualanDT.HargaJual = dr2["HargaJual"] is DBNull ? string.Empty : dr2["HargaJual"].ToString();
                                         penjualanDT.DiskonPersen = dr2["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(penjualanDT.Kode, IDJenisPelanggan, penjualanDT.Jumlah, Convert.ToDouble(penjualanDT.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
                                         penjualanDT.DiskonRp = dr2["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(penjualanDT.Kode, IDJenisPelanggan, penjualanDT.Jumlah, Convert.ToDouble(penjualanDT.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
-                                        penjualanDT.JumlahHarga = dr2["JumlahHarga"] is DBNull ? string.Empty : defaultPenjualanDefaultJumlahJual.ToString() == "0" ? "0" : (Convert.ToDouble(dr2["JumlahHarga"].ToString()) - Convert.ToDouble(penjualanDT.DiskonRp)).ToString();
+                                        penjualanDT.JumlahHarga = dr2["JumlahHarga"] is DBNull ? string.Empty : defaultPenjualanDefaultJumlahJual.ToString() == "0" ? "0" : (Convert.ToDouble(penjualanDT.HargaJual) - Convert.ToDouble(penjualanDT.DiskonRp)).ToString();
                                         penjualanDT.Berat = dr2["Berat"] is DBNull ? string.Empty : dr2["Berat"].ToString();
                                         penjualanDT.IDSatuan = dr2["IDSatuan"] is DBNull ? string.Empty : dr2["IDSatuan"].ToString();
                                         penjualanDT.IDJenisPelanggan = dr2["IDJenisPelanggan"] is DBNull ? string.Empty : dr2["IDJenisPelanggan"].ToString();
