@@ -93,12 +93,13 @@ namespace MobileService.Model.Repository
         {
             var result = new List<PenjualanDT>();
             var barangQuery = string.Empty;
-            barangQuery = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = @p_kode or UPPER(db.Barcode) = @p_kode) order by B.nama";
+            barangQuery = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = @p_kode or UPPER(db.Barcode) = UPPER(@p_kode)) order by B.nama";
 
             var kodebarang = string.Empty;
             var IDSatuan = 0;
             var StatusHargaJual = 0;
             var StatusDiskonJual = 0;
+            double.TryParse(defaultPenjualanDefaultJumlahJual, out double jumlah);
 
             using (FbCommand cmd = new FbCommand())
             {
@@ -128,12 +129,12 @@ namespace MobileService.Model.Repository
                     else if (StatusHargaJual == 3)
                         cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanPelangganMultiSatuan", kodebarang, IDSatuan, 0, IDJenisPelanggan);
                     else if (StatusHargaJual == 4)
-                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", kodebarang, IDSatuan, 0, IDJenisPelanggan);
+                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", kodebarang, IDSatuan, jumlah, IDJenisPelanggan);
                     else if (StatusHargaJual == 5)
-                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", kodebarang, IDSatuan, 0, IDJenisPelanggan);
+                        cmd.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", kodebarang, IDSatuan, jumlah, IDJenisPelanggan);
                     else
                         return result;
-                    AddParameterHargaJual(cmd, kodebarang, IDSatuan, 0, IDJenisPelanggan);
+                    AddParameterHargaJual(cmd, kodebarang, IDSatuan, jumlah, IDJenisPelanggan);
 
                     using (FbDataReader rdr = cmd.ExecuteReader())
                     {
@@ -178,7 +179,7 @@ namespace MobileService.Model.Repository
                                         dTrans.HargaJual = (rdr2["HargaJual"] is DBNull) ? string.Empty : rdr2["HargaJual"].ToString();
                                         dTrans.DiskonPersen = (rdr2["DiskonPersen"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
                                         dTrans.DiskonRp = (rdr2["DiskonRp"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
-                                        dTrans.JumlahHarga = (rdr2["JumlahHarga"] is DBNull) ? string.Empty : (defaultPenjualanDefaultJumlahJual == "0") ? "0" : (double.Parse(rdr2["JumlahHarga"].ToString()) - double.Parse(dTrans.DiskonRp)).ToString();
+                                        dTrans.JumlahHarga = (rdr2["JumlahHarga"] is DBNull) ? string.Empty : (defaultPenjualanDefaultJumlahJual == "0") ? "0" : (double.Parse(dTrans.HargaJual) - double.Parse(dTrans.DiskonRp)).ToString();
                                         dTrans.Berat = (rdr2["Berat"] is DBNull) ? string.Empty : rdr2["Berat"].ToString();
                                         dTrans.IDSatuan = (rdr2["IDSatuan"] is DBNull) ? string.Empty : rdr2["IDSatuan"].ToString();
                                         dTrans.IDJenisPelanggan = (rdr2["IDJenisPelanggan"] is DBNull) ? string.Empty : rdr2["IDJenisPelanggan"].ToString();
