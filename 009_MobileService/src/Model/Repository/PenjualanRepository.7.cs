@@ -54,10 +54,10 @@ namespace MobileService.Model.Repository
                     if (HargaJual == 1) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJenisSatuan", Kode, IDSatuan, 0, IDJenisPelanggan);
                     else if (HargaJual == 2) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanPelanggan", Kode, IDSatuan, 0, IDJenisPelanggan);
                     else if (HargaJual == 3) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanPelangganMultiSatuan", Kode, IDSatuan, 0, IDJenisPelanggan);
-                    else if (HargaJual == 4) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", Kode, IDSatuan, 0, IDJenisPelanggan);
-                    else if (HargaJual == 5) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", Kode, IDSatuan, 0, IDJenisPelanggan);
+                    else if (HargaJual == 4) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlah", Kode, IDSatuan, Jumlah, IDJenisPelanggan);
+                    else if (HargaJual == 5) Comm.CommandText = SQLHargaJual("HargaJualBerdasarkanJumlahMultiSatuan", Kode, IDSatuan, Jumlah, IDJenisPelanggan);
                     else return l_Penjualans;
-                    AddParameterHargaJual(Comm, Kode, IDSatuan, 0, IDJenisPelanggan);
+                    AddParameterHargaJual(Comm, Kode, IDSatuan, Jumlah, IDJenisPelanggan);
 
                     using (FbDataReader Reader = Comm.ExecuteReader())
                     {
