@@ -249,7 +249,7 @@ namespace MobileService.Model.Repository
                         using (FbCommand cmd5 = new FbCommand())
                         {
                             cmd5.Connection = Conn;
-                            cmd5.CommandText = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.Replace("'", "''") + "') order by B.nama";
+                            cmd5.CommandText = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "') order by B.nama";
                             using (FbDataReader cmdReader = cmd5.ExecuteReader())
                             {
                                 if (cmdReader.Read())
@@ -286,7 +286,7 @@ namespace MobileService.Model.Repository
                         using (FbCommand cmd5 = new FbCommand())
                         {
                             cmd5.Connection = Conn;
-                            cmd5.CommandText = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.Replace("'", "''") + "') order by B.nama";
+                            cmd5.CommandText = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "') order by B.nama";
                             using (FbDataReader cmdReader = cmd5.ExecuteReader())
                             {
                                 if (cmdReader.Read())
