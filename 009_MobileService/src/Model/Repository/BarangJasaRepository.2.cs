@@ -62,7 +62,7 @@ namespace MobileService.Model.Repository
                     if (Cari != string.Empty)
                     {
                         const string QueryCariKode = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 " +
-                          " and (cast(b.kode as varchar(100)) = @Cari or UPPER(B.Barcode) = @Cari or UPPER(db.Barcode) = @Cari) " +
+                          " and (cast(b.kode as varchar(100)) = @Cari or UPPER(B.Barcode) = UPPER(@Cari) or UPPER(db.Barcode) = UPPER(@Cari)) " +
                           "order by B.nama";
 
                         using (FbCommand CariKode = new FbCommand { Connection = Conn, CommandText = QueryCariKode })
@@ -258,7 +258,7 @@ namespace MobileService.Model.Repository
                     if (Cari != string.Empty)
                     {
                         const string QueryCariKode = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1" +
-                          " and(cast(b.kode as varchar(100)) = @Cari or UPPER(B.Barcode) = @Cari or UPPER(db.Barcode) = @Cari) " +
+                          " and(cast(b.kode as varchar(100)) = @Cari or UPPER(B.Barcode) = UPPER(@Cari) or UPPER(db.Barcode) = UPPER(@Cari)) " +
                           "order by B.nama";
 
                         using (FbCommand CariKode = new FbCommand { Connection = Conn, CommandText = QueryCariKode })
