@@ -69,7 +69,7 @@ namespace MobileService.Model.Repository
                 if (Cari != string.Empty)
                 {                  
 
-                    string _queryBarangBarcode = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and statusbarang = 5 and (cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.Replace("'", "''") + "') order by B.nama";
+                    string _queryBarangBarcode = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and statusbarang = 5 and (cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "') order by B.nama";
                     using (FbCommand com = new FbCommand())
                     {                        
                         com.Connection = Conn;
@@ -105,7 +105,7 @@ namespace MobileService.Model.Repository
                 if (Cari != string.Empty)
                 {
 
-                    string _queryBarangBarcode = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and statusbarang = 5 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.Replace("'", "''") + "') order by B.nama";
+                    string _queryBarangBarcode = @"select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlahorder, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual, b.StatusDiskonJual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and statusbarang = 5 and(cast(b.kode as varchar(100)) = '" + Cari.Replace("'", "''") + "' or UPPER(B.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "' or UPPER(db.Barcode) = '" + Cari.ToUpper().Replace("'", "''") + "') order by B.nama";
                     using (FbCommand com = new FbCommand())
                     {
                         com.Connection = Conn;
