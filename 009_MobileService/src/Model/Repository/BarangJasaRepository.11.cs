@@ -43,7 +43,7 @@ namespace MobileService.Model.Repository
                 string strSqlMain, kodeBarang = string.Empty;
                 int statusHargaJual = 0;
                 var stok = "0";
-                strSqlMain = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and (cast(b.kode as varchar(100)) = @Kode or UPPER(B.Barcode) = @Kode or UPPER(db.Barcode) = @Kode) order by B.nama";
+                strSqlMain = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and (cast(b.kode as varchar(100)) = @Kode or UPPER(B.Barcode) = UPPER(@Kode) or UPPER(db.Barcode) = UPPER(@Kode)) order by B.nama";
                 using (FbCommand cmd = new FbCommand())
                 {
                     cmd.Connection =  Conn;
@@ -243,7 +243,7 @@ namespace MobileService.Model.Repository
                 string strSqlMain, kodeBarang = string.Empty;
                 int statusHargaJual = 0;
                 var stok = "0";
-                strSqlMain = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and (cast(b.kode as varchar(100)) = @Kode or UPPER(B.Barcode) = @Kode or UPPER(db.Barcode) = @Kode) order by B.nama";
+                strSqlMain = "select first 1 b.KODE,b.nama, db.idsatuan as idsatuan,sb.nama as NamaSatuan,b.HargaBeli1, b.jumlah, b.namajenis, b.statusaktif as status, b.statushargajual from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) inner join satuanbarang sb on(sb.id = db.idsatuan) where statusaktif = 1 and (cast(b.kode as varchar(100)) = @Kode or UPPER(B.Barcode) = UPPER(@Kode) or UPPER(db.Barcode) = UPPER(@Kode)) order by B.nama";
                 using (FbCommand cmd = new FbCommand())
                 {
                     cmd.Connection  = Conn;
