@@ -136,7 +136,7 @@ namespace MobileService.Model.Repository
                 {
                     command.CommandType = CommandType.Text;
                     command.Connection = Conn;
-                    command.CommandText = @"select first 1 b.kode from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) where statusaktif = 1 and(cast(b.kode as varchar(100)) = @cari or UPPER(B.Barcode) = @cari or UPPER(db.Barcode) = @cari) order by B.nama ";
+                    command.CommandText = @"select first 1 b.kode from detailbarcode db left outer join Barang b  on(b.kode = db.kodebarang) where statusaktif = 1 and(cast(b.kode as varchar(100)) = @cari or UPPER(B.Barcode) = UPPER(@cari) or UPPER(db.Barcode) = UPPER(@cari)) order by B.nama ";
                     command.Parameters.AddWithValue("@cari", NamaCari);
                     using (FbDataReader dr = command.ExecuteReader())
                     {
