@@ -172,6 +172,11 @@ namespace MobileService.Master.Tests
                 StatusIzinkanHapusItem = "0", AksesDashBoard = "1", StatusAturStok = "1", StatusPerbaikanBarang = "0" }, "perintah", "Tambah"));
 
             Assert.NotEmpty(gw.Ask("get_loaddataubah_user", "username", user));
+
+            Gateway.Sql("update or insert into jabatan (id, nama) values (9012, 'JABATAN UJI') matching (id)");
+            Gateway.Sql("update pegawai set idjabatan = 9012, kota_ = 'BOGOR' where kode = ?", kode);
+            Assert.Contains(gw.Ask("get_pegawai_all", "CariNamaOrKode", kode, "Alamat", "", "Kota", "BOGOR", "StatusNonAktif", "false", "NameSorting", "KODE", "sort", "ASC"),
+                p => (string)p["Kode"] == kode);
         }
 
         [Fact]

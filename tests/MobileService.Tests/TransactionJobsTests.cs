@@ -83,6 +83,18 @@ namespace MobileService.Tests
             var item = ((JArray)Ask("get_kodebarcode_penjualan_optimized", "kode", "TRX01", "ID", "1", "IDJenisPelanggan", "11", "data", "990101", "defaultPenjualanDefaultJumlahJual", "1")).Single();
             Assert.Equal("BARANG UJI TRANSAKSI", (string)item["NamaBarang"]);
             Assert.Equal("PCS", (string)item["Satuan"]);
+
+            // priced by quantity: the price of the default quantity; no price for the customer's type: the unit's price
+            foreach (var (kode, status) in new[] { ("TRXQ1", 4), ("TRXP1", 2) })
+            {
+                Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargajual1, statushargajual, statusjual, statusaktif) values (?, ?, 'BARANG UJI HARGA', 1, 1500, ?, 1, 1) matching (kode)", kode, kode, status);
+                Sql("delete from detailbarcode where kodebarang = ?", kode);
+                Sql("insert into detailbarcode (kodebarang, idsatuan, barcode) values (?, 1, ?)", kode, kode);
+                Sql("update or insert into detailhargasatuan (kodebarang, idsatuan, hargajual) values (?, 1, 1500) matching (kodebarang, idsatuan)", kode);
+            }
+            Sql("update or insert into detailhgjumlahjual (kodebarang, nilaiawal, nilaiakhir, hargajual) values ('TRXQ1', 1, 9, 1200) matching (kodebarang)");
+            Assert.Equal(1200, (double)((JArray)Ask("get_kodebarcode_penjualan", "kode", "TRXQ1", "ID", "0", "IDJenisPelanggan", "11", "defaultPenjualanDefaultJumlahJual", "1")).Single()["JumlahHarga"]);
+            Assert.Equal(1500, (double)((JArray)Ask("get_kodebarcode_penjualan", "kode", "TRXP1", "ID", "0", "IDJenisPelanggan", "11", "defaultPenjualanDefaultJumlahJual", "1")).Single()["JumlahHarga"]);
         }
 
         [Fact]
@@ -151,6 +163,8 @@ namespace MobileService.Tests
             Assert.Equal(before + 1, Stok());
             Assert.Contains((JArray)Ask("get_data_penjualan", "ModeForm", "DataReturPenjualan", "tglAwal", Now, "tglAkhir", Now, "Cari", "retur uji", "Operator", "SEMUA", "DefaultNamaJenisPelanggan", "UMUM"),
                 r => (double)r["Total"] == 1500);
+            Assert.Contains((JArray)Ask("get_penjualan", "ModeForm", "DataReturPenjualan", "Gudang", "SEMUA", "Cari", "retur uji", "tglAwal", Now, "tglAkhir", Now, "Pelanggan", "SEMUA",
+                "Operator", "SEMUA", "JenisTransaksi", "SEMUA", "Tipetransaksi", "", "NameSorting", "TANGGAL", "sort", "ASC", "DefaultNamaJenisPelanggan", "UMUM"), r => (double)r["Total"] == 1500);
         }
 
         [Fact]
