@@ -42,7 +42,7 @@ namespace MobileService.Model.Repository
                 }
                 else if (ModeForm == ("DataReturPenjualan"))
                 {
-                    Command.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.kode || '-' || pl.nama as namapelanggan, rp.statusretur as statuspembelian, rp.totalharga as total, 0 as bayar, rp.keterangan, rp.kodeuser "
+                    Command.CommandText = "select * from (select rp.tanggal, rp.nomor, rp.nobukti, pl.kode || '-' || pl.nama as namapelanggan, rp.statusretur as statuspenjualan, rp.totalharga as total, 0 as tunai, 0 as kredit, 0 as kartukredit, 0 as kartudebit, 0 as bayar, rp.keterangan, rp.kodeuser "
                      + " from returpenjualan rp inner join detailreturpenjualan drp on (drp.nomorreturpenjualan = rp.nomor) left outer join penjualan p on (p.nomor = drp.nomorpenjualan) left outer join pelanggan pl on(pl.kode = rp.kodepelanggan) "
                      + " INNER JOIN jenistransaksi JT ON (JT.kode = P.kodetransaksi) where JT.nama <> 'PENJUALAN MITRA' and rp.statusaktif = 1 " + Filter2 + " and rp.tanggal between '" + SAwal + "' and '" + SAkhir + "' " + SOperator2 + SPelanggan + ") rp "
                      + " where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) "
@@ -302,7 +302,7 @@ namespace MobileService.Model.Repository
                      + "where p.statusaktif = 1 and p.statuspenjualan <> 2 and (Upper(p.nobukti) like '%" + TextCari.ToUpper().Replace("'", "''") + "%' or Upper(p.keterangan) like '%" + TextCari.ToUpper().Replace("'", "''") + "%') and p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + Filter + " "
                      + " union"
                      + " select rp.tanggal, rp.nomor, rp.nobukti, pl.nama as namapelanggan, -1 as statuspenjualan, rp.totalharga * -1 as total, 0 as bayar, rp.keterangan, rp.kodeuser from returpenjualan rp left outer join pelanggan pl on(pl.kode= rp.kodepelanggan) "
-                     + " where rp.statusaktif = 1 and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + Filter2 + " "
+                     + " where rp.statusaktif = 1 and (Upper(rp.nobukti) like '%" + TextCari.ToUpper().Replace("'", "''") + "%' or Upper(rp.keterangan) like '%" + TextCari.ToUpper().Replace("'", "''") + "%') and rp.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + Filter2 + " "
                      + " ) p order by p.tanggal, p.nomor ";
                 }
                 if (Operator != "SEMUA")
