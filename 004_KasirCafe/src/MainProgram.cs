@@ -91,6 +91,12 @@ namespace KasirCafe
                             int nHeightEllipse // height of ellipse
                         );
 
+        /// <summary>
+        /// Frees a GDI object, such as the region from CreateRoundRectRgn once Region.FromHrgn has copied it.
+        /// </summary>
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
         public static FbConnection Conn
         {
             get

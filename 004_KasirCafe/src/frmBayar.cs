@@ -15,7 +15,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PrintDirectEnums = KasirCafe.Laporan.PrintDirect.PrintDirectEnums;
 using PrintDirectHelper = KasirCafe.Laporan.PrintDirect.PrintDirectHelper;
@@ -30,7 +29,7 @@ namespace KasirCafe
 			base.FormBorderStyle = FormBorderStyle.None;
 			IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
 			base.Region = Region.FromHrgn(hRgn);
-			frmBayar.DeleteObject(hRgn);
+			MainProgram.DeleteObject(hRgn);
 		}
 
 		/// <summary>
@@ -45,7 +44,7 @@ namespace KasirCafe
 			// sized from the window size at this point.
 			IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, base.Width, base.Height, 20, 20);
 			base.Region = Region.FromHrgn(hRgn);
-			frmBayar.DeleteObject(hRgn);
+			MainProgram.DeleteObject(hRgn);
 			this.lblTotal.Text = NumberHelper.Separator(Total);
 			this._NomorOrder = NomorOrder;
 			this._StatusJenisOrder = StatusJenisOrder;
@@ -2227,8 +2226,6 @@ namespace KasirCafe
 			base.PerformLayout();
 		}
 
-		[DllImport("gdi32.dll")]
-		private static extern bool DeleteObject(IntPtr hObject);
 
 		private static Font FontFooter = new Font("Courier New", 9f, FontStyle.Bold);
 

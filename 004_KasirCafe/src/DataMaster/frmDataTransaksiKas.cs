@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Data.SqlTypes;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using KasirCafe.Helper;
 using KasirCafe.Helper.Model;
@@ -100,9 +99,6 @@ namespace KasirCafe.DataMaster
         private DezLib.Controls.DungeonLabel lblTotalTransferKas;
         private System.ComponentModel.IContainer components = null;
 
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(System.IntPtr hObject);
-
         /// <summary>
         /// Makes the form borderless with rounded corners, then applies the user's access rights.
         /// The rights are read only once, here, so any change to them while the form is open has no
@@ -119,7 +115,7 @@ namespace KasirCafe.DataMaster
             // The last two arguments, 20 and 20, set the corner rounding.
             System.IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, this.Width, this.Height, 20, 20);
             this.Region = System.Drawing.Region.FromHrgn(hRgn);
-            DeleteObject(hRgn);
+            MainProgram.DeleteObject(hRgn);
 
             //Hak Akses
             tabPage1.Enabled = HakAksesHelper.GetAksesButton("MenuKasMasuk", BaseTUHL.Lihat);

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MobileService.Model.Entity;
 
@@ -24,9 +23,6 @@ namespace KasirCafe.DataMaster
         private bool _FormCari = false;
         private bool _StatusAktif = false;
         private string kodePelangganLama = string.Empty;
-
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Opens the customer form in add, edit or copy mode. Copy mode is add mode with Salin set,
         /// prefilled from the record named by kode. With FormCari and DataPenjualan, a save passes
@@ -40,7 +36,7 @@ namespace KasirCafe.DataMaster
             // has sized the form.
             IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
             Region = Region.FromHrgn(hRgn);
-            DeleteObject(hRgn);
+            MainProgram.DeleteObject(hRgn);
 
             this._SelectForm = SelectForm;
             this._enumTransaksi = enumTransaksi;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using KasirCafe.Helper;
 using KasirCafe.ucMenu;
@@ -155,9 +154,6 @@ namespace KasirCafe.FormHelper
         private DezLib.Controls.DungeonLabel lblAktifkanPesanSimpan;
         private System.ComponentModel.IContainer components = null;
 
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
-
         public frmPengaturan()
         {
             InitializeComponent();
@@ -166,7 +162,7 @@ namespace KasirCafe.FormHelper
             // later changes to Width or Height.
             IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
             this.Region = Region.FromHrgn(hRgn);
-            DeleteObject(hRgn);
+            MainProgram.DeleteObject(hRgn);
             // Each combo box is filled with its choices here, before Load runs, so that the Text
             // values Load assigns can match an existing item.
             cboDefaultJenisPajak = PengaturanUmumHelper.GetJenisPajak(cboDefaultJenisPajak);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DezLib.Controls;
 using KasirCafe.Helper;
@@ -23,8 +22,6 @@ namespace KasirCafe.Transaksi
     {
         #region **** INIT ****
         string _nomor = string.Empty;
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
         #endregion
         #region **** CONSTRUCTOR ****
         public frmBayarOrder(string Nomor)
@@ -35,7 +32,7 @@ namespace KasirCafe.Transaksi
             // uses the size at construction time, so resizing later does not update the shape.
             var hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
             Region = Region.FromHrgn(hRgn);
-            DeleteObject(hRgn);
+            MainProgram.DeleteObject(hRgn);
             txtUangMuka.BackColor = SystemColors.Control;
             txtKembali.BackColor = SystemColors.Control;
 

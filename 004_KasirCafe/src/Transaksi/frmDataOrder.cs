@@ -7,7 +7,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace KasirCafe.Transaksi
@@ -197,9 +196,6 @@ namespace KasirCafe.Transaksi
         private ToolStripSeparator toolStripSeparator11;
         private IContainer components = null;
 
-        [DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
-
         public frmDataOrder()
         {
             InitializeComponent();
@@ -209,7 +205,7 @@ namespace KasirCafe.Transaksi
             // after this line leaves the old outline in place.
             IntPtr hRgn = MainProgram.CreateRoundRectRgn(0, 0, Width, Height, 20, 20);
             this.Region = Region.FromHrgn(hRgn);
-            DeleteObject(hRgn);
+            MainProgram.DeleteObject(hRgn);
             // Delete and edit rights for the three open-order tabs are checked under
             // "MenuOrderPenjualan". Completed-sales delete is checked under "MenuPenjualan", so
             // the two can be granted separately.
