@@ -90,21 +90,33 @@ public class ToolsTests
         return dir;
     }
 
-    [Fact]
-    public void BackupRestoreDB_CompactsDatabaseAndStartsCymeNo()
+    /// <summary>Ellevel.axt in dir with a table T holding the row 'disimpan'.</summary>
+    static string MakeDatabase(string dir)
     {
-        string dir = NewDir(), db = Path.Combine(dir, "Ellevel.axt");
+        string db = Path.Combine(dir, "Ellevel.axt");
         File.WriteAllText(Path.Combine(dir, "c.sql"), "CREATE DATABASE '" + db + "' USER 'SYSDBA' PASSWORD 'masterkey';\n"
             + "CREATE TABLE T (NAMA VARCHAR(20));\nINSERT INTO T VALUES ('disimpan');\nCOMMIT;\n");
         Run("isql-fb", "-q -i " + Path.Combine(dir, "c.sql"));
+        return db;
+    }
+
+    static string ReadNama(string dir, string db)
+    {
+        File.WriteAllText(Path.Combine(dir, "q.sql"), "SELECT NAMA FROM T;\n");
+        return Run("isql-fb", "-q " + db + " -i " + Path.Combine(dir, "q.sql"));
+    }
+
+    [Fact]
+    public void BackupRestoreDB_CompactsDatabaseAndStartsCymeNo()
+    {
+        string dir = NewDir(), db = MakeDatabase(dir);
         string started = MakeCymeNo(Path.Combine(dir, "CymeNo.exe"));
 
         var texts = RunSelesaiHapus(dir);
 
         Assert.Equal("Selesai", texts[texts.Count - 1]);
         Assert.False(File.Exists(Path.Combine(dir, "Ellevel.fbk")));
-        File.WriteAllText(Path.Combine(dir, "q.sql"), "SELECT NAMA FROM T;\n");
-        Assert.Contains("disimpan", Run("isql-fb", "-q " + db + " -i " + Path.Combine(dir, "q.sql")));
+        Assert.Contains("disimpan", ReadNama(dir, db));
         Assert.True(WaitFor(started));
         Directory.Delete(dir, true);
     }
@@ -126,18 +138,14 @@ public class ToolsTests
     [Fact]
     public void BackupRestoreDB_RestoreFails_KeepsDatabase()
     {
-        string dir = NewDir(), db = Path.Combine(dir, "Ellevel.axt");
-        File.WriteAllText(Path.Combine(dir, "c.sql"), "CREATE DATABASE '" + db + "' USER 'SYSDBA' PASSWORD 'masterkey';\n"
-            + "CREATE TABLE T (NAMA VARCHAR(20));\nINSERT INTO T VALUES ('disimpan');\nCOMMIT;\n");
-        Run("isql-fb", "-q -i " + Path.Combine(dir, "c.sql"));
+        string dir = NewDir(), db = MakeDatabase(dir);
         File.WriteAllText(Path.Combine(dir, string.Format("Ellevel_{0:yyyy_MM_dd}.axt", DateTime.Now)), "salinan lama");
         string started = MakeCymeNo(Path.Combine(dir, "CymeNo.exe"));
 
         var texts = RunSelesaiHapus(dir);
 
         Assert.Equal("Error", texts[texts.Count - 1]);
-        File.WriteAllText(Path.Combine(dir, "q.sql"), "SELECT NAMA FROM T;\n");
-        Assert.Contains("disimpan", Run("isql-fb", "-q " + db + " -i " + Path.Combine(dir, "q.sql")));
+        Assert.Contains("disimpan", ReadNama(dir, db));
         Assert.False(WaitFor(started, 20));
         Directory.Delete(dir, true);
     }
