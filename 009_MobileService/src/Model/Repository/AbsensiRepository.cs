@@ -61,7 +61,7 @@ namespace MobileService.Model.Repository
                         data.NamaPegawai = rdr["Nama"] is DBNull ? string.Empty : rdr["Nama"].ToString();
                         data.JamMasuk = rdr["JamMasuk"] is DBNull ? DateTime.Now : DateTime.Parse(rdr["JamMasuk"].ToString());
                         data.JamKeluar = rdr["JamKeluar"] is DBNull ? DateTime.Now : DateTime.Parse(rdr["JamKeluar"].ToString());
-                        data.JmlMenit = HitungHelper.HitungSelisihMenit(data.JamMasuk, DateTime.Parse(rdr["JamKeluar"].ToString()));
+                        data.JmlMenit = HitungHelper.HitungSelisihMenit(data.JamMasuk, data.JamKeluar);
                         data.Tarif = rdr["Tarif_"] is DBNull ? 0 : double.Parse(rdr["Tarif_"].ToString());
                         data.GajiAbsen = HitungHelper.Perkalian(data.Tarif, data.JmlMenit);
                         data.Keterangan = rdr["Keterangan"] is DBNull ? string.Empty : rdr["Keterangan"].ToString();
@@ -353,14 +353,18 @@ namespace MobileService.Model.Repository
         public DateTime CekAbsenMasukDateTime(string KodePegawai)
         {
             DateTime jamMasuk = DateTime.Now.AddDays(1);
-            var cmd = new FbCommand();
-            cmd.CommandText = "select jammasuk from absensi where kodepegawai=@kodePegawai and jammasuk=jamkeluar and status= 1";
-            cmd.Parameters.AddWithValue("@kodePegawai", KodePegawai ?? string.Empty);
-            cmd.Connection = Conn;
-            var rdr = cmd.ExecuteReader();
-            if (rdr.Read())
+            using (var cmd = new FbCommand())
             {
-                jamMasuk = rdr["jammasuk"] is DBNull ? DateTime.Now.AddDays(1) : DateTime.Parse(rdr["jammasuk"].ToString());
+                cmd.CommandText = "select jammasuk from absensi where kodepegawai=@kodePegawai and jammasuk=jamkeluar and status= 1";
+                cmd.Parameters.AddWithValue("@kodePegawai", KodePegawai ?? string.Empty);
+                cmd.Connection = Conn;
+                using (var rdr = cmd.ExecuteReader())
+                {
+                    if (rdr.Read())
+                    {
+                        jamMasuk = rdr["jammasuk"] is DBNull ? DateTime.Now.AddDays(1) : DateTime.Parse(rdr["jammasuk"].ToString());
+                    }
+                }
             }
             return jamMasuk;
         }
@@ -505,7 +509,7 @@ namespace MobileService.Model.Repository
                 status = "error";
                 pesan.Rows.Add("error", ex.Message);
             }
-            if (status == "success")
+            if (status != "error")
                 return data;
             else
                 return pesan;
@@ -673,9 +677,9 @@ namespace MobileService.Model.Repository
                 }
                 if(onlyMultipleShift)
                 {
-                    lstDetailShift = lstDetailShift.Where(s => s.IdShift != 1).ToList();
-                    if(lstDetailShift.Count > 0)
-                        return lstDetailShift;
+                    var lstMultiShift = lstDetailShift.Where(s => s.IdShift != 1).ToList();
+                    if(lstMultiShift.Count > 0)
+                        return lstMultiShift;
 
                 }
                 return lstDetailShift.Where(s => s.IdShift == 1).ToList();
