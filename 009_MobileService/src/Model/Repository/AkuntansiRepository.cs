@@ -165,14 +165,17 @@ namespace MobileService.Model.Repository
             get
             {
                 var Hasil = "01";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = @"select nilai from setting where kodesetting='" + GetKodeSetting("PeriodeAwal") + "'";
-                cmd.Connection = Conn;
-                FbDataReader dr = cmd.ExecuteReader();
-
-                if (dr.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    Hasil = dr["NIlai"] is DBNull ? "01" : dr["NIlai"].ToString();
+                    cmd.CommandText = @"select nilai from setting where kodesetting='" + GetKodeSetting("PeriodeAwal") + "'";
+                    cmd.Connection = Conn;
+                    using (FbDataReader dr = cmd.ExecuteReader())
+                    {
+                        if (dr.Read())
+                        {
+                            Hasil = dr["NIlai"] is DBNull ? "01" : dr["NIlai"].ToString();
+                        }
+                    }
                 }
                 return Hasil;
             }
@@ -613,6 +616,8 @@ namespace MobileService.Model.Repository
 	                        AND j.kodetransaksi NOT IN ('TB0002', 'TB0004')
                     ";
 
+                    dr.Dispose();
+                    cmd.Dispose();
                     cmd = new FbCommand(SQL, DBConnection.GetInstance().GetConnection());
                     dr = cmd.ExecuteReader();
 
@@ -624,6 +629,8 @@ namespace MobileService.Model.Repository
                             labaBersih = Convert.ToDouble(dr["JUMLAH"].ToString()) * -1;
                     }
 
+                    dr.Dispose();
+                    cmd.Dispose();
                     cmd = new FbCommand();
 
                     cmd.CommandText = "select * FROM TAMPILLABARUGI(@TANGGAL1, @TANGGAL2)";
@@ -666,6 +673,8 @@ namespace MobileService.Model.Repository
                         }
                     }
 
+                    dr.Dispose();
+                    cmd.Dispose();
                     return dtLaporan;
                 }
                 else
@@ -1650,7 +1659,7 @@ namespace MobileService.Model.Repository
                 }
                 else
                 {
-                    targetRow[$"JUMLAH{periodeKe}"] = jumlah;
+                    targetRow[$"JUMLAH{periodeKe}"] = (targetRow[$"JUMLAH{periodeKe}"] is DBNull ? 0 : Convert.ToDouble(targetRow[$"JUMLAH{periodeKe}"])) + jumlah;
                     targetRow[$"KASAWAL{periodeKe}"] = kasAwal;
                     targetRow[$"KASAKHIR{periodeKe}"] = kasAkhir;
                 }
@@ -1872,16 +1881,18 @@ namespace MobileService.Model.Repository
             try
             {
                 string Hasil = "0";
-                FbCommand cmd = new FbCommand();
-
-                cmd.CommandText = "select a.levelakun from akun a where a.kode = @KODEAKUN order by a.kode";
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KODEAKUN", KodeAkun ?? string.Empty);
-                FbDataReader dr = cmd.ExecuteReader();
-
-                if (dr.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    Hasil = dr["LevelAkun"] is DBNull ? "0" : dr["LevelAkun"].ToString();
+                    cmd.CommandText = "select a.levelakun from akun a where a.kode = @KODEAKUN order by a.kode";
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KODEAKUN", KodeAkun ?? string.Empty);
+                    using (FbDataReader dr = cmd.ExecuteReader())
+                    {
+                        if (dr.Read())
+                        {
+                            Hasil = dr["LevelAkun"] is DBNull ? "0" : dr["LevelAkun"].ToString();
+                        }
+                    }
                 }
 
                 p.Status = "Berhasil";
@@ -1903,15 +1914,18 @@ namespace MobileService.Model.Repository
             try
             {
                 bool hasil = false;
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = "select kodeakun from settingakun where kodeakun=@KODEAKUN ";
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KODEAKUN", KodeAkun ?? string.Empty);
-                FbDataReader dr = cmd.ExecuteReader();
-
-                if (dr.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    hasil = dr["kodeakun"] is DBNull ? false : true;
+                    cmd.CommandText = "select kodeakun from settingakun where kodeakun=@KODEAKUN ";
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KODEAKUN", KodeAkun ?? string.Empty);
+                    using (FbDataReader dr = cmd.ExecuteReader())
+                    {
+                        if (dr.Read())
+                        {
+                            hasil = dr["kodeakun"] is DBNull ? false : true;
+                        }
+                    }
                 }
 
                 p.Status = "Berhasil";
