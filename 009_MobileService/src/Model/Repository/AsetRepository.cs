@@ -34,8 +34,8 @@ namespace MobileService.Model.Repository
                 bool hasil = false;
                 string Sql;
                 Sql = "select kodeakun from detailjurnal where kodeakun='" + (AkunPenyusutan ?? string.Empty).Replace("'", "''") + "' ";
-                FbCommand cmd = new FbCommand(Sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader DR = cmd.ExecuteReader();
+                using (FbCommand cmd = new FbCommand(Sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader DR = cmd.ExecuteReader())
                 if (DR.Read())
                 {
                     hasil = (DR["KodeAkun"] is DBNull) ? false : true;
@@ -59,9 +59,9 @@ namespace MobileService.Model.Repository
             {
                 bool hasil = false;
                 string Sql;
-                Sql = string.Format("SELECT NOASET FROM ASET WHERE UPPER(NOASET) = '" + noaset.ToUpper().Replace("'", "''") + "' AND UPPER(NOASET) <> '" + noasetUbah.ToUpper().Replace("'", "''") + "' ");
-                FbCommand cmd = new FbCommand(Sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader DR = cmd.ExecuteReader();
+                Sql = "SELECT NOASET FROM ASET WHERE UPPER(NOASET) = '" + noaset.ToUpper().Replace("'", "''") + "' AND UPPER(NOASET) <> '" + noasetUbah.ToUpper().Replace("'", "''") + "' ";
+                using (FbCommand cmd = new FbCommand(Sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader DR = cmd.ExecuteReader())
                 if (DR.Read())
                 {
                     hasil = true;
@@ -212,12 +212,12 @@ namespace MobileService.Model.Repository
                                 string AnoPenyusutan = "0";
                                 string APenyusutanPertahun = "0";
                                 string ANilaiBuku = "0";
-                                if (PembagianUmur > double.Parse(DR["UmurEkonomis"].ToString()) * 12)
+                                if (Umur <= 0 || PembagianUmur > Umur * 12)
                                 {
                                     double Ha = double.Parse(DR["HargaPerolehan"] is DBNull ? "0" : DR["HargaPerolehan"].ToString()); //Nilai Aset
                                     double Nr = double.Parse(DR["NilaiResidu"] is DBNull ? "0" : DR["NilaiResidu"].ToString());
                                     NilaiTahunan = 0;
-                                    XPenyusutanPertahun = Math.Round(Ha, 0);
+                                    XPenyusutanPertahun = Math.Round(Ha - Nr, 0);
                                     NilaiBuku = 0;
                                     AnoPenyusutan = NilaiTahunan.ToString();
                                     APenyusutanPertahun = CymeNo.Helper.NumberHelper.Separator(Math.Round(XPenyusutanPertahun, 0));
@@ -227,7 +227,7 @@ namespace MobileService.Model.Repository
                                 {
                                     double Ha = double.Parse(DR["HargaPerolehan"] is DBNull ? "0" : DR["HargaPerolehan"].ToString()); //Nilai Aset
                                     double Nr = double.Parse(DR["NilaiResidu"] is DBNull ? "0" : DR["NilaiResidu"].ToString());
-                                    double similarity = double.Parse(DR["UmurEkonomis"].ToString());
+                                    double similarity = Umur;
                                     double umurekonaset = similarity * 12;
                                     double Dep = Ha - Nr;
                                     double Dep1 = Dep / umurekonaset;
@@ -250,7 +250,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -308,7 +308,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return dt;
+                throw;
             }
         }
 
