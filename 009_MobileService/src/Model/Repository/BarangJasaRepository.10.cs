@@ -21,12 +21,16 @@ namespace MobileService.Model.Repository
             {
                 string StrIDSatuan = string.Empty;
                 string StrSql = "SELECT IDSATUAN FROM BARANG WHERE KODE = @kode ";
-                FbCommand com = new FbCommand(StrSql, Conn);
-                com.Parameters.AddWithValue("@kode", Kode.Trim());
-                FbDataReader DR = com.ExecuteReader();
-                if (DR.Read())
+                using (FbCommand com = new FbCommand(StrSql, Conn))
                 {
-                    StrIDSatuan = DR["IDSATUAN"] is DBNull ? string.Empty : DR["IDSATUAN"].ToString();
+                    com.Parameters.AddWithValue("@kode", Kode.Trim());
+                    using (FbDataReader DR = com.ExecuteReader())
+                    {
+                        if (DR.Read())
+                        {
+                            StrIDSatuan = DR["IDSATUAN"] is DBNull ? string.Empty : DR["IDSATUAN"].ToString();
+                        }
+                    }
                 }
 
                 Hasil.Status = "Berhasil";
@@ -44,12 +48,16 @@ namespace MobileService.Model.Repository
         {
             double Hasil = 0;
             string StrSql = "select idsatuan from barang where kode=@kodebarang ";
-            FbCommand com = new FbCommand(StrSql, Conn);
-            com.Parameters.AddWithValue("@kodebarang", KodeBarang);
-            FbDataReader DR = com.ExecuteReader();
-            if (DR.Read())
+            using (FbCommand com = new FbCommand(StrSql, Conn))
             {
-                Hasil = DR["idsatuan"] is DBNull ? 0 : double.Parse(DR["idsatuan"].ToString());
+                com.Parameters.AddWithValue("@kodebarang", KodeBarang);
+                using (FbDataReader DR = com.ExecuteReader())
+                {
+                    if (DR.Read())
+                    {
+                        Hasil = DR["idsatuan"] is DBNull ? 0 : double.Parse(DR["idsatuan"].ToString());
+                    }
+                }
             }
 
             return Hasil;
@@ -154,12 +162,16 @@ namespace MobileService.Model.Repository
             {
                 double HargaBeli = 0;
                 string StrSql = "select hargabeli1 from barang where kode=@kodebarang ";
-                FbCommand com = new FbCommand(StrSql, Conn);
-                com.Parameters.AddWithValue("@kodebarang", KodeBarang);
-                FbDataReader DR = com.ExecuteReader();
-                if (DR.Read())
+                using (FbCommand com = new FbCommand(StrSql, Conn))
                 {
-                    HargaBeli = DR["hargabeli1"] is DBNull ? 0 : double.Parse(DR["hargabeli1"].ToString());
+                    com.Parameters.AddWithValue("@kodebarang", KodeBarang);
+                    using (FbDataReader DR = com.ExecuteReader())
+                    {
+                        if (DR.Read())
+                        {
+                            HargaBeli = DR["hargabeli1"] is DBNull ? 0 : double.Parse(DR["hargabeli1"].ToString());
+                        }
+                    }
                 }
 
                 Hasil.Status = "Berhasil";
@@ -180,12 +192,16 @@ namespace MobileService.Model.Repository
             {
                 double HargaBeli = 0;
                 string StrSql = "select hargabeli2 from barang where kode=@kodebarang ";
-                FbCommand com = new FbCommand(StrSql, Conn);
-                com.Parameters.AddWithValue("@kodebarang", kodeBarang);
-                FbDataReader DR = com.ExecuteReader();
-                if (DR.Read())
+                using (FbCommand com = new FbCommand(StrSql, Conn))
                 {
-                    HargaBeli = DR["hargabeli2"] is DBNull ? 0 : double.Parse(DR["hargabeli2"].ToString());
+                    com.Parameters.AddWithValue("@kodebarang", kodeBarang);
+                    using (FbDataReader DR = com.ExecuteReader())
+                    {
+                        if (DR.Read())
+                        {
+                            HargaBeli = DR["hargabeli2"] is DBNull ? 0 : double.Parse(DR["hargabeli2"].ToString());
+                        }
+                    }
                 }
 
                 Hasil.Status = "Berhasil";
@@ -344,7 +360,7 @@ namespace MobileService.Model.Repository
                         com.CommandText = "select SUM(detailsatuan.nilai*detailpembelian.jumlah) AS JUMLAHBELI " +
                                                                 "FROM PEMBELIAN " +
                                                                 "INNER JOIN detailpembelian ON (detailpembelian.nomorpembelian = PEMBELIAN.nomor) " +
-                                                                "INNER JOIN detailsatuan ON(detailsatuan.kodebarang = detailpembelian.kodebarang) " +
+                                                                "INNER JOIN detailsatuan ON(detailsatuan.kodebarang = detailpembelian.kodebarang and detailsatuan.idsatuan = detailpembelian.idsatuan) " +
                                                                 "INNER JOIN kerjasamamitra ON(kerjasamamitra.nomor = pembelian.nomorkerjasamamitra) " +
                                                                 "WHERE pembelian.kodetransaksi = 'PB0007' and pembelian.statusaktif=1 " +
                                                                 "and kerjasamamitra.sistemkerjasama = '1' and detailpembelian.kodebarang = @kodebarang and pembelian.nomorkerjasamamitra = @nomorkerjasamamitra ";
@@ -368,7 +384,7 @@ namespace MobileService.Model.Repository
                         com.CommandText = "select SUM(detailsatuan.nilai * detailpenjualan.jumlah) AS JUMLAHBELI " +
                                                                  "FROM penjualan " +
                                                                  "INNER JOIN detailpenjualan ON (detailpenjualan.nomorpenjualan = penjualan.nomor) " +
-                                                                 "INNER JOIN detailsatuan ON(detailsatuan.kodebarang = detailpenjualan.kodebarang) " +
+                                                                 "INNER JOIN detailsatuan ON(detailsatuan.kodebarang = detailpenjualan.kodebarang and detailsatuan.idsatuan = detailpenjualan.idsatuan) " +
                                                                  "INNER JOIN kerjasamamitra ON(kerjasamamitra.nomor = PENJUALAN.nomorkerjasamamitra) " +
                                                                  "WHERE penjualan.kodetransaksi <> 'PJ0009' and kerjasamamitra.sistemkerjasama = '1' AND PENJUALAN.statusaktif = '1' " +
                                                                  "and detailpenjualan.kodebarang = @kodebarang and penjualan.nomorkerjasamamitra = @nomorkerjasamamitra ";
@@ -465,13 +481,17 @@ namespace MobileService.Model.Repository
         {
             bool Hasil = false;
             string StrSql = "select first 1 idsatuan from detailSatuan where idsatuan =@idsatuan and kodebarang =@kodebarang";
-            FbCommand com = new FbCommand(StrSql, Conn);
-            com.Parameters.AddWithValue("@idsatuan", IDSatuan);
-            com.Parameters.AddWithValue("@kodebarang", KodeBarang);
-            FbDataReader DR = com.ExecuteReader();
-            if (DR.Read())
+            using (FbCommand com = new FbCommand(StrSql, Conn))
             {
-                Hasil = ((DR["idsatuan"] is DBNull ? 0 : 1) == 1);
+                com.Parameters.AddWithValue("@idsatuan", IDSatuan);
+                com.Parameters.AddWithValue("@kodebarang", KodeBarang);
+                using (FbDataReader DR = com.ExecuteReader())
+                {
+                    if (DR.Read())
+                    {
+                        Hasil = ((DR["idsatuan"] is DBNull ? 0 : 1) == 1);
+                    }
+                }
             }
 
             return Hasil;
