@@ -63,6 +63,7 @@ namespace MobileService.Model.Repository
                 
                 if (kodeBarang != string.Empty && statusHargaJual !=0)
                 {
+                    Kode = kodeBarang;
                     using (FbCommand cmd = new FbCommand())
                     {
                         cmd.Connection =  Conn;
@@ -205,7 +206,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return hasil;
+                throw;
             }
         }
            
@@ -215,14 +216,17 @@ namespace MobileService.Model.Repository
             try
             {
                 string str = string.Empty;
-                FbCommand cmd = new FbCommand();
-
-                cmd.CommandText = "select Nilai from setting where kodesetting=@kodesetting ";
-                cmd.Parameters.AddWithValue("@kodesetting", KodeSetting ?? string.Empty);
-                cmd.Connection= Conn;
-                FbDataReader r = cmd.ExecuteReader();
-                if (r.Read()){
-                    str = r["NIlai"] is DBNull ? string.Empty : r["NIlai"].ToString();
+                using (FbCommand cmd = new FbCommand())
+                {
+                    cmd.CommandText = "select Nilai from setting where kodesetting=@kodesetting ";
+                    cmd.Parameters.AddWithValue("@kodesetting", KodeSetting ?? string.Empty);
+                    cmd.Connection= Conn;
+                    using (FbDataReader r = cmd.ExecuteReader())
+                    {
+                        if (r.Read()){
+                            str = r["NIlai"] is DBNull ? string.Empty : r["NIlai"].ToString();
+                        }
+                    }
                 }
                 hasil.Status = "Berhasil";
                 hasil.Keterangan = str;
@@ -265,6 +269,7 @@ namespace MobileService.Model.Repository
                 {
                     if (kodeBarang != string.Empty && statusHargaJual != 0)
                     {
+                        Kode = kodeBarang;
                         using (FbCommand cmd = new FbCommand())
                         {
                             cmd.Connection = Conn;
@@ -334,7 +339,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return hasil;
+                throw;
             }
           
         }
@@ -384,10 +389,12 @@ namespace MobileService.Model.Repository
             try
             {
                 string strSql = "select first 1 detailbarcode.barcode, b.nama, ds.hargajual from detailbarcode inner join barang b on(b.kode = detailbarcode.kodebarang) inner join detailsatuan ds on(ds.kodebarang = detailbarcode.kodebarang and ds.idsatuan = detailbarcode.idsatuan) where detailbarcode.kodebarang = @kodebarang and detailbarcode.idsatuan = @idsatuan ";
-                FbCommand cmd = new FbCommand(strSql, Conn);
+                using (FbCommand cmd = new FbCommand(strSql, Conn))
+                {
                 cmd.Parameters.AddWithValue("@kodebarang", KodeBarang ?? string.Empty);
                 cmd.Parameters.AddWithValue("@idsatuan", IDSatuan ?? string.Empty);
-                FbDataReader r = cmd.ExecuteReader();
+                using (FbDataReader r = cmd.ExecuteReader())
+                {
                 if (r.Read())
                 {
                     BarcodeCetak BC = new BarcodeCetak();
@@ -397,6 +404,8 @@ namespace MobileService.Model.Repository
                     hasil.Add(BC);
                     
 
+                }
+                }
                 }
                 return hasil;
             }
