@@ -37,7 +37,7 @@ namespace MobileService.Model.Repository
                 }
                 using (FbCommand cmd = new FbCommand(StrSql, Conn))
                 {
-                    cmd.Parameters.AddWithValue("@Kode", Kode ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@Kode", (Kode ?? string.Empty).ToUpper());
                     using (FbDataReader dr = cmd.ExecuteReader())
                     {
                         while (dr.Read())
@@ -58,7 +58,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return lstDP;
+                throw;
             }
         }
 
@@ -114,7 +114,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return lstDP;
+                throw;
             }
         }
 
@@ -151,7 +151,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return lstDP;
+                throw;
             }
         }
 
@@ -240,7 +240,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return lstDP;
+                throw;
             }
         }
 
@@ -384,7 +384,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dtbl;
+                throw;
             }
         }
 
