@@ -90,7 +90,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception e)
             {
-
+                throw;
             }
             return dt;
         }
@@ -156,7 +156,7 @@ namespace MobileService.Model.Repository
                 {
                     da.SelectCommand.CommandType = CommandType.Text;
                     if (NamaGudang != "Semua") da.SelectCommand.Parameters.AddWithValue("@KodeGudang", GudangRepository.GetGudangKode(NamaGudang));
-                    if (Supplier != "Semua") da.SelectCommand.Parameters.AddWithValue("@Supplier", "%" + Supplier + "%");
+                    if (Supplier != "Semua") da.SelectCommand.Parameters.AddWithValue("@Supplier", "%" + Supplier?.ToUpper() + "%");
                     if (KodeBarang != "Semua") da.SelectCommand.Parameters.AddWithValue("@KodeBarang", KodeBarang ?? string.Empty);
                     if (Jenis != "Semua") da.SelectCommand.Parameters.AddWithValue("@Jenis", Jenis ?? string.Empty);
                     da.Fill(dt);
@@ -165,7 +165,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return dt;
@@ -298,7 +298,7 @@ namespace MobileService.Model.Repository
                     cmd1.Connection = Conn;
                     cmd1.CommandText = cmd;
                     if (NamaGudang != "Semua") cmd1.Parameters.AddWithValue("@KodeGudang", GudangRepository.GetGudangKode(NamaGudang));
-                    if (Supplier != "Semua") cmd1.Parameters.AddWithValue("@Supplier", "%" + Supplier + "%");
+                    if (Supplier != "Semua") cmd1.Parameters.AddWithValue("@Supplier", "%" + Supplier?.ToUpper() + "%");
                     if (NamaBarang != "Semua") cmd1.Parameters.AddWithValue("@NamaBarang", "%" + NamaBarang + "%");
                     if (Jenis != "Semua") cmd1.Parameters.AddWithValue("@Jenis", Jenis ?? string.Empty);
 
@@ -318,7 +318,7 @@ namespace MobileService.Model.Repository
                             double nilaikeluar = Convert.ToDouble(rd["nilaiKeluar"] ?? 0);
                             double saldoakhir = Convert.ToDouble(rd["SaldoAkhir"] ?? 0);
                             double nilaisaldoakhir = Convert.ToDouble(rd["nilaiSaldoAkhir"] ?? 0);
-                            DateTime expired = (rd["EXPIRED"] as DateTime?) ?? DateTime.Now;
+                            object expired = rd["EXPIRED"];
                             string tglstokopname = GetTglStokOpname(kode, date1, date2);
 
                             dt.Rows.Add(kode, nama, satuan, jenis, saldoawal, nilaisaldoawal, masuk, nilaimasuk, keluar, nilaikeluar, saldoakhir, nilaisaldoakhir, expired, tglstokopname);
@@ -328,7 +328,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return dt;
@@ -385,7 +385,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return dt;
         }
