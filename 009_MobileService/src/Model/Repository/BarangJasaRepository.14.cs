@@ -74,7 +74,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return a;
         }
@@ -108,7 +108,7 @@ namespace MobileService.Model.Repository
 					so.kodeuser , sb.nama as satuan, dso.jumlahtercatat,
 					dso.jumlahfisik, dso.jumlahselisih, dso.nilaiselisih,
 					CASE WHEN dso.stspenyesuaian = '0' THEN 'TIDAK' else 'IYA' END as Penyesuaian,
-					g.nama as gudang_, so.keterangan, dso.hargabeli1, a.kode, a.nama as akunpenyesuaian
+					g.nama as gudang_, so.keterangan, dso.hargabeli1, a.kode as kodeakun, a.nama as akunpenyesuaian
 					from stokopname so
 					inner join detailstokopname dso on (so.nomor=dso.nomorstokopname)
 					inner join barang b on (dso.kodebarang = b.kode)
@@ -144,11 +144,11 @@ namespace MobileService.Model.Repository
                             var gudang = dr["gudang_"] is DBNull ? string.Empty : dr["gudang_"].ToString();
                             var stspenyesuaian = dr["penyesuaian"] is DBNull ? string.Empty : dr["penyesuaian"].ToString();
                             var keterangan = dr["keterangan"] is DBNull ? string.Empty : dr["keterangan"].ToString();
-                            var kode = dr["kode"] is DBNull ? string.Empty : dr["kode"].ToString();
+                            var kode = dr["kodeakun"] is DBNull ? string.Empty : dr["kodeakun"].ToString();
                             var akunpenyesuaian = dr["akunpenyesuaian"] is DBNull ? string.Empty : dr["akunpenyesuaian"].ToString();
                             var kodeuser = dr["kodeuser"] is DBNull ? string.Empty : dr["kodeuser"].ToString();
                             a.Rows.Add(nobukti, barcode, namabarang, tanggal, satuan, jumlahtercatat,
-                                jumlahfisik, nilaiselisih, hargabeli, selisih, gudang, stspenyesuaian, keterangan, kode, akunpenyesuaian, kodeuser);
+                                jumlahfisik, nilaiselisih, hargabeli, selisih, gudang, stspenyesuaian, keterangan, akunpenyesuaian, kode, kodeuser);
                         }
 
                     }
@@ -158,7 +158,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return a;
         }
@@ -233,7 +233,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return a;
@@ -609,7 +609,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return a;
