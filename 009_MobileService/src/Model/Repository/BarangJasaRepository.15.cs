@@ -132,6 +132,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
@@ -187,6 +188,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
@@ -240,6 +242,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
@@ -351,6 +354,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
@@ -409,6 +413,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
@@ -483,6 +488,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return dtGrid;
         }
