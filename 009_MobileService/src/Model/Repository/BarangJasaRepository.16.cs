@@ -205,7 +205,7 @@ namespace MobileService.Model.Repository
             try
             {
                 bool result = false;
-                string sql = "select b.statusopenprice from barang as b where b.kode=@KODE;";
+                string sql = "select b.statusubahdiskon from barang as b where b.kode=@KODE;";
 
                 using (FbCommand cmd = new FbCommand(sql, Conn))
                 {
@@ -214,7 +214,7 @@ namespace MobileService.Model.Repository
                     {
                         if (reader.Read())
                         {
-                            result = (reader["statusopenprice"] == DBNull.Value) ? false : ((reader["statusopenprice"].ToString() == "1") ? true : false);
+                            result = (reader["statusubahdiskon"] == DBNull.Value) ? false : ((reader["statusubahdiskon"].ToString() == "1") ? true : false);
                         }
                     }
                 }
