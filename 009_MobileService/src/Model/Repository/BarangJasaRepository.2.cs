@@ -103,8 +103,8 @@ namespace MobileService.Model.Repository
                            "(upper(barang.Nama) LIKE @Cari OR " +
                            "upper(barang.kode) LIKE @Cari OR " +
                            "upper(barang.barcode) LIKE @Cari) " +
-                           "AND STATUSAKTIF = '{1}' and statusbarang = 3  "
-                           , ViewData, StatusAktif);
+                           "AND STATUSAKTIF = '{1}' and statusbarang = 3  {2} "
+                           , ViewData, StatusAktif, GetKriteria2(enumPencarian, Kategori2));
                     }
                     else
                     {
