@@ -51,6 +51,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return _data;
         }
@@ -226,6 +227,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return _data;
         }
@@ -248,13 +250,13 @@ namespace MobileService.Model.Repository
                 case "merk":
                     return GetMerkBarang(xText.Replace("SEMUA", string.Empty), "barang");
                 case "rak":
-                    return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper()) + "' ";
                 case "supplier":
                     return " and barang.kodesupplier = '" + GetKodeSupplier(xText.ToUpper().Replace("'", "''")) + "' ";
                 case "produsen":
                     return " and upper(NAMAPRODUSEN) like '%" + xText.ToUpper().Replace("'", "''") + "%' ";
                 case "gudang":
-                    return " and g.kodegudang = '" + GetKodeGudang(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and g.kodegudang = '" + GetKodeGudang(xText.ToUpper()) + "' ";
                 default: return string.Empty;
 
             }
@@ -272,7 +274,7 @@ namespace MobileService.Model.Repository
                     return GetMerkBarang(xText.Replace("SEMUA", string.Empty), "barang");
 
                 case "Rak":
-                    return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper()) + "' ";
 
                 case "Supplier":
                     return " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper().Replace("'", "''")) + "' ";
