@@ -206,7 +206,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return list;
         }
@@ -227,7 +227,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return list;
         }
@@ -255,7 +255,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return list;
         }
@@ -275,7 +275,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return list;
         }
@@ -303,7 +303,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             return list;
         }
