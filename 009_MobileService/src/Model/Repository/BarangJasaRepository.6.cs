@@ -319,7 +319,7 @@ namespace MobileService.Model.Repository
                 }
                 else
                 {
-                    if (Perintah == "Ubah")
+                    if (Perintah == "Ubah" && (NamaTabel == "JENISBARANG" || NamaTabel == "MERKBARANG"))
                     {
                         if (NamaTabel == "JENISBARANG")
                         {
