@@ -107,7 +107,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return list;
         }
@@ -166,7 +166,7 @@ namespace MobileService.Model.Repository
                             dataBarang.Jumlah = sqlReader["Jumlah"] is DBNull ? String.Empty : Math.Round(double.Parse(sqlReader["Jumlah"].ToString()), Convert.ToInt32(3)).ToString();
                             dataBarang.Satuan = sqlReader["namasatuan"] is DBNull ? string.Empty : sqlReader["namasatuan"].ToString();
                             dataBarang.HargaBeli = sqlReader["hargabeli1"] is DBNull ? 0 : Math.Round(double.Parse(sqlReader["hargabeli1"].ToString()), Convert.ToInt32(0));
-                            dataBarang.Total = sqlReader["Total"] is DBNull ? 0 : double.Parse(dataBarang.Jumlah) * double.Parse(sqlReader["hargabeli1"].ToString());
+                            dataBarang.Total = sqlReader["Total"] is DBNull || sqlReader["Jumlah"] is DBNull || sqlReader["hargabeli1"] is DBNull ? 0 : double.Parse(dataBarang.Jumlah) * double.Parse(sqlReader["hargabeli1"].ToString());
                             dataBarang.IDSatuan = sqlReader["IDSatuan"] is DBNull ? 0 : int.Parse(sqlReader["IDSatuan"].ToString());
                             dataBarang.JumlahLama = dataBarang.Jumlah;
                             dataBarang.KodeGudang = sqlReader["KodeGudang"] is DBNull ? string.Empty : sqlReader["KodeGudang"].ToString();
@@ -182,7 +182,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return list;
+                throw;
             }
         }
 
@@ -391,7 +391,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             return LsKartuStok;
