@@ -300,13 +300,16 @@ namespace MobileService.Model.Repository
             {
                 double id = 0;
                 string query = "select idsatuan from barang where kode=@kode ";
-                FbCommand cmd = new FbCommand(query, Conn);
-                cmd.Parameters.AddWithValue("@kode", KodeBarang);
-                FbDataReader rs = cmd.ExecuteReader();
-
-                if (rs.Read())
+                using (FbCommand cmd = new FbCommand(query, Conn))
                 {
-                    id = rs["idsatuan"] is DBNull ? 0 : double.Parse(rs["idsatuan"].ToString());
+                    cmd.Parameters.AddWithValue("@kode", KodeBarang);
+                    using (FbDataReader rs = cmd.ExecuteReader())
+                    {
+                        if (rs.Read())
+                        {
+                            id = rs["idsatuan"] is DBNull ? 0 : double.Parse(rs["idsatuan"].ToString());
+                        }
+                    }
                 }
 
                 hasil.Status = "Berhasil";
