@@ -127,7 +127,7 @@ namespace MobileService.Model.Repository
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add("@kodeBarang", kodeBarang ?? "");
                     cmd.Parameters.Add("@barcode", barcode ?? "");
-                    FbDataReader r = cmd.ExecuteReader();
+                    using (FbDataReader r = cmd.ExecuteReader())
                     while (r.Read())
                     {
                         hargajual = r.GetDouble(0);
@@ -197,7 +197,7 @@ namespace MobileService.Model.Repository
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.Clear();
                 cmd.Parameters.Add("@kodeBarang", kodeBarang ?? "");
-                FbDataReader r = cmd.ExecuteReader();
+                using (FbDataReader r = cmd.ExecuteReader())
                 while (r.Read())
                 {
                     statushargajual = r.GetInt16(0);
