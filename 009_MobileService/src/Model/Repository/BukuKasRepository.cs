@@ -68,8 +68,9 @@ namespace MobileService.Model.Repository
 				string query = queryHelper.QueryBukuKasByKeterangan(name, tglAwal, tglAkhir);
 				lsBukuKas = _context.Conn.Query<BukuKas>(query).ToList();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				throw new Exception(ex.Message);
 			}
 
 			return lsBukuKas;
