@@ -184,7 +184,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -206,7 +206,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -228,7 +228,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -649,7 +649,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -678,7 +678,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -762,7 +762,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
 
@@ -792,7 +792,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-                return Result;
+                throw;
             }
         }
     }
