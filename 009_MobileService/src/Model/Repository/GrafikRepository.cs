@@ -715,7 +715,7 @@ namespace MobileService.Model.Repository
                     data.Rows.Add(newRow);
                 }
             }
-            data.DefaultView.Sort = "TANGGAL ASC";
+            data.DefaultView.Sort = "TAHUN ASC";
             data = data.DefaultView.ToTable();
 
             return data;
@@ -934,7 +934,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception e)
             {
-                Console.WriteLine(e);
+                throw new Exception(e.Message);
             }
             return data;
         }
@@ -1065,7 +1065,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception e)
             {
-                Console.WriteLine(e);
+                throw new Exception(e.Message);
             }
             return data;
         }
