@@ -4,6 +4,7 @@ using MobileService.Model.Context;
 using MobileService.Model.Entity;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 namespace MobileService.Model.Repository
 {
@@ -297,9 +298,9 @@ namespace MobileService.Model.Repository
 
                 str = name;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                str = ex.Message;
+                throw;
             }
             return str;
         }
@@ -380,6 +381,7 @@ namespace MobileService.Model.Repository
             }
             catch (System.Exception)
             {
+                throw;
             }
 
             return listItem;
@@ -494,7 +496,7 @@ namespace MobileService.Model.Repository
                                         var Harga24K = GetKadarMurni(Kadar);
 
                                         CekBarangGudang(dataReader1["KODE"].ToString(), dataReader["KODE"].ToString(), dataReader["IDSatuan"].ToString(), HargaBeli, dataReader["Jumlahawal"].ToString(),
-                                        double.Parse(Kadar.Replace(",", ".")), double.Parse(Harga24K.Replace(",", ".")), DefaultKodeCabang, DefaultKodeUser);
+                                        double.Parse(Kadar.Replace(",", "."), CultureInfo.InvariantCulture), double.Parse(Harga24K.Replace(",", "."), CultureInfo.InvariantCulture), DefaultKodeCabang, DefaultKodeUser);
                                     }
                                 }
 
