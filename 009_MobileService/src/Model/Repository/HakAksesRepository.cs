@@ -37,6 +37,10 @@ namespace MobileService.Model.Repository
             {
                 string queryid = @"select id from menuanak where lower(nama) = @nama";
                 List<MenuAnak> menu = _context.Conn.Query<MenuAnak>(queryid, new { nama = menuanak.ToLower() }).ToList();
+                if (menu.Count == 0)
+                {
+                    return hakAkses;
+                }
                 string id = menu[0].id.ToString();
                 string query = @"select * from hakakses where idmenuanak = @idmenuanak and idjenisuser = @idjenisuser";
                 hakAkses = _context.Conn.Query<HakAkses>(query, new { idmenuanak = id, idjenisuser = idjenisuser }).ToList();
@@ -107,9 +111,9 @@ namespace MobileService.Model.Repository
                 }
                 return dt;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -142,9 +146,9 @@ namespace MobileService.Model.Repository
                 }
                 return dt;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return dt;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -425,13 +429,17 @@ namespace MobileService.Model.Repository
                     + Nama.ToUpper().Replace("'", "''") + "' " +
                     "AND UPPER(nama) <> '" + NamaUbah.ToUpper().Replace("'", "''") + "' ";
 
-                FbCommand fbCommand1 = new FbCommand();
-                fbCommand1.Connection = Conn;
-                fbCommand1.CommandText = sql1;
-                FbDataReader res1 = fbCommand1.ExecuteReader();
-                if (res1.Read())
+                using (FbCommand fbCommand1 = new FbCommand())
                 {
-                    nama = true;
+                    fbCommand1.Connection = Conn;
+                    fbCommand1.CommandText = sql1;
+                    using (FbDataReader res1 = fbCommand1.ExecuteReader())
+                    {
+                        if (res1.Read())
+                        {
+                            nama = true;
+                        }
+                    }
                 }
 
                 pesan.Status = "Berhasil";
@@ -453,14 +461,18 @@ namespace MobileService.Model.Repository
                 Boolean nama = false;
                 string sql1 = "select distinct m.idjenisuser from muser m where m.idjenisuser=@ID ";
 
-                FbCommand fbCommand1 = new FbCommand();
-                fbCommand1.Connection = Conn;
-                fbCommand1.CommandText = sql1;
-                fbCommand1.Parameters.AddWithValue("@ID", ID);
-                FbDataReader res1 = fbCommand1.ExecuteReader();
-                if (res1.Read())
+                using (FbCommand fbCommand1 = new FbCommand())
                 {
-                    nama = true;
+                    fbCommand1.Connection = Conn;
+                    fbCommand1.CommandText = sql1;
+                    fbCommand1.Parameters.AddWithValue("@ID", ID);
+                    using (FbDataReader res1 = fbCommand1.ExecuteReader())
+                    {
+                        if (res1.Read())
+                        {
+                            nama = true;
+                        }
+                    }
                 }
 
                 pesan.Status = "Berhasil";
