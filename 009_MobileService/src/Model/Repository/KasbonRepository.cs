@@ -122,8 +122,8 @@ namespace MobileService.Model.Repository
                 cmd.Connection = Conn;
                 if (NamaPegawai != "SEMUA")
                 {
-                    Pegawai = " '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and upper(pg.nama) like @NamaPegawai ";
-                    cmd.Parameters.AddWithValue("@NamaPegawai", "%" + NamaPegawai.ToUpper() + "%");
+                    Pegawai = " '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and upper(pg.nama) = @NamaPegawai ";
+                    cmd.Parameters.AddWithValue("@NamaPegawai", NamaPegawai.ToUpper());
                 }
                 else
                     Pegawai = " '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and upper(pg.nama) like '%%' ";
@@ -220,14 +220,18 @@ namespace MobileService.Model.Repository
                 string LastUpdate = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
                 string Sql = " select max(tanggal) as tanggal from kasbon kbn where kbn.kodepegawai = @KodePegawai";
 
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = Sql;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KodePegawai", KodePegawai);
-                FbDataReader DataReader = cmd.ExecuteReader();
-                if (DataReader.Read() && !(DataReader["tanggal"] is DBNull))
+                using (FbCommand cmd = new FbCommand())
                 {
-                    LastUpdate = DateTime.Parse(DataReader["tanggal"].ToString()).ToString("yyyy/MM/dd HH:mm:ss");
+                    cmd.CommandText = Sql;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KodePegawai", KodePegawai);
+                    using (FbDataReader DataReader = cmd.ExecuteReader())
+                    {
+                        if (DataReader.Read() && !(DataReader["tanggal"] is DBNull))
+                        {
+                            LastUpdate = DateTime.Parse(DataReader["tanggal"].ToString()).ToString("yyyy/MM/dd HH:mm:ss");
+                        }
+                    }
                 }
                 ObjPesan.Status = "Berhasil";
                 ObjPesan.Keterangan = LastUpdate;
@@ -273,14 +277,18 @@ namespace MobileService.Model.Repository
                                     "kbn.kodepegawai = @KodePegawai group by pg.nama, jb.nama" +
                                     ") where jumlah > 0";
 
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = Sql;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KodePegawai", KodePegawai);
-                FbDataReader DataReader = cmd.ExecuteReader();
-                if (DataReader.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    Kasbon = DataReader["Jumlah"] is DBNull ? 0 : double.Parse(DataReader["Jumlah"].ToString());
+                    cmd.CommandText = Sql;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KodePegawai", KodePegawai);
+                    using (FbDataReader DataReader = cmd.ExecuteReader())
+                    {
+                        if (DataReader.Read())
+                        {
+                            Kasbon = DataReader["Jumlah"] is DBNull ? 0 : double.Parse(DataReader["Jumlah"].ToString());
+                        }
+                    }
                 }
                 ObjPesan.Status = "Berhasil";
                 ObjPesan.Keterangan = Kasbon.ToString();
