@@ -58,6 +58,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return listKomisi;
         }
@@ -75,15 +76,15 @@ namespace MobileService.Model.Repository
                         break;
 
                     case "TANGGAL":
-                        Urut = "p.tanggal";
+                        Urut = "tanggal";
                         break;
 
                     case "NAMA BARANG/JASA":
-                        Urut = "b.nama";
+                        Urut = "nama";
                         break;
 
                     default:
-                        Urut = "b.nama";
+                        Urut = "nama";
                         break;
                 }
                 var nama_pegawai = NamaPegawai == string.Empty ? string.Empty : " and upper(pg.nama) like '%" + NamaPegawai.ToUpper().Replace("'", "''") + "%' ";
@@ -91,7 +92,7 @@ namespace MobileService.Model.Repository
                 var NAME_STATUS = Status == "SEMUA" ? string.Empty : "and dp.refkomisi " + GetStatus(Status) + " ";
                 cmd.CommandType = CommandType.Text;
                 cmd.Connection = Conn;
-                cmd.CommandText = @"select dp.nomorpenjualan, p.tanggal, pg.nama as namapegawai, b.nama, dp.jumlahharga as TotalJual, 
+                cmd.CommandText = @"select * from (select dp.nomorpenjualan, p.tanggal, pg.nama as namapegawai, b.nama, dp.jumlahharga as TotalJual, 
                 dp.komisipegawaipersen, dp.komisipegawairp from detailpenjualan dp 
                 inner join barang b on(b.kode = dp.kodebarang) 
                 inner join penjualan p on(p.nomor = dp.nomorpenjualan) 
@@ -108,7 +109,7 @@ namespace MobileService.Model.Repository
                 inner Join Pegawai pg on (pg.kode=dp.kodepegawai) 
                 where (dp.komisipegawaipersen <> 0 or dp.komisipegawairp <> 0) and p.statusaktif = 1
                 and p.tanggal between '" + tglAwal.ToString("yyyy/MM/dd 00:00:00") + "' and '" + tglAkhir.ToString("yyyy/MM/dd 23:59:59") + @"' 
-                " + nama_pegawai + " " + NAME_STATUS + " ";
+                " + nama_pegawai + " " + NAME_STATUS + ") order by " + Urut + " " + Cari;
 
                 using (FbDataReader dr = cmd.ExecuteReader())
                 {
