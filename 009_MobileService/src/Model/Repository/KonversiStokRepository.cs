@@ -156,17 +156,29 @@ namespace MobileService.Model.Repository
                     }
                     else if (_base == "Hapus")
                     {
-                        using (FbCommand cmd1 = DBConnection.GetInstance().GetConnection().CreateCommand())
+                        FbTransaction trans = DBConnection.GetInstance().GetConnection().BeginTransaction();
+                        try
                         {
-                            cmd1.CommandText = "DELETE FROM DETAILSTANDARKONVERSISTOK WHERE IDSTANDARKONVERSISTOK=@IDSTANDARKONVERSISTOK; ";
-                            cmd1.CommandType = CommandType.Text;
-                            cmd1.Parameters.AddWithValue("@IDSTANDARKONVERSISTOK", FbDbType.Integer).Value = ID;
-                            cmd1.ExecuteNonQuery();
+                            using (FbCommand cmd1 = DBConnection.GetInstance().GetConnection().CreateCommand())
+                            {
+                                cmd1.Transaction = trans;
+                                cmd1.CommandText = "DELETE FROM DETAILSTANDARKONVERSISTOK WHERE IDSTANDARKONVERSISTOK=@IDSTANDARKONVERSISTOK; ";
+                                cmd1.CommandType = CommandType.Text;
+                                cmd1.Parameters.AddWithValue("@IDSTANDARKONVERSISTOK", FbDbType.Integer).Value = ID;
+                                cmd1.ExecuteNonQuery();
+                            }
+                            cmd.Transaction = trans;
+                            cmd.CommandText = "DELETE FROM STANDARKONVERSISTOK WHERE ID=@ID; ";
+                            cmd.CommandType = CommandType.Text;
+                            cmd.Parameters.AddWithValue("@ID", FbDbType.Integer).Value = ID;
+                            cmd.ExecuteNonQuery();
+                            trans.Commit();
                         }
-                        cmd.CommandText = "DELETE FROM STANDARKONVERSISTOK WHERE ID=@ID; ";
-                        cmd.CommandType = CommandType.Text;
-                        cmd.Parameters.AddWithValue("@ID", FbDbType.Integer).Value = ID;
-                        cmd.ExecuteNonQuery();
+                        catch
+                        {
+                            trans.Rollback();
+                            throw;
+                        }
                     }
                 }
                 hasil = "Berhasil";
@@ -263,7 +275,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return temp;
+                throw;
             }
         }
 
