@@ -18,7 +18,7 @@ namespace MobileService.Model.Repository
             DataTable dt = ds.BARANGMASUK;
 
             string sql = String.Empty;
-            string filterNamaBarang = Urut == "SEMUA" ? String.Empty : " and upper(a.nama) like '%" + Urut.ToUpper().Replace("'", "''") + "%'";
+            string filterNamaBarang = Urut == "SEMUA" ? String.Empty : " and upper(b.nama) like '%" + Urut.ToUpper().Replace("'", "''") + "%'";
 
             if (KodeGudang == "SEMUA")
             {
