@@ -4,6 +4,7 @@ using MobileService.Helper;
 using Newtonsoft.Json;
 using RestSharp;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -49,7 +50,7 @@ namespace MobileService.Model.Repository
                     inner join barang b on (b.kode=dps.kodebarang)
                     where ps.status = 1 and ps.tanggal between '{0}' and '{1}' {2} {3} 
                     group by b.nama, b.namasatuan)
-                    group by nama, namasatuan order by nama ", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"), kriteriajenis, kriteriamerk);
+                    group by nama, namasatuan order by nama ", Date1.ToString("yyyy/MM/dd 00:00:00", CultureInfo.InvariantCulture), Date2.ToString("yyyy/MM/dd 23:59:59", CultureInfo.InvariantCulture), kriteriajenis, kriteriamerk);
                 }
                 else if (JenisLaporan == "PENJUALAN")
                 {
