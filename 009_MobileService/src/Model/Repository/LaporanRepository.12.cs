@@ -261,7 +261,7 @@ namespace MobileService.Model.Repository
                 left join sales on sales.kode = rkb.kodesales
                 left join pelanggan on pelanggan.kode = rkb.kodepelanggan
                 left outer join merkbarang mb on mb.id = b.idmerk
-                where rkb.TANGGAL between '{0}' and '{1}'
+                where rkb.TANGGAL between '{0}' and '{1}' {8}{3}{4}
                     and rkb.STATUSAKTIF = 1
                     and b.STATUSBARANG = '{5}' {6}{7} ) order by tanggal",
                     
@@ -272,7 +272,8 @@ namespace MobileService.Model.Repository
                 QueryHelper.GetMerkBarang(filter.MerkBarang, "MB"),
                 EscapeSqlStringLiteral(filter.StatusBarang),
                 sales,
-                pelanggan
+                pelanggan,
+                QueryHelper.GetOperator(filter.Operator, "rkb")
                 );
             return StringSQL;
         }
