@@ -133,7 +133,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return table;
+                throw;
             }
         }
 
@@ -172,7 +172,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return table;
+                throw;
             }
         }
 
