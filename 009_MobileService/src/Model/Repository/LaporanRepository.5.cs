@@ -205,7 +205,7 @@ namespace MobileService.Model.Repository
                 AND P.STATUSAKTIF=1 AND 
                 P.TANGGAL BETWEEN '{0}' AND '{1}' {2}
                 UNION ALL 
-                SELECT RP.TANGGAL, RP.NOMOR, RP.NOBUKTI, PL.NAMA AS NAMAPELANGGAN, 
+                SELECT DISTINCT RP.TANGGAL, RP.NOMOR, RP.NOBUKTI, PL.NAMA AS NAMAPELANGGAN, 
                 RP.KODETRANSAKSI, RP.SUBTOTAL, RP.POTONGANRP, 
                 0 AS PPNRP, 
                 RP.BIAYALAIN, RP.TOTALHARGA *-1 AS TOTALHARGA, SL.NAMA, P.KOMISISALESRP FROM RETURPENJUALAN RP 
@@ -214,8 +214,8 @@ namespace MobileService.Model.Repository
                 INNER JOIN  PELANGGAN PL ON (PL.KODE = P.KODEPELANGGAN) 
                 INNER JOIN SALES SL ON(SL.KODE = P.KODESALES) 
                 WHERE P.KODETRANSAKSI IN('PJ0001', 'PJ0002') AND P.STATUSPENJUALAN <> 2 
-                AND P.STATUSAKTIF=1 AND 
-                P.TANGGAL BETWEEN '{0}' AND '{1}' {2})  ORDER BY TANGGAL",
+                AND RP.STATUSAKTIF=1 AND 
+                RP.TANGGAL BETWEEN '{0}' AND '{1}' {2})  ORDER BY TANGGAL",
                     Date1.ToString("yyyy/MM/dd 00:00:00"),
                     Date2.ToString("yyyy/MM/dd 23:59:59"),
                     GetSales(Sales, "SL"));
