@@ -4,6 +4,7 @@ using MobileService.Model.Context;
 using FirebirdSql.Data.FirebirdClient;
 using CymeNo.Laporan.DatasetHelper;
 using System.Data;
+using System.Globalization;
 
 namespace MobileService.Model.Repository
 {
@@ -24,7 +25,7 @@ namespace MobileService.Model.Repository
                                       "INNER JOIN BARANG B ON(B.KODE = DRP.KODEBARANG) INNER JOIN satuanbarang SB ON(DRP.idsatuan = SB.id) " +
                                       "INNER JOIN JENISBARANG JB ON(JB.ID = B.IDJENIS) LEFT OUTER JOIN MERKBARANG MB ON(MB.ID = B.IDMERK) " +
                                       "WHERE p.TANGGAL BETWEEN '{0}' AND '{1}' {2}{3}{4} AND p.STATUSAKTIF = 1 AND B.STATUSBARANG = '{5}') order by nomor",
-                                      Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"),
+                                      Date1.ToString("yyyy/MM/dd 00:00:00", CultureInfo.InvariantCulture), Date2.ToString("yyyy/MM/dd 23:59:59", CultureInfo.InvariantCulture),
                                       MobileService.Helper.QueryHelper.GetOperator(Operator, "P"),
                                       MobileService.Helper.QueryHelper.GetJenisBarang(JenisBarang, "JB"),
                                       MobileService.Helper.QueryHelper.GetMerkBarang(MerkBarang, "MB"), (StatusBarang ?? string.Empty).Replace("'", "''"));
@@ -228,7 +229,7 @@ namespace MobileService.Model.Repository
             string sql = string.Format("select kode, nomorkartu, nama, alamat, saldopiutang from" +
                                         "(select pl.kode, pl.nomorkartu, pl.nama, pl.alamat, sum(dp.posisi * (dp.potongan + dp.jumlah)) as SaldoPiutang " +
                                         "from detailpiutang dp inner join piutang p on(p.nomor = dp.nomorpiutang) " +
-                                        "inner join pelanggan pl on(pl.kode = p.kodepelanggan) group by pl.kode, pl.nama, pl.alamat, pl.nomorkartu ) where saldopiutang >0"
+                                        "inner join pelanggan pl on(pl.kode = p.kodepelanggan) group by pl.kode, pl.nama, pl.alamat, pl.nomorkartu ) where saldopiutang >0 and ('{0}' = '' or upper(nama) = '{0}')"
                                         , PELANGGAN.ToUpper().Replace("'", "''"));
             return sql;
         }
