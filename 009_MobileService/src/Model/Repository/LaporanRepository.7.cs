@@ -250,11 +250,11 @@ namespace MobileService.Model.Repository
                     subtotal,
                     coalesce(SUM(jumlah * hargabeli1), 0) AS totalbeli1,
                     coalesce(SUM(jumlah * hargabeli2), 0) AS totalbeli2,
-                    SUM(potonganrp) as potonganrp,
-                    SUM(biayalain) as biayalain,
-                    SUM(ppnrp) as ppnrp,
-                    SUM(jumlahharga) - coalesce(SUM(jumlah * hargabeli1), 0) - SUM(potonganrp) + SUM(biayalain) + SUM(ppnrp) AS labakotor1,
-                    SUM(jumlahharga) - coalesce(SUM(jumlah * hargabeli2), 0) - SUM(potonganrp) + SUM(biayalain) + SUM(ppnrp) AS labakotor2
+                    MAX(potonganrp) as potonganrp,
+                    MAX(biayalain) as biayalain,
+                    MAX(ppnrp) as ppnrp,
+                    SUM(jumlahharga) - coalesce(SUM(jumlah * hargabeli1), 0) - MAX(potonganrp) + MAX(biayalain) + MAX(ppnrp) AS labakotor1,
+                    SUM(jumlahharga) - coalesce(SUM(jumlah * hargabeli2), 0) - MAX(potonganrp) + MAX(biayalain) + MAX(ppnrp) AS labakotor2
                 FROM (
                     SELECT
                         p.tanggal,
@@ -330,7 +330,7 @@ namespace MobileService.Model.Repository
                     pel.alamat,
                     rp.subtotal",
                 Date1, Date2, GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"),
-                Date1, Date2, GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
+                Date1, Date2, GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "pel"));
 
             return sql;
         }
@@ -499,7 +499,7 @@ namespace MobileService.Model.Repository
                 coalesce(-sum(p.potonganrp), 0) as potongan
                 from penjualan as p
                 inner join pelanggan pl on pl.kode=p.kodepelanggan
-                where p.statusaktif = 1
+                where p.statuspenjualan <> 2 and p.statusaktif = 1
                 and p.tanggal between '{0:yyyy/MM/dd 00:00:00}' and '{1:yyyy/MM/dd 23:59:59}'
                 {2};", Date1, Date2, GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
 
