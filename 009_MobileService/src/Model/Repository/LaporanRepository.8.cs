@@ -44,7 +44,7 @@ namespace MobileService.Model.Repository
 "union all " +
 "SELECT CAST(tanggal AS DATE) AS TANGGAL, CASE WHEN SUM((RP.totalharga)) IS NULL THEN 0 ELSE SUM(RP.totalharga * -1) END FROM returpenjualan RP " +
 "WHERE rp.tanggal between '{0}' AND '{1}' and rp.statusaktif = 1 group by CAST(tanggal AS DATE) ) " +
-"group by tanggal", Date1.ToString("yyyy/MM/dd"), Date2.ToString("yyyy/MM/dd 23:59:59"));
+"group by tanggal", Date1.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture), Date2.ToString("yyyy/MM/dd 23:59:59", CultureInfo.InvariantCulture));
         }
         public DataTable TabelPenjualanBulanan(DateTime Date1, DateTime Date2)
         {
@@ -61,7 +61,7 @@ namespace MobileService.Model.Repository
                         int tahun = Convert.ToInt32(dr["Tahun"]);
                         var drow = dataTable.NewRow();
                         drow["BULAN"] = DateTimeFormatInfo.CurrentInfo.GetAbbreviatedMonthName(bulan) + ' ' + tahun;
-                        drow["TOTAL"] = dr["TOTAL"] == null ? "0" : dr["TOTAL"].ToString();
+                        drow["TOTAL"] = dr["TOTAL"] is DBNull ? "0" : dr["TOTAL"].ToString();
                         dataTable.Rows.Add(drow);
                     }
                 }
@@ -228,7 +228,7 @@ namespace MobileService.Model.Repository
             " dp.jumlah, dp.catatan from " +
             "detailpiutang dp inner join piutang p on (p.nomor = dp.nomorpiutang) " +
             "inner join pelanggan pl on (pl.kode = p.kodepelanggan) " +
-            "where p.kodetransaksi = 'PT0003' and upper (pl.nama) like '%" + (filternamapelanggan ?? string.Empty).Replace("'", "''") + "%' " +
+            "where p.kodetransaksi = 'PT0003' and upper (pl.nama) like '%" + (filternamapelanggan ?? string.Empty).ToUpper().Replace("'", "''") + "%' " +
             " and P.TANGGAL BETWEEN '{0}' AND '{1}' " +
             " ORDER BY TANGGAL", Date1.ToString("yyyy/MM/dd 00:00:00"), Date2.ToString("yyyy/MM/dd 23:59:59"));
             return query;
@@ -309,7 +309,7 @@ namespace MobileService.Model.Repository
             string filternamapelanggan = namasales == "SEMUA" ? string.Empty : namasales;
 
             string query = "select s.kode, s.nama, s.tgllahir, s.alamat, s.kota_, s.telp, s.gajipokok, s.keterangan" +
-            " from sales s where  s.statusaktif = 1 and upper (s.nama) like '%" + (filternamapelanggan ?? string.Empty).Replace("'", "''") + "%'";
+            " from sales s where  s.statusaktif = 1 and upper (s.nama) like '%" + (filternamapelanggan ?? string.Empty).ToUpper().Replace("'", "''") + "%'";
             return query;
         }
 
