@@ -151,7 +151,7 @@ namespace MobileService.Model.Repository
             {
                 Sup = string.Empty;
             }
-            string TmpNSupplier = NamaSupplier == "SEMUA" ? string.Empty : " and upper( SP.NAMA) like'%" + NamaSupplier.Replace("'", "''") + "%' ";
+            string TmpNSupplier = NamaSupplier == "SEMUA" ? string.Empty : " and upper( SP.NAMA) like'%" + NamaSupplier.ToUpper().Replace("'", "''") + "%' ";
 
             string sql_prbarang =
             String.Format("select barcode, nama as NAMABARANG, jumlahjual as JMLJUAL, jumlahstok as JMLSTOK, stokmin as JMLMIN, case when (jumlahjual - jumlahstok) < 0 then 0 else (jumlahjual - jumlahstok) end as JMLORDER, namasupplier as SUPPLIER from " +
