@@ -408,7 +408,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return ListOperator;
+                throw;
             }
         }
 
@@ -482,7 +482,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return ListPegawai;
+                throw;
             }
 
         }
@@ -592,7 +592,7 @@ namespace MobileService.Model.Repository
                         Peg.StatusIzinGantiKas = (reader["statuskas"] is DBNull ? 0 : reader["statuskas"].ToString() == "1" ? 1 : 0) == 1;
                         Peg.DefaultGudang = reader["namagudang"] is DBNull ? string.Empty : reader["namagudang"].ToString();
                         Peg.StatusIzinGantiGudang = (reader["statusgudang"] is DBNull ? 0 : reader["statusgudang"].ToString() == "1" ? 1 : 0) == 1;
-                        Peg.StatusAktif = (reader["status"] is DBNull ? 0 : reader["status"].ToString() == "1" ? 0 : 1) == 1;
+                        Peg.StatusAktif = (reader["status"] is DBNull ? 0 : reader["status"].ToString() == "1" ? 1 : 0) == 1;
                         Peg.StatusGantiTanggal = (reader["statusgantitanggal"] is DBNull ? 0 : reader["statusgantitanggal"].ToString() == "1" ? 1 : 0) == 1;
                         Peg.IzinkanHapusItemPenjualan = (reader["statushapusitem"] is DBNull ? 0 : reader["statushapusitem"].ToString() == "1" ? 1 : 0) == 1;
                         Peg.AksesDashBoard = (reader["aksesdashboard"] is DBNull ? 0 : reader["aksesdashboard"].ToString() == "1" ? 1 : 0) == 1;
