@@ -51,7 +51,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception ex)
             {
-
+                throw new Exception(ex.Message);
             }
             return PelangganList;
         }
@@ -201,7 +201,7 @@ namespace MobileService.Model.Repository
                 whenAlamat = " And upper(pelanggan.Alamat) like @Alamat ";
             if (Kota != string.Empty)
                 whenKota = " And upper(pelanggan.kota_) like @Kota ";
-            var data = ViewPencarian.TampilDataPasien == 0 ? string.Empty : " First " + ViewPencarian.TampilDataPasien.ToString();
+            var data = tampilData == 0 ? string.Empty : " First " + tampilData.ToString();
             var Objs = new List<PelangganDT>();
             using (var com = new FbCommand())
             {
@@ -231,7 +231,7 @@ namespace MobileService.Model.Repository
                     "                        upper(pelanggan.nama) like @CariNamaOrKode ) \r\n" +
                     "                        {1} \r\n" +
                     "                        AND statusaktif = {2} \r\n" +
-                    "                        ORDER BY pelanggan.KODE", data, whenJenisPelanggan + whenAlamat + whenKota, nonkatif);
+                    "                        ORDER BY {3}", data, whenJenisPelanggan + whenAlamat + whenKota, nonkatif, SortFilter(NameSorting, sort));
                 }
                 else
                 {
@@ -251,7 +251,7 @@ namespace MobileService.Model.Repository
                    "                        upper(pelanggan.nama) like @CariNamaOrKode ) \r\n" +
                    "                        {1} \r\n" +
                    "                        AND pelanggan.statusaktif = {2} and sales.nama = @namasales\r\n" +
-                   "                        ORDER BY pelanggan.KODE ", data, whenJenisPelanggan + whenAlamat + whenKota, nonkatif);
+                   "                        ORDER BY {3} ", data, whenJenisPelanggan + whenAlamat + whenKota, nonkatif, SortFilter(NameSorting, sort));
                     com.Parameters.AddWithValue("@namasales", namasales);
                 }
                 using (var rd = com.ExecuteReader())
@@ -307,19 +307,19 @@ namespace MobileService.Model.Repository
             switch (SortBy)
             {
                 case "KODE":
-                    return " Kode " + result;
+                    return " pelanggan.Kode " + result;
                 case "ID":
-                    return " nomorkartu " + result;
+                    return " pelanggan.nomorkartu " + result;
                 case "NAMA":
                     return " pelanggan.nama " + result;
                 case "ALAMAT":
-                    return " Alamat " + result;
+                    return " pelanggan.Alamat " + result;
                 case "KOTA":
-                    return " kota_ " + result;
+                    return " pelanggan.kota_ " + result;
                 case "KODE POS":
-                    return " KodePos " + result;
+                    return " pelanggan.KodePos " + result;
                 case "TELP":
-                    return " Telp " + result;
+                    return " pelanggan.Telp " + result;
                 case "JENIS PELANGGAN":
                     return " jenispelanggan.nama " + result;
                 default:
@@ -494,7 +494,7 @@ namespace MobileService.Model.Repository
                         Obj.Alamat = rd["Alamat"] is DBNull ? string.Empty : rd["Alamat"].ToString();
                         Obj.KodePos = rd["KodePos"] is DBNull ? string.Empty : rd["KodePos"].ToString();
                         Obj.Telp = rd["Telp"] is DBNull ? string.Empty : rd["Telp"].ToString();
-                        Obj.NoRek = rd["NoRek"] is DBNull ? "UMUM" : rd["NoRek"].ToString();
+                        Obj.NoRek = rd["NoRek"] is DBNull ? string.Empty : rd["NoRek"].ToString();
                         Obj.Bank = rd["Bank"] is DBNull ? string.Empty : rd["Bank"].ToString();
                         Obj.NPWP = rd["NPWP"] is DBNull ? string.Empty : rd["NPWP"].ToString();
                         Obj.PKP = rd["PKP"] is DBNull ? string.Empty : rd["PKP"].ToString();
@@ -669,14 +669,18 @@ namespace MobileService.Model.Repository
                 string sqlString = @"select coalesce(sum(d.jumlah * d.posisi), 0) as jumlah from deposit d
 					inner join pelanggan pl on(pl.kode = d.kodepelanggan)
 					where d.kodepelanggan = @KodePelanggan";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = sqlString;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    x = reader["Jumlah"] is DBNull ? 0 : double.Parse(reader["Jumlah"].ToString());
+                    cmd.CommandText = sqlString;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
+                    using (FbDataReader reader = cmd.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            x = reader["Jumlah"] is DBNull ? 0 : double.Parse(reader["Jumlah"].ToString());
+                        }
+                    }
                 }
                 Msg.Status = "Berhasil";
                 Msg.Keterangan = x.ToString();
@@ -696,7 +700,7 @@ namespace MobileService.Model.Repository
                 com.CommandText =
                                 "select pl.Kode, pl.Nama, pl.Alamat, pl.Telp, jp.nama as NamaJenisPelanggan, pl.idjenispelanggan, pl.nomorkartu from pelanggan pl " +
                                 "inner join jenispelanggan jp on(jp.id = pl.idjenispelanggan) where pl.statusaktif =1 " +
-                                "and (pl.Nomorkartu like @CariNama or upper(pl.nama) like @CariNama) and upper(pl.alamat) like @CariAlamat order by pl.Nama";
+                                "and (upper(pl.Nomorkartu) like @CariNama or upper(pl.nama) like @CariNama) and upper(pl.alamat) like @CariAlamat order by pl.Nama";
                 com.Connection = Conn;
                 com.CommandType = CommandType.Text;
                 com.Parameters.AddWithValue("@CariNama", "%" + CariNama.ToUpper() + "%");
@@ -930,10 +934,12 @@ namespace MobileService.Model.Repository
             try
             {
                 using (var com = new FbCommand())
+                using (var tr = Conn.BeginTransaction())
                 {
                     //Koreksi Default
                     com.CommandText = "UPDATE JENISPELANGGAN SET STATUSDEFAULT = 0 ";
                     com.Connection = Conn;
+                    com.Transaction = tr;
                     com.CommandType = CommandType.Text;
                     com.ExecuteNonQuery();
 
@@ -943,6 +949,7 @@ namespace MobileService.Model.Repository
                     com.CommandType = CommandType.Text;
                     com.Parameters.Add("ID", FbDbType.Integer).Value = IDJenisPelanggan.Trim();
                     com.ExecuteNonQuery();
+                    tr.Commit();
                 }
                 msg = "Berhasil";
             }
@@ -1033,14 +1040,18 @@ namespace MobileService.Model.Repository
             {
                 double amount = 0;
                 string sqlString = "Select pelanggan.maxsaldopiutang From Pelanggan where pelanggan.kode=@KodePelanggan ";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = sqlString;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    amount = reader["maxsaldopiutang"] is DBNull ? 0 : double.Parse(reader["maxsaldopiutang"].ToString());
+                    cmd.CommandText = sqlString;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
+                    using (FbDataReader reader = cmd.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            amount = reader["maxsaldopiutang"] is DBNull ? 0 : double.Parse(reader["maxsaldopiutang"].ToString());
+                        }
+                    }
                 }
                 Msg.Status = "Berhasil";
                 Msg.Keterangan = amount.ToString();
@@ -1059,14 +1070,18 @@ namespace MobileService.Model.Repository
             {
                 double jumlah = 0;
                 string Sql = "SELECT SUM(DP.JUMLAH*DP.POSISI) AS JUMLAH FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) WHERE P.KODEPELANGGAN = @KodePelanggan";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = Sql;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    jumlah = reader["JUMLAH"] is DBNull ? 0 : double.Parse(reader["JUMLAH"].ToString());
+                    cmd.CommandText = Sql;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan);
+                    using (FbDataReader reader = cmd.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            jumlah = reader["JUMLAH"] is DBNull ? 0 : double.Parse(reader["JUMLAH"].ToString());
+                        }
+                    }
                 }
                 Msg.Status = "Berhasil";
                 Msg.Keterangan = jumlah.ToString();
@@ -1085,14 +1100,18 @@ namespace MobileService.Model.Repository
             {
                 double x = 1;
                 string sqlString = "select StatusHargaPenjualan from pelanggan where kode = @kode";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = sqlString;
-                cmd.Connection = Conn;
-                cmd.Parameters.AddWithValue("@kode", kode);
-                FbDataReader reader = cmd.ExecuteReader();
-                if (reader.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    x = reader["StatusHargaPenjualan"] is DBNull ? 1 : double.Parse(reader["StatusHargaPenjualan"].ToString());
+                    cmd.CommandText = sqlString;
+                    cmd.Connection = Conn;
+                    cmd.Parameters.AddWithValue("@kode", kode);
+                    using (FbDataReader reader = cmd.ExecuteReader())
+                    {
+                        if (reader.Read())
+                        {
+                            x = reader["StatusHargaPenjualan"] is DBNull ? 1 : double.Parse(reader["StatusHargaPenjualan"].ToString());
+                        }
+                    }
                 }
                 Msg.Status = "Berhasil";
                 Msg.Keterangan = x.ToString();
@@ -1112,14 +1131,18 @@ namespace MobileService.Model.Repository
                  string Result = string.Empty;
                  string Sql = string.Format(@"select kodesales from pelanggan 
                                   where Kode=@Kode and statusaktif=1 ");
-                 FbCommand cmd = new FbCommand();
-                 cmd.CommandText = Sql;
-                 cmd.Connection = Conn;
-                 cmd.Parameters.AddWithValue("@Kode", Kode);
-                 FbDataReader reader = cmd.ExecuteReader();
-                 if (reader.Read())
+                 using (FbCommand cmd = new FbCommand())
                  {
-                     Result = reader["kodesales"] is DBNull ? string.Empty : reader["kodesales"].ToString();
+                     cmd.CommandText = Sql;
+                     cmd.Connection = Conn;
+                     cmd.Parameters.AddWithValue("@Kode", Kode);
+                     using (FbDataReader reader = cmd.ExecuteReader())
+                     {
+                         if (reader.Read())
+                         {
+                             Result = reader["kodesales"] is DBNull ? string.Empty : reader["kodesales"].ToString();
+                         }
+                     }
                  }
 
                  Msg.Status = "Berhasil";
@@ -1139,14 +1162,18 @@ namespace MobileService.Model.Repository
              {
                  string Result = string.Empty;
                  string Sql = "select Kode from Pelanggan where upper(Nama) = @Nama ";
-                 FbCommand cmd = new FbCommand();
-                 cmd.CommandText = Sql;
-                 cmd.Connection = Conn;
-                 cmd.Parameters.AddWithValue("@Nama", Nama.ToUpper());
-                 FbDataReader reader = cmd.ExecuteReader();
-                 if (reader.Read())
+                 using (FbCommand cmd = new FbCommand())
                  {
-                     Result = reader["Kode"] is DBNull ? string.Empty : reader["Kode"].ToString();
+                     cmd.CommandText = Sql;
+                     cmd.Connection = Conn;
+                     cmd.Parameters.AddWithValue("@Nama", Nama.ToUpper());
+                     using (FbDataReader reader = cmd.ExecuteReader())
+                     {
+                         if (reader.Read())
+                         {
+                             Result = reader["Kode"] is DBNull ? string.Empty : reader["Kode"].ToString();
+                         }
+                     }
                  }
                  Msg.Status = "Berhasil";
                  Msg.Keterangan = Result;
