@@ -63,8 +63,9 @@ namespace MobileService.Model.Repository
                 qry = string.Format(qry, name.ToUpper().Replace("'", "''"), tglAwal.Replace("'", "''"), tglAkhir.Replace("'", "''"));
                 list = _context.Conn.Query<Pembelian>(qry, null, null, true, null, null).ToList<Pembelian>();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             return list;
         }
@@ -161,8 +162,9 @@ namespace MobileService.Model.Repository
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             return list;
         }
@@ -318,8 +320,9 @@ namespace MobileService.Model.Repository
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             return list;
         }
@@ -838,10 +841,10 @@ namespace MobileService.Model.Repository
                     result = " nobukti " + text;
                     return result;
                 case "JENIS TRANSAKSI":
-                    result = " statuspenjualan " + text;
+                    result = " statuspembelian " + text;
                     return result;
                 case "PELANGGAN":
-                    result = " namapelanggan " + text;
+                    result = " namasupplier " + text;
                     return result;
                 case "USER":
                     result = " kodeuser " + text;
@@ -1066,8 +1069,9 @@ namespace MobileService.Model.Repository
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             return list;
         }
@@ -1262,9 +1266,9 @@ namespace MobileService.Model.Repository
                 }
                 return dataTable;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return dataTable;
+                throw new Exception(ex.Message);
             }
         }
 
@@ -1713,9 +1717,9 @@ namespace MobileService.Model.Repository
                 }
                 return dataTable;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return dataTable;
+                throw new Exception(ex.Message);
             }
         }
 
