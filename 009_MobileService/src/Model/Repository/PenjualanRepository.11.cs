@@ -324,12 +324,14 @@ namespace MobileService.Model.Repository
         public string UpdateDetailPenjualanPromo(DataTable Obj)
         {
             string hasil = "";
+            FbTransaction fbTransaction = null;
 
             try
             {
+                fbTransaction = Conn.BeginTransaction();
                 foreach (DataRow item in Obj.Rows)
                 {
-                    if (item["IDPromo"] != null)
+                    if (item["IDPromo"] != DBNull.Value)
                     {
                         using (var cmd = new FbCommand())
                         {
@@ -341,6 +343,7 @@ namespace MobileService.Model.Repository
                     WHERE (NOMORPENJUALAN = @NOMORPENJUALAN AND KODEBARANG = @KODEBARANG);";
                             cmd.CommandType = CommandType.Text;
                             cmd.Connection = Conn;
+                            cmd.Transaction = fbTransaction;
 
                             cmd.Parameters.AddWithValue("@IDPROMO", FbDbType.Char).Value = item["IDPromo"];
                             cmd.Parameters.AddWithValue("@PROMOPERSEN", FbDbType.Char).Value = item["PromoPersen"];
@@ -353,10 +356,12 @@ namespace MobileService.Model.Repository
                         }
                     }
                 }
+                fbTransaction.Commit();
                 hasil = "Berhasil";
             }
             catch (Exception ex)
             {
+                if (fbTransaction != null) fbTransaction.Rollback();
 
                 hasil = ex.Message;
             }
