@@ -149,7 +149,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return returnvalue;
         }
