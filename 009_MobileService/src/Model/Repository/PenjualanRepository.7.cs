@@ -70,8 +70,8 @@ namespace MobileService.Model.Repository
                             l_Penjualan.Jumlah = Reader["Jumlah"] is DBNull ? string.Empty : Reader["Jumlah"].ToString();
                             l_Penjualan.Satuan = Reader["Satuan"] is DBNull ? string.Empty : Reader["Satuan"].ToString();
                             l_Penjualan.HargaJual = Reader["HargaJual"] is DBNull ? string.Empty : Reader["HargaJual"].ToString();
-                            l_Penjualan.DiskonPersen = Reader["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
-                            l_Penjualan.DiskonRp = Reader["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
+                            l_Penjualan.DiskonPersen = Reader["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual == string.Empty ? "0" : l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
+                            l_Penjualan.DiskonRp = Reader["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual == string.Empty ? "0" : l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
                             l_Penjualan.JumlahHarga = Reader["JumlahHarga"] is DBNull ? string.Empty : Reader["JumlahHarga"].ToString();
                             l_Penjualan.Berat = Reader["Berat"] is DBNull ? string.Empty : Reader["Berat"].ToString();
                             l_Penjualan.IDSatuan = Reader["IDSatuan"] is DBNull ? string.Empty : Reader["IDSatuan"].ToString();
@@ -99,8 +99,8 @@ namespace MobileService.Model.Repository
                                         l_Penjualan.Jumlah = ReaderProm["Jumlah"] is DBNull ? string.Empty : ReaderProm["Jumlah"].ToString();
                                         l_Penjualan.Satuan = ReaderProm["Satuan"] is DBNull ? string.Empty : ReaderProm["Satuan"].ToString();
                                         l_Penjualan.HargaJual = ReaderProm["HargaJual"] is DBNull ? string.Empty : ReaderProm["HargaJual"].ToString();
-                                        l_Penjualan.DiskonPersen = ReaderProm["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
-                                        l_Penjualan.DiskonRp = ReaderProm["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
+                                        l_Penjualan.DiskonPersen = ReaderProm["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual == string.Empty ? "0" : l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
+                                        l_Penjualan.DiskonRp = ReaderProm["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(l_Penjualan.Kode, IDJenisPelanggan, Jumlah.ToString(), double.Parse(l_Penjualan.HargaJual == string.Empty ? "0" : l_Penjualan.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
                                         l_Penjualan.JumlahHarga = ReaderProm["JumlahHarga"] is DBNull ? string.Empty : ReaderProm["JumlahHarga"].ToString();
                                         l_Penjualan.Berat = ReaderProm["Berat"] is DBNull ? string.Empty : ReaderProm["Berat"].ToString();
                                         l_Penjualan.IDSatuan = ReaderProm["IDSatuan"] is DBNull ? string.Empty : ReaderProm["IDSatuan"].ToString();
@@ -165,9 +165,9 @@ namespace MobileService.Model.Repository
                         meView.biayalain = Reader["biayalain"] is DBNull ? 00 : double.Parse(Reader["biayalain"].ToString());
                         meView.totalharga = Reader["totalharga"] is DBNull ? 00 : double.Parse(Reader["totalharga"].ToString());
                         meView.kodeuser = Reader["kodeuser"] is DBNull ? string.Empty : Reader["kodeuser"].ToString();
-                        meView.tunai = Reader["tunai"] is DBNull ? 0.00 : (double.Parse(Reader["tunai"].ToString()) + double.Parse(Reader["kembali"].ToString()));
+                        meView.tunai = Reader["tunai"] is DBNull ? 0.00 : (double.Parse(Reader["tunai"].ToString()) + (Reader["kembali"] is DBNull ? 0 : double.Parse(Reader["kembali"].ToString())));
                         meView.kembali = Reader["kembali"] is DBNull ? 00 : double.Parse(Reader["kembali"].ToString());
-                        meView.uangmukaorder = double.Parse(Reader["uangmukaorder"].ToString()) + double.Parse(Reader["Tunai"].ToString());
+                        meView.uangmukaorder = (Reader["uangmukaorder"] is DBNull ? 0 : double.Parse(Reader["uangmukaorder"].ToString())) + (Reader["Tunai"] is DBNull ? 0 : double.Parse(Reader["Tunai"].ToString()));
                         meView.kredit = Reader["kredit"] is DBNull ? 00 : double.Parse(Reader["kredit"].ToString());
                         meView.namakas = Reader["namakas"] is DBNull || meView.tunai == 00 ? "" : Reader["namakas"].ToString();
                         meView.No = l_No;
