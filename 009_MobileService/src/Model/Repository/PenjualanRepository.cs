@@ -57,8 +57,9 @@ namespace MobileService.Model.Repository
                 var query = queryHelper.QueryPenjualanByName(tglAwal, tglAkhir, name);
                 listpenjualan = _context.Conn.Query<Penjualan>(query).ToList();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             return listpenjualan;
         }
