@@ -295,7 +295,7 @@ namespace MobileService.Model.Repository
                 }
                 else if (Obj.Rows[0]["StsHarga"].ToString() == "2")
                 {
-                    if(GetIDJenisPelanggan(Obj.Rows[0]["IDHarga"].ToString()) == DefaultIDJenisPelanggan)
+                    if(GetIDJenisPelangganHarga(Obj.Rows[0]["IDHarga"].ToString()) == DefaultIDJenisPelanggan)
                     {
                         using (FbCommand CommandDitail = Conn.CreateCommand())
                         {
@@ -471,6 +471,26 @@ namespace MobileService.Model.Repository
         {
             string result = string.Empty;
             string sql = "select IDJENISPELANGGAN from DETAILHARGAPELANGGANMULTISATUAN where ID = @ID ";
+
+            using (FbCommand Command = new FbCommand(sql, Conn))
+            {
+                Command.Parameters.AddWithValue("@ID", ID ?? string.Empty);
+
+                using (FbDataReader DR = Command.ExecuteReader())
+                {
+                    if (DR.Read())
+                    {
+                        result = DR["IDJENISPELANGGAN"] is DBNull ? string.Empty : DR["IDJENISPELANGGAN"].ToString();
+                    }
+                }
+            }
+            return result;
+        }
+
+        private static string GetIDJenisPelangganHarga(string ID)
+        {
+            string result = string.Empty;
+            string sql = "select IDJENISPELANGGAN from DETAILHARGAPELANGGAN where ID = @ID ";
 
             using (FbCommand Command = new FbCommand(sql, Conn))
             {
