@@ -121,7 +121,7 @@ namespace MobileService.Model.Repository
                         obj.Alamat = dataReader["Alamat"] is DBNull ? String.Empty : dataReader["Alamat"].ToString();
                         obj.KodePos = dataReader["KodePos"] is DBNull ? String.Empty : dataReader["KodePos"].ToString();
                         obj.Telp = dataReader["Telp"] is DBNull ? String.Empty : dataReader["Telp"].ToString();
-                        obj.NoRek = dataReader["NoRek"] is DBNull ? "UMUM" : dataReader["NoRek"].ToString();
+                        obj.NoRek = dataReader["NoRek"] is DBNull ? String.Empty : dataReader["NoRek"].ToString();
                         obj.Bank = dataReader["Bank"] is DBNull ? String.Empty : dataReader["Bank"].ToString();
                         obj.NPWP = dataReader["NPWP"] is DBNull ? String.Empty : dataReader["NPWP"].ToString();
                         obj.PKP = dataReader["PKP"] is DBNull ? String.Empty : dataReader["PKP"].ToString();
