@@ -63,7 +63,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             ds.Tables.Add(dtbeli);
@@ -164,6 +164,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
 
 
             }
@@ -196,7 +197,7 @@ namespace MobileService.Model.Repository
                 where b.statusbarang <> 2 and p.Nomor = @nomorOrKode and upper(b.nama) like '%" + NamaCari.ToUpper().Replace("'", "''") + "%' and p.statusaktif=1 order by b.nama ";
 
                 case "PERNOTAPEMBELIAN":
-                    return @"select dp.kodebarang as kode, b.nama as namabarang, dp.jumlah, sb.nama as Satuan, '' as kodepegawai, '0' as JumlahRetur, dp.hargajual, dp.diskontotal, dp.jumlahharga, b.statushargajual, dp.idsatuan, coalesce(dp.serial, '') as serial from detailpenjualan dp inner join penjualan p on(p.nomor = dp.nomorpenjualan) inner join barang b on(b.kode = dp.kodebarang) inner join satuanbarang sb on(sb.id = dp.idsatuan) where b.statusbarang <> 2 and p.kodepelanggan = @nomorOrKode and upper(b.nama) like '%" + NamaCari.ToUpper().Replace("'", "''") + "%' and p.statusaktif=1 order by b.nama ";
+                    return @"select dp.kodebarang as kode, b.nama as namabarang, dp.jumlah, sb.nama as Satuan, '' as kodepegawai, '0' as JumlahRetur, dp.hargabeli as HargaJual, dp.diskontotal, dp.jumlahharga, b.statushargajual, dp.idsatuan, coalesce(dp.serial, '') as serial from detailpembelian dp inner join pembelian p on(p.nomor = dp.nomorpembelian) inner join barang b on(b.kode = dp.kodebarang) inner join satuanbarang sb on(sb.id = dp.idsatuan) where b.statusbarang <> 2 and p.Nomor = @nomorOrKode and upper(b.nama) like '%" + NamaCari.ToUpper().Replace("'", "''") + "%' and p.statusaktif=1 order by b.nama ";
 
                 case "PERNOTAKONSINYASI":
                     return @"select dp.kodebarang as kode, b.nama as namabarang, dp.jumlah, sb.nama as Satuan, '' as kodepegawai, '0' as JumlahRetur, dp.hargajual, dp.diskontotal, dp.jumlahharga, b.statushargajual, dp.idsatuan, coalesce(dp.serial, '') as serial from detailpenjualan dp inner join penjualan p on(p.nomor = dp.nomorpenjualan) inner join barang b on(b.kode = dp.kodebarang) inner join satuanbarang sb on(sb.id = dp.idsatuan) where b.statusbarang <> 2 and p.kodepelanggan = @nomorOrKode and upper(b.nama) like '%" + NamaCari.ToUpper().Replace("'", "''") + "%' and p.statusaktif=1 order by b.nama ";
@@ -266,6 +267,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dt;
@@ -317,7 +319,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
 
             ds.Tables.Add(dtpjual);
@@ -389,6 +391,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dt;
@@ -447,6 +450,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dt;
