@@ -51,11 +51,13 @@ namespace MobileService.Model.Repository
 			try
 			{
 				result = _context.Conn.GetAll<Supplier>().Where(
-					f => f.Nama.ToLower().Contains(name.ToLower())
+					f => f.Nama != null && f.Nama.ToLower().Contains(name.ToLower())
 				).OrderBy(h => h.Nama).ToList();
 			}
-			catch (Exception)
-			{ }
+			catch (Exception ex)
+			{
+				throw new Exception(ex.Message);
+			}
 			return result;
 		}
 
@@ -145,7 +147,7 @@ namespace MobileService.Model.Repository
                     cmd.Parameters.AddWithValue("tglpkp", FbDbType.Date).Value = Convert.ToDateTime(Obj.Rows[0]["tglpkp"]).ToString("yyyy/MM/dd");
                     cmd.Parameters.AddWithValue("SaldoHutang", FbDbType.Numeric).Value = Obj.Rows[0]["SaldoHutang"];
                     cmd.Parameters.AddWithValue("LeadTime", FbDbType.Numeric).Value = Obj.Rows[0]["LeadTime"];
-                    pasfoto = (Obj.Rows[0]["foto"] != null) ? ImageHelper.String64ToByte(Obj.Rows[0]["foto"].ToString()) : pasfoto;
+                    pasfoto = (Obj.Rows[0]["foto"] != DBNull.Value) ? ImageHelper.String64ToByte(Obj.Rows[0]["foto"].ToString()) : pasfoto;
                     cmd.Parameters.AddWithValue("foto", FbDbType.Binary).Value = pasfoto;
                     cmd.Parameters.AddWithValue("keterangan", FbDbType.VarChar).Value = Obj.Rows[0]["Keterangan"];
                     cmd.Parameters.AddWithValue("status", FbDbType.SmallInt).Value = Obj.Rows[0]["Status"];
@@ -322,9 +324,9 @@ namespace MobileService.Model.Repository
                 }
                 result = kode;
             }
-            catch(Exception e)
+            catch(Exception)
             {
-                result = e.Message;
+                throw;
             }
             return result;
         }
@@ -345,8 +347,8 @@ namespace MobileService.Model.Repository
                         keterangan, status from tampildatasupplier 
                         where (upper(kode) like @cari 
                         or upper(nama) like @cari ) 
-                        and status = '{0}' {1} {2} order by kode;",
-                       status, alamat, kota);
+                        and status = '{0}' {1} {2} order by {3};",
+                       status, alamat, kota, SortFilter(NameSorting, sort));
 
             using (FbDataAdapter rdr = new FbDataAdapter(s, Conn))
             {
@@ -448,14 +450,18 @@ namespace MobileService.Model.Repository
                 string sql = @"select coalesce(sum(d.jumlah * d.posisi), 0) as jumlah from depositsupplier d
 					inner join supplier pl on(pl.kode = d.kodesupplier)
 					where d.kodesupplier = @kode";
-                FbCommand perintah = new FbCommand();
-                perintah.CommandText = sql;
-                perintah.Connection = Conn;
-                perintah.Parameters.AddWithValue("@kode", Kode ?? string.Empty);
-                FbDataReader dr = perintah.ExecuteReader();
-                if (dr.Read())
+                using (FbCommand perintah = new FbCommand())
                 {
-                    result = dr["Jumlah"] is DBNull ? 0 : double.Parse(dr["Jumlah"].ToString());
+                    perintah.CommandText = sql;
+                    perintah.Connection = Conn;
+                    perintah.Parameters.AddWithValue("@kode", Kode ?? string.Empty);
+                    using (FbDataReader dr = perintah.ExecuteReader())
+                    {
+                        if (dr.Read())
+                        {
+                            result = dr["Jumlah"] is DBNull ? 0 : double.Parse(dr["Jumlah"].ToString());
+                        }
+                    }
                 }
 
                 pesan.Status = "Berhasil";
@@ -516,7 +522,7 @@ namespace MobileService.Model.Repository
                     string alamat = dr["Alamat"] is DBNull ? string.Empty : dr["Alamat"].ToString();
                     string post = dr["KodePos"] is DBNull ? string.Empty : dr["KodePos"].ToString();
                     string telp = dr["Telp"] is DBNull ? string.Empty : dr["Telp"].ToString();
-                    string rek = dr["NoRek"] is DBNull ? "UMUM" : dr["NoRek"].ToString();
+                    string rek = dr["NoRek"] is DBNull ? string.Empty : dr["NoRek"].ToString();
                     string bank = dr["Bank"] is DBNull ? string.Empty : dr["Bank"].ToString();
                     string npwp = dr["NPWP"] is DBNull ? string.Empty : dr["NPWP"].ToString();
                     string pkp = dr["PKP"] is DBNull ? string.Empty : dr["PKP"].ToString();
