@@ -51,7 +51,7 @@ namespace MobileService.Model.Repository
             string cari = null;
             if (NamaCari != string.Empty)
             {
-                tambahan1 = "and (Upper(a.nama) like @cari  or upper(a.kode) like @cari)";
+                tambahan1 = "and (Upper(j.keterangan) like @cari  or upper(j.nobukti) like @cari)";
                 cari = "%" + NamaCari.ToUpper() + "%";
             }
             DataTable dtable = new DataTable();
