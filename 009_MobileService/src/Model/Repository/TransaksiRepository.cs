@@ -45,20 +45,21 @@ namespace MobileService.Model.Repository
             {
                 var status = "false";
                 var sql = "select nomor from TutupBuku where kodetransaksi='TB0002' and periode='" + periode.ToString("yyyy/MM/dd") + "' and statusaktif=1";
-                FbCommand cmd = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader data = cmd.ExecuteReader();
-
-                if (data.Read())
+                using (FbCommand cmd = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader data = cmd.ExecuteReader())
                 {
-                    if (string.IsNullOrEmpty(data["nomor"].ToString()))
+                    if (data.Read())
                     {
-                        status = "false";
-                    }
-                    else
-                    {
-                        status = "true";
-                    }
+                        if (string.IsNullOrEmpty(data["nomor"].ToString()))
+                        {
+                            status = "false";
+                        }
+                        else
+                        {
+                            status = "true";
+                        }
 
+                    }
                 }
                 pes.Status = "Berhasil";
                 pes.Keterangan = status;
@@ -316,7 +317,7 @@ namespace MobileService.Model.Repository
                         "where tk.kodetransaksi = 'KS0001' and tk.tanggal between '" + Date1.ToString("yyyy/MM/dd 00:00:00") + "' " +
                         "and '" + Date2.ToString("yyyy/MM/dd 23:59:59") + "' " + Operat + JenKas + " and upper(a.nama) like '%" + CariJenisPemasukkan.ToUpper().Replace("'", "''") + "%' " +
                         "and (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(tk.keterangan) " +
-                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + FilterKasMasuk(NameSorting, sort) + " ";
+                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + FilterKasMasuk(NameSorting, sort).Replace(" total ", " jumlah ") + " ";
                     }
                     else if (ModeTransaksi == "KasKeluar")
                     {
@@ -328,7 +329,7 @@ namespace MobileService.Model.Repository
                         "where tk.kodetransaksi = 'KS0002' and tk.tanggal between '" + Date1.ToString("yyyy/MM/dd 00:00:00") + "' " +
                         "and '" + Date2.ToString("yyyy/MM/dd 23:59:59") + "' " + Operat + JenKas + " and upper(a.nama) like '%" + CariJenisPemasukkan.ToUpper().Replace("'", "''") + "%' " +
                         "and (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(tk.keterangan) " +
-                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + FilterKasMasuk(NameSorting, sort) + " ";
+                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + FilterKasMasuk(NameSorting, sort).Replace(" total ", " jumlah ") + " ";
                     }
 
                     using (var data = cmd.ExecuteReader())
@@ -521,7 +522,7 @@ namespace MobileService.Model.Repository
                         }
                     }
                 }
-                else if (JenisTransaksi == "KasMasuk" || JenisTransaksi == ".KasKeluar")
+                else if (JenisTransaksi == "KasMasuk" || JenisTransaksi == "KasKeluar")
                 {
                     using (var cmd = new FbCommand())
                     {
@@ -689,13 +690,17 @@ namespace MobileService.Model.Repository
                 else
                     query = "select sum(saldoAwal) as saldoawal from akun where kodeakuninduk='" + EscapeSql(KodeAkun) + "' ";
 
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = query;
-                cmd.Connection = DBConnection.GetInstance().GetConnection();
-                FbDataReader data = cmd.ExecuteReader();
-                if (data.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    Saldo = data["saldoawal"] is DBNull ? 0 : double.Parse(data["saldoawal"].ToString());
+                    cmd.CommandText = query;
+                    cmd.Connection = DBConnection.GetInstance().GetConnection();
+                    using (FbDataReader data = cmd.ExecuteReader())
+                    {
+                        if (data.Read())
+                        {
+                            Saldo = data["saldoawal"] is DBNull ? 0 : double.Parse(data["saldoawal"].ToString());
+                        }
+                    }
                 }
 
                 pes.Status = "Berhasil";
@@ -996,7 +1001,7 @@ namespace MobileService.Model.Repository
                         "where p.tanggal between '" + TglAwal.ToString("yyyy/MM/dd 00:00:00") + "' " +
                         "and '" + TglAkhir.ToString("yyyy/MM/dd 23:59:59") + "' " + Operat + FilterStatus + CariSupplier + " ) " +
                         "where (upper(nobukti) like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' or upper(keterangan) " +
-                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + SortFilter(NameSorting, sort) + " ";
+                        "like '%" + CariNobuktiOrKet.ToUpper().Replace("'", "''") + "%' ) order by " + SortFilter(NameSorting, sort).Replace("statuspenjualan", "statuspembelian").Replace("namapelanggan", "namasupplier") + " ";
                     using (var data = cmd.ExecuteReader())
                     {
                         int i = 1;
@@ -1142,8 +1147,8 @@ namespace MobileService.Model.Repository
                                 {9}
                                 {10}
                         ) RP
-                        where (upper(NOBUKTI) like '%%' or upper(KETERANGAN) like '%%')
-                        order by TANGGAL asc;", SaveString, TglAwal, TglAkhir, Operat, CariPelanggan, Gud, TglAwal, TglAkhir, Operat, CariPelanggan, Gud);
+                        where (upper(NOBUKTI) like '%{11}%' or upper(KETERANGAN) like '%{11}%')
+                        order by {12};", SaveString, TglAwal, TglAkhir, Operat, CariPelanggan, Gud, TglAwal, TglAkhir, Operat, CariPelanggan, Gud, CariNobuktiOrKet.ToUpper().Replace("'", "''"), SortFilter(NameSorting, sort));
 
 
                 using (var cmd = new FbCommand())
@@ -1585,13 +1590,17 @@ namespace MobileService.Model.Repository
             {
                 double poin = 0.0;
                 var query = "select tp.jmlpoin from transaksipoin tp where tp.reftransaksi = '" + EscapeSql(Nomor) + "' ";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = query;
-                cmd.Connection = DBConnection.GetInstance().GetConnection();
-                FbDataReader data = cmd.ExecuteReader();
-                if (data.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    poin = data["jmlpoin"] is DBNull ? 0.0 : double.Parse(data["jmlpoin"].ToString());
+                    cmd.CommandText = query;
+                    cmd.Connection = DBConnection.GetInstance().GetConnection();
+                    using (FbDataReader data = cmd.ExecuteReader())
+                    {
+                        if (data.Read())
+                        {
+                            poin = data["jmlpoin"] is DBNull ? 0.0 : double.Parse(data["jmlpoin"].ToString());
+                        }
+                    }
                 }
 
                 pes.Status = "Berhasil";
@@ -1612,13 +1621,17 @@ namespace MobileService.Model.Repository
                 double poin = 0.0;
                 var query = "select sum(tp.jmlpoin * tp.posisi) as Poin from transaksipoin tp where tp.kodepelanggan = '" + EscapeSql(KodePelanggan) + "' " +
                             " and tp.tanggal between '" + date1.ToString("yyyy/MM/dd 00:00:00") + "' and '" + date2.ToString("yyyy/MM/dd 23:59:59") + "' ";
-                FbCommand cmd = new FbCommand();
-                cmd.CommandText = query;
-                cmd.Connection = DBConnection.GetInstance().GetConnection();
-                FbDataReader data = cmd.ExecuteReader();
-                if (data.Read())
+                using (FbCommand cmd = new FbCommand())
                 {
-                    poin = data["poin"] is DBNull ? 0.0 : double.Parse(data["poin"].ToString());
+                    cmd.CommandText = query;
+                    cmd.Connection = DBConnection.GetInstance().GetConnection();
+                    using (FbDataReader data = cmd.ExecuteReader())
+                    {
+                        if (data.Read())
+                        {
+                            poin = data["poin"] is DBNull ? 0.0 : double.Parse(data["poin"].ToString());
+                        }
+                    }
                 }
 
                 pes.Status = "Berhasil";
