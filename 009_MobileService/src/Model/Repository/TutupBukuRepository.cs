@@ -29,12 +29,13 @@ namespace MobileService.Model.Repository
             {
                 bool Nilai = false;
                 string sql = "select nomor from TutupBuku where kodetransaksi='TB0001' and extract(month from periode)='" + Periode.Month.ToString() + "' and extract(year from periode)='" + Periode.Year.ToString() + "' and statuskuncitransaksi=1";
-                FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader rs;
-                rs = command.ExecuteReader();
-                if (rs.Read())
+                using (FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader rs = command.ExecuteReader())
                 {
-                    Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    if (rs.Read())
+                    {
+                        Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    }
                 }
                 resp.Status = "Berhasil";
                 resp.Keterangan = Nilai.ToString();
@@ -54,12 +55,13 @@ namespace MobileService.Model.Repository
             {
                 bool Nilai = false;
                 string sql = "select nomor from TutupBuku where kodetransaksi = 'TB0001' and extract(month from periode)='" + Periode.Month.ToString() + "' and extract(year from periode)='" + Periode.Year.ToString() + "'";
-                FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader rs;
-                rs = command.ExecuteReader();
-                if (rs.Read())
+                using (FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader rs = command.ExecuteReader())
                 {
-                    Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    if (rs.Read())
+                    {
+                        Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    }
                 }
                 resp.Status = "Berhasil";
                 resp.Keterangan = Nilai.ToString();
@@ -79,12 +81,13 @@ namespace MobileService.Model.Repository
             {
                 bool Nilai = false;
                 string sql = "select nomor from TutupBuku where kodetransaksi='TB0002' and periode='" + Periode.ToString("yyyy/MM/dd") + "' and statuskuncitransaksi=1";
-                FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader rs;
-                rs = command.ExecuteReader();
-                if (rs.Read())
+                using (FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader rs = command.ExecuteReader())
                 {
-                    Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    if (rs.Read())
+                    {
+                        Nilai = (rs["nomor"] is DBNull ? 0 : 1) == 1 ? true : false;
+                    }
                 }
                 resp.Status = "Berhasil";
                 resp.Keterangan = Nilai.ToString();
@@ -104,16 +107,17 @@ namespace MobileService.Model.Repository
             {
                 double Nilai = 0;
                 string sql = "select Nilai from Setting where kodesetting='T02'";
-                FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader rs;
-                rs = command.ExecuteReader();
-                if (rs.Read())
+                using (FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader rs = command.ExecuteReader())
                 {
-                    Nilai = int.Parse(rs["Nilai"].ToString());
-                }
-                else
-                {
-                    throw new Exception("Kode setting T02 belum ada pada table setting");
+                    if (rs.Read())
+                    {
+                        Nilai = int.Parse(rs["Nilai"].ToString());
+                    }
+                    else
+                    {
+                        throw new Exception("Kode setting T02 belum ada pada table setting");
+                    }
                 }
                 resp.Status = "Berhasil";
                 resp.Keterangan = Nilai.ToString();
@@ -133,16 +137,17 @@ namespace MobileService.Model.Repository
             {
                 double Nilai = 0;
                 string sql = "select Nilai from Setting where kodesetting='T03'";
-                FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection());
-                FbDataReader rs;
-                rs = command.ExecuteReader();
-                if (rs.Read())
+                using (FbCommand command = new FbCommand(sql, DBConnection.GetInstance().GetConnection()))
+                using (FbDataReader rs = command.ExecuteReader())
                 {
-                    Nilai = int.Parse(rs["Nilai"].ToString());
-                }
-                else
-                {
-                    throw new Exception("Kode setting T03 belum ada pada table setting");
+                    if (rs.Read())
+                    {
+                        Nilai = int.Parse(rs["Nilai"].ToString());
+                    }
+                    else
+                    {
+                        throw new Exception("Kode setting T03 belum ada pada table setting");
+                    }
                 }
                 resp.Status = "Berhasil";
                 resp.Keterangan = Nilai.ToString();
@@ -240,7 +245,7 @@ namespace MobileService.Model.Repository
             }
             catch (System.Exception)
             {
-                return dt;
+                throw;
             }
         }
 
