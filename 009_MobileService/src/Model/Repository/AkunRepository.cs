@@ -107,7 +107,7 @@ namespace MobileService.Model.Repository
                 }
                 return ListData;
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
             return ListData;
         }
 
@@ -264,7 +264,7 @@ namespace MobileService.Model.Repository
                 {
                     if (fbDataReader.Read())
                     {
-                        ret = fbDataReader["KODEAKUN"] is DBNull ? false : true;
+                        ret = true;
                     }
                 }
             }
@@ -395,6 +395,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return ListData;
         }
@@ -455,6 +456,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return ListData;
         }
@@ -482,6 +484,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return ListData;
         }
@@ -509,6 +512,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
             return ListData;
         }
