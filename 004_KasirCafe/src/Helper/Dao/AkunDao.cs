@@ -725,7 +725,7 @@ namespace KasirCafe.Helper.Dao
         }
 
         /// <summary>
-        /// True only when the setting row exists and its KODEAKUN is not null.
+        /// True when the setting row exists, whatever its KODEAKUN.
         /// </summary>
         public static bool GetCekSettingAkun(string Keterangan)
         {
@@ -739,7 +739,7 @@ namespace KasirCafe.Helper.Dao
                 using (var rs = cmm.ExecuteReader())
                     if (rs.Read())
                     {
-                        result = rs["KODEAKUN"] is DBNull ? false : true;
+                        result = true;
                     }
             }
             return result;
