@@ -69,6 +69,15 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void Attendance_without_an_exit_time_is_listed()
+        {
+            var kode = Pegawai("PG9004", "MASUK TES");
+            Sql("insert into absensi (kodecabang, kodepegawai, tarif_, jammasuk, status) values ('PST', ?, 40000, ?, 1)", kode, DateTime.Today.AddHours(8));
+            var absen = Ask("get_absensi_all", "NamaPegawai", "MASUK TES", "tglAwal", Today, "tglAkhir", Today, "NameSorting", "", "sort", "", "data", "desktop");
+            Assert.Equal(kode, (string)absen.Single()["KodePegawai"]);
+        }
+
+        [Fact]
         public void Salary_is_the_attendance_rates_and_its_days_are_then_paid()
         {
             var kode = Pegawai("PG9002", "GAJI TES");
