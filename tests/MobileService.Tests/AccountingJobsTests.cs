@@ -179,6 +179,19 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void Multi_period_cash_flow_sums_the_lines_of_one_account()
+        {
+            var day = new DateTime(2025, 3, 12, 10, 0, 0);
+            Assert.Equal("success", Ok(Ask("save_masukkeluar_kas", "data", Json(new { IdShift = 1, Itemkas = Item("610102", 10000, "kertas", "610102", 5000, "tinta"),
+                Keterangan = "arus kas tes", KodeCabang = "PST", KodeKas = "KS0001", KodePartner = "", KodeUser = "ADMIN", NoBukti = "", NomorKerjasamaMitra = "",
+                PosisiKas = -1, Subtotal = 15000, Tanggal = day }))));
+
+            var periode = Json(new { Count = 2, Periode1Start = day.Date, Periode1End = day.Date, Periode2Start = day.Date.AddDays(1), Periode2End = day.Date.AddDays(1) });
+            var arus = Ask("get_multistandar_aruskas", "JenisKas", "", "data", periode);
+            Assert.Equal(-15000, arus.Where(r => (string)r["KODEAKUN"] == "610102").Sum(r => (double)r["JUMLAH1"]));
+        }
+
+        [Fact]
         public void Fixed_asset_is_saved_and_a_closed_month_is_locked()
         {
             var saved = Ask("simpan_aset", "perintah", "Tambah", "data", Json(new[] { new
