@@ -217,6 +217,22 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_fully_depreciated_asset_keeps_its_residual_value()
+        {
+            var bought = DateTime.Today.AddYears(-2);
+            Assert.Equal("success", Ok(Ask("simpan_aset", "perintah", "Tambah", "data", Json(new[] { new
+            {
+                IdKelompok = 1, AkunAset = "150101", AkunPenyusutan = "610103", AkunAkumulasi = "150102", noaset = "AT-TES-2", Nama = "MEJA TES",
+                TanggalBeli = bought, TanggalHitung = bought, HargaPerolehan = 1200000, NilaiResidu = 200000, UmurEkonomis = 1, Metode = 0,
+                PenyusutanPerBulan = 83333, AkumPenyusutan = 0, NilaiBuku = 1200000
+            } }))));
+
+            // a year's life, bought two years ago: depreciated down to its residual value
+            var aset = Ask("get_all_aset", "Kelompok", "Semua", "Cari", "MEJA TES", "tglAwal", Today, "status", "false", "NameSorting", "NAMA", "sort", "Ascending").Single();
+            Assert.Equal("1000000", new string(((string)aset["NoUrut11"]).Where(char.IsDigit).ToArray()));
+        }
+
+        [Fact]
         public void Item_export_has_the_attribute_row()
         {
             Assert.Contains(Ask("get_barang_export"), b => (string)b["Kode"] == "ATRIBUTBARANG" && (string)b["xNamaSatuan"] == "PCS");
