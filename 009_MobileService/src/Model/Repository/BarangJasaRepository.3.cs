@@ -252,7 +252,7 @@ namespace MobileService.Model.Repository
                 case "rak":
                     return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper()) + "' ";
                 case "supplier":
-                    return " and barang.kodesupplier = '" + GetKodeSupplier(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and barang.kodesupplier = '" + GetKodeSupplier(xText.ToUpper()) + "' ";
                 case "produsen":
                     return " and upper(NAMAPRODUSEN) like '%" + xText.ToUpper().Replace("'", "''") + "%' ";
                 case "gudang":
@@ -277,13 +277,13 @@ namespace MobileService.Model.Repository
                     return " and upper(barang.idrak) = '" + GetIDRak(xText.ToUpper()) + "' ";
 
                 case "Supplier":
-                    return " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper()) + "' ";
 
                 case "Produsen":
                     return " and upper(NAMAPRODUSEN) like '%" + xText.ToUpper().Replace("'", "''") + "%' ";
 
                 case "Gudang":
-                    return " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper()) + "' ";
 
             }
             return string.Empty;
