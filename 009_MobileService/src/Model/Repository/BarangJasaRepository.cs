@@ -228,7 +228,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return listbarang;
         }
@@ -357,7 +357,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return barang;
+                throw;
             }
         }
     }
