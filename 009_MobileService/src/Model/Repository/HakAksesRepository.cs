@@ -183,7 +183,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -218,7 +218,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -253,7 +253,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -288,7 +288,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -323,7 +323,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -358,7 +358,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
@@ -393,7 +393,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
         }
 
