@@ -213,6 +213,18 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Unit_renamed_is_listed_under_its_new_name()
+        {
+            JToken Units(string nama) => gw.Ask("get_atribut_barang", "NamaTabel", "SATUANBARANG", "Tipe", "", "baseStatusJBarang", "Barang", "Nama", nama, "defaultdisplay", "");
+            var nama = "BOX" + Stamp;
+            Ok(gw.Ask("save_atribut_barang", "data", new { Id = 0, Nama = nama, Status = "1" }, "NamaTabel", "SATUANBARANG", "perintah", "Tambah"));
+            var id = (int)Units(nama).Single(a => (string)a["Nama"] == nama)["Id"];
+
+            Ok(gw.Ask("save_atribut_barang", "data", new { Id = id, Nama = "KARTON" + Stamp, Status = "1" }, "NamaTabel", "SATUANBARANG", "perintah", "Ubah"));
+            Assert.Contains(Units("KARTON" + Stamp), a => (int)a["Id"] == id);
+        }
+
+        [Fact]
         public void Salesman_and_customer_saved_are_read_back()
         {
             var sales = NextCode("SALES");
