@@ -272,6 +272,17 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Item_that_allows_a_discount_change_but_no_open_price_says_so()
+        {
+            var kode = "UD" + Stamp;
+            Gateway.Sql("update or insert into barang (kode, nama, idsatuan, statusbarang, statusaktif, statusopenprice, statusubahdiskon) values (?, ?, 1, 1, 1, 0, 1) matching (kode)", kode, "UBAH DISKON " + Stamp);
+
+            var ubahDiskon = gw.Ask("get_statusubahdiskon_barang", "kode", kode);
+            Ok(ubahDiskon);
+            Assert.Equal("True", (string)ubahDiskon["Keterangan"]);
+        }
+
+        [Fact]
         public void Price_adjustment_sets_the_items_selling_price()
         {
             var kode = NextCode("BARANG");
