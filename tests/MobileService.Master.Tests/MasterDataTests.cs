@@ -283,6 +283,21 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Menu_list_of_one_warehouse_keeps_to_the_chosen_category()
+        {
+            string makanan = "MAKANAN " + Stamp, minuman = "MINUMAN " + Stamp;
+            Gateway.Sql("update or insert into jenisbarang (id, nama, status) values (9201, ?, 3) matching (id)", makanan);
+            Gateway.Sql("update or insert into jenisbarang (id, nama, status) values (9202, ?, 3) matching (id)", minuman);
+            Gateway.Sql("update or insert into barang (kode, nama, idjenis, idsatuan, statusbarang, statusaktif) values (?, ?, 9201, 1, 3, 1) matching (kode)", "MK" + Stamp, "MENU NASI " + Stamp);
+            Gateway.Sql("update or insert into barang (kode, nama, idjenis, idsatuan, statusbarang, statusaktif) values (?, ?, 9202, 1, 3, 1) matching (kode)", "MN" + Stamp, "MENU TEH " + Stamp);
+
+            var menu = gw.Ask("get_by_barangjasa_dt", "enumPencarian", "Jenis", "Kategori", "SEMUA", "SubKategori", "SEMUA", "Gudang", "GUDANG UTAMA",
+                "Kategori2", makanan, "Cari", Stamp, "StatusNonAktif", "false", "data", "true", "ViewData", "100", "KeteranganMultiSatuan", "Tidak",
+                "DefaultKodeGudang", "G00001", "defaultBarangTampilkanDataBarangMultiSatuan", "0");
+            Assert.Equal(new[] { "MK" + Stamp }, menu.Select(b => (string)b["Kode"]).Where(k => k.EndsWith(Stamp)));
+        }
+
+        [Fact]
         public void Price_adjustment_sets_the_items_selling_price()
         {
             var kode = NextCode("BARANG");
