@@ -185,15 +185,19 @@ namespace MobileService.Model.Repository
             try
             {
                 double JmlBelumDiambil = 0;
-                var Command = new FbCommand();
-                Command.CommandText = @"select count(op.nomor) as Jumlah from orderpenjualan op 
-					where kodepelanggan=@KodePelanggan and op.statusambil=0";
-                Command.Connection = Conn;
-                Command.Parameters.AddWithValue("@KodePelanggan", KodePelanggan ?? string.Empty);
-                var Reader = Command.ExecuteReader();
-                if (Reader.Read())
+                using (var Command = new FbCommand())
                 {
-                    JmlBelumDiambil = Reader["Jumlah"] is DBNull ? 0 : double.Parse(Reader["Jumlah"].ToString());
+                    Command.CommandText = @"select count(op.nomor) as Jumlah from orderpenjualan op 
+					where kodepelanggan=@KodePelanggan and op.statusambil=0";
+                    Command.Connection = Conn;
+                    Command.Parameters.AddWithValue("@KodePelanggan", KodePelanggan ?? string.Empty);
+                    using (var Reader = Command.ExecuteReader())
+                    {
+                        if (Reader.Read())
+                        {
+                            JmlBelumDiambil = Reader["Jumlah"] is DBNull ? 0 : double.Parse(Reader["Jumlah"].ToString());
+                        }
+                    }
                 }
                 mdlPesan.Status = ("Berhasil");
                 mdlPesan.Keterangan = JmlBelumDiambil.ToString();
