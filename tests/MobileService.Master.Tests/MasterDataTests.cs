@@ -180,6 +180,12 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void An_active_user_is_read_back_as_active_to_change()
+        {
+            Assert.True((bool)gw.Ask("get_loaddataubah_user", "username", "ADMIN").Single()["StatusAktif"]);
+        }
+
+        [Fact]
         public void Item_with_a_second_unit_opens_as_saved_its_card_holds_the_opening_and_a_transfer_and_it_cannot_be_deleted()
         {
             var kode = NextCode("BARANG");
