@@ -114,6 +114,16 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void The_purchase_list_sorted_by_supplier_or_by_kind_of_payment_lists_a_purchase()
+        {
+            var nomor = Beli(1, false);
+            foreach (var urut in new[] { "PELANGGAN", "JENIS TRANSAKSI" })
+                Assert.Contains(Ask("get_pembelian", "ModeForm", "DataPembelian", "Gudang", "SEMUA", "Cari", "", "tglAwal", Now, "tglAkhir", Now, "Supplier", "SEMUA",
+                    "Operator", "SEMUA", "JenisTransaksi", "SEMUA", "Tipetransaksi", "SEMUA", "NameSorting", urut, "sort", "ASC", "DefaultNamaJenisPelanggan", "UMUM"),
+                    p => (string)p["Nomor"] == nomor);
+        }
+
+        [Fact]
         public void A_credit_sale_is_a_receivable_that_its_payment_clears()
         {
             Beli(2, false);
