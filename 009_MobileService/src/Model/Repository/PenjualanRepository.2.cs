@@ -146,8 +146,8 @@ namespace MobileService.Model.Repository
                             dTrans.Jumlah = defaultPenjualanDefaultJumlahJual;
                             dTrans.Satuan = (rdr["Satuan"] is DBNull) ? string.Empty : rdr["Satuan"].ToString();
                             dTrans.HargaJual = (rdr["HargaJual"] is DBNull) ? string.Empty : rdr["HargaJual"].ToString();
-                            dTrans.DiskonPersen = (rdr["DiskonPersen"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
-                            dTrans.DiskonRp = (rdr["DiskonRp"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
+                            dTrans.DiskonPersen = (rdr["DiskonPersen"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual == string.Empty ? "0" : dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
+                            dTrans.DiskonRp = (rdr["DiskonRp"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual == string.Empty ? "0" : dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
                             dTrans.JumlahHarga = (rdr["JumlahHarga"] is DBNull) ? string.Empty : (defaultPenjualanDefaultJumlahJual == "0") ? "0" : (double.Parse(dTrans.HargaJual) - double.Parse(dTrans.DiskonRp)).ToString();
                             dTrans.Berat = (rdr["Berat"] is DBNull) ? string.Empty : rdr["Berat"].ToString();
                             dTrans.IDSatuan = (rdr["IDSatuan"] is DBNull) ? string.Empty : rdr["IDSatuan"].ToString();
@@ -177,8 +177,8 @@ namespace MobileService.Model.Repository
                                         dTrans.Jumlah = defaultPenjualanDefaultJumlahJual;
                                         dTrans.Satuan = (rdr2["Satuan"] is DBNull) ? string.Empty : rdr2["Satuan"].ToString();
                                         dTrans.HargaJual = (rdr2["HargaJual"] is DBNull) ? string.Empty : rdr2["HargaJual"].ToString();
-                                        dTrans.DiskonPersen = (rdr2["DiskonPersen"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
-                                        dTrans.DiskonRp = (rdr2["DiskonRp"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
+                                        dTrans.DiskonPersen = (rdr2["DiskonPersen"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual == string.Empty ? "0" : dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonPersen").ToString();
+                                        dTrans.DiskonRp = (rdr2["DiskonRp"] is DBNull) ? "0" : GetDiskonBarang(dTrans.Kode, IDJenisPelanggan, dTrans.Jumlah, double.Parse(dTrans.HargaJual == string.Empty ? "0" : dTrans.HargaJual), GetStatusDiskonJual(StatusDiskonJual), "DiskonRp").ToString();
                                         dTrans.JumlahHarga = (rdr2["JumlahHarga"] is DBNull) ? string.Empty : (defaultPenjualanDefaultJumlahJual == "0") ? "0" : (double.Parse(dTrans.HargaJual) - double.Parse(dTrans.DiskonRp)).ToString();
                                         dTrans.Berat = (rdr2["Berat"] is DBNull) ? string.Empty : rdr2["Berat"].ToString();
                                         dTrans.IDSatuan = (rdr2["IDSatuan"] is DBNull) ? string.Empty : rdr2["IDSatuan"].ToString();
