@@ -276,8 +276,8 @@ namespace KasirCafe.Helper.Dao {
                             // When the column is not null, the discount percent is looked up again
                             // from the discount tables using the item's discount-rule setting. It
                             // does not use the percent returned by the price query.
-                            Obj.DiskonPersen = dr["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonPersen).ToString();
-                            Obj.DiskonRp = dr["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonRp).ToString();
+                            Obj.DiskonPersen = dr["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual == string.Empty ? "0" : Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonPersen).ToString();
+                            Obj.DiskonRp = dr["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual == string.Empty ? "0" : Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonRp).ToString();
                             // The line total is the unit price minus the recalculated rupiah
                             // discount. For example, a price of 20000 with a 10% discount of 2000
                             // gives 18000.
@@ -304,8 +304,8 @@ namespace KasirCafe.Helper.Dao {
                                         Obj.Jumlah = "1";
                                         Obj.Satuan = dr2["Satuan"] is DBNull ? string.Empty : dr2["Satuan"].ToString();
                                         Obj.HargaJual = dr2["HargaJual"] is DBNull ? string.Empty : dr2["HargaJual"].ToString();
-                                        Obj.DiskonPersen = dr2["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonPersen).ToString();
-                                        Obj.DiskonRp = dr2["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonRp).ToString();
+                                        Obj.DiskonPersen = dr2["DiskonPersen"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual == string.Empty ? "0" : Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonPersen).ToString();
+                                        Obj.DiskonRp = dr2["DiskonRp"] is DBNull ? "0" : GetDiskonBarang(Obj.Kode, IDJenisPelanggan, Obj.Jumlah, double.Parse(Obj.HargaJual == string.Empty ? "0" : Obj.HargaJual), GetStatusDiskonJual(StatusDiskonJual), EnumxValues.DiskonRp).ToString();
                                         // Like the first path, the line total here is the unit
                                         // price minus the recalculated discount. For example, a
                                         // price of 20000 with 10% comes out as 20000 − 2000 = 18000.
