@@ -193,13 +193,13 @@ namespace MobileService.Model.Repository
                     result = GetMerkBarang(xText.Replace("SEMUA", string.Empty), "barang");
                     return result;
                 case "Rak":
-                    result = " and upper(barang.idrak) = '" + BarangJasaRepository.GetIDRak(xText.ToUpper().Replace("'", "''")) + "' ";
+                    result = " and upper(barang.idrak) = '" + BarangJasaRepository.GetIDRak(xText.ToUpper()) + "' ";
                     return result;
                 case "Supplier":
-                    result = " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    result = " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper()) + "' ";
                     return result;
                 case "Gudang":
-                    result = " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    result = " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper()) + "' ";
                     return result;
             }
             result = string.Empty;
@@ -1131,7 +1131,7 @@ namespace MobileService.Model.Repository
                 fbCommand.CommandType = CommandType.Text;
                 if (Operator != "SEMUA")
                 {
-                    fbCommand.Parameters.AddWithValue("@KodeSupplier", SupplierRepository.GetSupplierKode(Operator.Replace("'", "''")));
+                    fbCommand.Parameters.AddWithValue("@KodeSupplier", SupplierRepository.GetSupplierKode(Operator));
                 }
                 if (ModeForm == "TundaPembelian")
                 {
