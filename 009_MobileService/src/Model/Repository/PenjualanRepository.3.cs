@@ -168,11 +168,11 @@ namespace MobileService.Model.Repository
                 case "Merk":
                     return GetMerkBarang(xText.Replace("SEMUA", string.Empty), "mb");
                 case "Rak":
-                    return " and upper(barang.idrak) = '" + BarangJasaRepository.GetIDRak(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and upper(barang.idrak) = '" + BarangJasaRepository.GetIDRak(xText.ToUpper()) + "' ";
                 case "Supplier":
-                    return " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and barang.kodesupplier = '" + SupplierRepository.GetSupplierKode(xText.ToUpper()) + "' ";
                 case "Gudang":
-                    return " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper().Replace("'", "''")) + "' ";
+                    return " and g.kodegudang = '" + GudangRepository.GetGudangKode(xText.ToUpper()) + "' ";
                 default: return string.Empty;
             }
         }
