@@ -121,7 +121,7 @@ namespace MobileService.Model.Repository
                         sales.JenisKelamin = R["JenisKelamin"] is DBNull ? string.Empty : R["JenisKelamin"].ToString();
                         sales.Alamat = R["Alamat"] is DBNull ? string.Empty : R["Alamat"].ToString();
                         sales.Telp = R["Telp"] is DBNull ? string.Empty : R["Telp"].ToString();
-                        sales.NoRek = R["NoRek"] is DBNull ? "UMUM" : R["NoRek"].ToString();
+                        sales.NoRek = R["NoRek"] is DBNull ? string.Empty : R["NoRek"].ToString();
                         sales.Bank = R["Bank"] is DBNull ? string.Empty : R["Bank"].ToString();
                         sales.NPWP = R["NPWP"] is DBNull ? string.Empty : R["NPWP"].ToString();
                         sales.Pendidikan = R["Pendidikan"] is DBNull ? string.Empty : R["Pendidikan"].ToString();
