@@ -76,12 +76,12 @@ namespace MobileService.Model.Repository
 
             try
             {
-                result = _context.Conn.GetAll<Kas>().Where(f => f.Nama.ToLower().Contains(name.ToLower()))
+                result = _context.Conn.GetAll<Kas>().Where(f => f.Nama != null && f.Nama.ToLower().Contains(name.ToLower()))
                     .OrderBy(f => f.Nama).ToList();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                throw new Exception(ex.Message);
             }
 
             return result;
