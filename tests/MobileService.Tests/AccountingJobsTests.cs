@@ -148,6 +148,14 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void General_journal_is_found_by_its_proof_number()
+        {
+            Assert.Equal("success", Ok(Ask("simpan_jurnal", "data", Jurnal("JU-TES-3", new DateTime(2025, 3, 10), "610102", 5000, 0, "110101", 0, 5000))));
+            Assert.Contains(Ask("get_jurnal_umum", "tglAwal", "2025-03-01", "tglAkhir", "2025-03-31", "Nama", "ju-tes-3"), j => j.ToString().Contains("JU-TES-3"));
+            Assert.Equal("success", Ok(Ask("hapus_jurnal", "data", Json(new[] { new { Nomor = "JU-TES-3" } }), "defaultUser", "ADMIN")));
+        }
+
+        [Fact]
         public void Profit_and_loss_and_balance_sheet_of_a_purchase_and_a_sale()
         {
             Sql("update or insert into barang (kode, barcode, nama, idsatuan, hargabeli1, hargajual1, statusjual, statusaktif) values ('B9900003', 'B9900003', 'LABA TES', 1, 1000, 1500, 1, 1) matching (kode)");
