@@ -327,6 +327,18 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Price_adjustment_of_the_default_customer_type_price_sets_the_items_selling_price()
+        {
+            var kode = "PP" + Stamp;
+            Gateway.Sql("update or insert into barang (kode, nama, idsatuan, hargabeli1, hargajual1, statusbarang, statushargajual, statusaktif) values (?, ?, 1, 1000, 1500, 1, 2, 1) matching (kode)", kode, "HARGA JENIS " + Stamp);
+            Gateway.Sql("update or insert into detailhargapelanggan (id, kodebarang, idjenispelanggan, hargajual) values (990301, ?, 11, 1500) matching (id)", kode);
+            var harga = new[] { new { StsHarga = "2", NilaiAkhir = 2000, Kode = kode, IDSatuan = 1, IDHarga = "990301" } };
+            Ok(gw.Ask("simpan_hargajual_penyesuaianharga", "data", harga, "IDJenisPelanggan", "11"));
+
+            Assert.Equal(2000, (double)gw.Ask("get_loaddataubah_barang", "kode", kode, "Harga", "0").Single()["HargaJual1"]);
+        }
+
+        [Fact]
         public void Stock_conversion_saved_is_read_back_with_both_sides()
         {
             var a = NextCode("BARANG");
