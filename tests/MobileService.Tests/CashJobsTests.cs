@@ -179,6 +179,21 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_purchase_notes_items_are_offered_for_its_return()
+        {
+            var beli = (string)Ask("simpan_pembelian", "status", "SimpanPembelian", "data", Json(new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeKas = "KS0001", KodeSupplier = "SP9902", KodeUser = "ADMIN", NoBukti = "", Tanggal = Now, JatuhTempo = Now,
+                SubTotal = 3000, TotalHarga = 3000, Tunai = 0, Kredit = 3000, StatusPembelian = "1", StatusBiaya = "0", Keterangan = "nota retur " + Stamp,
+                ItemBeli = Item("CSH01", 1, 3, 1000, 0, 0, 0, 0, 0, 3000, 1500, ""), ItemSerial = ""
+            }))["Keterangan"];
+            var item = Ask("get_barang_returpembelian", "Cari", "PERNOTAPEMBELIAN", "kode", beli, "Nama", "").Single();
+            Assert.Equal("CSH01", (string)item["KODE"]);
+            Assert.Equal(1000, (double)item["HARGAJUAL"]);
+            Assert.Equal("1", Ask("hapus_pembelian", "data", beli, "jenis", "ADMIN").ToString());
+        }
+
+        [Fact]
         public void An_opening_payable_is_cleared_by_its_payment()
         {
             var saldo = Hutang("SP9903");
