@@ -51,6 +51,22 @@ namespace MobileService.Tests
             var list = Ask("get_all_stok_opname", "tglAwal", Today, "tglAkhir", Today);
             Assert.Equal(7, (double)list.Single(o => (string)o["Nomor"] == "SO-TES-1")["Selisih"]);
         }
+
+        [Fact]
+        public void Stock_opname_detail_holds_its_adjustment_account()
+        {
+            Sql("update or insert into barang (kode, nama, idsatuan, hargabeli1, hargajual1) values ('B9900003', 'OPNAME AKUN TES', 1, 1000, 1500) matching (kode)");
+            Assert.Equal("success", Ok(Ask("save_stokopname_barang", "data", Json(new
+            {
+                KodeCabang = "PST", KodeGudang = "G00001", KodeUser = "ADMIN", NoBukti = "SO-TES-3", Tanggal = DateTime.Now, Keterangan = "",
+                KodeBarang = "B9900003", IDSatuan = 1, JumlahTercatat = 0, JumlahFisik = 2, JumlahSelisih = 2, Catatan = "", AkunPenyesuaian = "510103",
+                ItemStok = "", StsPenyesuaian = 0, StsTransaksi = 0
+            }))));
+
+            var detail = Ask("get_detail_stokopname", "data", (string)Sql("select nomor from stokopname where nobukti = 'SO-TES-3'")).Single();
+            Assert.Equal("510103", (string)detail["Kodeakun"]);
+            Assert.Equal("SELISIH PERSEDIAAN", (string)detail["Akunpenyesuaian"]);
+        }
         [Fact]
         public void Attendance_with_a_shift_is_listed()
         {
