@@ -209,6 +209,20 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Units_found_by_the_items_barcode_give_its_stock_in_each_unit()
+        {
+            string kode = "SB" + Stamp, barcode = "BC" + Stamp;
+            Gateway.Sql("update or insert into satuanbarang (id, nama, status) values (9021, 'BOX TES', 1) matching (id)");
+            Gateway.Sql("insert into barang (kode, nama, barcode, idsatuan, jumlah, hargabeli1, hargajual1, statusbarang, statushargajual, statusaktif) values (?, ?, ?, 1, 24, 1000, 1500, 1, 1, 1)", kode, "BARANG BARCODE " + Stamp, barcode);
+            Gateway.Sql("insert into detailbarcode (kodebarang, idsatuan, barcode) values (?, 1, ?)", kode, barcode);
+            Gateway.Sql("insert into detailsatuan (kodebarang, idsatuan, nilai) select ?, id, iif(id = 1, 1, 12) from satuanbarang where id in (1, 9021)", kode);
+            Gateway.Sql("insert into detailhargasatuan (kodebarang, idsatuan, hargajual) select ?, id, 1500 from satuanbarang where id in (1, 9021)", kode);
+
+            var units = gw.Ask("get_carisatuan_barang", "kode", barcode, "ID", "11", "Cari", "", "Pelanggan", "000000", "jenis", "");
+            Assert.Equal("2", (string)units.Single(u => (int)u["Id"] == 9021)["Jumlah"]);
+        }
+
+        [Fact]
         public void Item_attribute_saved_is_listed_for_its_kind_of_item()
         {
             var nama = "DUS" + Stamp;
