@@ -385,6 +385,19 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Stock_card_of_all_items_filtered_by_a_supplier_named_in_mixed_case_lists_its_item()
+        {
+            string kode = "KS" + Stamp, supplier = "Toko Kartu " + Stamp;
+            Gateway.Sql("insert into supplier (kode, nama) values (?, ?)", kode, supplier);
+            Gateway.Sql("insert into barang (kode, nama, idsatuan, kodesupplier, statusbarang, statushargajual, statusaktif) values (?, ?, 1, ?, 1, 1, 1)", kode, "BARANG SUPPLIER " + Stamp, kode);
+
+            var today = DateTime.Today.ToString("yyyy-MM-dd");
+            var kartu = gw.Ask("get_semuabarang_kartustok", "KodeBarang", "BARANG SUPPLIER " + Stamp, "jenis", "Semua", "Tipetransaksi", "", "Nama", "Semua",
+                "TextUrut", "NAMA", "sort", "Ascending", "tglAwal", today, "tglAkhir", today, "Supplier", supplier);
+            Assert.Equal(kode, (string)kartu.Single()["Kode"]);
+        }
+
+        [Fact]
         public void Salary_saved_is_listed_when_no_order_is_chosen()
         {
             var jabatan = "JABATAN UJI " + Stamp;
