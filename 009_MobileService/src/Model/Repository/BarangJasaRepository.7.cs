@@ -168,12 +168,16 @@ namespace MobileService.Model.Repository
             double Hasil = 0;
 
             string StrSQL = "select hargabeli1 from barang where kode=@KodeBarang ";
-            FbCommand Command = new FbCommand(StrSQL, Conn);
-            Command.Parameters.AddWithValue("@KodeBarang", KodeBarang);
-            FbDataReader DR = Command.ExecuteReader();
-            if (DR.Read())
+            using (FbCommand Command = new FbCommand(StrSQL, Conn))
             {
-                Hasil = DR["hargabeli1"] is DBNull ? 0 : double.Parse(DR["hargabeli1"].ToString());
+                Command.Parameters.AddWithValue("@KodeBarang", KodeBarang);
+                using (FbDataReader DR = Command.ExecuteReader())
+                {
+                    if (DR.Read())
+                    {
+                        Hasil = DR["hargabeli1"] is DBNull ? 0 : double.Parse(DR["hargabeli1"].ToString());
+                    }
+                }
             }
 
             return Hasil;
@@ -184,12 +188,16 @@ namespace MobileService.Model.Repository
             double Hasil = 0;
 
             string StrSQL = "select hargabeli2 from barang where kode=@KodeBarang ";
-            FbCommand Command = new FbCommand(StrSQL, Conn);
-            Command.Parameters.AddWithValue("@KodeBarang", KodeBarang);
-            FbDataReader DR = Command.ExecuteReader();
-            if (DR.Read())
+            using (FbCommand Command = new FbCommand(StrSQL, Conn))
             {
-                Hasil = DR["hargabeli2"] is DBNull ? 0 : double.Parse(DR["hargabeli2"].ToString());
+                Command.Parameters.AddWithValue("@KodeBarang", KodeBarang);
+                using (FbDataReader DR = Command.ExecuteReader())
+                {
+                    if (DR.Read())
+                    {
+                        Hasil = DR["hargabeli2"] is DBNull ? 0 : double.Parse(DR["hargabeli2"].ToString());
+                    }
+                }
             }
 
             return Hasil;
