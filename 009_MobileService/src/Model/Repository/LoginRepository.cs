@@ -27,14 +27,14 @@ namespace MobileService.Model.Repository
             List<Login> _login = new List<Login>();
             try
             {
-                string username = login.Username;
+                string username = login.Username.ToLower();
                 string password = EllevelCryptoEngine.Encrypt(login.Password, true);
 
                 string query = "SELECT COUNT(muser.kodeuser) as hasil FROM MUSER where lower(KodeUser)=@username and Pass=@password";
 
                 _login = _context.Conn.Query<Login>(query, new { username, password }).ToList();
             }
-            catch (Exception e) { }
+            catch (Exception e) { throw; }
 
             return _login;
         }
@@ -64,7 +64,7 @@ namespace MobileService.Model.Repository
 
                 _login = _context.Conn.Query<Login>(query, new { username = username.ToLower(), password }).ToList();
             }
-            catch (Exception e) { }
+            catch (Exception e) { throw; }
 
             return _login;
         }
@@ -75,12 +75,12 @@ namespace MobileService.Model.Repository
             try
             {
                 bool Hasil = false;
-                FbCommand Command_ = new FbCommand();
+                using FbCommand Command_ = new FbCommand();
                 Command_.CommandText = "select rdb$field_name from rdb$relation_fields where rdb$relation_name = @NamaTable AND rdb$field_name = @NamaField";
                 Command_.Parameters.AddWithValue("@NamaTable", NamaTable);
                 Command_.Parameters.AddWithValue("@NamaField", NamaField);
                 Command_.Connection = DBConnection.GetInstance().GetConnection();
-                FbDataReader dr_ = Command_.ExecuteReader();
+                using FbDataReader dr_ = Command_.ExecuteReader();
                 if (dr_.Read())
                 {
                     if (!string.IsNullOrEmpty(dr_["rdb$field_name"].ToString()))
@@ -272,6 +272,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dt;
@@ -429,7 +430,6 @@ namespace MobileService.Model.Repository
                         }
                     }
                 }
-                totalsaldoakhir = 0;
 
                 totalpiutang = 0;
                 using (FbCommand Command = new FbCommand(queryPiutang, Conn))
@@ -472,7 +472,7 @@ namespace MobileService.Model.Repository
 
                 return dashboardModel;
             }
-            catch (Exception e) { }
+            catch (Exception e) { throw; }
 
             return dashboardModel;
         }
@@ -552,7 +552,7 @@ namespace MobileService.Model.Repository
                     Command.CommandType = System.Data.CommandType.Text;
                     Command.Connection = Conn;
                     Command.CommandText = @"
-						select m.idjenisuser, m.aksesdashboard, m.kodepegawai, m.aksesdashboard, m.status,
+						select m.kodeuser, m.idjenisuser, m.aksesdashboard, m.kodepegawai, m.aksesdashboard, m.status,
 							p.nama, p.tgllahir, p.alamat, p.telp, p.norek, j.nama as namajabatan,
 							(
 								select list(nama, ',') as menuakses
@@ -584,7 +584,7 @@ namespace MobileService.Model.Repository
                     {
                         if (Reader.Read())
                         {
-                            string HakAkses = GetHakAses(Username);
+                            string HakAkses = GetHakAses(Reader["kodeuser"].ToString());
                             if (HakAkses == string.Empty)
                             {
                                 throw new Exception("Username belum memiliki hak akses, silahkan setting hak akses terlebih dahulu!!!");
