@@ -440,7 +440,7 @@ namespace MobileService.Model.Repository
         public static string StringSQLDataPelanggan(string namapelanggan, string jenislaporan, DateTime Date1, DateTime Date2)
         {
             string pl = namapelanggan == "SEMUA" ? string.Empty : namapelanggan;
-            pl = (pl ?? string.Empty).Replace("'", "''");
+            pl = (pl ?? string.Empty).ToUpper().Replace("'", "''");
 
             if (jenislaporan == "LAPORAN DENGAN TOTAL PENJUALAN")
             {
