@@ -317,7 +317,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-                return table;
+                throw;
             }
         }
 
