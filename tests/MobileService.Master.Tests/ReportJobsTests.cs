@@ -176,5 +176,20 @@ namespace MobileService.Master.Tests
             var hpp = gw.Ask("get_labarugi_akuntansi", "tglAwal", tgl, "tglAkhir", tgl, "jenis", "Langsung").Single(r => (string)r["KODE"] == "510101");
             Assert.Equal(1000, (double)hpp["JUMLAH"]);
         }
+
+        [Fact]
+        public void Profit_per_sale_of_one_customer_takes_the_sales_discount_once()
+        {
+            // a sale of two rows with a 500 discount, on a day of its own, asked for its customer
+            string kode = "LT" + Stamp, nomor = "PJ-LT-" + Stamp, tgl = Day.AddDays(2).ToString("yyyy-MM-dd");
+            Barang(kode, "LABA NOTA " + Stamp);
+            Sql("insert into penjualan (nomor, nobukti, kodetransaksi, kodepelanggan, tanggal, subtotal, potonganrp, totalharga, statuspenjualan, statusaktif) values (?, ?, 'PJ0001', '980101', ?, 3000, 500, 2500, 0, 1)", nomor, nomor, Day.AddDays(2));
+            for (int i = 0; i < 2; i++)
+                Sql("insert into detailpenjualan (nomorpenjualan, kodebarang, idsatuan, jumlah, hargajual, hargabeli1, hargabeli2, jumlahharga) values (?, ?, 1, 1, 1500, 1000, 1000, 1500)", nomor, kode);
+
+            var laba = gw.Ask("get_transaksi_labarugi", "Pelanggan", "PELANGGAN LAPORAN", "Operator", "SEMUA", "jenisBarang", "HARGA BELI RATA-RATA", "data", "SEMUA",
+                "Nama", "SEMUA", "tglAwal", tgl, "tglAkhir", tgl).Single();
+            Assert.Equal(new[] { 3000.0, 500, 2000, 500 }, new[] { (double)laba["TOTAL"], (double)laba["DISKONTOTAL"], (double)laba["HPP"], (double)laba["LABAKOTOR"] });
+        }
     }
 }
