@@ -191,5 +191,26 @@ namespace MobileService.Master.Tests
                 "Nama", "SEMUA", "tglAwal", tgl, "tglAkhir", tgl).Single();
             Assert.Equal(new[] { 3000.0, 500, 2000, 500 }, new[] { (double)laba["TOTAL"], (double)laba["DISKONTOTAL"], (double)laba["HPP"], (double)laba["LABAKOTOR"] });
         }
+
+        [Fact]
+        public void Sales_per_salesperson_list_a_return_of_two_rows_once_on_its_own_day()
+        {
+            // a sale of two rows by a salesperson, returned whole the next day; the return's day is asked
+            string kode = "NS" + Stamp, sales = "SALES LAPORAN " + Stamp, jual = "PJ-NS-" + Stamp, retur = "RJ-NS-" + Stamp;
+            Barang(kode, "NOTA SALES " + Stamp);
+            Sql("update or insert into sales (kode, nama, statusaktif) values (?, ?, 1) matching (kode)", kode, sales);
+            Sql("insert into penjualan (nomor, nobukti, kodetransaksi, kodepelanggan, kodesales, tanggal, subtotal, totalharga, statuspenjualan, statusaktif) values (?, ?, 'PJ0001', '980101', ?, ?, 3000, 3000, 0, 1)", jual, jual, kode, Day.AddDays(3));
+            Sql("insert into returpenjualan (nomor, nobukti, kodepelanggan, kodesales, tanggal, subtotal, totalharga, statusaktif) values (?, ?, '980101', ?, ?, 3000, 3000, 1)", retur, retur, kode, Day.AddDays(4));
+            for (int i = 0; i < 2; i++)
+            {
+                Sql("insert into detailpenjualan (nomorpenjualan, kodebarang, idsatuan, jumlah, hargajual, jumlahharga) values (?, ?, 1, 1, 1500, 1500)", jual, kode);
+                Sql("insert into detailreturpenjualan (nomorreturpenjualan, nomorpenjualan, kodebarang, idsatuan, jumlah, hargajual, jumlahharga) values (?, ?, ?, 1, 1, 1500, 1500)", retur, jual, kode);
+            }
+
+            string tgl = Day.AddDays(4).ToString("yyyy-MM-dd");
+            var rows = gw.Ask("get_laporan_penjualannotasales", "jenis", "SEMUA", "Pelanggan", "SEMUA", "data", sales, "tglAwal", tgl, "tglAkhir", tgl);
+            Assert.Equal(2, rows.Count(r => (string)r["NOBUKTI"] == retur));
+            Assert.Equal(-3000, rows.Sum(r => (double)r["TOTAL"]));
+        }
     }
 }
