@@ -268,6 +268,8 @@ namespace MobileService.Tests
             Assert.Equal("BENAR", (string)Ask("loginMK2", "username", "ADMIN", "password", "admin").Single()["Hasil"]);
             Assert.Empty(Ask("loginMK2", "username", "ADMIN", "password", "salah"));
             Assert.NotEmpty(Ask("get_menuanak", "username", "ADMIN"));
+            // the attendance login takes the name in any case, and so does its rights lookup
+            Assert.Equal("Success", (string)Ask("login_absensi", "username", "admin", "password", "admin").Single()["status"]);
         }
 
         [Fact]
