@@ -295,7 +295,7 @@ namespace MobileService.Model.Repository
                 }
                 else if (Obj.Rows[0]["StsHarga"].ToString() == "2")
                 {
-                    if(GetIDJenisPelangganHarga(Obj.Rows[0]["IDHarga"].ToString()) == DefaultIDJenisPelanggan)
+                    if(GetIDJenisPelanggan(Obj.Rows[0]["IDHarga"].ToString(), "DETAILHARGAPELANGGAN") == DefaultIDJenisPelanggan)
                     {
                         using (FbCommand CommandDitail = Conn.CreateCommand())
                         {
@@ -467,30 +467,10 @@ namespace MobileService.Model.Repository
             return sql;
         }
 
-        public static string GetIDJenisPelanggan(string ID)
+        public static string GetIDJenisPelanggan(string ID, string Tabel = "DETAILHARGAPELANGGANMULTISATUAN")
         {
             string result = string.Empty;
-            string sql = "select IDJENISPELANGGAN from DETAILHARGAPELANGGANMULTISATUAN where ID = @ID ";
-
-            using (FbCommand Command = new FbCommand(sql, Conn))
-            {
-                Command.Parameters.AddWithValue("@ID", ID ?? string.Empty);
-
-                using (FbDataReader DR = Command.ExecuteReader())
-                {
-                    if (DR.Read())
-                    {
-                        result = DR["IDJENISPELANGGAN"] is DBNull ? string.Empty : DR["IDJENISPELANGGAN"].ToString();
-                    }
-                }
-            }
-            return result;
-        }
-
-        private static string GetIDJenisPelangganHarga(string ID)
-        {
-            string result = string.Empty;
-            string sql = "select IDJENISPELANGGAN from DETAILHARGAPELANGGAN where ID = @ID ";
+            string sql = "select IDJENISPELANGGAN from " + Tabel + " where ID = @ID ";
 
             using (FbCommand Command = new FbCommand(sql, Conn))
             {
