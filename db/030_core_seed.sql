@@ -2,7 +2,7 @@
    SETTING: the codes and default values of 004 SettingAppHelper.GetConfigSetting (the program adds
    any missing code itself at MainForm start). P01 (company name 'TOKO CONTOH'), P02 (address
    'JL. CONTOH NO. 1') and P14 (version '7') are stored encrypted: the values below were made by
-   CymeNo.Helper.EncryptorHelper.Encrypt(value, true) (005_CymeNoHelper/src/EncryptorHelper.cs).
+   CymeNo.Helper.EncryptorHelper.Encrypt(value, true) (CymeNo.Helper/CymeNo/Helper/EncryptorHelper.cs).
    P10 (serial number) holds no valid key: the programs run as trial. */
 INSERT INTO SETTING (KODESETTING, KETERANGAN, NILAI) VALUES ('P01', 'Nama Perusahaan', 'hhxCPuhBa+08NxDZigG7Mw==');
 INSERT INTO SETTING (KODESETTING, KETERANGAN, NILAI) VALUES ('P02', 'Alamat Perusahaan', 'Nnd0I37ycCiD0btDZnX1G0mUkIlZGemq');

@@ -1,4 +1,4 @@
-// Stand-in for the cloud gateway: the server that MobileService (009) connects to and that passes the
+// Stand-in for the cloud gateway: the server that MobileService connects to and that passes the
 // mobile app's requests on to it. A plain replacement, not a rebuild of that server: it speaks only what
 // MobileService reads and sends, keeps what it is told in memory and answers from that.
 //   WebSocket ws://127.0.0.1:{port}/productService : on connect sends socket_id; takes "register";

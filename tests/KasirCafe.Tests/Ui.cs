@@ -116,7 +116,7 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
-        /// A menu item of the test's own (the seed has none; 004 has no item form).
+        /// A menu item of the test's own (the seed has none; KasirCafe has no item form).
         /// </summary>
         public static string Item(string name, double price, double stock = 10)
         {
