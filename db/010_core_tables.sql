@@ -1,4 +1,4 @@
-/* Core tables that starting and logging in to KasirCafe (004) and MobileService (009) read.
+/* Core tables that starting and logging in to KasirCafe and MobileService read.
    Conventions: flags SMALLINT 0/1, IDs INTEGER, codes VARCHAR, columns as the code's SQL names them.
    A code that a search matches with the same '%text%' as the name (customer, supplier, producer, salesman,
    item, and the customer's card number, postcode and phone, the item's barcodes) is as wide as the name,

@@ -1,7 +1,7 @@
 /* Procedures most areas use. Parameters go by position, in the callers' order. */
 SET TERM ^ ;
 
-/* SELECT KODE FROM BUATKODETRANSAKSI('SALDO AWAL HUTANG') (004 KodeTransaksiHelper, 009 HelperRepository,
+/* SELECT KODE FROM BUATKODETRANSAKSI('SALDO AWAL HUTANG') (KasirCafe KodeTransaksiHelper, MobileService HelperRepository,
    HutangDao/HutangRepository): the JENISTRANSAKSI code of a transaction named by its name.
    A trade payable/receivable ('HUTANG USAHA' / 'PIUTANG USAHA') is the credit purchase/sale itself. */
 CREATE PROCEDURE BUATKODETRANSAKSI (NAMATRANSAKSI VARCHAR(100))
@@ -14,7 +14,7 @@ BEGIN
     SUSPEND;
 END^
 
-/* CEKKODEDIGUNAKAN(kode, column, table) (009 HelperRepository.CekKodeDigunakan): KODE is the value
+/* CEKKODEDIGUNAKAN(kode, column, table) (MobileService HelperRepository.CekKodeDigunakan): KODE is the value
    when a row of the table holds it in that column, else NULL. Names are checked against the
    system tables before they are put into the statement. */
 CREATE PROCEDURE CEKKODEDIGUNAKAN (KODETRANSAKSI VARCHAR(100), CARI VARCHAR(31), NAMATABEL VARCHAR(31))

@@ -1,5 +1,5 @@
 /* Seed rows the programs need to start and log in.
-   SETTING: the codes and default values of 004 SettingAppHelper.GetConfigSetting (the program adds
+   SETTING: the codes and default values of KasirCafe SettingAppHelper.GetConfigSetting (the program adds
    any missing code itself at MainForm start). P01 (company name 'TOKO CONTOH'), P02 (address
    'JL. CONTOH NO. 1') and P14 (version '7') are stored encrypted: the values below were made by
    CymeNo.Helper.EncryptorHelper.Encrypt(value, true) (CymeNo.Helper/CymeNo/Helper/EncryptorHelper.cs).
@@ -260,7 +260,7 @@ INSERT INTO MENUANAK (ID, IDINDUK, NAMA, KETERANGAN, NOURUT, STATUS) VALUES (6, 
 INSERT INTO JENISUSER (ID, NAMA) VALUES (1, 'ADMINISTRATOR');
 SET GENERATOR GEN_JENISUSER_ID TO 1;
 /* user ADMIN, password 'admin': PASS = EncryptorHelper.Encrypt("admin", true), as the logins
-   (004 HakAksesHelper.Login, 009 LoginRepository/HakAksesHelper) compare it */
+   (KasirCafe HakAksesHelper.Login, MobileService LoginRepository/HakAksesHelper) compare it */
 INSERT INTO MUSER (KODEUSER, PASS, IDJENISUSER, KODEPEGAWAI, KODEGUDANG, KODECABANG, KODEKAS, HAKAKSES, STATUS, STATUSGUDANG, STATUSKAS, STATUSGANTITANGGAL, STATUSHAPUSITEM, STATUSATURSTOK, STATUSPERBAIKANBARANG, AKSESDASHBOARD)
   VALUES ('ADMIN', 'dA8zrrnkSy0=', 1, NULL, 'G00001', 'PST', 'KS0001', NULL, 1, 1, 1, 1, 1, 1, 1, 1);
 

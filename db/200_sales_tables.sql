@@ -1,4 +1,4 @@
-/* Sales side (KasirCafe 004 and MobileService 009): sales, held sales, orders, café tables,
+/* Sales side (KasirCafe and MobileService): sales, held sales, orders, café tables,
    promos, points, partner agreements. Columns as the callers' SQL names them.
    PENJUALAN.STATUSPENJUALAN: 0 cash, 1 credit, 2 held (tunda). STATUSAKTIF 0 = deleted.
    ORDERPENJUALAN.STATUSORDER: 0 done (paid by a sale), 1 open, 2 partly, 3 partly done, 4 held.
@@ -200,7 +200,7 @@ CREATE TABLE ORDERMEJA (
 );
 CREATE INDEX ORDERMEJA_NOMOR ON ORDERMEJA (NOMORORDER);
 
-/* promos (009 PenjualanRepository.10): JENISPROMO 1 cut, 2 discount; STATUSPERIODE 1 dates, 2 dates+hours,
+/* promos (MobileService PenjualanRepository.10): JENISPROMO 1 cut, 2 discount; STATUSPERIODE 1 dates, 2 dates+hours,
    3 week days (HARI) + hours */
 CREATE TABLE PROMO (
   ID INTEGER NOT NULL PRIMARY KEY,
@@ -253,7 +253,7 @@ CREATE TABLE TRANSAKSIPOIN (
   KETERANGAN VARCHAR(200)
 );
 
-/* doctors (009 get_all_dokter; a sale line names one in DETAILPENJUALAN.KODEDOKTER; codes D + number) */
+/* doctors (MobileService get_all_dokter; a sale line names one in DETAILPENJUALAN.KODEDOKTER; codes D + number) */
 CREATE TABLE DOKTER (
   KODE VARCHAR(20) NOT NULL PRIMARY KEY,
   NOSIP VARCHAR(50),

@@ -1,5 +1,5 @@
-/* Sales side procedures (KasirCafe 004, MobileService 009). Parameters go by position, in the order
-   the callers add them (004 PenjualanDao/OrderPenjualanDao/TransaksiPoinDao, 009 PenjualanRepository*,
+/* Sales side procedures (KasirCafe, MobileService). Parameters go by position, in the order
+   the callers add them (KasirCafe PenjualanDao/OrderPenjualanDao/TransaksiPoinDao, MobileService PenjualanRepository*,
    CafeRepository). Procedures of later files (TULISKARTUSTOK/BATALKARTUSTOK db/460,
    CASH_PIUTANGBARU db/240) and their tables are reached through EXECUTE STATEMENT.
    Item strings: fields of 50 characters, padded right, rows one after another:
@@ -191,7 +191,7 @@ BEGIN
   RETNOMOR = NOMOR;
 END^
 
-/* 004 OrderPenjualanDao.SimpanOrderPenjualan (Tidak), 009 CafeRepository: a new café order */
+/* KasirCafe OrderPenjualanDao.SimpanOrderPenjualan (Tidak), MobileService CafeRepository: a new café order */
 CREATE PROCEDURE SIMPANORDERPENJUALANCAFE (KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKAS VARCHAR(10),
   KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER, NOBUKTI VARCHAR(30),
   TANGGAL TIMESTAMP, TGLKIRIM TIMESTAMP, SUBTOTAL NUMERIC(18,2), POTONGANRP NUMERIC(18,2),
@@ -231,7 +231,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 004 OrderPenjualanDao.UbahOrderPenjualan, 009 CafeRepository.UbahOrderPenjualan: header and all lines again */
+/* KasirCafe OrderPenjualanDao.UbahOrderPenjualan, MobileService CafeRepository.UbahOrderPenjualan: header and all lines again */
 CREATE PROCEDURE UBAHORDERPENJUALANCAFE (NOMOR VARCHAR(30), KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10),
   KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER,
   NOBUKTI VARCHAR(30), TANGGAL TIMESTAMP, TGLKIRIM TIMESTAMP, SUBTOTAL NUMERIC(18,2), POTONGANRP NUMERIC(18,2),
@@ -251,7 +251,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 009 PenjualanRepository.8: a shop order (JATUHTEMPO = the delivery date) */
+/* MobileService PenjualanRepository.8: a shop order (JATUHTEMPO = the delivery date) */
 CREATE PROCEDURE SIMPANORDERPENJUALANTOKO (KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKAS VARCHAR(10),
   KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER, NOBUKTI VARCHAR(30),
   TANGGAL TIMESTAMP, JATUHTEMPO TIMESTAMP, SUBTOTAL NUMERIC(18,2), POTONGANRP NUMERIC(18,2),
@@ -399,7 +399,7 @@ BEGIN
   DELETE FROM PENJUALAN WHERE NOMOR = :NOMORTUNDA AND STATUSPENJUALAN = 2;
 END^
 
-/* 004 PenjualanDao.UpdateNomorOrders: links the orders (50-character slots) to the sale that paid them;
+/* KasirCafe PenjualanDao.UpdateNomorOrders: links the orders (50-character slots) to the sale that paid them;
    an order paid is done (STATUSORDER 0: its tables are free), paid (STATUSJENISBAYAR 2) and finished */
 CREATE PROCEDURE SIMPAN_DETAIL_PENJUALAN_ORDERS (TANGGAL TIMESTAMP, P_NOPENJUALAN VARCHAR(30),
   P_ITEMORDER BLOB SUB_TYPE TEXT)
@@ -553,7 +553,7 @@ BEGIN
   RETNOMOR = NOMOR;
 END^
 
-/* 004 PenjualanDao.SimpanPenjualanToko (a paid café sale) */
+/* KasirCafe PenjualanDao.SimpanPenjualanToko (a paid café sale) */
 CREATE PROCEDURE SIMPANPENJUALANCAFE (NOMORKERJASAMAMITRA VARCHAR(30), NOMORTUNDA VARCHAR(30), NOMORORDER VARCHAR(60),
   KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10), KODEKARTUKREDIT VARCHAR(10),
   KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER,
@@ -577,7 +577,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 009 PenjualanRepository.4 (a shop sale; serials ride in ITEMJUAL's SERIAL field) */
+/* MobileService PenjualanRepository.4 (a shop sale; serials ride in ITEMJUAL's SERIAL field) */
 CREATE PROCEDURE SIMPANPENJUALANSERIALTOKO (NOMORKERJASAMAMITRA VARCHAR(30), NOMORTUNDA VARCHAR(30),
   NOMORORDER VARCHAR(60), KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10),
   KODEKARTUKREDIT VARCHAR(10), KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100),
@@ -600,7 +600,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 009: a sale to a partner (PJ0009 PENJUALAN MITRA) */
+/* MobileService: a sale to a partner (PJ0009 PENJUALAN MITRA) */
 CREATE PROCEDURE SIMPANPENJUALANMITRA (NOMORKERJASAMAMITRA VARCHAR(30), NOMORTUNDA VARCHAR(30), NOMORORDER VARCHAR(60),
   KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10), KODEKARTUKREDIT VARCHAR(10),
   KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER,
@@ -622,7 +622,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 004 PenjualanDao (SimpanTundaPenjualan), 009 PenjualanRepository.4: a held sale */
+/* KasirCafe PenjualanDao (SimpanTundaPenjualan), MobileService PenjualanRepository.4: a held sale */
 CREATE PROCEDURE SIMPANTUNDAPENJUALANTOKO (NOMORTUNDA VARCHAR(30), NOMORORDER VARCHAR(60), KODECABANG VARCHAR(10),
   KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10), KODEKARTUKREDIT VARCHAR(10), KODEKAS VARCHAR(10),
   KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER, NOBUKTI VARCHAR(30),
@@ -663,7 +663,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* 004 PenjualanDao.HapusPenjualanToko, 009 PenjualanRepository.5: a sale is kept as deleted (STATUSAKTIF 0);
+/* KasirCafe PenjualanDao.HapusPenjualanToko, MobileService PenjualanRepository.5: a sale is kept as deleted (STATUSAKTIF 0);
    its stock rows, journal, receivable, points and deposit use go; the orders it paid are open again */
 CREATE PROCEDURE HAPUSPENJUALAN (NOMOR VARCHAR(30), KODEUSER VARCHAR(20), KETERANGANHAPUS VARCHAR(500))
 AS
@@ -689,7 +689,7 @@ BEGIN
   DELETE FROM DETAILPENJUALANORDERS WHERE NOMORPENJUALAN = :NOMOR;
 END^
 
-/* 009 PenjualanRepository.11: the journal of a sale made again (the values are read from its row) */
+/* MobileService PenjualanRepository.11: the journal of a sale made again (the values are read from its row) */
 CREATE PROCEDURE SIMPANJURNALPENJUALAN (NOMOR VARCHAR(30), TANGGAL TIMESTAMP, NOBUKTI VARCHAR(30),
   KODETRANSAKSI VARCHAR(10), KODEUSER VARCHAR(20), KODEKAS VARCHAR(10), KODEKARTUDEBIT VARCHAR(10),
   KODEKARTUKREDIT VARCHAR(10), TUNAI NUMERIC(18,2), SALDODEPOSIT NUMERIC(18,2), KREDIT NUMERIC(18,2),
@@ -700,7 +700,7 @@ BEGIN
   EXECUTE PROCEDURE SALES_JURNAL(TRIM(:NOMOR));
 END^
 
-/* 004 TransaksiPoinDao.Simpan: a point exchange (JENIS 0) or a manual point row */
+/* KasirCafe TransaksiPoinDao.Simpan: a point exchange (JENIS 0) or a manual point row */
 CREATE PROCEDURE SIMPANTRANSAKSIPOIN (KODECABANG VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODEUSER VARCHAR(20),
   TANGGAL TIMESTAMP, TOTALTRANSAKSI NUMERIC(18,2), POIN NUMERIC(18,4), POSISI SMALLINT,
   JENISTRANSAKSIPOIN SMALLINT, KETERANGAN VARCHAR(200), REFTRANSAKSI VARCHAR(30))
@@ -715,7 +715,7 @@ BEGIN
     COALESCE(:JENISTRANSAKSIPOIN, 0), NULLIF(TRIM(:REFTRANSAKSI), ''), :KETERANGAN);
 END^
 
-/* ---------- promos (009 PenjualanRepository.10) ---------- */
+/* ---------- promos (MobileService PenjualanRepository.10) ---------- */
 CREATE PROCEDURE SALES_DETAILPROMO (IDPROMO INTEGER, ITEMPROMO BLOB SUB_TYPE TEXT)
 AS
 DECLARE POS INTEGER = 1;

@@ -1,4 +1,4 @@
-/* Cash & bank, payables/receivables, purchases and returns (issues 7 and 10): tables.
+/* Cash & bank, payables/receivables, purchases and returns: tables.
    NOMOR is the transaction's number (prefix + 8 digits, CASH_NOMOR), the journal's REFJURNAL and
    the stock card's NOMOR. Payables/receivables: one HUTANG/PIUTANG header per transaction (a credit
    purchase/sale, an opening or third-party debt, a payment); its DETAILHUTANG/DETAILPIUTANG rows
@@ -354,7 +354,7 @@ CREATE TABLE DETAILRETURPENJUALAN (
   HARGABELI2 NUMERIC(18,2) DEFAULT 0
 );
 
-/* exchanges (009 SimpanReturKembaliBarangInternal): as a sales return; TOTALHARGA = what the customer pays on top
+/* exchanges (MobileService SimpanReturKembaliBarangInternal): as a sales return; TOTALHARGA = what the customer pays on top
    (negative: what the customer gets back); detail POSISI 1 item taken back, -1 item given */
 CREATE TABLE RETURTUKARBARANG (
   NOMOR VARCHAR(30) NOT NULL PRIMARY KEY,

@@ -1,6 +1,6 @@
-/* Cash & bank, payables/receivables and deposits (issues 7 and 10): procedures.
-   Parameters go by position, in the order the callers add them (004 KasDao/HutangDao, 009 KasRepository,
-   HutangRepository, PiutangRepository); where both call one procedure the fuller (009) order is taken.
+/* Cash & bank, payables/receivables and deposits: procedures.
+   Parameters go by position, in the order the callers add them (KasirCafe KasDao/HutangDao, MobileService KasRepository,
+   HutangRepository, PiutangRepository); where both call one procedure the fuller (MobileService's) order is taken.
    Item strings: fields of 50 characters, padded right, rows one after another (as db/460):
      ITEMKAS (SIMPANTRANSAKSIKAS)                      KODEAKUN, JUMLAH, CATATAN
      ITEMHUTANG / ITEMPIUTANG (SIMPANBAYARHUTANG/PIUTANG) NOMOR of the debt (purchase/sale or HUTANG/PIUTANG
@@ -618,7 +618,7 @@ BEGIN
   EXECUTE STATEMENT ('DELETE FROM DEPOSITSUPPLIER WHERE NOMOR = ?') (:NOMOR);
 END^
 
-/* ---------- journal repair (004 AkunDao, 009 KasRepository): lines without a journal, zero lines and
+/* ---------- journal repair (KasirCafe AkunDao, MobileService KasRepository): lines without a journal, zero lines and
    journals left without lines go; the lines are numbered again ---------- */
 CREATE PROCEDURE PERBAIKANJURNAL
 AS

@@ -1,5 +1,5 @@
-/* Purchases, purchase orders and returns (issue 10: PembelianRepository, ReturRepository): procedures.
-   Parameters go by position, in the order the 009 repositories add them. Item strings as db/240
+/* Purchases, purchase orders and returns (PembelianRepository, ReturRepository): procedures.
+   Parameters go by position, in the order the MobileService repositories add them. Item strings as db/240
    (fields of 50 characters, padded right, rows one after another):
      ITEMJUAL (purchases)        KODEBARANG, IDSATUAN, JUMLAH, HARGABELI, DISKONITEM, DISKONPERSEN, DISKONTOTAL,
                                  PAJAKRP, PAJAKPERSEN, JUMLAHHARGA, HARGAJUAL, EXPIRED1 (yyyy/MM/dd or empty)
@@ -411,7 +411,7 @@ BEGIN
   END
   IF (TOTAL = 0 AND NOT EXISTS(SELECT 1 FROM DETAILRETURPEMBELIAN WHERE NOMORRETURPEMBELIAN = :RETNOMOR)) THEN
     EXCEPTION E_KAS 'Detail retur pembelian kosong!';
-  /* REFJURNAL: the purchase returned from (004 TransaksiDao.GetCekReturPembelian) */
+  /* REFJURNAL: the purchase returned from (KasirCafe TransaksiDao.GetCekReturPembelian) */
   UPDATE RETURPEMBELIAN SET REFJURNAL = (SELECT FIRST 1 NOMORPEMBELIAN FROM DETAILRETURPEMBELIAN
     WHERE NOMORRETURPEMBELIAN = :RETNOMOR AND NOMORPEMBELIAN IS NOT NULL) WHERE NOMOR = :RETNOMOR;
   TOTALHARGA = COALESCE(NULLIF(TOTALHARGA, 0), TOTAL);
@@ -524,7 +524,7 @@ BEGIN
   EXECUTE PROCEDURE CASH_HAPUSJURNAL(:NOMOR);
 END^
 
-/* ---------- exchanges (009 SimpanReturKembaliBarangInternal) in RETURTUKARBARANG: the header, then one call
+/* ---------- exchanges (MobileService SimpanReturKembaliBarangInternal) in RETURTUKARBARANG: the header, then one call
    per item (POSISI 1 taken back, -1 given), then the journal ---------- */
 CREATE PROCEDURE SIMPANRETURTUKARBARANG (NOMOR VARCHAR(30), KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10),
   KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODETRANSAKSI VARCHAR(10),

@@ -1,5 +1,5 @@
-/* MobileService (issue 11): stock opname, shifts, payroll, cash advances, book closing, fixed assets,
-   deletion log and the daily journal summary. Columns as 009's repositories name them.
+/* MobileService: stock opname, shifts, payroll, cash advances, book closing, fixed assets,
+   deletion log and the daily journal summary. Columns as MobileService's repositories name them.
    Numbers (NOMOR) are a prefix and a generator value; a transaction's journal has REFJURNAL = its NOMOR. */
 
 CREATE TABLE STOKOPNAME (

@@ -1,6 +1,6 @@
-/* MobileService (issue 11): procedures of stock opname, attendance and shifts, payroll, cash advances,
+/* MobileService: procedures of stock opname, attendance and shifts, payroll, cash advances,
    general journal, book closing, fixed assets, access rights and the item import.
-   Parameters go by position, in the order the 009 repositories add them.
+   Parameters go by position, in the order the MobileService repositories add them.
    Item strings follow db/460's convention (fields of 50 characters, padded right, rows one after another)
    and are split by its PECAHITEM; that file comes later in name order, so it is called through
    EXECUTE STATEMENT (resolved when the procedure runs):

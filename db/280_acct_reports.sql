@@ -1,4 +1,4 @@
-/* MobileService (issue 11): profit and loss, balance sheet, and the item import/export procedures.
+/* MobileService: profit and loss, balance sheet, and the item import/export procedures.
    Both reports read the journal (JURNAL/DETAILJURNAL) that every transaction writes.
    KODEAKUNINDUK2 is the account's top group (level 1: 100000 assets ... 600000 expenses),
    KODEAKUNINDUK1 its group (level 2). JUMLAH is in the top group's normal side: assets and expenses

@@ -1,4 +1,4 @@
-/* Tables the reports read that no area writes yet (issue 11, reports side).
+/* Tables the reports read that no area writes yet.
    DETAILPENJUALANBAHAN: the ingredients a sale used; LaporanRepository (.6/.7, profit per item and per
    transaction) reads NOMORPENJUALAN, JUMLAH, HARGABELI1, HARGABELI2. */
 CREATE TABLE DETAILPENJUALANBAHAN (NOMORPENJUALAN VARCHAR(30), KODEBARANG VARCHAR(200),

@@ -1,7 +1,7 @@
-/* MobileService master data (issue 9): the tables and columns that the account, warehouse, supplier,
+/* MobileService master data: the tables and columns that the account, warehouse, supplier,
    employee/user, item, producer, salesman, customer, price adjustment and stock conversion groups
    read and write, beyond the core (010). Item strings (ITEMHARGA, ITEMSATUAN …) that procedures take
-   are fields of 50 characters each, padded right, one row after another (as 004 builds ItemJual).
+   are fields of 50 characters each, padded right, one row after another (as KasirCafe builds ItemJual).
    DEPOSIT/DEPOSITSUPPLIER/HUTANG/PIUTANG are the parts of the payables tables these reads use; the
    transaction areas add their columns to them. */
 

@@ -1,5 +1,5 @@
-/* MobileService master data (issue 9): procedures. Parameters go by position, in the order the
-   callers add them (009 repositories; 004's Dao where they share one). PERINTAH: 0 add, 1 change,
+/* MobileService master data: procedures. Parameters go by position, in the order the
+   callers add them (MobileService repositories; KasirCafe's Dao where they share one). PERINTAH: 0 add, 1 change,
    2 delete (StatusHelper.statusCommand). A refusal raises E_MASTER with its reason; the callers
    return the exception's message to the device.
    Item strings: fields of 50 characters, padded right, rows one after another:
@@ -423,7 +423,7 @@ BEGIN
     INSERT INTO DETAILPEGAWAI (KODEPEGAWAI, IDKOMPONEN, JUMLAH) VALUES (:KODE, :IDKOMPONEN, :JUMLAH);
 END^
 
-/* 004 PegawaiDao passes the first 13; 009 PegawaiRepository all 16 */
+/* KasirCafe PegawaiDao passes the first 13; MobileService PegawaiRepository all 16 */
 CREATE PROCEDURE SIMPANUSER (KODEUSER VARCHAR(20), PASS VARCHAR(100), KODEPEGAWAI VARCHAR(20), KODECABANG VARCHAR(10),
   KODEGUDANG VARCHAR(10), KODEKAS VARCHAR(10), IDJENISUSER INTEGER, STATUSGUDANG SMALLINT, STATUSKAS SMALLINT,
   STATUS SMALLINT, STATUSGANTITANGGAL SMALLINT, STATUSIZINKANHAPUSITEM SMALLINT, PERINTAH SMALLINT,

@@ -1,4 +1,4 @@
-/* Views of the master data lists (issue 9). NAMAKOTA is the city as typed (KOTA_). */
+/* Views of the master data lists. NAMAKOTA is the city as typed (KOTA_). */
 CREATE VIEW TAMPILDATASUPPLIER (KODE, NAMA, ALAMAT, KOTA_, NAMAKOTA, KODEPOS, TELP, NOREK, BANK, NPWP, PKP, TGLPKP,
   SALDOHUTANG, LEADTIME, FOTO, KETERANGAN, STATUS) AS
 SELECT KODE, NAMA, ALAMAT, KOTA_, KOTA_, KODEPOS, TELP, NOREK, BANK, NPWP, PKP, TGLPKP,

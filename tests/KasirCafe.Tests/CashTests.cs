@@ -21,7 +21,7 @@ using Xunit;
 namespace KasirCafe.Tests
 {
     /// <summary>
-    /// Issue 7 through MainForm after login: customers, cash, password-locked menus, settings, closing, logout.
+    /// KasirCafe through MainForm after login: customers, cash, password-locked menus, settings, closing, logout.
     /// Modal forms are answered by Ui as a user would (message boxes: Yes/OK, their texts kept; other forms: the
     /// test's handler, run after the tick so it may open dialogs itself; a password it leaves: ADMIN's).
     /// </summary>

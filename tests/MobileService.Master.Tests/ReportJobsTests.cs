@@ -6,7 +6,7 @@ using static MobileService.Master.Tests.Gateway;
 
 namespace MobileService.Master.Tests
 {
-    // Issue 11's reports, charts, export, stock opname and cash book, asked through the handler on a day of their own
+    // Reports, charts, export, stock opname and cash book, asked through the handler on a day of their own
     // (purchase 10 at 1000, cash sale 4 and credit sale 2 at 1500, all through the requests) so the totals are these.
     public class ReportJobsTests : IClassFixture<Gateway>
     {

@@ -6,7 +6,7 @@ using static MobileService.Master.Tests.Gateway;
 
 namespace MobileService.Master.Tests
 {
-    // Issue 10's sales side left over: promos, exchanges, café order changes, sales orders, held sales and points,
+    // The rest of the sales side: promos, exchanges, café order changes, sales orders, held sales and points,
     // each sent through FrmMain's handler as the app sends it; the test item and customer go straight into the database.
     public class SalesJobsTests : IClassFixture<Gateway>
     {

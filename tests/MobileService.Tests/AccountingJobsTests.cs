@@ -8,7 +8,7 @@ using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
-    // Issue 11's request groups, typed at the gateway stand-in as the mobile app sends them, on data made here
+    // Accounting, stock, payroll and report request groups, typed at the gateway stand-in as the mobile app sends them, on data made here
     // (employees and items straight into the database, the rest through the requests).
     [Collection("MobileService")]
     public class AccountingJobsTests

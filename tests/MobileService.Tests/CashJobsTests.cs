@@ -7,7 +7,7 @@ using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
-    // Issue 10's cash, purchase, payable and receivable jobs not in TransactionJobsTests: opening balances, prints,
+    // Cash, purchase, payable and receivable jobs not in TransactionJobsTests: opening balances, prints,
     // deposits, transfers and closings, purchase orders and returns, third-party debts. Item, suppliers and customer
     // go straight into the database; every transaction is made through the requests.
     [Collection("MobileService")]

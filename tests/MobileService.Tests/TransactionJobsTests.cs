@@ -7,7 +7,7 @@ using static MobileService.Tests.GatewayFixture;
 
 namespace MobileService.Tests
 {
-    // Issue 10's request groups (sales, café, purchases, returns, payables/receivables, cash, partner sales), typed at
+    // Transaction request groups (sales, café, purchases, returns, payables/receivables, cash, partner sales), typed at
     // the gateway stand-in as the mobile app sends them. The item, supplier and customer go straight into the
     // database; every transaction is made through the requests.
     [Collection("MobileService")]
