@@ -11,7 +11,7 @@ namespace MobileService.Helper
         {
             FileInfo fileInfo = new FileInfo(BASE_LOG_FOLDER_MOBILE_SERVICE);
 
-            if (!fileInfo.Exists || fileInfo.Length / 1_048_576.0 > 2)
+            if (!fileInfo.Exists || fileInfo.Length / Utils.SIZE_IN_MB > 2)
             {
                 using (StreamWriter log = File.CreateText(BASE_LOG_FOLDER_MOBILE_SERVICE))
                 {
