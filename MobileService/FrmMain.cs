@@ -80,7 +80,7 @@ namespace MobileService
         private bool InternetAccess = false;
         private System.Timers.Timer _timerMonitor;
         private System.Timers.Timer _timerMonitorGratisHabis;
-        private int __nums = 0;
+        private int _elapsedCount = 0;
         ILogger _logger;
         private MobileService.Helpers.MySqlMonitor _mySqlMonitor;
 
@@ -221,7 +221,7 @@ namespace MobileService
 
         private void TimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            System.Console.WriteLine(string.Format("elapsed {0}", ++__nums));
+            System.Console.WriteLine(string.Format("elapsed {0}", ++_elapsedCount));
             if (_ws == null || _ws.ReadyState == WebSocketState.Closed || !_ws.IsAlive)
             {
                 if (NetworkHelper.IsNetworkAvailable())

@@ -17,7 +17,7 @@ namespace MobileService.Model.Context
 
         private readonly string _providerName;
         private readonly string _connectionString;
-        private readonly string _connectionStringX;
+        private readonly string _databaseFile;
 
         public DbContextFbird()
         {
@@ -27,10 +27,10 @@ namespace MobileService.Model.Context
             if (File.Exists(Path.Combine(currentDirectory, "Ellevel.axt")))
             {
                 _providerName = "FirebirdSql.Data.FirebirdClient;";
-                _connectionStringX = Path.Combine(currentDirectory, "Ellevel.axt");
+                _databaseFile = Path.Combine(currentDirectory, "Ellevel.axt");
 
                 // Mendeklarasikan connection string yang akan digunakan
-                _connectionString = " Database=" + _connectionStringX + ";user=SYSDBA;Password=masterkey;Dialect=3;Server=localhost";
+                _connectionString = " Database=" + _databaseFile + ";user=SYSDBA;Password=masterkey;Dialect=3;Server=localhost";
 
                 // Membuka koneksi ke database jika belum ada koneksi
                 if (_conn == null)
