@@ -324,7 +324,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                double flag = 0;
+                double result = 0;
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -335,11 +335,11 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? 0 : double.Parse(reader["NIlai"].ToString());
+                    result = reader["NIlai"] is DBNull ? 0 : double.Parse(reader["NIlai"].ToString());
 
 
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -425,7 +425,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "0";
+                string result = "0";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -436,9 +436,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "0" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "0" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -572,7 +572,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "01";
+                string result = "01";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -583,9 +583,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "01" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "01" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -621,7 +621,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "12";
+                string result = "12";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -632,9 +632,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "12" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "12" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -671,7 +671,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "G00001";
+                string result = "G00001";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -682,9 +682,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "G00001" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "G00001" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -721,7 +721,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "19.01.01";
+                string result = "19.01.01";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -732,9 +732,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -770,7 +770,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = "19.01.01";
+                string result = "19.01.01";
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -781,9 +781,9 @@ namespace CymeNo.Helper
                 using (var reader = comm.ExecuteReader())
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? "19.01.01" : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
 
@@ -819,7 +819,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                string flag = string.Empty;
+                string result = string.Empty;
                 var comm = new FbCommand
                 {
                     CommandText = "select nilai from setting where kodesetting=@kode",
@@ -829,9 +829,9 @@ namespace CymeNo.Helper
                 var reader = comm.ExecuteReader();
                 if (reader.Read())
                 {
-                    flag = reader["NIlai"] is DBNull ? string.Empty : reader["NIlai"].ToString();
+                    result = reader["NIlai"] is DBNull ? string.Empty : reader["NIlai"].ToString();
                 }
-                return flag;
+                return result;
             }
         }
         /// <summary>
