@@ -27,7 +27,7 @@ namespace UpdateOnline
         public FrmUpdateOnline()
         {
             this.InitializeComponent();
-            this.axataProgressBar1.Maximum = 0x7fffffff;
+            this.axataProgressBar1.Maximum = int.MaxValue;
             this.extractFile = new BackgroundWorker();
             this.extractFile.DoWork += new DoWorkEventHandler(this.ExtractFile_DoWork);
             this.extractFile.ProgressChanged += new ProgressChangedEventHandler(this.ExtractFile_ProgressChanged);
@@ -91,10 +91,10 @@ namespace UpdateOnline
 
         private void ExtractFile_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            long convertCompressedToBytesExtracted = (e.ProgressPercentage * this.compressedSize + this.extractedSizeTotal * 2147483647L) / this.fileSize;
-            if (convertCompressedToBytesExtracted > 0x7fffffffL)
+            long convertCompressedToBytesExtracted = (e.ProgressPercentage * this.compressedSize + this.extractedSizeTotal * int.MaxValue) / this.fileSize;
+            if (convertCompressedToBytesExtracted > int.MaxValue)
             {
-                convertCompressedToBytesExtracted = 0x7fffffffL;
+                convertCompressedToBytesExtracted = int.MaxValue;
             }
             this.axataProgressBar1.Value = (int) convertCompressedToBytesExtracted;
         }
@@ -106,7 +106,7 @@ namespace UpdateOnline
                 this.label1.Text = "Install Error";
                 return;
             }
-            this.axataProgressBar1.Value = 0x7fffffff;
+            this.axataProgressBar1.Value = int.MaxValue;
             this.label1.Text = "Done!";
            
             Process.Start(Application.StartupPath + @"\CymeNo.exe");
@@ -117,7 +117,7 @@ namespace UpdateOnline
         {
             if (e.TotalBytesToTransfer > 0L)
             {
-                long convertTransferredToCompressed = (e.BytesTransferred * 2147483647L) / e.TotalBytesToTransfer;
+                long convertTransferredToCompressed = (e.BytesTransferred * int.MaxValue) / e.TotalBytesToTransfer;
                 this.extractFile.ReportProgress((int) convertTransferredToCompressed);
             }
         }
