@@ -20,8 +20,8 @@ namespace UpdateLocal
             {
                 string urlExeFile = string.Empty;
                 string appDirProg = Application.StartupPath + @"\CymeNo.exe.bac";
-                string tempFile2 = Application.StartupPath + @"\TempUpdate.txt";
-                StreamReader reader = new StreamReader(tempFile2);
+                string tempFile = Application.StartupPath + @"\TempUpdate.txt";
+                StreamReader reader = new StreamReader(tempFile);
                 urlExeFile = reader.ReadLine();
                 lblJudulProgresbar.Text = "PLEASE WAIT ... ";
                 lblproses.Text = "Proses Update Apllikasi ...";
@@ -35,20 +35,20 @@ namespace UpdateLocal
                 else
                 {
                     
-                    var patch = Path.Combine(Application.StartupPath, "CymeNo.exe");
+                    var path = Path.Combine(Application.StartupPath, "CymeNo.exe");
                     try
                     {
-                        if (File.Exists(patch))
+                        if (File.Exists(path))
                         {
-                            File.Delete(patch);
+                            File.Delete(path);
                         }
                     }
                     catch (Exception) { }
 
-                     File.Copy(urlExeFile, patch, true);
-                     System.Diagnostics.Process.Start(patch);
+                     File.Copy(urlExeFile, path, true);
+                     System.Diagnostics.Process.Start(path);
                 }
-                File.Delete(tempFile2);
+                File.Delete(tempFile);
                 Application.Exit();
             }
             catch (Exception ex)

@@ -41,15 +41,15 @@ namespace UpdateOnline
             {
              
                 string sourceFileToDelete = Application.StartupPath + @"\CymeNo.exe";
-                Process[] pees;
-                pees = Process.GetProcesses();
+                Process[] processes;
+                processes = Process.GetProcesses();
 
-                for (int i = 0; i < pees.Length; i++)
+                for (int i = 0; i < processes.Length; i++)
                 {
-                    if (pees[i].ProcessName == "CymeNo")
+                    if (processes[i].ProcessName == "CymeNo")
                     {
-                        pees[i].Kill();
-                        pees[i].WaitForExit();
+                        processes[i].Kill();
+                        processes[i].WaitForExit();
                         try
                         {
                             if (System.IO.File.Exists(sourceFileToDelete))
@@ -123,7 +123,7 @@ namespace UpdateOnline
         }
         #endregion
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmUpdateOnline_Load(object sender, EventArgs e)
         {
             if (_sourceFile != string.Empty)
             {
@@ -214,7 +214,7 @@ namespace UpdateOnline
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Installing new file ...";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FrmUpdateOnline_Load);
             this.ResumeLayout(false);
 
         }
