@@ -19,7 +19,6 @@ namespace UpdateLocal
             try
             {
                 string urlExeFile = string.Empty;
-                string appDirProg = Application.StartupPath + @"\CymeNo.exe.bac";
                 string tempFile = Application.StartupPath + @"\TempUpdate.txt";
                 StreamReader reader = new StreamReader(tempFile);
                 urlExeFile = reader.ReadLine();

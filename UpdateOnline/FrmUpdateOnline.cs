@@ -61,12 +61,11 @@ namespace UpdateOnline
                     }
                 }
                 
-                string compressedFileNamePath1 = this._sourceFile;
                 string uncompressedFilePath = Application.StartupPath;
                 
-                FileInfo info = new FileInfo(compressedFileNamePath1);
+                FileInfo info = new FileInfo(this._sourceFile);
                 this.fileSize = info.Length;
-                using (ZipFile file = ZipFile.Read(compressedFileNamePath1))
+                using (ZipFile file = ZipFile.Read(this._sourceFile))
                 {
                     this.extractedSizeTotal = 0L;
                     int totalFileCount = file.Count;

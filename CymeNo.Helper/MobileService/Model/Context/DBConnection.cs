@@ -87,22 +87,19 @@ namespace MobileService.Model.Context
                 {
                     if (alamatDatabase.ToUpper() == "Ellevel.axt".ToUpper())
                     {
-                        string connString = " Database=" + Application.StartupPath +
+                        CONNSTRING = " Database=" + Application.StartupPath +
                                                       "\\Ellevel.axt;user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                        CONNSTRING = connString;
                     }
                     else
                     {
-                        string connString = " Database=" + alamatDatabase +
+                        CONNSTRING = " Database=" + alamatDatabase +
                                                       ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                        CONNSTRING = connString;
                     }
                 }
                 else
                 {
-                    string connString = " Database=" + ipAddress + ":" + alamatDatabase +
+                    CONNSTRING = " Database=" + ipAddress + ":" + alamatDatabase +
                                                   ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                    CONNSTRING = connString;
                 }
 
                 if (CONNSTRING != string.Empty)

@@ -120,19 +120,16 @@ namespace CymeNo.Helper.Koneksi
                     {
                         // The database file is expected next to the executable and is reached
                         // through a local server.
-                        var sConnectionStringFile = " Database=" + Application.StartupPath + "\\Ellevel.axt;user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                        sConnectionString = sConnectionStringFile;
+                        sConnectionString = " Database=" + Application.StartupPath + "\\Ellevel.axt;user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
                     }
                     else
                     {
-                        var sConnectionStringFile = " Database=" + sFile + ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                        sConnectionString = sConnectionStringFile;
+                        sConnectionString = " Database=" + sFile + ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
                     }
                 }
                 else
                 {
-                    var sConnectionStringFile = " Database=" + sServer + ":" + sFile + ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
-                    sConnectionString = sConnectionStringFile;
+                    sConnectionString = " Database=" + sServer + ":" + sFile + ";user=SYSDBA;Password=masterkey;Connection lifetime=0;Dialect=3;Server=localhost";
                 }
 
                 if (!sConnectionString.Equals(string.Empty))
