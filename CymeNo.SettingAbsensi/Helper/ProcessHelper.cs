@@ -38,11 +38,11 @@ namespace CymeNo.SettingAbsensi.Helper
                 var taskDef = ts.NewTask();
                 taskDef.RegistrationInfo.Description = "Daily task scheduler";
 
-                var trigger = new DailyTrigger((short)1);
+                var trigger = new DailyTrigger(1);
                 // Only the time of day matters for a daily trigger; without a time the task starts
                 // at the current moment.
                 trigger.StartBoundary = time ?? DateTime.Now;
-                trigger.DaysInterval = (short)1; //every 1 day(s)
+                trigger.DaysInterval = 1; //every 1 day(s)
                 taskDef.Triggers.Add(trigger);
 
                 // The task runs the executable next to this assembly with the "autodelete"
