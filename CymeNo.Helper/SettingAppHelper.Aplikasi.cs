@@ -841,7 +841,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                var Header1 = false;
+                var cek = false;
                 var Comm = new FbCommand()
                 {
                     CommandText = "select Nilai from setting where kodesetting=@kode ",
@@ -852,11 +852,11 @@ namespace CymeNo.Helper
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header1));
                 var Read = Comm.ExecuteReader();
                 if (Read.Read())
-                    Header1 = (Read["NIlai"] is DBNull ? false : true);
+                    cek = (Read["NIlai"] is DBNull ? false : true);
 
                 else
-                    Header1 = false;
-                return Header1;
+                    cek = false;
+                return cek;
             }
         }
 
@@ -887,7 +887,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                var Header2 = false;
+                var cek = false;
                 var Comm = new FbCommand()
                 {
                     CommandText = "select Nilai from setting where kodesetting=@kode ",
@@ -896,11 +896,11 @@ namespace CymeNo.Helper
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header2));
                 var Read = Comm.ExecuteReader();
                 if (Read.Read())
-                    Header2 = (Read["NIlai"] is DBNull ? false : true);
+                    cek = (Read["NIlai"] is DBNull ? false : true);
 
                 else
-                    Header2 = false;
-                return Header2;
+                    cek = false;
+                return cek;
             }
         }
 
@@ -927,7 +927,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                var Header3 = false;
+                var cek = false;
                 var Comm = new FbCommand()
                 {
                     CommandText = "select Nilai from setting where kodesetting=@kode ",
@@ -936,10 +936,10 @@ namespace CymeNo.Helper
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header3));
                 var Read = Comm.ExecuteReader();
                 if (Read.Read())
-                    Header3 = Read["NIlai"] is DBNull ? false : true;
+                    cek = Read["NIlai"] is DBNull ? false : true;
                 else
-                    Header3 = false;
-                return Header3;
+                    cek = false;
+                return cek;
             }
         }
 
@@ -966,7 +966,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                var Header4 = false;
+                var cek = false;
                 var Comm = new FbCommand()
                 {
                     CommandText = "select Nilai from setting where kodesetting=@kode ",
@@ -975,10 +975,10 @@ namespace CymeNo.Helper
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header4));
                 var Read = Comm.ExecuteReader();
                 if (Read.Read())
-                    Header4 = Read["NIlai"] is DBNull ? false : true;
+                    cek = Read["NIlai"] is DBNull ? false : true;
                 else
-                    Header4 = false;
-                return Header4;
+                    cek = false;
+                return cek;
             }
         }
 
@@ -1009,7 +1009,7 @@ namespace CymeNo.Helper
         {
             get
             {
-                var Header5 = false;
+                var cek = false;
                 var Comm = new FbCommand()
                 {
                     CommandText = "select Nilai from setting where kodesetting=@kode ",
@@ -1018,10 +1018,10 @@ namespace CymeNo.Helper
                 Comm.Parameters.AddWithValue("@kode", GetKodeSetting(global::CymeNo.Helper.Enums.KodeSettings.Header5));
                 var Read = Comm.ExecuteReader();
                 if (Read.Read())
-                    Header5 = Read["NIlai"] is DBNull ? false : true;
+                    cek = Read["NIlai"] is DBNull ? false : true;
                 else
-                    Header5 = false;
-                return Header5;
+                    cek = false;
+                return cek;
             }
         }
     }
