@@ -1002,8 +1002,8 @@ namespace CymeNo.Helper
         }
 
         /// <summary>
-        /// Only the presence check is shown for Header5. Its value getter is not part of this
-        /// class.
+        /// Only the presence check is shown for Header5. Its value getter stands in
+        /// SettingAppHelper.Nota.cs.
         /// </summary>
         private static bool CekHeader5
         {
