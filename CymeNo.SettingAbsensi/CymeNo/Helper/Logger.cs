@@ -40,11 +40,11 @@ namespace CymeNo.Helper
 
             configuration.AddTarget("logfile", fileTarget);
 
-            var fileTargetConsole = new ConsoleTarget("logconsole");
-            configuration.AddTarget("logconsole", fileTargetConsole);
+            var consoleTarget = new ConsoleTarget("logconsole");
+            configuration.AddTarget("logconsole", consoleTarget);
 
             // The console target receives every level, including Trace.
-            configuration.AddRuleForAllLevels(fileTargetConsole, "*");
+            configuration.AddRuleForAllLevels(consoleTarget, "*");
 
             // The file target receives only Debug through Fatal, so Trace messages never reach the
             // file.
