@@ -405,15 +405,15 @@ namespace MobileService.Model.Repository
             switch (input)
             {
                 case "Tambah":
-                    return 0;
+                    return (int)CommandStatus.TAMBAH;
                 case "Ubah":
-                    return 1;
+                    return (int)CommandStatus.UBAH;
                 case "Hapus":
-                    return 2;
+                    return (int)CommandStatus.HAPUS;
                 case "UpdateKadar":
-                    return 3;
+                    return (int)CommandStatus.UPDATEKADAR;
                 default:
-                    return 0;
+                    return (int)CommandStatus.TAMBAH;
             }
         }
 

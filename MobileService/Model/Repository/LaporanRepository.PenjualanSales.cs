@@ -322,13 +322,13 @@ namespace MobileService.Model.Repository
         {
             switch (status)
             {
-                case 0:
+                case (int)StatusNota.SELESAI:
                     return "SELESAI";
-                case 1:
+                case (int)StatusNota.PROSES:
                     return "PROSES";
-                case 2:
+                case (int)StatusNota.BERTAHAP:
                     return "BERTAHAP";
-                case 3:
+                case (int)StatusNota.SELESAI_BERTAHAP:
                     return "SELESAI BERTAHAP";
                 default:
                     return "TIDAK DIKETAHUI";
@@ -340,15 +340,15 @@ namespace MobileService.Model.Repository
             switch (status)
             {
                 case "SELESAI":
-                    return 0;
+                    return (int)StatusNota.SELESAI;
                 case "PROSES":
-                    return 1;
+                    return (int)StatusNota.PROSES;
                 case "BERTAHAP":
-                    return 2;
+                    return (int)StatusNota.BERTAHAP;
                 case "SELESAI BERTAHAP":
-                    return 3;
+                    return (int)StatusNota.SELESAI_BERTAHAP;
                 default:
-                    return 0;
+                    return (int)StatusNota.SELESAI;
             }
         }
 

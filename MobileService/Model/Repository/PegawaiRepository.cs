@@ -187,11 +187,11 @@ namespace MobileService.Model.Repository
         {
             switch (input)
             {
-                case "Tambah": return 0;
-                case "Ubah": return 1;
-                case "Hapus": return 2;
-                case "UpdateKadar": return 3;
-                default: return 0;
+                case "Tambah": return (int)CommandStatus.TAMBAH;
+                case "Ubah": return (int)CommandStatus.UBAH;
+                case "Hapus": return (int)CommandStatus.HAPUS;
+                case "UpdateKadar": return (int)CommandStatus.UPDATEKADAR;
+                default: return (int)CommandStatus.TAMBAH;
             }
         }
 
