@@ -219,11 +219,11 @@ namespace MobileService.Model.Repository
             switch (enumPencarian)
             {
                 case "Rak":
-                    return Convert.ToString(GetIDRak(xText.ToUpper()));
+                    return GetIDRak(xText.ToUpper());
                 case "Supplier":
-                    return Convert.ToString(SupplierRepository.GetSupplierKode(xText.ToUpper()));
+                    return SupplierRepository.GetSupplierKode(xText.ToUpper());
                 case "Gudang":
-                    return Convert.ToString(GudangRepository.GetGudangKode(xText.ToUpper()));
+                    return GudangRepository.GetGudangKode(xText.ToUpper());
             }
             return null;
         }

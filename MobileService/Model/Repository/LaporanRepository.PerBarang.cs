@@ -55,8 +55,8 @@ namespace MobileService.Model.Repository
                     Baris["HARGAJUAL"] = bacaData["HARGAJUAL"] is DBNull ? 0 : double.Parse(bacaData["HARGAJUAL"].ToString());
                     Baris["DISKON"] = bacaData["DISKONTOTAL"] is DBNull ? 0 : double.Parse(bacaData["DISKONTOTAL"].ToString());
                     Baris["TOTALHARGA"] = bacaData["JUMLAHHARGA"] is DBNull ? string.Empty : bacaData["JUMLAHHARGA"].ToString();
-                    Baris["STATUSSELESAI"] = bacaData["STATUSSELESAI"] is DBNull ? string.Empty : bacaData["STATUSSELESAI"].ToString().ToString();
-                    Baris["STATUSAMBIL"] = bacaData["STATUSAMBIL"] is DBNull ? string.Empty : bacaData["STATUSAMBIL"].ToString().ToString();
+                    Baris["STATUSSELESAI"] = bacaData["STATUSSELESAI"] is DBNull ? string.Empty : bacaData["STATUSSELESAI"].ToString();
+                    Baris["STATUSAMBIL"] = bacaData["STATUSAMBIL"] is DBNull ? string.Empty : bacaData["STATUSAMBIL"].ToString();
                     Baris["KETERANGAN"] = bacaData["KETERANGAN"] is DBNull ? string.Empty : bacaData["KETERANGAN"].ToString();
                     Tabel.Rows.Add(Baris);
                 }

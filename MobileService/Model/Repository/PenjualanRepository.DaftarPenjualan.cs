@@ -13,8 +13,8 @@ namespace MobileService.Model.Repository
         public IList<TransaksiPenjualanDT> GetListPenjualan(string ModeForm, string Gudang, string CariNobuktiOrKet, DateTime TglAwal, DateTime TglAkhir, string Pelanggan, string Operator, string Jenistransaksi, string Tipetransaksi, string NameSorting, string sort, string DefaultNamaJenisPelanggan)
         {
             List<TransaksiPenjualanDT> list = new List<TransaksiPenjualanDT>();
-            string SAwal = DateTime.Parse(TglAwal.ToString()).ToString("yyyy/MM/dd 00:00:00");
-            string SAkhir = DateTime.Parse(TglAkhir.ToString()).ToString("yyyy/MM/dd 23:59:59");
+            string SAwal = TglAwal.ToString("yyyy/MM/dd 00:00:00");
+            string SAkhir = TglAkhir.ToString("yyyy/MM/dd 23:59:59");
             string SPelanggan = Pelanggan.ToUpper() == ("SEMUA") ? string.Empty : "and upper(pl.nama) like'%" + Pelanggan.ToUpper().Replace("'", "''") + "%' ";
             string SGudang = Gudang.ToUpper() == ("SEMUA") ? string.Empty : "and g.nama = @Gudang ";
             string SOperator = Operator.ToUpper() == ("SEMUA") ? string.Empty : " and p.kodeuser = @Operator ";

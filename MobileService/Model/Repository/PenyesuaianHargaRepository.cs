@@ -24,9 +24,9 @@ namespace MobileService.Model.Repository
         public DataTable GetDataHargaJual(string TipePenyesuaian, double Penyesuaian, string JenisPelanggan, string Kategori ,string SubKategori,string baseStatusJBarang)
         {
             string sql = "";
-            string idJenisPelanggan = JenisPelanggan == "Semua" ? string.Empty : Convert.ToString(PelangganRepository.GetIDJenisPelanggan(JenisPelanggan));
-            string idJenis = Kategori == "Semua" ? string.Empty : Convert.ToString(BarangJasaRepository.GetIDKategori2(Kategori,baseStatusJBarang));
-            string idMerk = SubKategori == "Semua" ? string.Empty : Convert.ToString(BarangJasaRepository.GetIDSubKategori2(SubKategori,baseStatusJBarang));
+            string idJenisPelanggan = JenisPelanggan == "Semua" ? string.Empty : PelangganRepository.GetIDJenisPelanggan(JenisPelanggan);
+            string idJenis = Kategori == "Semua" ? string.Empty : BarangJasaRepository.GetIDKategori2(Kategori,baseStatusJBarang);
+            string idMerk = SubKategori == "Semua" ? string.Empty : BarangJasaRepository.GetIDSubKategori2(SubKategori,baseStatusJBarang);
             string jpelanggan = JenisPelanggan == "Semua" ? string.Empty : " and dh.idjenispelanggan = @IDJENISPELANGGAN ";
             string jenis = Kategori == "Semua" ? string.Empty : " and b.idjenis = @IDJENIS ";
             string merk = SubKategori == "Semua" ? string.Empty : "  and b.idmerk = @IDMERK ";
@@ -163,8 +163,8 @@ namespace MobileService.Model.Repository
 
         public DataTable GetDataHargaBeli(string TipePenyesuaian, double Penyesuaian, string JenisPelanggan, string Kategori, string SubKategori,string baseStatusJBarang)
         {
-            string idJenis = Kategori == "Semua" ? string.Empty : Convert.ToString(BarangJasaRepository.GetIDKategori2(Kategori, baseStatusJBarang));
-            string idMerk = SubKategori == "Semua" ? string.Empty : Convert.ToString(BarangJasaRepository.GetIDSubKategori2(SubKategori, baseStatusJBarang));
+            string idJenis = Kategori == "Semua" ? string.Empty : BarangJasaRepository.GetIDKategori2(Kategori, baseStatusJBarang);
+            string idMerk = SubKategori == "Semua" ? string.Empty : BarangJasaRepository.GetIDSubKategori2(SubKategori, baseStatusJBarang);
             string jenis = Kategori == "Semua" ? string.Empty : " and b.idjenis = @IDJENIS ";
             string merk = SubKategori == "Semua" ? string.Empty : "  and b.idmerk = @IDMERK ";
             int No = 1;
