@@ -166,7 +166,7 @@ namespace MobileService.Model.Repository
 						   group by b.nama, b.namajenis, b.namamerk) 
 						   group by nama, namajenis, namamerk {0}";
 
-                sql = string.Format(sql, filter2, ToTopCount(limit), de(status), EscapeSql(tglAwal) + " 00:00:00", EscapeSql(tglAkhir) + " 23:59:59");
+                sql = string.Format(sql, filter2, ToTopCount(limit), GetStatusBarang(status), EscapeSql(tglAwal) + " 00:00:00", EscapeSql(tglAkhir) + " 23:59:59");
 
                 list = _context.Conn.Query<Grafik>(sql).ToList();
             }
@@ -1175,7 +1175,7 @@ namespace MobileService.Model.Repository
 			return dataTable;
 		}
 
-        internal static string de(string JenisBarang)
+        internal static string GetStatusBarang(string JenisBarang)
         {
             switch (JenisBarang)
             {
