@@ -336,7 +336,7 @@ namespace MobileService.Model.Repository
             }
             return pesan;
         }
-        private static string GetFilterJenisBarang(string jenisPembayaran, bool needWhere)
+        private static string GetFilterJenisPembayaran(string jenisPembayaran, bool needWhere)
         {
             if (jenisPembayaran == "Semua")
             {
@@ -350,7 +350,7 @@ namespace MobileService.Model.Repository
         public DataTable GetDataOrderPenjualan(string Cari, string Operator, string StatusBayar, int StatusOrder, string jenisPembayaran = "Semua")
         {
             DataTable dt = new DataTable();
-            var filterJenisBarang = GetFilterJenisBarang(jenisPembayaran, StatusBayar == "SEMUA");
+            var filterJenisPembayaran = GetFilterJenisPembayaran(jenisPembayaran, StatusBayar == "SEMUA");
             try
             {
                 string SQL = string.Format(@"SELECT * FROM (SELECT TANGGAL, NOBUKTI, PELANGGAN.NAMA AS NAMAPELANGGAN,
@@ -376,7 +376,7 @@ namespace MobileService.Model.Repository
                 INNER JOIN PELANGGAN ON (PELANGGAN.KODE=PENJUALAN.KODEPELANGGAN)
                 WHERE PENJUALAN.STATUSAKTIF=1 AND (UPPER(PELANGGAN.NAMA) LIKE '%{0}%' OR UPPER(PENJUALAN.ATASNAMA) LIKE '%{0}%')
                 AND STATUSKATEGORIORDER='{1}' {2}) {3} {4} ORDER BY TANGGAL ",
-                Cari.ToUpper().Replace("'", "''"), StatusOrder, QueryHelper.GetOperator(Operator, ""), StatusBayar == "SEMUA" ? string.Empty : "WHERE STATUSSELESAI = '" + StatusBayar.Replace("'", "''") + "' ", filterJenisBarang);
+                Cari.ToUpper().Replace("'", "''"), StatusOrder, QueryHelper.GetOperator(Operator, ""), StatusBayar == "SEMUA" ? string.Empty : "WHERE STATUSSELESAI = '" + StatusBayar.Replace("'", "''") + "' ", filterJenisPembayaran);
 
                 using (FbDataAdapter da = new FbDataAdapter(SQL, Conn))
                 {
