@@ -128,7 +128,7 @@ namespace MobileService.Model.Repository
                     var gdg = semuaGudang ? string.Empty : " and g.kode = @KODEGUDANG";
                     var kodeGudang = semuaGudang ? string.Empty : GudangRepository.GetGudangKode(Gudang.Trim());
                     var cari = "%" + Cari.ToUpper() + "%";
-                    var kriteria = GetKriteria21(enumPencarian, Kategori);
+                    var kriteria = GetKriteriaSaldoAwal(enumPencarian, Kategori);
 
                     Cmd.CommandType = CommandType.Text;
                     Cmd.Connection = Conn;
@@ -150,7 +150,7 @@ namespace MobileService.Model.Repository
                     Cmd.Parameters.AddWithValue("@CARI2", cari);
                     Cmd.Parameters.AddWithValue("@CARI3", cari);
                     if (kriteria.Contains("@KRITERIA"))
-                        Cmd.Parameters.AddWithValue("@KRITERIA", GetNilaiKriteria21(enumPencarian, Kategori) ?? string.Empty);
+                        Cmd.Parameters.AddWithValue("@KRITERIA", GetNilaiKriteriaSaldoAwal(enumPencarian, Kategori) ?? string.Empty);
 
                     using (var sqlReader = Cmd.ExecuteReader())
                     {
@@ -186,7 +186,7 @@ namespace MobileService.Model.Repository
             }
         }
 
-        private static string GetKriteria21(string enumPencarian, string xText)
+        private static string GetKriteriaSaldoAwal(string enumPencarian, string xText)
         {
             if (xText == "SEMUA")
                 return string.Empty;
@@ -214,7 +214,7 @@ namespace MobileService.Model.Repository
             return string.Empty;
         }
 
-        private static string GetNilaiKriteria21(string enumPencarian, string xText)
+        private static string GetNilaiKriteriaSaldoAwal(string enumPencarian, string xText)
         {
             switch (enumPencarian)
             {

@@ -277,7 +277,7 @@ namespace MobileService.Model.Repository
             {
                 int statusAktif = StatusNonAktif ? 0 : 1;
                 string Sql = string.Format(@"select d.kode, d.nosip, d.nama, d.tgllahir, d.jeniskelamin, d.alamat, d.telp, d.keterangan
-				from dokter d where d.statusaktif = {0} and (upper(d.nama) like '%{1}%' or upper(d.nosip) like '%{1}%') and upper(d.alamat) like '%{2}%' order by {3} ", statusAktif, NamaCari.ToUpper().Replace("'", "''"), Alamat.ToUpper().Replace("'", "''"), SortFilter1(NameSorting, sort));
+				from dokter d where d.statusaktif = {0} and (upper(d.nama) like '%{1}%' or upper(d.nosip) like '%{1}%') and upper(d.alamat) like '%{2}%' order by {3} ", statusAktif, NamaCari.ToUpper().Replace("'", "''"), Alamat.ToUpper().Replace("'", "''"), SortFilterDokter(NameSorting, sort));
                 using (FbDataAdapter Sqf = new FbDataAdapter(Sql, Conn))
                 {
                     Sqf.SelectCommand.CommandType = CommandType.Text;
@@ -292,7 +292,7 @@ namespace MobileService.Model.Repository
             }
         }
 
-        private static string SortFilter1(string SortBy, string pencarianSort)
+        private static string SortFilterDokter(string SortBy, string pencarianSort)
         {
             string pencarianSorting = (pencarianSort == "Descending") ? "desc" : "asc";
             switch (SortBy)

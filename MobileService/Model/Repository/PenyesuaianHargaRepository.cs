@@ -140,13 +140,13 @@ namespace MobileService.Model.Repository
                                             keterangan = TextHelper.KeteranganJumlahJual(DRDetail["NILAIAWAL"].ToString(), NumberHelper.Separator(DRDetail["NILAIAKHIR"].ToString()));
                                         else if (statushargajual == "5")
                                             keterangan = TextHelper.KeteranganJumlahJual(DRDetail["NILAIAWAL"].ToString(), NumberHelper.Separator(DRDetail["NILAIAKHIR"].ToString()));
-                                        string ststarga = DR["statushargajual"] is DBNull ? string.Empty : DR["statushargajual"].ToString();
+                                        string stsharga = DR["statushargajual"] is DBNull ? string.Empty : DR["statushargajual"].ToString();
                                         string idha = DRDetail["id"] is DBNull ? string.Empty : DRDetail["id"].ToString();
                                         string idsat = idsatuan;
 
                                         if (nilaiawal != 0)
                                         {
-                                            Result.Rows.Add(nomor, kodebarang, nama, satuan, nilaiawal, penyesuaian, nilaiakhir, keterangan, ststarga, idha, idsat);
+                                            Result.Rows.Add(nomor, kodebarang, nama, satuan, nilaiawal, penyesuaian, nilaiakhir, keterangan, stsharga, idha, idsat);
                                             No = No + 1;
                                         }
                                     }
@@ -213,13 +213,13 @@ namespace MobileService.Model.Repository
                             nilaiakhir = nilaiawal + HitungHelper.DiskonRupiahFull(Penyesuaian, nilaiawal);
 
                         string keterangan = "";
-                        string ststarga = DR["statushargajual"] is DBNull ? string.Empty : DR["statushargajual"].ToString();
+                        string stsharga = DR["statushargajual"] is DBNull ? string.Empty : DR["statushargajual"].ToString();
                         string idha = "";
                         string idsat = idsatuan;
 
                         if (nilaiawal != 0)
                         {
-                            Result.Rows.Add(nomor, kodebarang, nama, satuan, nilaiawal, penyesuaian, nilaiakhir, keterangan, ststarga, idha, idsat);
+                            Result.Rows.Add(nomor, kodebarang, nama, satuan, nilaiawal, penyesuaian, nilaiakhir, keterangan, stsharga, idha, idsat);
                             No = No + 1;
                         }
                     }
