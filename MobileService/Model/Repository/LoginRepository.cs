@@ -155,7 +155,7 @@ namespace MobileService.Model.Repository
                     {
                         if (Reader.Read())
                         {
-                            string HakAkses = GetHakAses(Username);
+                            string HakAkses = GetHakAkses(Username);
                             if (HakAkses == string.Empty)
                             {
                                 throw new Exception("Username belum memiliki hak akses, silahkan setting hak akses terlebih dahulu!!!");
@@ -202,7 +202,7 @@ namespace MobileService.Model.Repository
             return _dt2;
         }
 
-        private static string GetHakAses(string UserID)
+        private static string GetHakAkses(string UserID)
         {
             string HakAkses = string.Empty;
             using (FbCommand Command = new FbCommand())
@@ -584,7 +584,7 @@ namespace MobileService.Model.Repository
                     {
                         if (Reader.Read())
                         {
-                            string HakAkses = GetHakAses(Reader["kodeuser"].ToString());
+                            string HakAkses = GetHakAkses(Reader["kodeuser"].ToString());
                             if (HakAkses == string.Empty)
                             {
                                 throw new Exception("Username belum memiliki hak akses, silahkan setting hak akses terlebih dahulu!!!");
