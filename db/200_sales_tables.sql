@@ -200,7 +200,7 @@ CREATE TABLE ORDERMEJA (
 );
 CREATE INDEX ORDERMEJA_NOMOR ON ORDERMEJA (NOMORORDER);
 
-/* promos (MobileService PenjualanRepository.10): JENISPROMO 1 cut, 2 discount; STATUSPERIODE 1 dates, 2 dates+hours,
+/* promos (MobileService PenjualanRepository.Promo.cs): JENISPROMO 1 cut, 2 discount; STATUSPERIODE 1 dates, 2 dates+hours,
    3 week days (HARI) + hours */
 CREATE TABLE PROMO (
   ID INTEGER NOT NULL PRIMARY KEY,

@@ -251,7 +251,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* MobileService PenjualanRepository.8: a shop order (JATUHTEMPO = the delivery date) */
+/* MobileService PenjualanRepository.Order.cs: a shop order (JATUHTEMPO = the delivery date) */
 CREATE PROCEDURE SIMPANORDERPENJUALANTOKO (KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKAS VARCHAR(10),
   KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER, NOBUKTI VARCHAR(30),
   TANGGAL TIMESTAMP, JATUHTEMPO TIMESTAMP, SUBTOTAL NUMERIC(18,2), POTONGANRP NUMERIC(18,2),
@@ -577,7 +577,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* MobileService PenjualanRepository.4 (a shop sale; serials ride in ITEMJUAL's SERIAL field) */
+/* MobileService PenjualanRepository.Simpan.cs (a shop sale; serials ride in ITEMJUAL's SERIAL field) */
 CREATE PROCEDURE SIMPANPENJUALANSERIALTOKO (NOMORKERJASAMAMITRA VARCHAR(30), NOMORTUNDA VARCHAR(30),
   NOMORORDER VARCHAR(60), KODECABANG VARCHAR(10), KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10),
   KODEKARTUKREDIT VARCHAR(10), KODEKAS VARCHAR(10), KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100),
@@ -622,7 +622,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* KasirCafe PenjualanDao (SimpanTundaPenjualan), MobileService PenjualanRepository.4: a held sale */
+/* KasirCafe PenjualanDao (SimpanTundaPenjualan), MobileService PenjualanRepository.Simpan.cs: a held sale */
 CREATE PROCEDURE SIMPANTUNDAPENJUALANTOKO (NOMORTUNDA VARCHAR(30), NOMORORDER VARCHAR(60), KODECABANG VARCHAR(10),
   KODEGUDANG VARCHAR(10), KODEKARTUDEBIT VARCHAR(10), KODEKARTUKREDIT VARCHAR(10), KODEKAS VARCHAR(10),
   KODEPELANGGAN VARCHAR(100), KODESALES VARCHAR(100), KODEUSER VARCHAR(20), IDSHIFT INTEGER, NOBUKTI VARCHAR(30),
@@ -663,7 +663,7 @@ BEGIN
     RETURNING_VALUES :RETNOMOR;
 END^
 
-/* KasirCafe PenjualanDao.HapusPenjualanToko, MobileService PenjualanRepository.5: a sale is kept as deleted (STATUSAKTIF 0);
+/* KasirCafe PenjualanDao.HapusPenjualanToko, MobileService PenjualanRepository.DaftarPenjualan.cs: a sale is kept as deleted (STATUSAKTIF 0);
    its stock rows, journal, receivable, points and deposit use go; the orders it paid are open again */
 CREATE PROCEDURE HAPUSPENJUALAN (NOMOR VARCHAR(30), KODEUSER VARCHAR(20), KETERANGANHAPUS VARCHAR(500))
 AS
@@ -689,7 +689,7 @@ BEGIN
   DELETE FROM DETAILPENJUALANORDERS WHERE NOMORPENJUALAN = :NOMOR;
 END^
 
-/* MobileService PenjualanRepository.11: the journal of a sale made again (the values are read from its row) */
+/* MobileService PenjualanRepository.Jurnal.cs: the journal of a sale made again (the values are read from its row) */
 CREATE PROCEDURE SIMPANJURNALPENJUALAN (NOMOR VARCHAR(30), TANGGAL TIMESTAMP, NOBUKTI VARCHAR(30),
   KODETRANSAKSI VARCHAR(10), KODEUSER VARCHAR(20), KODEKAS VARCHAR(10), KODEKARTUDEBIT VARCHAR(10),
   KODEKARTUKREDIT VARCHAR(10), TUNAI NUMERIC(18,2), SALDODEPOSIT NUMERIC(18,2), KREDIT NUMERIC(18,2),
@@ -715,7 +715,7 @@ BEGIN
     COALESCE(:JENISTRANSAKSIPOIN, 0), NULLIF(TRIM(:REFTRANSAKSI), ''), :KETERANGAN);
 END^
 
-/* ---------- promos (MobileService PenjualanRepository.10) ---------- */
+/* ---------- promos (MobileService PenjualanRepository.Promo.cs) ---------- */
 CREATE PROCEDURE SALES_DETAILPROMO (IDPROMO INTEGER, ITEMPROMO BLOB SUB_TYPE TEXT)
 AS
 DECLARE POS INTEGER = 1;
