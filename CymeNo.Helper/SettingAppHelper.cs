@@ -18,475 +18,475 @@ namespace CymeNo.Helper
             // Any enum value not listed below falls through to the default and returns an empty
             // string, never null. A caller then queries with kodesetting='' and gets the empty
             // result path instead of an exception.
-            string msg = string.Empty;
+            string kodeSetting = string.Empty;
             switch (Kode)
             {
                 case Enums.KodeSettings.NamaPerusahaan:
-                    msg = "P01";
+                    kodeSetting = "P01";
                     break;
                 case Enums.KodeSettings.AlamatPerusahaan:
-                    msg = "P02";
+                    kodeSetting = "P02";
                     break;
                 case Enums.KodeSettings.TelpPerusahaan:
-                    msg = "P03";
+                    kodeSetting = "P03";
                     break;
                 case Enums.KodeSettings.Fax:
-                    msg = "P04";
+                    kodeSetting = "P04";
                     break;
                 case Enums.KodeSettings.WebSite:
-                    msg = "P05";
+                    kodeSetting = "P05";
                     break;
                 case Enums.KodeSettings.Email:
-                    msg = "P06";
+                    kodeSetting = "P06";
                     break;
                 case Enums.KodeSettings.LogoPerusahaan:
-                    msg = "P07";
+                    kodeSetting = "P07";
                     break;
                 case Enums.KodeSettings.JenisAplikasi:
-                    msg = "P08";
+                    kodeSetting = "P08";
                     break;
                 case Enums.KodeSettings.TAT:
-                    msg = "P09";
+                    kodeSetting = "P09";
                     break;
                 case Enums.KodeSettings.SerialNumber:
-                    msg = "P10";
+                    kodeSetting = "P10";
                     break;
                 case Enums.KodeSettings.NPWP:
-                    msg = "P11";
+                    kodeSetting = "P11";
                     break;
                 case Enums.KodeSettings.NoPKP:
-                    msg = "P12";
+                    kodeSetting = "P12";
                     break;
                 case Enums.KodeSettings.DefaultKodeGudang:
-                    msg = "P13";
+                    kodeSetting = "P13";
                     break;
                 case Enums.KodeSettings.VersiAplikasi:
-                    msg = "P14";
+                    kodeSetting = "P14";
                     break;
                 case Enums.KodeSettings.SettingCabang:
-                    msg = "P15";
+                    kodeSetting = "P15";
                     break;
                 case Enums.KodeSettings.NonaktifkanModifikasiSupplier:
-                    msg = "P16";
+                    kodeSetting = "P16";
                     break;
                 // The T codes restart numbering at 01 and are separate keys from the P codes.
                 // Every code string must stay unique across all groups, because a duplicate would
                 // make two settings read and write the same row.
                 case Enums.KodeSettings.TanggalAwalProgram:
-                    msg = "T01";
+                    kodeSetting = "T01";
                     break;
                 case Enums.KodeSettings.PeriodeAwal:
-                    msg = "T02";
+                    kodeSetting = "T02";
                     break;
                 case Enums.KodeSettings.PeriodeAkhir:
-                    msg = "T03";
+                    kodeSetting = "T03";
                     break;
                 // The S codes run from S01 to S76 without gaps. A new setting of this group should
                 // take the next free number and not reuse one.
                 case Enums.KodeSettings.IzinkanTransaksi:
-                    msg = "S01";
+                    kodeSetting = "S01";
                     break;
                 case Enums.KodeSettings.KasMinus:
-                    msg = "S02";
+                    kodeSetting = "S02";
                     break;
                 case Enums.KodeSettings.GajiPermenit:
-                    msg = "S03";
+                    kodeSetting = "S03";
                     break;
                 case Enums.KodeSettings.BarangTampilHargaPokok:
-                    msg = "S04";
+                    kodeSetting = "S04";
                     break;
                 case Enums.KodeSettings.BarangTampilModeBarang:
-                    msg = "S05";
+                    kodeSetting = "S05";
                     break;
                 case Enums.KodeSettings.BarangPeringatanStokMinimal:
-                    msg = "S06";
+                    kodeSetting = "S06";
                     break;
                 case Enums.KodeSettings.PenjualanFocusEnter:
-                    msg = "S07";
+                    kodeSetting = "S07";
                     break;
                 case Enums.KodeSettings.PenjualanOpsiDiskon:
-                    msg = "S08";
+                    kodeSetting = "S08";
                     break;
                 case Enums.KodeSettings.PenjualanJenisPelanggan:
-                    msg = "S09";
+                    kodeSetting = "S09";
                     break;
                 case Enums.KodeSettings.PenjualanJenisBayar:
-                    msg = "S10";
+                    kodeSetting = "S10";
                     break;
                 case Enums.KodeSettings.PenjualanBiayaKirim:
-                    msg = "S11";
+                    kodeSetting = "S11";
                     break;
                 case Enums.KodeSettings.PenjualanPesanSimpan:
-                    msg = "S12";
+                    kodeSetting = "S12";
                     break;
                 case Enums.KodeSettings.PenjualanPesanBarangYgSama:
-                    msg = "S13";
+                    kodeSetting = "S13";
                     break;
                 case Enums.KodeSettings.PenjualanPesanCetakNota:
-                    msg = "S14";
+                    kodeSetting = "S14";
                     break;
                 case Enums.KodeSettings.PenjualanPesanStokMinimal:
-                    msg = "S15";
+                    kodeSetting = "S15";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanMenambahBarangYgSama:
-                    msg = "S16";
+                    kodeSetting = "S16";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanHargaJualLebihKecilHargaBeli:
-                    msg = "S17";
+                    kodeSetting = "S17";
                     break;
                 case Enums.KodeSettings.PenjualanTampilGambarBarang:
-                    msg = "S18";
+                    kodeSetting = "S18";
                     break;
                 case Enums.KodeSettings.PenjualanDefaultJumlahJual:
-                    msg = "S19";
+                    kodeSetting = "S19";
                     break;
                 case Enums.KodeSettings.PenjualanDecimalPlace:
-                    msg = "S20";
+                    kodeSetting = "S20";
                     break;
                 case Enums.KodeSettings.PembelianOpsiDiskon:
-                    msg = "S21";
+                    kodeSetting = "S21";
                     break;
                 case Enums.KodeSettings.PembelianJenisBayar:
-                    msg = "S22";
+                    kodeSetting = "S22";
                     break;
                 case Enums.KodeSettings.PembelianIzinkanHargaBeliLebihBesarHargaJual:
-                    msg = "S23";
+                    kodeSetting = "S23";
                     break;
                 case Enums.KodeSettings.LainLainJenisPajak:
-                    msg = "S24";
+                    kodeSetting = "S24";
                     break;
                 case Enums.KodeSettings.LainLainHutangJatuhTempoHari:
-                    msg = "S25";
+                    kodeSetting = "S25";
                     break;
                 case Enums.KodeSettings.LainLainPiutangJatuhTempoHari:
-                    msg = "S26";
+                    kodeSetting = "S26";
                     break;
                 case Enums.KodeSettings.LainLainAktifPeringatanHutang:
-                    msg = "S27";
+                    kodeSetting = "S27";
                     break;
                 case Enums.KodeSettings.LainLainAktifPeringatanPiutang:
-                    msg = "S28";
+                    kodeSetting = "S28";
                     break;
                 case Enums.KodeSettings.LainLainDefaultPpn:
-                    msg = "S29";
+                    kodeSetting = "S29";
                     break;
                 case Enums.KodeSettings.PembelianTampilExpired:
-                    msg = "S30";
+                    kodeSetting = "S30";
                     break;
                 case Enums.KodeSettings.LainLainIzinkanInputSaldo:
-                    msg = "S31";
+                    kodeSetting = "S31";
                     break;
                 case Enums.KodeSettings.LainLainIzinkanKasMinus:
-                    msg = "S32";
+                    kodeSetting = "S32";
                     break;
                 case Enums.KodeSettings.PenjualanTampilkanPesanOrderPenjualanPelangganUmum:
-                    msg = "S33";
+                    kodeSetting = "S33";
                     break;
                 case Enums.KodeSettings.LainLainTampilkanSaldoAwalMaster:
-                    msg = "S34";
+                    kodeSetting = "S34";
                     break;
                 case Enums.KodeSettings.LainLainTanggalLebihBesar:
-                    msg = "S35";
+                    kodeSetting = "S35";
                     break;
                 case Enums.KodeSettings.PenjualanModePembayaran:
-                    msg = "S36";
+                    kodeSetting = "S36";
                     break;
                 case Enums.KodeSettings.PembelianModePembayaran:
-                    msg = "S37";
+                    kodeSetting = "S37";
                     break;
                 case Enums.KodeSettings.LainLainRekamMedisTglKembaliTempoHari:
-                    msg = "S38";
+                    kodeSetting = "S38";
                     break;
                 case Enums.KodeSettings.LainLainRekamMedisAktifPeringatanTglKembali:
-                    msg = "S39";
+                    kodeSetting = "S39";
                     break;
                 case Enums.KodeSettings.LainLainDefaultGudangTukarTambah:
-                    msg = "S40";
+                    kodeSetting = "S40";
                     break;
                 case Enums.KodeSettings.LainLainIzinKanTransaksiSaatTutupTransaksi:
-                    msg = "S41";
+                    kodeSetting = "S41";
                     break;
                 case Enums.KodeSettings.BarangTampilkanMultiSatuanPadaPencarian:
-                    msg = "S42";
+                    kodeSetting = "S42";
                     break;
                 case Enums.KodeSettings.PembelianTampilkanPesanHargaBeliBerubah:
-                    msg = "S43";
+                    kodeSetting = "S43";
                     break;
                 case Enums.KodeSettings.BarangPeringatanExpiredDate:
-                    msg = "S44";
+                    kodeSetting = "S44";
                     break;
                 case Enums.KodeSettings.BarangExpiredDateHari:
-                    msg = "S45";
+                    kodeSetting = "S45";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanJumlahNol:
-                    msg = "S46";
+                    kodeSetting = "S46";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanUmumBisaKredit:
-                    msg = "S47";
+                    kodeSetting = "S47";
                     break;
                 case Enums.KodeSettings.LainLainNotifikasiExpiredDateTerbaru:
-                    msg = "S48";
+                    kodeSetting = "S48";
                     break;
                 case Enums.KodeSettings.BarangTampilkanKeteranganMultiSatuan:
-                    msg = "S49";
+                    kodeSetting = "S49";
                     break;
                 case Enums.KodeSettings.PenjualanTampilkanPembayaranTunaiSDTotalBayar:
-                    msg = "S50";
+                    kodeSetting = "S50";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanMengubahJumlahHarga:
-                    msg = "S51";
+                    kodeSetting = "S51";
                     break;
                 case Enums.KodeSettings.BarangAktifkanKunciStok:
-                    msg = "S52";
+                    kodeSetting = "S52";
                     break;
                 case Enums.KodeSettings.PenjualanAktifkanDeposit:
-                    msg = "S53";
+                    kodeSetting = "S53";
                     break;
                 case Enums.KodeSettings.BarangTampilkanRakPadaPencarian:
-                    msg = "S54";
+                    kodeSetting = "S54";
                     break;
                 case Enums.KodeSettings.BarangTampilkanSupplierPadaPencarian:
-                    msg = "S55";
+                    kodeSetting = "S55";
                     break;
                 case Enums.KodeSettings.PembelianAktifkanDeposit:
-                    msg = "S56";
+                    kodeSetting = "S56";
                     break;
                 case Enums.KodeSettings.PembelianTampilanHargaBeli:
-                    msg = "S57";
+                    kodeSetting = "S57";
                     break;
                 case Enums.KodeSettings.PenjualanBatasiOrderPelanggan:
-                    msg = "S58";
+                    kodeSetting = "S58";
                     break;
                 case Enums.KodeSettings.PenjualanReturTotalNol:
-                    msg = "S59";
+                    kodeSetting = "S59";
                     break;
                 case Enums.KodeSettings.PembelianReturTotalNol:
-                    msg = "S60";
+                    kodeSetting = "S60";
                     break;
                 case Enums.KodeSettings.PenjualanTampilkanBarcodeDanNamaBarang:
-                    msg = "S61";
+                    kodeSetting = "S61";
                     break;
                 case Enums.KodeSettings.PenjualanGantiPotongan:
-                    msg = "S62";
+                    kodeSetting = "S62";
                     break;
                 case Enums.KodeSettings.BarangTampilkanSatuanTerbesarPadaPencarian:
-                    msg = "S63";
+                    kodeSetting = "S63";
                     break;
                 case Enums.KodeSettings.LainLainModeTutupTransaksi:
-                    msg = "S64";
+                    kodeSetting = "S64";
                     break;
                 case Enums.KodeSettings.LainLainGantiPajak:
-                    msg = "S65";
+                    kodeSetting = "S65";
                     break;
                 case Enums.KodeSettings.LainLainLogKeteranganHapus:
-                    msg = "S66";
+                    kodeSetting = "S66";
                     break;
                 case Enums.KodeSettings.PenjualanDefaultService:
-                    msg = "S67";
+                    kodeSetting = "S67";
                     break;
                 case Enums.KodeSettings.PenjualanIzinkanTanpaMeja:
-                    msg = "S68";
+                    kodeSetting = "S68";
                     break;
                 case Enums.KodeSettings.LainLainKunciMenuDenganPassword:
-                    msg = "S69";
+                    kodeSetting = "S69";
                     break;
                 case Enums.KodeSettings.BarangSatuanBeratBarang:
-                    msg = "S70";
+                    kodeSetting = "S70";
                     break;
                 case Enums.KodeSettings.BarangTampilkanBeratDiPenjualan:
-                    msg = "S71";
+                    kodeSetting = "S71";
                     break;
                 case Enums.KodeSettings.LainLainAktifkanPesanBackupTutupAplikasi:
-                    msg = "S72";
+                    kodeSetting = "S72";
                     break;
                 case Enums.KodeSettings.BarangTampilkanDataBarangMultiSatuan:
-                    msg = "S73";
+                    kodeSetting = "S73";
                     break;
                 case Enums.KodeSettings.PembelianIzinkanMenambahBarangYgSamaBarisBeda:
-                    msg = "S74";
+                    kodeSetting = "S74";
                     break;
                 case Enums.KodeSettings.LainLainAutoLoadData:
-                    msg = "S75";
+                    kodeSetting = "S75";
                     break;
                 case Enums.KodeSettings.PaketAturHargaJualDariDetailBahan:
-                    msg = "S76";
+                    kodeSetting = "S76";
                     break;
                 // The D codes are not in display order: Header4 and Header5 take D09 and D10,
                 // after the footers D04 to D08. They follow the order the keys were assigned, so
                 // code that iterates headers must not assume the numbers run in sequence.
                 case Enums.KodeSettings.Header1:
-                    msg = "D01";
+                    kodeSetting = "D01";
                     break;
                 case Enums.KodeSettings.Header2:
-                    msg = "D02";
+                    kodeSetting = "D02";
                     break;
                 case Enums.KodeSettings.Header3:
-                    msg = "D03";
+                    kodeSetting = "D03";
                     break;
                 case Enums.KodeSettings.Footer1:
-                    msg = "D04";
+                    kodeSetting = "D04";
                     break;
                 case Enums.KodeSettings.Footer2:
-                    msg = "D05";
+                    kodeSetting = "D05";
                     break;
                 case Enums.KodeSettings.Footer3:
-                    msg = "D06";
+                    kodeSetting = "D06";
                     break;
                 case Enums.KodeSettings.Footer4:
-                    msg = "D07";
+                    kodeSetting = "D07";
                     break;
                 case Enums.KodeSettings.Footer5:
-                    msg = "D08";
+                    kodeSetting = "D08";
                     break;
                 case Enums.KodeSettings.Header4:
-                    msg = "D09";
+                    kodeSetting = "D09";
                     break;
                 case Enums.KodeSettings.Header5:
-                    msg = "D10";
+                    kodeSetting = "D10";
                     break;
                 case Enums.KodeSettings.TampilkanLogo:
-                    msg = "D11";
+                    kodeSetting = "D11";
                     break;
                 case Enums.KodeSettings.TampilkanUserPadaNota:
-                    msg = "D12";
+                    kodeSetting = "D12";
                     break;
                 case Enums.KodeSettings.TampilkanTanggalCetak:
-                    msg = "D13";
+                    kodeSetting = "D13";
                     break;
                 case Enums.KodeSettings.TampilkanAlamatPelanggan:
-                    msg = "D14";
+                    kodeSetting = "D14";
                     break;
                 case Enums.KodeSettings.TampilkanTeleponPelanggan:
-                    msg = "D15";
+                    kodeSetting = "D15";
                     break;
                 case Enums.KodeSettings.TampilkanKeteranganHemat:
-                    msg = "D16";
+                    kodeSetting = "D16";
                     break;
                 case Enums.KodeSettings.DefaultHeaderNamaPerusahaan:
-                    msg = "D17";
+                    kodeSetting = "D17";
                     break;
                 case Enums.KodeSettings.DefaultHeaderAlamatPerusahaan:
-                    msg = "D18";
+                    kodeSetting = "D18";
                     break;
                 case Enums.KodeSettings.DBVersi:
-                    msg = "D19";
+                    kodeSetting = "D19";
                     break;
                 case Enums.KodeSettings.AppVersi:
-                    msg = "D20";
+                    kodeSetting = "D20";
                     break;
                 case Enums.KodeSettings.TampilkanKeteranganNota:
-                    msg = "D21";
+                    kodeSetting = "D21";
                     break;
                 case Enums.KodeSettings.TampilkanSaldoHutangPiutangNota:
-                    msg = "D22";
+                    kodeSetting = "D22";
                     break;
                 case Enums.KodeSettings.TampilkanPersenDiskonPadaNota:
-                    msg = "D23";
+                    kodeSetting = "D23";
                     break;
                 case Enums.KodeSettings.TampilkanHargaPadaNotaOrderPenjualan:
-                    msg = "D24";
+                    kodeSetting = "D24";
                     break;
                 case Enums.KodeSettings.TampilkanSales:
-                    msg = "D25";
+                    kodeSetting = "D25";
                     break;
                 case Enums.KodeSettings.TampilkanPelanggan:
-                    msg = "D26";
+                    kodeSetting = "D26";
                     break;
                 case Enums.KodeSettings.TampilkanJenisBayar:
-                    msg = "D27";
+                    kodeSetting = "D27";
                     break;
                 case Enums.KodeSettings.PrintMode:
-                    msg = "D28";
+                    kodeSetting = "D28";
                     break;
                 case Enums.KodeSettings.TampilkanSopir:
-                    msg = "D29";
+                    kodeSetting = "D29";
                     break;
                 case Enums.KodeSettings.TampilkanBeratDiSuratJalanA4:
-                    msg = "D30";
+                    kodeSetting = "D30";
                     break;
                 case Enums.KodeSettings.GantiPenerimaDgCheckerNotaPenjualan21:
-                    msg = "D31";
+                    kodeSetting = "D31";
                     break;
                 case Enums.KodeSettings.TampilkanCheckerPadaSuratJalan:
-                    msg = "D32";
+                    kodeSetting = "D32";
                     break;
                 case Enums.KodeSettings.TampilkanHargaPadaNotaPenjualan:
-                    msg = "D33";
+                    kodeSetting = "D33";
                     break;
                 case Enums.KodeSettings.TampilkanDepositNotaPenjualan:
-                    msg = "D34";
+                    kodeSetting = "D34";
                     break;
                 case Enums.KodeSettings.EmasHarga24K:
-                    msg = "E01";
+                    kodeSetting = "E01";
                     break;
                 case Enums.KodeSettings.EmasSelisih:
-                    msg = "E02";
+                    kodeSetting = "E02";
                     break;
                 case Enums.KodeSettings.RangeKadarAtas:
-                    msg = "E03";
+                    kodeSetting = "E03";
                     break;
                 case Enums.KodeSettings.RangeKadarBawah:
-                    msg = "E04";
+                    kodeSetting = "E04";
                     break;
                 case Enums.KodeSettings.SPSettingPoin:
-                    msg = "Q01";
+                    kodeSetting = "Q01";
                     break;
                 case Enums.KodeSettings.SPHitungPoinBerdasarkan:
-                    msg = "Q02";
+                    kodeSetting = "Q02";
                     break;
                 case Enums.KodeSettings.SPHitungSetiapKelipatanFaktur:
-                    msg = "Q03";
+                    kodeSetting = "Q03";
                     break;
                 case Enums.KodeSettings.SPNilaiPoin:
-                    msg = "Q04";
+                    kodeSetting = "Q04";
                     break;
                 case Enums.KodeSettings.SPBerlakuUntukSemuaItem:
-                    msg = "Q05";
+                    kodeSetting = "Q05";
                     break;
                 case Enums.KodeSettings.SPBerlakuUntukSemuaJenisPelanggan:
-                    msg = "Q06";
+                    kodeSetting = "Q06";
                     break;
                 case Enums.KodeSettings.SPPeriodePoinAwal:
-                    msg = "Q07";
+                    kodeSetting = "Q07";
                     break;
                 case Enums.KodeSettings.SPPeriodePoinAkhir:
-                    msg = "Q08";
+                    kodeSetting = "Q08";
                     break;
                 case Enums.KodeSettings.SPPeriodeTukarAwal:
-                    msg = "Q09";
+                    kodeSetting = "Q09";
                     break;
                 case Enums.KodeSettings.SPPeriodeTukarAkhir:
-                    msg = "Q10";
+                    kodeSetting = "Q10";
                     break;
                 case Enums.KodeSettings.IDCloud:
-                    msg = "I01";
+                    kodeSetting = "I01";
                     break;
                 case Enums.KodeSettings.PengaturanBarcodeAktifkanBarcodeCustom:
-                    msg = "O01";
+                    kodeSetting = "O01";
                     break;
                 case Enums.KodeSettings.PengaturanBarcodeHurufDepan:
-                    msg = "O02";
+                    kodeSetting = "O02";
                     break;
                 case Enums.KodeSettings.PengaturanBarcodeDigit:
-                    msg = "O03";
+                    kodeSetting = "O03";
                     break;
                 case Enums.KodeSettings.PengaturanBarangAktifkanKodeCustom:
-                    msg = "O04";
+                    kodeSetting = "O04";
                     break;
                 case Enums.KodeSettings.PengaturanBarangHurufCustom:
-                    msg = "O05";
+                    kodeSetting = "O05";
                     break;
                 case Enums.KodeSettings.AktifkanFiturShift:
-                    msg = "I02";
+                    kodeSetting = "I02";
                     break;
                 // An explicit empty string here keeps the method's contract the same as the
-                // initial value of msg. A missing mapping therefore behaves like a setting that
+                // initial value of kodeSetting. A missing mapping therefore behaves like a setting that
                 // was never stored.
                 default:
-                    msg = string.Empty;
+                    kodeSetting = string.Empty;
                     break;
             }
-            return msg;
+            return kodeSetting;
         }
 
         /// <summary>
