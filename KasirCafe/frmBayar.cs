@@ -548,7 +548,7 @@ namespace KasirCafe
 														bool isCetakNotaKasir = frmPilihCetakNotaBayar.IsCetakNotaKasir;
 														if (isCetakNotaKasir)
 														{
-															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, defaultTipeNota, nomorOrder, (decimal)frmPilihCetakNotaBayar.NumCetakNotaKasir);
+															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, defaultTipeNota, nomorOrder, frmPilihCetakNotaBayar.NumCetakNotaKasir);
 														}
 														bool isCetakNotaDapurAll = frmPilihCetakNotaBayar.IsCetakNotaDapurAll;
 														if (isCetakNotaDapurAll)
@@ -729,7 +729,7 @@ namespace KasirCafe
 													bool isCetakNotaKasir2 = frmPilihCetakNotaBayar2.IsCetakNotaKasir;
 													if (isCetakNotaKasir2)
 													{
-														PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, defaultTipeNota2, nomorPenjualan, (decimal)frmPilihCetakNotaBayar2.NumCetakNotaKasir);
+														PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, defaultTipeNota2, nomorPenjualan, frmPilihCetakNotaBayar2.NumCetakNotaKasir);
 													}
 													bool isCetakNotaDapurAll2 = frmPilihCetakNotaBayar2.IsCetakNotaDapurAll;
 													if (isCetakNotaDapurAll2)
@@ -885,7 +885,7 @@ namespace KasirCafe
 															bool isCetakNotaKasir = frmPilihCetakNotaBayar.IsCetakNotaKasir;
 															if (isCetakNotaKasir)
 															{
-																PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorOrder, (decimal)frmPilihCetakNotaBayar.NumCetakNotaKasir);
+																PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorOrder, frmPilihCetakNotaBayar.NumCetakNotaKasir);
 															}
 															bool isCetakNotaDapurAll = frmPilihCetakNotaBayar.IsCetakNotaDapurAll;
 															if (isCetakNotaDapurAll)
@@ -1037,7 +1037,7 @@ namespace KasirCafe
 														bool isCetakNotaKasir2 = frmPilihCetakNotaBayar2.IsCetakNotaKasir;
 														if (isCetakNotaKasir2)
 														{
-															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorPenjualan, (decimal)frmPilihCetakNotaBayar2.NumCetakNotaKasir);
+															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorPenjualan, frmPilihCetakNotaBayar2.NumCetakNotaKasir);
 														}
 														bool isCetakNotaDapurAll2 = frmPilihCetakNotaBayar2.IsCetakNotaDapurAll;
 														if (isCetakNotaDapurAll2)
@@ -1191,7 +1191,7 @@ namespace KasirCafe
 															bool isCetakNotaKasir = frmPilihCetakNotaBayar.IsCetakNotaKasir;
 															if (isCetakNotaKasir)
 															{
-																PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorOrder, (decimal)frmPilihCetakNotaBayar.NumCetakNotaKasir);
+																PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorOrder, frmPilihCetakNotaBayar.NumCetakNotaKasir);
 															}
 															bool isCetakNotaDapurAll = frmPilihCetakNotaBayar.IsCetakNotaDapurAll;
 															if (isCetakNotaDapurAll)
@@ -1335,7 +1335,7 @@ namespace KasirCafe
 														bool isCetakNotaKasir2 = frmPilihCetakNotaBayar2.IsCetakNotaKasir;
 														if (isCetakNotaKasir2)
 														{
-															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorPenjualan, (decimal)frmPilihCetakNotaBayar2.NumCetakNotaKasir);
+															PrintOptionHelper.PrintMiniPOS(PrintDirectEnums.EnumPrintNota.NotaPenjualan, NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota), nomorPenjualan, frmPilihCetakNotaBayar2.NumCetakNotaKasir);
 														}
 														bool isCetakNotaDapurAll2 = frmPilihCetakNotaBayar2.IsCetakNotaDapurAll;
 														if (isCetakNotaDapurAll2)

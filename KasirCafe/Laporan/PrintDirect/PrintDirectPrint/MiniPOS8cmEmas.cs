@@ -262,7 +262,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                             if (Jasamakan != 0)
                             {
                                 itemsToPrint.Append(StringPrinter.FixedLength("Ongkos", jmlNmBrg));
-                                itemsToPrint.Append("   " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Jasamakan), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                                itemsToPrint.Append("   " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Jasamakan), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                             }
 
 
@@ -319,7 +319,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                                 if (Jasamakan != 0)
                                 {
                                     itemsToPrint.Append(StringPrinter.FixedLength("Ongkos", jmlNmBrg));
-                                    itemsToPrint.Append("   " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Jasamakan), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                                    itemsToPrint.Append("   " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Jasamakan), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                                 }
 
                                 TotalHarga = TotalHarga + JumlahHarga + Jasamakan;
@@ -341,25 +341,25 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     strGrandTot = "Total Harga";
                 }
                 itemsToPrint.Append(StringPrinter.FixedLength(strGrandTot, jmlNmBrg));
-                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(TotalHarga), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(TotalHarga), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
 
 
                 if (Potongan != 0)
                 {
                     itemsToPrint.Append(StringPrinter.FixedLength("Potongan", jmlNmBrg));
-                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Potongan), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Potongan), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                 }
 
                 if (PPN != 0)
                 {
                     itemsToPrint.Append(StringPrinter.FixedLength("PPN", jmlNmBrg));
-                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(PPN), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(PPN), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                 }
 
                 if (Biayalain != 0)
                 {
                     itemsToPrint.Append(StringPrinter.FixedLength("Biayalain", jmlNmBrg));
-                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Biayalain), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Biayalain), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                 }
 
  
@@ -369,7 +369,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                     double totalakhirpenjualan = TotalHarga - Potongan + PPN + Biayalain;
 
                     itemsToPrint.Append(StringPrinter.FixedLength("Total Harga", jmlNmBrg));
-                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(totalakhirpenjualan), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                    itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(totalakhirpenjualan), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
                 }
 
                 // For cash, the stored "Bayar" value holds the net amount, so the change is added
@@ -386,11 +386,11 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 }
 
                 itemsToPrint.Append(StringPrinter.FixedLength(TextUangBayar, jmlNmBrg));
-                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Dibayar), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(Dibayar), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
 
                 //--Cetak HBayar dan HKembali--
                 itemsToPrint.Append(StringPrinter.FixedLength(TextKembali, jmlNmBrg));
-                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(UangKembali), (int)jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
+                itemsToPrint.Append(" : " + StringPrinter.RightAlignment(NumberPrinter.NumberToString(UangKembali), jmlMaxNmBrg)).Append(ESCCommand.LineFeed());
 
                 //--Baris garis--
                 itemsToPrint.Append(strGaris).Append(ESCCommand.LineFeed());
