@@ -1398,86 +1398,86 @@ namespace KasirCafe
 		/// </summary>
 		private string ItemJual(PoisonDataGridView gridView, bool Penjualan)
 		{
-			string text = string.Empty;
-			int count = 50;
-			foreach (DataGridViewRow dataGridViewRow in gridView.Rows)
+			string Barang = string.Empty;
+			int length = 50;
+			foreach (DataGridViewRow row in gridView.Rows)
 			{
 				// Rows with a null Kode cell add nothing to the payload, such as a blank new row
 				// in the grid.
-				bool flag = dataGridViewRow.Cells[NumberCellsDataOrder.Kode].Value != null;
+				bool flag = row.Cells[NumberCellsDataOrder.Kode].Value != null;
 				if (flag)
 				{
-					double num;
+					double DiskonItem;
 					// TryParse leaves the discount at 0 when the cell text is not a number, so a
 					// bad discount cell saves as no discount rather than failing the save.
-					double.TryParse(dataGridViewRow.Cells[NumberCellsDataOrder.DiskonItem].Value.ToString(), out num);
-					double num2;
-					double.TryParse(dataGridViewRow.Cells[NumberCellsDataOrder.DiskonPersen].Value.ToString(), out num2);
-					double num3;
-					double.TryParse(dataGridViewRow.Cells[NumberCellsDataOrder.DiskonTotal].Value.ToString(), out num3);
-					string text2 = dataGridViewRow.Cells[NumberCellsDataOrder.Kode].Value.ToString().Trim();
-					string text3 = dataGridViewRow.Cells[NumberCellsDataOrder.KodePegawai].Value.ToString().Trim();
-					string text4 = dataGridViewRow.Cells[NumberCellsDataOrder.IDSatuan].Value.ToString().Trim();
+					double.TryParse(row.Cells[NumberCellsDataOrder.DiskonItem].Value.ToString(), out DiskonItem);
+					double DiskonPersen;
+					double.TryParse(row.Cells[NumberCellsDataOrder.DiskonPersen].Value.ToString(), out DiskonPersen);
+					double DiskonTotal;
+					double.TryParse(row.Cells[NumberCellsDataOrder.DiskonTotal].Value.ToString(), out DiskonTotal);
+					string kode = row.Cells[NumberCellsDataOrder.Kode].Value.ToString().Trim();
+					string Kodepegawai = row.Cells[NumberCellsDataOrder.KodePegawai].Value.ToString().Trim();
+					string IDSatuan = row.Cells[NumberCellsDataOrder.IDSatuan].Value.ToString().Trim();
 					// Commas become dots so the quantity is always written with a dot decimal
 					// whatever the culture. For example, "1,5" becomes "1.5".
-					string text5 = dataGridViewRow.Cells[NumberCellsDataOrder.QTY].Value.ToString().Replace(",", ".").Trim();
-					string text6 = NumberHelper.RemoveSeparator(dataGridViewRow.Cells[NumberCellsDataOrder.HargaJual].Value).Trim();
-					string text7 = num3.ToString().Replace(",", ".").Trim();
-					string text8 = num.ToString().Replace(",", ".").Trim();
-					string text9 = num2.ToString().Replace(",", ".").Trim();
-					string text10 = NumberHelper.RemoveSeparator(dataGridViewRow.Cells[NumberCellsDataOrder.PajakRP].Value).Trim();
-					string text11 = NumberHelper.RemoveSeparator(dataGridViewRow.Cells[NumberCellsDataOrder.PajakPersen].Value).Trim();
-					string text12 = NumberHelper.RemoveSeparator(dataGridViewRow.Cells[NumberCellsDataOrder.Total].Value).Trim();
+					string Jumlah = row.Cells[NumberCellsDataOrder.QTY].Value.ToString().Replace(",", ".").Trim();
+					string HargaJual = NumberHelper.RemoveSeparator(row.Cells[NumberCellsDataOrder.HargaJual].Value).Trim();
+					string JumlahHarga = DiskonTotal.ToString().Replace(",", ".").Trim();
+					string DiskonRp = DiskonItem.ToString().Replace(",", ".").Trim();
+					string DiskonPer = DiskonPersen.ToString().Replace(",", ".").Trim();
+					string PajakRp = NumberHelper.RemoveSeparator(row.Cells[NumberCellsDataOrder.PajakRP].Value).Trim();
+					string PajakPersen = NumberHelper.RemoveSeparator(row.Cells[NumberCellsDataOrder.PajakPersen].Value).Trim();
+					string total = NumberHelper.RemoveSeparator(row.Cells[NumberCellsDataOrder.Total].Value).Trim();
 					// Always empty. It only fills the extra sale field so the Catatan column lands
 					// in its expected slot.
-					string text13 = string.Empty;
-					string text14 = dataGridViewRow.Cells[NumberCellsDataOrder.Catatan].Value.ToString().Trim();
+					string SerialNumber = string.Empty;
+					string Catatan = row.Cells[NumberCellsDataOrder.Catatan].Value.ToString().Trim();
 					// A sale (Penjualan true) writes 14 fields per row, with an empty field placed
 					// before Catatan. An order writes 13 fields. The two layouts are not
 					// interchangeable, so the flag must match the save call it feeds.
 					bool flag2 = Penjualan;
 					if (flag2)
 					{
-						text = string.Concat(new string[]
+						Barang = string.Concat(new string[]
 						{
-							text,
-							text2.PadRight(count),
-							text3.PadRight(count),
-							text4.PadRight(count),
-							text5.PadRight(count),
-							text6.PadRight(count),
-							text7.PadRight(count),
-							text8.PadRight(count),
-							text9.PadRight(count),
-							text10.PadRight(count),
-							text11.PadRight(count),
-							text12.PadRight(count),
-							text13.PadRight(count),
-							text14.PadRight(count)
+							Barang,
+							kode.PadRight(length),
+							Kodepegawai.PadRight(length),
+							IDSatuan.PadRight(length),
+							Jumlah.PadRight(length),
+							HargaJual.PadRight(length),
+							JumlahHarga.PadRight(length),
+							DiskonRp.PadRight(length),
+							DiskonPer.PadRight(length),
+							PajakRp.PadRight(length),
+							PajakPersen.PadRight(length),
+							total.PadRight(length),
+							SerialNumber.PadRight(length),
+							Catatan.PadRight(length)
 						});
 					}
 					else
 					{
-						text = string.Concat(new string[]
+						Barang = string.Concat(new string[]
 						{
-							text,
-							text2.PadRight(count),
-							text3.PadRight(count),
-							text4.PadRight(count),
-							text5.PadRight(count),
-							text6.PadRight(count),
-							text7.PadRight(count),
-							text8.PadRight(count),
-							text9.PadRight(count),
-							text10.PadRight(count),
-							text11.PadRight(count),
-							text12.PadRight(count),
-							text14.PadRight(count)
+							Barang,
+							kode.PadRight(length),
+							Kodepegawai.PadRight(length),
+							IDSatuan.PadRight(length),
+							Jumlah.PadRight(length),
+							HargaJual.PadRight(length),
+							JumlahHarga.PadRight(length),
+							DiskonRp.PadRight(length),
+							DiskonPer.PadRight(length),
+							PajakRp.PadRight(length),
+							PajakPersen.PadRight(length),
+							total.PadRight(length),
+							Catatan.PadRight(length)
 						});
 					}
 				}
 			}
-			return text;
+			return Barang;
 		}
 
 		/// <summary>
