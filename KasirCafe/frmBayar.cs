@@ -158,8 +158,7 @@ namespace KasirCafe
 		{
 			try
 			{
-				bool flag = ((Button)sender).Tag.ToString() == "";
-				if (flag)
+				if (((Button)sender).Tag.ToString() == "")
 				{
 					((Button)sender).Tag = 0;
 				}
@@ -171,16 +170,14 @@ namespace KasirCafe
 				// use exactly what the box shows.
 				this.txtTunai.Text = NumberHelper.Separator(num2 + num);
 				num2 = double.Parse(this.txtTunai.Text);
-				bool flag2 = num2 - this._TotalOrder == 0.0;
-				if (flag2)
+				if (num2 - this._TotalOrder == 0.0)
 				{
 					this.lblKembali.Text = "KEMBALI";
 					this.txtKembali.Text = "0";
 				}
 				else
 				{
-					bool flag3 = num2 - this._TotalOrder < 0.0;
-					if (flag3)
+					if (num2 - this._TotalOrder < 0.0)
 					{
 						this.lblKembali.Text = "KURANG";
 						this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
@@ -193,22 +190,19 @@ namespace KasirCafe
 				}
 				// This repeats the pay-later cap from the text handler, because a banknote button
 				// can push the down payment past the total.
-				bool flag4 = this.cboJenisPembayaran.Text == "BAYAR NANTI" && num2 > this._TotalOrder;
-				if (flag4)
+				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && num2 > this._TotalOrder)
 				{
 					MsgHelper.MsgError("Jika jenis pembayaran 'BAYAR NANTI', uang muka tidak boleh lebih besar dari total order!");
 					this.txtTunai.Text = "0";
 					num2 = double.Parse(this.txtTunai.Text);
-					bool flag5 = num2 - this._TotalOrder == 0.0;
-					if (flag5)
+					if (num2 - this._TotalOrder == 0.0)
 					{
 						this.lblKembali.Text = "KEMBALI";
 						this.txtKembali.Text = "0";
 					}
 					else
 					{
-						bool flag6 = num2 - this._TotalOrder < 0.0;
-						if (flag6)
+						if (num2 - this._TotalOrder < 0.0)
 						{
 							this.lblKembali.Text = "KURANG";
 							this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
@@ -234,22 +228,19 @@ namespace KasirCafe
 			{
 				// Order kind chooses the save path: 1 is dine-in, 2 is reservation, 3 is delivery.
 				// Any other value saves nothing and shows no message.
-				bool flag = this._StatusJenisOrder == 1;
-				if (flag)
+				if (this._StatusJenisOrder == 1)
 				{
 					this.SimpanDiTempat();
 				}
 				else
 				{
-					bool flag2 = this._StatusJenisOrder == 2;
-					if (flag2)
+					if (this._StatusJenisOrder == 2)
 					{
 						this.SimpanReservasi();
 					}
 					else
 					{
-						bool flag3 = this._StatusJenisOrder == 3;
-						if (flag3)
+						if (this._StatusJenisOrder == 3)
 						{
 							this.SimpanDelivery();
 						}
@@ -274,16 +265,14 @@ namespace KasirCafe
 				double num = double.Parse(this.txtTunai.Text);
 				// Change is tendered minus total. With a total of 85.000, tendering 100.000 shows
 				// KEMBALI 15.000, while 50.000 shows KURANG with a negative -35.000.
-				bool flag = num - this._TotalOrder == 0.0;
-				if (flag)
+				if (num - this._TotalOrder == 0.0)
 				{
 					this.lblKembali.Text = "KEMBALI";
 					this.txtKembali.Text = "0";
 				}
 				else
 				{
-					bool flag2 = num - this._TotalOrder < 0.0;
-					if (flag2)
+					if (num - this._TotalOrder < 0.0)
 					{
 						this.lblKembali.Text = "KURANG";
 						this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
@@ -296,24 +285,21 @@ namespace KasirCafe
 				}
 				// For pay-later, the down payment may not exceed the total. When it does, the
 				// input is reset to 0 and the labels are recomputed against 0.
-				bool flag3 = this.cboJenisPembayaran.Text == "BAYAR NANTI" && num > this._TotalOrder;
-				if (flag3)
+				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && num > this._TotalOrder)
 				{
 					MsgHelper.MsgError("Jika jenis pembayaran 'BAYAR NANTI', uang muka tidak boleh lebih besar dari total order!");
 					// Assigning Text raises this handler again, so the nested call also recomputes
 					// with 0 before the outer code continues.
 					this.txtTunai.Text = "0";
 					num = double.Parse(this.txtTunai.Text);
-					bool flag4 = num - this._TotalOrder == 0.0;
-					if (flag4)
+					if (num - this._TotalOrder == 0.0)
 					{
 						this.lblKembali.Text = "KEMBALI";
 						this.txtKembali.Text = "0";
 					}
 					else
 					{
-						bool flag5 = num - this._TotalOrder < 0.0;
-						if (flag5)
+						if (num - this._TotalOrder < 0.0)
 						{
 							this.lblKembali.Text = "KURANG";
 							this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
@@ -420,27 +406,23 @@ namespace KasirCafe
 		{
 			try
 			{
-				bool flag = this.cboJenisPembayaran.Text == "BAYAR NANTI";
-				if (flag)
+				if (this.cboJenisPembayaran.Text == "BAYAR NANTI")
 				{
-					bool flag2 = this._Data.Rows.Count != 0;
-					if (flag2)
+					if (this._Data.Rows.Count != 0)
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
 						// The closing checks below apply only when cash moves. A pay-later order
 						// with no down payment ("0") is saved even in a closed period. The test is
 						// an exact text comparison with "0".
-						bool flag3 = this.txtTunai.Text != "0";
-						if (flag3)
+						if (this.txtTunai.Text != "0")
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
 						// An empty customer code stops the save, because every record carries a
 						// customer.
-						bool flag4 = this._KodePelanggan == string.Empty;
-						if (flag4)
+						if (this._KodePelanggan == string.Empty)
 						{
 							MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 						}
@@ -449,8 +431,7 @@ namespace KasirCafe
 							// Blocks the save when the last cash closing for the chosen cash
 							// account is at or after the chosen date and time, unless the setting
 							// allows transactions after closing.
-							bool flag5 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-							if (flag5)
+							if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 							{
 								MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 							}
@@ -459,23 +440,20 @@ namespace KasirCafe
 								// The year-close date is computed from the configured starting
 								// period, so a year closed under that period rejects any
 								// cash-bearing save.
-								bool flag6 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-								if (flag6)
+								if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 								{
 									MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 								}
 								else
 								{
-									bool flag7 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-									if (flag7)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 									}
 									else
 									{
 										// Nothing is written unless the user confirms.
-										bool flag8 = MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?");
-										if (flag8)
+										if (MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?"))
 										{
 											OPenjualanDB openjualanDB = new OPenjualanDB();
 											openjualanDB.KodeCabang = MainProgram.DefaultKodeCabang;
@@ -483,8 +461,7 @@ namespace KasirCafe
 											// With no down payment the cash account is left as an
 											// empty string, since DBNull.Value.ToString() returns
 											// String.Empty, so no cash account is charged.
-											bool flag9 = double.Parse(this.txtTunai.Text) <= 0.0;
-											if (flag9)
+											if (double.Parse(this.txtTunai.Text) <= 0.0)
 											{
 												openjualanDB.KodeKas = DBNull.Value.ToString();
 											}
@@ -534,13 +511,11 @@ namespace KasirCafe
 											// receipt and kitchen slip below prints from.
 											string nomorOrder = OrderPenjualanDao.SimpanOrderPenjualan(openjualanDB, EnumStatusYaTidak.Tidak);
 											MsgHelper.MsgSave();
-											bool flag10 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-											if (flag10)
+											if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 											{
 												using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar = new FrmPilihCetakNotaBayar())
 												{
-													bool flag11 = frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK;
-													if (flag11)
+													if (frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK)
 													{
 														PrintDirectEnums.EnumPrintTipeNota defaultTipeNota = NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota);
 														int jmlKarakter = int.Parse(Penjualan.JmlKarakter.ToString());
@@ -600,44 +575,38 @@ namespace KasirCafe
 				{
 					DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 					DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
-					bool flag12 = this.txtTunai.Text != "0";
-					if (flag12)
+					if (this.txtTunai.Text != "0")
 					{
 						dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 					}
 					// The cash check applies to a full payment only. The equality case (tendered
 					// equals total) passes.
-					bool flag13 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
-					if (flag13)
+					if (this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder)
 					{
 						MsgHelper.MsgWarning("Uang Tunai kurang!");
 					}
 					else
 					{
-						bool flag14 = this._KodePelanggan == string.Empty;
-						if (flag14)
+						if (this._KodePelanggan == string.Empty)
 						{
 							MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 						}
 						else
 						{
-							bool flag15 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-							if (flag15)
+							if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 							{
 								MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 							}
 							else
 							{
-								bool flag16 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-								if (flag16)
+								if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 								{
 									MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 								}
 								else
 								{
-									bool flag17 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-									if (flag17)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 									}
@@ -652,8 +621,7 @@ namespace KasirCafe
 										penjualanDB.KodeKartuKredit = DBNull.Value.ToString();
 										// Card fields stay hidden and their text defaults to "0",
 										// so the debit account is normally left empty.
-										bool flag18 = double.Parse(this.txtKartuDebit.Text) <= 0.0;
-										if (flag18)
+										if (double.Parse(this.txtKartuDebit.Text) <= 0.0)
 										{
 											penjualanDB.KodeKartuDebit = DBNull.Value.ToString();
 										}
@@ -715,13 +683,11 @@ namespace KasirCafe
 										// order-nota kind.
 										string nomorPenjualan = PenjualanDao.SimpanPenjualanToko(penjualanDB, BaseStatusPenjualan.SimpanPenjualan);
 										MsgHelper.MsgSave();
-										bool flag19 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-										if (flag19)
+										if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 										{
 											using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar2 = new FrmPilihCetakNotaBayar())
 											{
-												bool flag20 = frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK;
-												if (flag20)
+												if (frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK)
 												{
 													PrintDirectEnums.EnumPrintTipeNota defaultTipeNota2 = NotaHelper.GetDefaultTipeNota(Penjualan.TipeNota);
 													int jmlKarakter2 = int.Parse(Penjualan.JmlKarakter.ToString());
@@ -780,63 +746,53 @@ namespace KasirCafe
 		{
 			try
 			{
-				bool flag = this._Data.Rows.Count != 0;
-				if (flag)
+				if (this._Data.Rows.Count != 0)
 				{
-					bool flag2 = this.cboJenisPembayaran.Text == "BAYAR NANTI";
-					if (flag2)
+					if (this.cboJenisPembayaran.Text == "BAYAR NANTI")
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
-						bool flag3 = this.txtTunai.Text != "0";
-						if (flag3)
+						if (this.txtTunai.Text != "0")
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
-						bool flag4 = this._KodePelanggan == string.Empty;
-						if (flag4)
+						if (this._KodePelanggan == string.Empty)
 						{
 							MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 						}
 						else
 						{
-							bool flag5 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
-							if (flag5)
+							if (this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder)
 							{
 								MsgHelper.MsgWarning("Uang Tunai kurang!");
 							}
 							else
 							{
-								bool flag6 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-								if (flag6)
+								if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 								{
 									MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 								}
 								else
 								{
-									bool flag7 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-									if (flag7)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 									}
 									else
 									{
-										bool flag8 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-										if (flag8)
+										if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 										{
 											MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 										}
 										else
 										{
-											bool flag9 = MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?");
-											if (flag9)
+											if (MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?"))
 											{
 												OPenjualanDB openjualanDB = new OPenjualanDB();
 												openjualanDB.KodeCabang = MainProgram.DefaultKodeCabang;
 												openjualanDB.KodeGudang = MainProgram.DefaultKodeGudang;
-												bool flag10 = double.Parse(this.txtTunai.Text) <= 0.0;
-												if (flag10)
+												if (double.Parse(this.txtTunai.Text) <= 0.0)
 												{
 													openjualanDB.KodeKas = DBNull.Value.ToString();
 												}
@@ -874,13 +830,11 @@ namespace KasirCafe
 												openjualanDB.ItemJual = this.ItemJual(this._Data, false);
 												string nomorOrder = OrderPenjualanDao.SimpanOrderPenjualan(openjualanDB, EnumStatusYaTidak.Tidak);
 												MsgHelper.MsgSave();
-												bool flag11 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-												if (flag11)
+												if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 												{
 													using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar = new FrmPilihCetakNotaBayar())
 													{
-														bool flag12 = frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK;
-														if (flag12)
+														if (frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK)
 														{
 															bool isCetakNotaKasir = frmPilihCetakNotaBayar.IsCetakNotaKasir;
 															if (isCetakNotaKasir)
@@ -924,42 +878,36 @@ namespace KasirCafe
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
-						bool flag13 = this.txtTunai.Text != "0";
-						if (flag13)
+						if (this.txtTunai.Text != "0")
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
 						}
-						bool flag14 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
-						if (flag14)
+						if (this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder)
 						{
 							MsgHelper.MsgWarning("Uang Tunai kurang!");
 						}
 						else
 						{
-							bool flag15 = this._KodePelanggan == string.Empty;
-							if (flag15)
+							if (this._KodePelanggan == string.Empty)
 							{
 								MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 							}
 							else
 							{
-								bool flag16 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-								if (flag16)
+								if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 								{
 									MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 								}
 								else
 								{
-									bool flag17 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-									if (flag17)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 									}
 									else
 									{
-										bool flag18 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-										if (flag18)
+										if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 										{
 											MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 										}
@@ -972,8 +920,7 @@ namespace KasirCafe
 											penjualanDB.KodeCabang = MainProgram.DefaultKodeCabang;
 											penjualanDB.KodeGudang = MainProgram.DefaultKodeGudang;
 											penjualanDB.KodeKartuKredit = DBNull.Value.ToString();
-											bool flag19 = double.Parse(this.txtKartuDebit.Text) <= 0.0;
-											if (flag19)
+											if (double.Parse(this.txtKartuDebit.Text) <= 0.0)
 											{
 												penjualanDB.KodeKartuDebit = DBNull.Value.ToString();
 											}
@@ -1026,13 +973,11 @@ namespace KasirCafe
 											penjualanDB.ItemMinimal = string.Empty;
 											string nomorPenjualan = PenjualanDao.SimpanPenjualanToko(penjualanDB, BaseStatusPenjualan.SimpanPenjualan);
 											MsgHelper.MsgSave();
-											bool flag20 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-											if (flag20)
+											if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 											{
 												using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar2 = new FrmPilihCetakNotaBayar())
 												{
-													bool flag21 = frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK;
-													if (flag21)
+													if (frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK)
 													{
 														bool isCetakNotaKasir2 = frmPilihCetakNotaBayar2.IsCetakNotaKasir;
 														if (isCetakNotaKasir2)
@@ -1086,63 +1031,53 @@ namespace KasirCafe
 		{
 			try
 			{
-				bool flag = this._Data.Rows.Count != 0;
-				if (flag)
+				if (this._Data.Rows.Count != 0)
 				{
-					bool flag2 = this.cboJenisPembayaran.Text == "BAYAR NANTI";
-					if (flag2)
+					if (this.cboJenisPembayaran.Text == "BAYAR NANTI")
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(MainProgram.DefaultKodeKas, this.dtpTanggal.Value));
-						bool flag3 = this.txtTunai.Text != "0";
-						if (flag3)
+						if (this.txtTunai.Text != "0")
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
-						bool flag4 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
-						if (flag4)
+						if (this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder)
 						{
 							MsgHelper.MsgWarning("Uang Tunai kurang!");
 						}
 						else
 						{
-							bool flag5 = this._KodePelanggan == string.Empty;
-							if (flag5)
+							if (this._KodePelanggan == string.Empty)
 							{
 								MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 							}
 							else
 							{
-								bool flag6 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-								if (flag6)
+								if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 								{
 									MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 								}
 								else
 								{
-									bool flag7 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-									if (flag7)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 									}
 									else
 									{
-										bool flag8 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-										if (flag8)
+										if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 										{
 											MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 										}
 										else
 										{
-											bool flag9 = MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?");
-											if (flag9)
+											if (MsgHelper.MsgKonfirmasi("Anda yakin menyimpan data ini?"))
 											{
 												OPenjualanDB openjualanDB = new OPenjualanDB();
 												openjualanDB.KodeCabang = MainProgram.DefaultKodeCabang;
 												openjualanDB.KodeGudang = MainProgram.DefaultKodeGudang;
-												bool flag10 = double.Parse(this.txtTunai.Text) <= 0.0;
-												if (flag10)
+												if (double.Parse(this.txtTunai.Text) <= 0.0)
 												{
 													openjualanDB.KodeKas = DBNull.Value.ToString();
 												}
@@ -1180,13 +1115,11 @@ namespace KasirCafe
 												openjualanDB.ItemJual = this.ItemJual(this._Data, false);
 												string nomorOrder = OrderPenjualanDao.SimpanOrderPenjualan(openjualanDB, EnumStatusYaTidak.Tidak);
 												MsgHelper.MsgSave();
-												bool flag11 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-												if (flag11)
+												if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 												{
 													using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar = new FrmPilihCetakNotaBayar())
 													{
-														bool flag12 = frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK;
-														if (flag12)
+														if (frmPilihCetakNotaBayar.ShowDialog() == DialogResult.OK)
 														{
 															bool isCetakNotaKasir = frmPilihCetakNotaBayar.IsCetakNotaKasir;
 															if (isCetakNotaKasir)
@@ -1225,42 +1158,36 @@ namespace KasirCafe
 					{
 						DateTime dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 						DateTime dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
-						bool flag13 = this.txtTunai.Text != "0";
-						if (flag13)
+						if (this.txtTunai.Text != "0")
 						{
 							dateTime = DateTime.Parse(this.dtpTanggal.Value.ToString("yyyy/MM/dd HH:mm:ss"));
 							dateTime2 = DateTime.Parse(KasDao.GetCekTutupTransaksi(KasDao.GetKodeKas(this.cboJenisKas.Text), this.dtpTanggal.Value));
 						}
-						bool flag14 = this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder;
-						if (flag14)
+						if (this.cboJenisPembayaran.Text == "LUNAS" && double.Parse(this.txtTunai.Text) < this._TotalOrder)
 						{
 							MsgHelper.MsgWarning("Uang Tunai kurang!");
 						}
 						else
 						{
-							bool flag15 = this._KodePelanggan == string.Empty;
-							if (flag15)
+							if (this._KodePelanggan == string.Empty)
 							{
 								MsgHelper.MsgWarning("Kode pelanggan tidak boleh kosong!");
 							}
 							else
 							{
-								bool flag16 = this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak;
-								if (flag16)
+								if (this.txtTunai.Text != "0" && dateTime2 >= dateTime && MainProgram.LainLainIzinKanTransaksiSaatTutupTransaksi == EnumStatusYaTidak.Tidak)
 								{
 									MsgHelper.MsgWarning("Tidak bisa transaksi karena sudah melakukan tutup transaksi!!");
 								}
 								else
 								{
-									bool flag17 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal)));
-									if (flag17)
+									if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupTahun(TransaksiDao.SetTanggalTutup(this.dtpTanggal.Value, int.Parse(SettingAppHelper.PeriodeAwal))))
 									{
 										MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena tahun ini telah ditutup!!");
 									}
 									else
 									{
-										bool flag18 = this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value);
-										if (flag18)
+										if (this.txtTunai.Text != "0" && TransaksiDao.CekTutupBulan(this.dtpTanggal.Value))
 										{
 											MsgHelper.MsgWarning("Anda tidak dapat melakukan transaksi, karena bulan ini telah ditutup!!");
 										}
@@ -1273,8 +1200,7 @@ namespace KasirCafe
 											penjualanDB.KodeCabang = MainProgram.DefaultKodeCabang;
 											penjualanDB.KodeGudang = MainProgram.DefaultKodeGudang;
 											penjualanDB.KodeKartuKredit = DBNull.Value.ToString();
-											bool flag19 = double.Parse(this.txtKartuDebit.Text) <= 0.0;
-											if (flag19)
+											if (double.Parse(this.txtKartuDebit.Text) <= 0.0)
 											{
 												penjualanDB.KodeKartuDebit = DBNull.Value.ToString();
 											}
@@ -1324,13 +1250,11 @@ namespace KasirCafe
 											penjualanDB.ItemMinimal = string.Empty;
 											string nomorPenjualan = PenjualanDao.SimpanPenjualanToko(penjualanDB, BaseStatusPenjualan.SimpanPenjualan);
 											MsgHelper.MsgSave();
-											bool flag20 = MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?");
-											if (flag20)
+											if (MsgHelper.MsgKonfirmasi("Apakah ingin dicetak?"))
 											{
 												using (FrmPilihCetakNotaBayar frmPilihCetakNotaBayar2 = new FrmPilihCetakNotaBayar())
 												{
-													bool flag21 = frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK;
-													if (flag21)
+													if (frmPilihCetakNotaBayar2.ShowDialog() == DialogResult.OK)
 													{
 														bool isCetakNotaKasir2 = frmPilihCetakNotaBayar2.IsCetakNotaKasir;
 														if (isCetakNotaKasir2)
@@ -1404,8 +1328,7 @@ namespace KasirCafe
 			{
 				// Rows with a null Kode cell add nothing to the payload, such as a blank new row
 				// in the grid.
-				bool flag = row.Cells[NumberCellsDataOrder.Kode].Value != null;
-				if (flag)
+				if (row.Cells[NumberCellsDataOrder.Kode].Value != null)
 				{
 					double DiskonItem;
 					// TryParse leaves the discount at 0 when the cell text is not a number, so a
@@ -1435,8 +1358,7 @@ namespace KasirCafe
 					// A sale (Penjualan true) writes 14 fields per row, with an empty field placed
 					// before Catatan. An order writes 13 fields. The two layouts are not
 					// interchangeable, so the flag must match the save call it feeds.
-					bool flag2 = Penjualan;
-					if (flag2)
+					if (Penjualan)
 					{
 						Barang = string.Concat(new string[]
 						{
@@ -1489,22 +1411,19 @@ namespace KasirCafe
 			get
 			{
 				int result = 0;
-				bool flag = this.JenisPajak == EnumJenisPajak.NonPajak;
-				if (flag)
+				if (this.JenisPajak == EnumJenisPajak.NonPajak)
 				{
 					result = 0;
 				}
 				else
 				{
-					bool flag2 = this.JenisPajak == EnumJenisPajak.PajakInklusif;
-					if (flag2)
+					if (this.JenisPajak == EnumJenisPajak.PajakInklusif)
 					{
 						result = 1;
 					}
 					else
 					{
-						bool flag3 = this.JenisPajak == EnumJenisPajak.PajakEkslusif;
-						if (flag3)
+						if (this.JenisPajak == EnumJenisPajak.PajakEkslusif)
 						{
 							result = 2;
 						}
@@ -1553,8 +1472,7 @@ namespace KasirCafe
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
