@@ -164,53 +164,53 @@ namespace KasirCafe
 				}
 				// An empty Tag is set to 0 first, so a button with no amount adds nothing instead
 				// of throwing on parse.
-				double num = double.Parse(((Button)sender).Tag.ToString());
-				double num2 = double.Parse(this.txtTunai.Text);
+				double nominal = double.Parse(((Button)sender).Tag.ToString());
+				double tunai = double.Parse(this.txtTunai.Text);
 				// The sum is written back with separators and then reparsed, so the later checks
 				// use exactly what the box shows.
-				this.txtTunai.Text = NumberHelper.Separator(num2 + num);
-				num2 = double.Parse(this.txtTunai.Text);
-				if (num2 - this._TotalOrder == 0.0)
+				this.txtTunai.Text = NumberHelper.Separator(tunai + nominal);
+				tunai = double.Parse(this.txtTunai.Text);
+				if (tunai - this._TotalOrder == 0.0)
 				{
 					this.lblKembali.Text = "KEMBALI";
 					this.txtKembali.Text = "0";
 				}
 				else
 				{
-					if (num2 - this._TotalOrder < 0.0)
+					if (tunai - this._TotalOrder < 0.0)
 					{
 						this.lblKembali.Text = "KURANG";
-						this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
+						this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 					}
 					else
 					{
 						this.lblKembali.Text = "KEMBALI";
-						this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
+						this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 					}
 				}
 				// This repeats the pay-later cap from the text handler, because a banknote button
 				// can push the down payment past the total.
-				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && num2 > this._TotalOrder)
+				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && tunai > this._TotalOrder)
 				{
 					MsgHelper.MsgError("Jika jenis pembayaran 'BAYAR NANTI', uang muka tidak boleh lebih besar dari total order!");
 					this.txtTunai.Text = "0";
-					num2 = double.Parse(this.txtTunai.Text);
-					if (num2 - this._TotalOrder == 0.0)
+					tunai = double.Parse(this.txtTunai.Text);
+					if (tunai - this._TotalOrder == 0.0)
 					{
 						this.lblKembali.Text = "KEMBALI";
 						this.txtKembali.Text = "0";
 					}
 					else
 					{
-						if (num2 - this._TotalOrder < 0.0)
+						if (tunai - this._TotalOrder < 0.0)
 						{
 							this.lblKembali.Text = "KURANG";
-							this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
+							this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 						}
 						else
 						{
 							this.lblKembali.Text = "KEMBALI";
-							this.txtKembali.Text = NumberHelper.Separator(num2 - this._TotalOrder);
+							this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 						}
 					}
 				}
@@ -262,52 +262,52 @@ namespace KasirCafe
 		{
 			try
 			{
-				double num = double.Parse(this.txtTunai.Text);
+				double tunai = double.Parse(this.txtTunai.Text);
 				// Change is tendered minus total. With a total of 85.000, tendering 100.000 shows
 				// KEMBALI 15.000, while 50.000 shows KURANG with a negative -35.000.
-				if (num - this._TotalOrder == 0.0)
+				if (tunai - this._TotalOrder == 0.0)
 				{
 					this.lblKembali.Text = "KEMBALI";
 					this.txtKembali.Text = "0";
 				}
 				else
 				{
-					if (num - this._TotalOrder < 0.0)
+					if (tunai - this._TotalOrder < 0.0)
 					{
 						this.lblKembali.Text = "KURANG";
-						this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
+						this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 					}
 					else
 					{
 						this.lblKembali.Text = "KEMBALI";
-						this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
+						this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 					}
 				}
 				// For pay-later, the down payment may not exceed the total. When it does, the
 				// input is reset to 0 and the labels are recomputed against 0.
-				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && num > this._TotalOrder)
+				if (this.cboJenisPembayaran.Text == "BAYAR NANTI" && tunai > this._TotalOrder)
 				{
 					MsgHelper.MsgError("Jika jenis pembayaran 'BAYAR NANTI', uang muka tidak boleh lebih besar dari total order!");
 					// Assigning Text raises this handler again, so the nested call also recomputes
 					// with 0 before the outer code continues.
 					this.txtTunai.Text = "0";
-					num = double.Parse(this.txtTunai.Text);
-					if (num - this._TotalOrder == 0.0)
+					tunai = double.Parse(this.txtTunai.Text);
+					if (tunai - this._TotalOrder == 0.0)
 					{
 						this.lblKembali.Text = "KEMBALI";
 						this.txtKembali.Text = "0";
 					}
 					else
 					{
-						if (num - this._TotalOrder < 0.0)
+						if (tunai - this._TotalOrder < 0.0)
 						{
 							this.lblKembali.Text = "KURANG";
-							this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
+							this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 						}
 						else
 						{
 							this.lblKembali.Text = "KEMBALI";
-							this.txtKembali.Text = NumberHelper.Separator(num - this._TotalOrder);
+							this.txtKembali.Text = NumberHelper.Separator(tunai - this._TotalOrder);
 						}
 					}
 				}
@@ -546,8 +546,8 @@ namespace KasirCafe
 																DataTable listGrupPrinter = BarangDao.GetListGrupPrinter();
 																foreach (DataRow dataRow in listGrupPrinter.Rows)
 																{
-																	int num = dataRow.Field<int>(2);
-																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, num, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter, printerNameCetakNota, defaultTipeNota);
+																	int groupPrinter = dataRow.Field<int>(2);
+																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter, printerNameCetakNota, defaultTipeNota);
 																}
 															}
 														}
@@ -713,8 +713,8 @@ namespace KasirCafe
 															DataTable listGrupPrinter2 = BarangDao.GetListGrupPrinter();
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
-																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter2, BarangDao.GetIDGroupPrinter(num2), defaultTipeNota2);
+																int groupPrinter = dataRow2.Field<int>(2);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, jmlKarakter2, BarangDao.GetIDGroupPrinter(groupPrinter), defaultTipeNota2);
 															}
 														}
 													}
@@ -857,8 +857,8 @@ namespace KasirCafe
 																DataTable listGrupPrinter = BarangDao.GetListGrupPrinter();
 																foreach (DataRow dataRow in listGrupPrinter.Rows)
 																{
-																	int num = dataRow.Field<int>(2);
-																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, num, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																	int groupPrinter = dataRow.Field<int>(2);
+																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 																}
 															}
 														}
@@ -995,8 +995,8 @@ namespace KasirCafe
 															DataTable listGrupPrinter2 = BarangDao.GetListGrupPrinter();
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
-																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(num2), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																int groupPrinter = dataRow2.Field<int>(2);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(groupPrinter), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 															}
 														}
 													}
@@ -1137,8 +1137,8 @@ namespace KasirCafe
 																DataTable listGrupPrinter = BarangDao.GetListGrupPrinter();
 																foreach (DataRow dataRow in listGrupPrinter.Rows)
 																{
-																	int num = dataRow.Field<int>(2);
-																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, num, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																	int groupPrinter = dataRow.Field<int>(2);
+																	PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorOrder, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, Penjualan.PrinterNameCetakNota, PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 																}
 															}
 														}
@@ -1272,8 +1272,8 @@ namespace KasirCafe
 															DataTable listGrupPrinter2 = BarangDao.GetListGrupPrinter();
 															foreach (DataRow dataRow2 in listGrupPrinter2.Rows)
 															{
-																int num2 = dataRow2.Field<int>(2);
-																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, num2, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(num2), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
+																int groupPrinter = dataRow2.Field<int>(2);
+																PrintOptionHelper.PrintMiniPOSOrderDapurFromBayar(nomorPenjualan, 0, groupPrinter, PrintDirectEnums.EnumPrintNota.NotaOrderPenjualan, 48, BarangDao.GetIDGroupPrinter(groupPrinter), PrintDirectEnums.EnumPrintTipeNota.Nota8cm);
 															}
 														}
 													}
