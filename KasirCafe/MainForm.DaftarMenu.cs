@@ -58,11 +58,10 @@ namespace KasirCafe
                                     // first two space-separated words of the name. For example,
                                     // "Es Teh Manis" uses "Es" and "Teh", and a one-word name
                                     // passes an empty second word.
-                                    var logo = (nama);
-                                    var splits = logo.Split(' ');
-                                    var sort = splits[0];
-                                    var sort2 = splits.Length > 1 ? splits[1] : string.Empty;
-                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(sort, sort2));
+                                    var splits = nama.Split(' ');
+                                    var kataPertama = splits[0];
+                                    var kataKedua = splits.Length > 1 ? splits[1] : string.Empty;
+                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(kataPertama, kataKedua));
                                 }
                                 else
                                 {
@@ -119,11 +118,10 @@ namespace KasirCafe
                                 Image image;
                                 if (dr["FOTO"] == DBNull.Value)
                                 {
-                                    var logo = (nama);
-                                    var splits = logo.Split(' ');
-                                    var sort = splits[0];
-                                    var sort2 = splits.Length > 1 ? splits[1] : string.Empty;
-                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(sort, sort2));
+                                    var splits = nama.Split(' ');
+                                    var kataPertama = splits[0];
+                                    var kataKedua = splits.Length > 1 ? splits[1] : string.Empty;
+                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(kataPertama, kataKedua));
                                 }
                                 else
                                 {
@@ -171,11 +169,10 @@ namespace KasirCafe
                                 Image image;
                                 if (dr["FOTO"] == DBNull.Value)
                                 {
-                                    var logo = (nama);
-                                    var splits = logo.Split(' ');
-                                    var sort = splits[0];
-                                    var sort2 = splits.Length > 1 ? splits[1] : string.Empty;
-                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(sort, sort2));
+                                    var splits = nama.Split(' ');
+                                    var kataPertama = splits[0];
+                                    var kataKedua = splits.Length > 1 ? splits[1] : string.Empty;
+                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(kataPertama, kataKedua));
                                 }
                                 else
                                 {
@@ -220,11 +217,10 @@ namespace KasirCafe
                                 Image image;
                                 if (dr["FOTO"] == DBNull.Value)
                                 {
-                                    var logo = (nama);
-                                    var splits = logo.Split(' ');
-                                    var sort = splits[0];
-                                    var sort2 = splits.Length > 1 ? splits[1] : string.Empty;
-                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(sort, sort2));
+                                    var splits = nama.Split(' ');
+                                    var kataPertama = splits[0];
+                                    var kataKedua = splits.Length > 1 ? splits[1] : string.Empty;
+                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(kataPertama, kataKedua));
                                 }
                                 else
                                 {
@@ -271,11 +267,10 @@ namespace KasirCafe
                                 Image image;
                                 if (dr["FOTO"] == DBNull.Value)
                                 {
-                                    var logo = (nama);
-                                    var splits = logo.Split(' ');
-                                    var sort = splits[0];
-                                    var sort2 = splits.Length > 1 ? splits[1] : string.Empty;
-                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(sort, sort2));
+                                    var splits = nama.Split(' ');
+                                    var kataPertama = splits[0];
+                                    var kataKedua = splits.Length > 1 ? splits[1] : string.Empty;
+                                    image = Image.FromStream(Helper.ImageHelper.GenerateCircle(kataPertama, kataKedua));
                                 }
                                 else
                                 {
