@@ -354,13 +354,13 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPrint
                 StrBuild.Append(SeperatorGarisAtas).Append(ESCCommand.LineFeed(1));
                 // The date, time and item count on the footer line are 10 + 10 + 12 = 32
                 // characters. The date and time are print time, not sale time.
-                var blahtanggal = StringPrinter.FixedLength(DateTimePrinter.DateToString(DateTime.Now, "dd/MM/yyyy"), 10);
-                var blahjam = StringPrinter.FixedLength(" " + DateTimePrinter.TimeToStringJamMenit(DateTime.Now, "HH:mm"), 10);
-                var blahitem = StringPrinter.RightAlignment("   Item : " + _JmlItems.ToString() + " ", 12);
+                var colTanggal = StringPrinter.FixedLength(DateTimePrinter.DateToString(DateTime.Now, "dd/MM/yyyy"), 10);
+                var colJam = StringPrinter.FixedLength(" " + DateTimePrinter.TimeToStringJamMenit(DateTime.Now, "HH:mm"), 10);
+                var colItems = StringPrinter.RightAlignment("   Item : " + _JmlItems.ToString() + " ", 12);
 
-                StrBuild.Append(blahtanggal);
-                StrBuild.Append(blahjam);
-                StrBuild.Append(blahitem).Append(ESCCommand.LineFeed(2));
+                StrBuild.Append(colTanggal);
+                StrBuild.Append(colJam);
+                StrBuild.Append(colItems).Append(ESCCommand.LineFeed(2));
 
                 // Centring is skipped under the IDE, but the savings line sets it again by its own
                 // command.
