@@ -319,8 +319,16 @@ namespace KasirCafe
             // Searching uses the "SEMUA" category. _ID keeps the value from the last category
             // button pressed.
             _Kategori = "SEMUA";
-            aloneProgressBar1.Visible = true;
-            backgroundWorker1.RunWorkerAsync();
+            // A busy worker is reported as in newButtonKategori_Click, not started again.
+            if (!backgroundWorker1.IsBusy)
+            {
+                aloneProgressBar1.Visible = true;
+                backgroundWorker1.RunWorkerAsync();
+            }
+            else
+            {
+                MsgHelper.MsgError("Maaf, Anda terlalu cepat menekan tombol menu!");
+            }
         }
 
         Image iconKategori(string Nama)

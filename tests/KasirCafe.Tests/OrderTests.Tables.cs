@@ -257,6 +257,21 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// The search button pressed while a category is still loading does not throw (the worker is busy).
+        /// </summary>
+        [Fact]
+        public void Search_WhileACategoryLoads()
+        {
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                Ui.Call(main, "newButtonKategori_Click", Ui.Field<FlowLayoutPanel>(main, "flMenuKategori").Controls[0], EventArgs.Empty);
+                Ui.Call(main, "btnCariMenu_Click", main, EventArgs.Empty);
+                Tiles(main);
+            }
+        }
+
+        /// <summary>
         /// A saved order, or a sale paid directly with the kitchen slips ticked (no order: slips of the sale), sends
         /// each printer group's items to that group's printer (CUPS queues DAPUR, BAR).
         /// </summary>
