@@ -102,7 +102,6 @@ namespace KasirCafe.ucMenu
             }
             else
             {
-                cbPilihMeja.Checked = cbChecked;
                 txtNamaMeja.Text = NamaMeja;
                 lblAtasNama.Text = "-";
                 lblTanggal.Text = "-";
@@ -110,6 +109,8 @@ namespace KasirCafe.ucMenu
                 lblUangMuka.Text = "Rp 0";
                 lblKeterangan.Text = "Kosong";
                 _IDMeja = IDMeja;
+                // Checked fires cbPilihMeja_CheckedChanged, which reads the ID and name set above.
+                cbPilihMeja.Checked = cbChecked;
                 btnGroupBox.BorderColor = Color.Lime;
                 cbPilihMeja.Visible = true;
                 lblTambahMenu.Visible = false;

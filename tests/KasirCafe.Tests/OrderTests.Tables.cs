@@ -125,6 +125,25 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// A table already chosen comes back ticked in the picker; choosing again keeps just that table.
+        /// </summary>
+        [Fact]
+        public void Table_ChosenAgain_StaysTheOnlyOne()
+        {
+            string meja = "P" + DateTime.Now.Ticks % 100000;
+            using (var main = Ui.Start())
+            using (var ui = new Ui())
+            {
+                ui.OnForm = f => PilihMejaBaru(f, meja);
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                ui.OnForm = f => { if (f is frmDataMeja dm) dm.btnPilih.PerformClick(); return true; };
+                Ui.Call(main, "btnCariMeja_Click", main, EventArgs.Empty);
+                Assert.Equal(meja, main.txtMeja.Text);
+                Assert.Equal(MejaDao.GetIDMeja(meja).ToString(), main._idMeja);
+            }
+        }
+
+        /// <summary>
         /// A table renamed from its tile (frmMeja).
         /// </summary>
         [Fact]
