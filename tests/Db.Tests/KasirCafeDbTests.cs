@@ -1,5 +1,8 @@
 using System.Data;
+using System.Linq;
+using FirebirdSql.Data.FirebirdClient;
 using KasirCafe.Helper;
+using KasirCafe.Helper.Dao;
 using KasirCafe.Helper.Koneksi;
 using Xunit;
 
@@ -13,6 +16,14 @@ namespace Db.Tests
             Assert.Equal(ConnectionState.Open, DBConnection.GetInstance().GetConnection().State);
             // as MainProgram.NamaPerusahaan reads it
             Assert.Equal("TOKO CONTOH", CymeNo.Helper.EncryptorHelper.Decrypt(SettingAppHelper.NamaPerusahaan, true));
+        }
+
+        [Fact]
+        public void SaldoAwalSupplier_ListsOnlyTheSuppliersOfTheGivenAddressAndCity()
+        {
+            using (var cmd = new FbCommand("UPDATE OR INSERT INTO SUPPLIER (KODE, NAMA, ALAMAT, KOTA_) VALUES ('SPUJI', 'SUPPLIER UJI', 'JL. MAWAR 1', 'BOGOR') MATCHING (KODE)", DBConnection.GetInstance().GetConnection()))
+                cmd.ExecuteNonQuery();
+            Assert.Equal(new[] { "SPUJI" }, HutangDao.GetSaldoAwalSupplier("", "mawar", "bogor", "KODE", EnumPencarianSort.Ascending).Select(s => s.Kode));
         }
     }
 }

@@ -577,9 +577,9 @@ namespace KasirCafe.Helper.Dao
             string Query = string.Empty;
             string Query2 = string.Empty;
             if (Alamat != string.Empty)
-                Query = " And upper(Alamat) like '%" + Alamat.ToUpper().Replace("'", "''") + "%' ";
+                Query = " And upper(supplier.alamat) like @Alamat ";
             if (Kota != string.Empty)
-                Query2 = " And upper(NamaKota) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
+                Query2 = " And upper(supplier.kota_) like @Kota ";
 
             List<DTSPSaldoAwal> list = new List<DTSPSaldoAwal>();
             using (FbCommand command = new FbCommand())
@@ -592,9 +592,13 @@ namespace KasirCafe.Helper.Dao
                 // 0.
                 command.CommandText = "select supplier.kode, supplier.nama, supplier.alamat, supplier.kode, (select sum(dp.posisi * (dp.potongan + dp.jumlah)) as saldoawal " +
                                         "from detailhutang dp inner join hutang p on (p.nomor=dp.nomorhutang) where p.kodesupplier=supplier.kode and p.kodetransaksi='HT0001') as saldoawal " +
-                                        "from supplier where  (upper(supplier.kode) like @Cari or upper(supplier.nama) like @Cari) " +
+                                        "from supplier where  (upper(supplier.kode) like @Cari or upper(supplier.nama) like @Cari) " + Query + Query2 +
                                         " " + GetOrderby("supplier", NameSorting, sort); 
                 command.Parameters.AddWithValue("@Cari", "%" + CariNamaOrKode.ToUpper() + "%");
+                if (Alamat != string.Empty)
+                    command.Parameters.AddWithValue("@Alamat", "%" + Alamat.ToUpper() + "%");
+                if (Kota != string.Empty)
+                    command.Parameters.AddWithValue("@Kota", "%" + Kota.ToUpper() + "%");
                                         
                 using (FbDataReader reader = command.ExecuteReader())
                 {
