@@ -346,6 +346,29 @@ namespace KasirCafe.Tests
         }
 
         /// <summary>
+        /// A sale with exclusive tax (S24 = 2) on StringBuilderHelper's 8 cm text, with no 6 cm text built before:
+        /// its own tax mode gives the PPN line.
+        /// </summary>
+        [Fact]
+        public void TaxedSale_8cmText_HasTheTaxLine()
+        {
+            string kode = Ui.Item("PAJAK LEBAR", 55000);
+            Ui.Scalar("UPDATE BARANG SET IDMERK = 987 WHERE KODE = @p0", kode);
+            Ui.Scalar("UPDATE SETTING SET NILAI = '2' WHERE KODESETTING = 'S24'");
+            try
+            {
+                using (var main = Ui.Start())
+                using (var ui = new Ui())
+                {
+                    string nota = KasirCafe.Laporan.PrintDirect.PrintDirectHelper.StringBuilderHelper.CreateNota8cm(Lunas(main, ui, kode), 987,
+                        KasirCafe.Laporan.PrintDirect.PrintDirectEnums.EnumPrintNota.NotaPenjualan, 48).ToString();
+                    Assert.Matches(@"PPN\s*:\s*5,500", nota);
+                }
+            }
+            finally { Ui.Scalar("UPDATE SETTING SET NILAI = '0' WHERE KODESETTING = 'S24'"); }
+        }
+
+        /// <summary>
         /// A sale with service (S67, Penjualan Default Service, 10 %) and neither discount nor tax: its receipt (6 cm,
         /// 8 cm) ends with the total that includes the service.
         /// </summary>

@@ -44,8 +44,8 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
         /// <summary>
         /// 1 means tax is included in the item prices: only a DPP/PPn breakdown is printed and PPN
         /// is not added to the total. 2 means tax is added on top: a PPn line is printed and PPN is
-        /// added to the total. CreateNota6cm sets this value, and CreateNota8cm reads whatever
-        /// value was left here.
+        /// added to the total. CreateNota6cm and CreateNota8cm each set this value from the
+        /// receipt's own sale before printing its totals.
         /// </summary>
         private static int _StatusPPn = 0;
         //------------------------------------------------------------------------
@@ -804,6 +804,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
                 {
                     if (r.Read())
                     {
+                        // As in the narrow receipt, this sale's own tax mode decides the PPN line
+                        // and how the final total is formed.
+                        _StatusPPn = PenjualanDao.GetStatusPPn(_NoBukti, _printNota);
                         //-----------------------------------------------------------
                         //JUDUL NOTA 
                         //-----------------------------------------------------------
