@@ -269,8 +269,8 @@ namespace KasirCafe.Helper
         }
 
         /// <summary>
-        /// Only validates that the user has some view rights; throws if none. The result is always
-        /// false, so callers cannot rely on it to signal success.
+        /// True when the credentials match an active user who has some view rights; throws if the
+        /// user has none. False when no active user matches the name and encrypted password.
         /// </summary>
         public static bool LoginAksesGudang(string Username, string Password, EnumEmasMutasiGudang mutasiGudang, object SelectForm)
         {
@@ -301,6 +301,7 @@ namespace KasirCafe.Helper
                         {
                             throw new Exception("Username belum memiliki hak akses, silahkan setting hak akses terlebih dahulu!!!");
                         }
+                        isLogin = true;
                     }
                 }
 

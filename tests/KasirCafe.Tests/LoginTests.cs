@@ -47,6 +47,12 @@ namespace KasirCafe.Tests
         }
 
         [Fact]
+        public void WarehouseLogin_WithTheRightPassword_Succeeds()
+        {
+            Assert.True(KasirCafe.Helper.HakAksesHelper.LoginAksesGudang("ADMIN", "admin", KasirCafe.Helper.EnumEmasMutasiGudang.GudangAsal, null));
+        }
+
+        [Fact]
         public void WrongPassword_IsRefused()
         {
             var login = Masuk("ADMIN", "salah");
