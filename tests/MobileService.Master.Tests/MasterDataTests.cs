@@ -398,7 +398,7 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
-        public void Salary_saved_is_listed_when_no_order_is_chosen()
+        public void Salary_saved_is_listed_when_no_order_or_the_name_order_is_chosen()
         {
             var jabatan = "JABATAN UJI " + Stamp;
             Ok(gw.Ask("simpan_jabatan", "Nama", jabatan));
@@ -414,6 +414,8 @@ namespace MobileService.Master.Tests
             var list = gw.Ask("get_gaji_all", "NamaPegawai", "PEGAWAI GAJI " + Stamp, "tglAwal", today, "tglAkhir", today, "status", "SEMUA",
                 "UrutBerdasarkan", "", "enumPencarian", "Ascending");
             Assert.Equal(100000, (double)list.Single()["TotalGaji"]);
+            Assert.Single(gw.Ask("get_gaji_all", "NamaPegawai", "PEGAWAI GAJI " + Stamp, "tglAwal", today, "tglAkhir", today, "status", "SEMUA",
+                "UrutBerdasarkan", "NAMA BARANG/JASA", "enumPencarian", "Ascending"));
 
             // deleting the unpaid salary answers success (0: it was not paid)
             var hapus = gw.Ask("hapus_gaji", "data", (string)list.Single()["Nomor"]);

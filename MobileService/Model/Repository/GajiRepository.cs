@@ -82,7 +82,7 @@ namespace MobileService.Model.Repository
                     break;
                 case "NAMA BARANG/JASA":
                     {
-                        SortBy = "b.nama";
+                        SortBy = "pg.nama";
                     }
                     break;
                 default:
