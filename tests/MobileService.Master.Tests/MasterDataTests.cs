@@ -353,6 +353,17 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Price_adjustment_detail_leaves_the_number_another_save_has_taken()
+        {
+            Ok(gw.Ask("simpan_master_penyesuaianharga", "ID", "11", "kode", "ADMIN", "tglAwal", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "Tipe", "1",
+                "jenis", "1", "data", "10", "Keterangan", "UJI " + Stamp));
+            var taken = Convert.ToInt64(Gateway.Sql("select gen_id(gen_penyesuaianharga_id, 1) from rdb$database"));
+            Ok(gw.Ask("simpan_detail_penyesuaianharga", "data", new[] { new { Kode = "PD" + Stamp, IDSatuan = 1, Penyesuaian = 1, NilaiAwal = 1000,
+                NilaiAkhir = 1100, Keterangan = "" } }));
+            Assert.Equal(taken, Convert.ToInt64(Gateway.Sql("select gen_id(gen_penyesuaianharga_id, 0) from rdb$database")));
+        }
+
+        [Fact]
         public void Stock_conversion_saved_is_read_back_with_both_sides()
         {
             var a = NextCode("BARANG");
