@@ -138,6 +138,15 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_debt_payment_lowers_the_history_balance()
+        {
+            var nomor = Beli(2, true);
+            Assert.Equal("success", (string)Ask("simpan_bayar_hutang", "data", Bayar("KodeSupplier", "SP9901", "ItemHutang", nomor, 2000))["Status"]);
+            var histori = (JArray)Ask("get_historibayar_hutang", "tglAwal", Now, "tglAkhir", Now, "Nama", "SUPPLIER UJI", "Cari", "", "data", "true");
+            Assert.Equal(double.Parse((string)Ask("get_saldohutang_supplier", "kode", "SP9901")["Keterangan"]), (double)histori.Last()["Saldo"]);
+        }
+
+        [Fact]
         public void A_cafe_order_takes_its_table()
         {
             Ask("simpan_meja", "ID", "", "Nama", "MEJA TRX", "status", "1", "perintah", "Tambah");

@@ -465,6 +465,7 @@ namespace MobileService.Model.Repository
                         double JumlahHutang = Reader["JumlahHutang"] is DBNull ? 0 : double.Parse(Reader["JumlahHutang"].ToString());
                         double JumlahBayar = Reader["JumlahBayar"] is DBNull ? 0 : double.Parse(Reader["JumlahBayar"].ToString());
                         double Potongan = Reader["Potongan"] is DBNull ? 0 : double.Parse(Reader["Potongan"].ToString());
+                        Dummy = JumlahBayar + Potongan;
                         Temp += JumlahHutang;
                         Temp -= Dummy;
                         string JenisKas = Reader["JenisKas"] is DBNull ? "-" : Reader["JenisKas"].ToString();

@@ -704,6 +704,7 @@ namespace MobileService.Model.Repository
                         var JumlahPiutang = dr["JumlahPiutang"] is DBNull ? 0 : double.Parse(dr["JumlahPiutang"].ToString());
                         var JumlahBayar = dr["JumlahBayar"] is DBNull ? 0 : double.Parse(dr["JumlahBayar"].ToString());
                         var Potongan = dr["Potongan"] is DBNull ? 0 : double.Parse(dr["Potongan"].ToString());
+                        saldoAkhir = JumlahBayar + Potongan;
                         saldoSM += JumlahPiutang;
                         saldoSM -= saldoAkhir;
                         var jeniskas = dr["JenisKas"] is DBNull ? "-" : dr["JenisKas"].ToString();
