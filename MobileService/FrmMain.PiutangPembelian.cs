@@ -385,7 +385,7 @@ namespace MobileService
             using (IDbContextFbird context = new DbContextFbird())
             {
                 _repositoryPiutang = new PiutangRepository(context);
-                results = _repositoryPiutang.GetCekHapusHistoriPiutang(Nomor);
+                results = _repositoryPiutang.GetCekDetailPiutang(Nomor);
             }
             if (results.Status == "Berhasil")
             {

@@ -138,6 +138,17 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_paid_credit_sale_fails_the_detail_check_and_its_payment_lowers_the_history_balance()
+        {
+            Beli(1, false);
+            var nomor = Jual(1, true);
+            Assert.Equal("success", (string)Ask("simpan_piutang", "data", Bayar("KodePelanggan", "990101", "ItemPiutang", nomor, 1500))["Status"]);
+            Assert.Equal("error", (string)Ask("get_cekdetail_piutang", "data", nomor)["Status"]);
+            var histori = (JArray)Ask("get_historibayar_piutang", "tglAwal", Now, "tglAkhir", Now, "Nama", "PELANGGAN UJI", "Cari", "", "data", "true");
+            Assert.Equal(double.Parse((string)Ask("get_saldopiutang_pelanggan", "kode", "990101")["Keterangan"]), (double)histori.Last()["Saldo"]);
+        }
+
+        [Fact]
         public void A_debt_payment_lowers_the_history_balance()
         {
             var nomor = Beli(2, true);
