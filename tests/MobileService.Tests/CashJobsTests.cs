@@ -72,6 +72,15 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void Supplier_opening_balances_are_filtered_by_address_and_city()
+        {
+            Sql("update supplier set alamat = 'JALAN KAS 3', kota_ = 'KOTA KAS 3' where kode = 'SP9903'");
+            JArray Saldo(string alamat, string kota) => (JArray)Ask("get_saldoawal_supplier", "CariNamaOrKode", "SP990", "Alamat", alamat, "Kota", kota, "NameSorting", "KODE", "sort", "ASC");
+            Assert.Equal("SP9903", (string)Saldo("kas 3", "").Single()["Kode"]);
+            Assert.Equal("SP9903", (string)Saldo("", "kota kas").Single()["Kode"]);
+        }
+
+        [Fact]
         public void Cash_in_and_closing_print_as_the_cashier_app_reads_them()
         {
             Ok(Ask("save_masukkeluar_kas", "data", Json(new { IdShift = 1, Itemkas = Item("410101", 25000, "masuk"), Keterangan = "cetak " + Stamp, KodeCabang = "PST",

@@ -237,8 +237,8 @@ namespace MobileService.Model.Repository
 
             string TRAlamat = string.Empty;
             string TRKota = string.Empty;
-            if (Alamat != string.Empty) TRAlamat = " And upper(Alamat) like '%" + Alamat.ToUpper().Replace("'", "''") + "%' ";
-            if (Kota != string.Empty) TRKota = " And upper(NamaKota) like '%" + Kota.ToUpper().Replace("'", "''") + "%' ";
+            if (Alamat != string.Empty) TRAlamat = " And upper(supplier.alamat) like @Alamat ";
+            if (Kota != string.Empty) TRKota = " And upper(supplier.kota_) like @Kota ";
             try
             {
                 using (var Command = new FbCommand())
@@ -248,7 +248,9 @@ namespace MobileService.Model.Repository
                     Command.CommandText = "select supplier.kode, supplier.nama, supplier.alamat, supplier.kode, (select sum(dp.posisi * (dp.potongan + dp.jumlah)) as saldoawal from detailhutang dp inner join hutang p on (p.nomor=dp.nomorhutang) where p.kodesupplier=supplier.kode and p.kodetransaksi='HT0001') as saldoawal" +
                                     " from supplier where " +
                                     " (upper(supplier.kode) like '%" + CariNamaOrKode.ToUpper().Replace("'", "''") + "%' or upper(supplier.nama) like '%" + CariNamaOrKode.ToUpper().Replace("'", "''") + "%') " +
-                                    GetOrderby("supplier", NameSorting, sort);
+                                    TRAlamat + TRKota + GetOrderby("supplier", NameSorting, sort);
+                    if (TRAlamat != string.Empty) Command.Parameters.AddWithValue("@Alamat", "%" + Alamat.ToUpper() + "%");
+                    if (TRKota != string.Empty) Command.Parameters.AddWithValue("@Kota", "%" + Kota.ToUpper() + "%");
                     using (var Reader = Command.ExecuteReader())
                     {
                         int nomor = 1;
