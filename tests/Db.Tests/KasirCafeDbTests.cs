@@ -21,9 +21,9 @@ namespace Db.Tests
         [Fact]
         public void SaldoAwalSupplier_ListsOnlyTheSuppliersOfTheGivenAddressAndCity()
         {
-            using (var cmd = new FbCommand("UPDATE OR INSERT INTO SUPPLIER (KODE, NAMA, ALAMAT, KOTA_) VALUES ('SPUJI', 'SUPPLIER UJI', 'JL. MAWAR 1', 'BOGOR') MATCHING (KODE)", DBConnection.GetInstance().GetConnection()))
+            using (var cmd = new FbCommand("UPDATE OR INSERT INTO SUPPLIER (KODE, NAMA, ALAMAT, KOTA_) VALUES ('SP9904', 'SUPPLIER UJI', 'JL. MAWAR 1', 'BOGOR') MATCHING (KODE)", DBConnection.GetInstance().GetConnection()))
                 cmd.ExecuteNonQuery();
-            Assert.Equal(new[] { "SPUJI" }, HutangDao.GetSaldoAwalSupplier("", "mawar", "bogor", "KODE", EnumPencarianSort.Ascending).Select(s => s.Kode));
+            Assert.Equal(new[] { "SP9904" }, HutangDao.GetSaldoAwalSupplier("", "mawar", "bogor", "KODE", EnumPencarianSort.Ascending).Select(s => s.Kode));
         }
     }
 }
