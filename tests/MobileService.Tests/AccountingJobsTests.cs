@@ -123,6 +123,8 @@ namespace MobileService.Tests
             }))));
             var paid = Ask("get_gaji_all", "NamaPegawai", "GAJI TES", "tglAwal", Today, "tglAkhir", Today, "status", "DIBAYAR", "UrutBerdasarkan", "TANGGAL", "enumPencarian", "Ascending");
             Assert.Equal("SUDAH", (string)paid.Single()["StatusBayar"]);
+            Assert.Contains(Ask("get_histori_bayargaji", "Cari", "", "tglAwal", Today, "tglAkhir", Today, "JenisKas", "Semua", "Operator", "ADMIN", "NameSorting", "USER", "sort", "Ascending"),
+                h => (double)h["TotalBayar"] == 125000);
         }
 
         [Fact]

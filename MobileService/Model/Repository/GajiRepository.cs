@@ -516,7 +516,7 @@ namespace MobileService.Model.Repository
 
                 cmd.Connection = Conn;
 
-                cmd.CommandText = "SELECT PG.TANGGAL, PG.NOMOR, PG.NOBUKTI, K.NAMA AS NAMAKAS, SUM(P.PENGHASILAN) AS PENGHASILAN, SUM(P.POTONGAN) AS POTONGAN, SUM(DPG.JUMLAH) AS JUMLAHBAYAR, PG.KETERANGAN FROM PEMBAYARANGAJI PG INNER JOIN KAS K ON (K.KODE=PG.KODEKAS) INNER JOIN DETAILPEMBAYARANGAJI DPG ON (DPG.NOMORPEMBAYARANGAJI=PG.NOMOR) INNER JOIN PENGGAJIAN P ON (P.NOMOR=DPG.NOMORPENGGAJIAN) WHERE PG.TANGGAL between '" + Date1.ToString("yyyy/MM/dd 00:00:00") + "' and '" + Date2.ToString("yyyy/MM/dd 23:59:59") + "' " + SortUser + SortJenisKas + "and (upper(pg.nobukti) like '%" + Cari.ToUpper().Replace("'", "''") + "%' or upper(PG.keterangan) like '%" + Cari.ToUpper().Replace("'", "''") + "%' ) GROUP BY PG.TANGGAL, PG.NOMOR, PG.NOBUKTI, K.NAMA, PG.KETERANGAN order by " + FilterKasMasuk(NameSorting, sort);
+                cmd.CommandText = "SELECT PG.TANGGAL, PG.NOMOR, PG.NOBUKTI, K.NAMA AS NAMAKAS, SUM(P.PENGHASILAN) AS PENGHASILAN, SUM(P.POTONGAN) AS POTONGAN, SUM(DPG.JUMLAH) AS JUMLAHBAYAR, PG.KETERANGAN FROM PEMBAYARANGAJI PG INNER JOIN KAS K ON (K.KODE=PG.KODEKAS) INNER JOIN DETAILPEMBAYARANGAJI DPG ON (DPG.NOMORPEMBAYARANGAJI=PG.NOMOR) INNER JOIN PENGGAJIAN P ON (P.NOMOR=DPG.NOMORPENGGAJIAN) WHERE PG.TANGGAL between '" + Date1.ToString("yyyy/MM/dd 00:00:00") + "' and '" + Date2.ToString("yyyy/MM/dd 23:59:59") + "' " + SortUser + SortJenisKas + "and (upper(pg.nobukti) like '%" + Cari.ToUpper().Replace("'", "''") + "%' or upper(PG.keterangan) like '%" + Cari.ToUpper().Replace("'", "''") + "%' ) GROUP BY PG.TANGGAL, PG.NOMOR, PG.NOBUKTI, K.NAMA, PG.KETERANGAN, PG.KODEUSER order by " + FilterKasMasuk(NameSorting, sort);
                 using (var dr = cmd.ExecuteReader())
                 {
                     int Nomor = 1;
@@ -566,7 +566,7 @@ namespace MobileService.Model.Repository
                     }
                 case "USER":
                     {
-                        return " kodeuser " + pencarian + "";
+                        return " pg.kodeuser " + pencarian + "";
                     }
                 default:
                     {
