@@ -210,8 +210,12 @@ namespace MobileService.Tests
             Assert.Equal(saldo + 60000, Hutang("SP9903"));
 
             var nomor = (string)Ask("get_supplier_hutang", "kode", "SP9903").Single(h => (string)h["Catatan"] == "SALDO AWAL HUTANG")["Nomor"];
-            Ok(Ask("simpan_bayar_hutang", "data", Bayar("SP9903", nomor, 60000)));
+            foreach (var bagian in new[] { 20000, 40000 })
+                Ok(Ask("simpan_bayar_hutang", "data", Bayar("SP9903", nomor, bagian)));
             Assert.Equal(saldo, Hutang("SP9903"));
+            // the slip of one of the two payments reads that payment alone
+            var bayar = (string)Sql("select first 1 nomor from hutang where kodesupplier = 'SP9903' and keterangan = 'bayar'");
+            Assert.Equal("SP9903", (string)Ask("get_detailbayar_hutang", "NoBukti", bayar)["cetak"].Single()["KODESUPPLIER"]);
         }
 
         [Fact]

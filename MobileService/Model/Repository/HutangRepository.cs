@@ -829,7 +829,8 @@ namespace MobileService.Model.Repository
                     where p.nomor=@NomorBukti or p.nobukti=@NomorBukti";
 
                 string sqlLapor = @"select p.refjurnal, p.kodesupplier, k.nama
-                    from hutang p inner join kas k on k.kode=p.kodekas";
+                    from hutang p inner join kas k on k.kode=p.kodekas
+                    where p.nomor=@NomorBukti or p.nobukti=@NomorBukti";
 
                 using (var cmd = new FbCommand(sqlMaster, DBConnection.GetInstance().GetConnection()))
                 {
