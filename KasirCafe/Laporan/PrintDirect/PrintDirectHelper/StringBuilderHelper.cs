@@ -2151,10 +2151,10 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
         }
         private static string CreateProperti(string s, string Header, int jumlahKarakter)
         {
-            // The header is padded to 11 and followed by " : ", so the line is 3 characters wider
-            // than the other label helpers.
+            // The header is padded to 11 and followed by " : ", so the value gets width − 14 and
+            // the line is 11 + 3 + (width − 14) = one full line. Longer values are cut to fit.
             return string.Format("{0} : {1}", StringPrinter.FixedLength(Header, 11),
-                            StringPrinter.FixedLength(s, (jumlahKarakter - 11))).PadRight(jumlahKarakter);
+                            StringPrinter.FixedLength(s, (jumlahKarakter - 14))).PadRight(jumlahKarakter);
         }
         private static string CreateAlamat(string s, int jumlahKarakter)
         {
@@ -2326,8 +2326,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectHelper
         }
         private static string CreateFooter2(string Tanggal, string Jam, string Admin, int jumlahKarakter)
         {
+            // 10 + 1 + 7 + (width − 18) = width, so the item count ends in the last column.
             return string.Format("{0} {1}{2}", StringPrinter.FixedLength(Tanggal, 10),
-                    StringPrinter.FixedLength(Jam, 7), StringPrinter.RightAlignment(Admin, jumlahKarakter - 17)).PadRight(jumlahKarakter);
+                    StringPrinter.FixedLength(Jam, 7), StringPrinter.RightAlignment(Admin, jumlahKarakter - 18)).PadRight(jumlahKarakter);
         }
 
         private static string CreateFooter3(string Tanggal, string Jam, string Admin, int jumlahKarakter)
