@@ -322,14 +322,20 @@ namespace KasirCafe.Helper.Dao
         /// <summary>
         /// Unlike GetSaldoPiutang, this total leaves out potongan and only sums jumlah * posisi. It
         /// filters on PIUTANG.KODEPELANGGAN without joining PELANGGAN. SUM over no rows gives NULL,
-        /// which becomes 0.
+        /// which becomes 0. Given a payment's NoBukti, only the rows recorded up to that payment's
+        /// last row are summed, so the total is the balance as it stood right after that payment.
         /// </summary>
-        public static double GetTotalPiutang(string KodePelanggan)
+        public static double GetTotalPiutang(string KodePelanggan, string NoBukti = null)
         {
             double totalPiutang = 0;
             using (var cmd = new FbCommand())
             {
                 cmd.CommandText = "SELECT SUM(DP.JUMLAH*DP.POSISI) AS JUMLAH FROM DETAILPIUTANG DP INNER JOIN PIUTANG P ON(P.NOMOR = DP.NOMORPIUTANG) WHERE P.KODEPELANGGAN = @KodePelanggan";
+                if (NoBukti != null)
+                {
+                    cmd.CommandText += " AND DP.ID <= (SELECT MAX(D.ID) FROM DETAILPIUTANG D INNER JOIN PIUTANG B ON(B.NOMOR = D.NOMORPIUTANG) WHERE B.KODEPELANGGAN = @KodePelanggan AND B.NOBUKTI = @NoBukti)";
+                    cmd.Parameters.AddWithValue("@NoBukti", NoBukti);
+                }
                 cmd.Parameters.AddWithValue("@KodePelanggan", KodePelanggan ?? "");
                 cmd.CommandType = CommandType.Text;
                 cmd.Connection = MainProgram.Conn;

@@ -396,9 +396,10 @@ namespace KasirCafe.Helper.Dao
         /// <summary>
         /// Sums each debt detail's JUMLAH times its POSISI, so POSISI sets the direction of each
         /// row. For example, rows (1000, 1) and (400, -1) give 600. With no rows, SUM returns NULL
-        /// and the result is 0.
+        /// and the result is 0. Given a payment's NoBukti, only the rows recorded up to that
+        /// payment's last row are summed, so the total is the debt as it stood right after it.
         /// </summary>
-        public static double GetTotalHutang(string KodeSupplier)
+        public static double GetTotalHutang(string KodeSupplier, string NoBukti = null)
         {
             double _hasil = 0;
             using (FbCommand com = new FbCommand())
@@ -406,6 +407,12 @@ namespace KasirCafe.Helper.Dao
                 com.CommandText = "SELECT SUM(DP.JUMLAH*DP.POSISI) AS JUMLAH FROM DETAILHUTANG DP " +
                                     "INNER JOIN HUTANG P ON(P.NOMOR = DP.NOMORHUTANG) " +
                                     "WHERE P.KODESUPPLIER = @KodeSupplier";
+                if (NoBukti != null)
+                {
+                    com.CommandText += " AND DP.ID <= (SELECT MAX(D.ID) FROM DETAILHUTANG D INNER JOIN HUTANG B ON(B.NOMOR = D.NOMORHUTANG) " +
+                                    "WHERE B.KODESUPPLIER = @KodeSupplier AND B.NOBUKTI = @NoBukti)";
+                    com.Parameters.AddWithValue("@NoBukti", NoBukti);
+                }
                 com.Parameters.AddWithValue("@KodeSupplier", KodeSupplier ?? string.Empty);
                 com.CommandType = CommandType.Text;
                 com.Connection = MainProgram.Conn;

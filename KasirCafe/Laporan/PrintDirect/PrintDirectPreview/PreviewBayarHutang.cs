@@ -150,9 +150,9 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             strku.AppendLine(CreateFooterTotal("Jenis", _Jenis.ToString(), width));     
             
             strku.AppendLine(CreateGarisPemisah('=', width));                 
-            // This reads the supplier's current debt, which already includes this payment, so it
-            // is shown as the closing balance.
-            double saldoawal = SupplierDao.GetTotalHutang(SupplierDao.GetKodeSupplier(_Supplier));
+            // This reads the supplier's debt as it stood right after this payment, which already
+            // includes it, so it is shown as the closing balance, also on a later reprint.
+            double saldoawal = SupplierDao.GetTotalHutang(SupplierDao.GetKodeSupplier(_Supplier), _NoBukti);
                 
             // The opening balance is rebuilt by adding the payment back. Example: 300,000
             // remaining plus 200,000 paid shows 500,000 opening.

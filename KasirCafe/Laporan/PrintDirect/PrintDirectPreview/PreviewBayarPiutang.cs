@@ -90,14 +90,13 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
                 strBuilder.AppendLine(CreateFooterTotal("Jenis", _Jenis.ToString(), JumlahKarakter));
                 strBuilder.AppendLine(CreateGarisPemisah('=', JumlahKarakter));
 
-                // The balance is read from the database each time the slip is built, so a reprint
-                // after further payments shows the newer remaining balance, not the one at the
-                // time of this payment.
-                double totalPiutang = PelangganDao.GetTotalPiutang(_KodeCustomer);
+                // The balance is read as it stood right after this payment (rows recorded up to
+                // it), so a reprint after further payments still shows the balance of this one.
+                double totalPiutang = PelangganDao.GetTotalPiutang(_KodeCustomer, _NoBukti);
 
-                // The current outstanding balance is read after the payment has already been taken
-                // off, so the opening balance is rebuilt by adding the payment back; for example,
-                // 150,000 still owed after paying 50,000 prints an opening balance of 200,000.
+                // That balance already has the payment taken off, so the opening balance is
+                // rebuilt by adding the payment back; for example, 150,000 still owed after paying
+                // 50,000 prints an opening balance of 200,000.
                 strBuilder.AppendLine(CreateFooterTotal("Saldo Awal", NumberHelper.Separator(totalPiutang + _Bayar), JumlahKarakter));
                 strBuilder.AppendLine(CreateFooterTotal("Bayar", NumberHelper.Separator(_Bayar.ToString()), JumlahKarakter));
                 strBuilder.AppendLine(CreateFooterTotal("Saldo Akhir", NumberHelper.Separator(totalPiutang.ToString()), JumlahKarakter));
@@ -167,7 +166,7 @@ namespace KasirCafe.Laporan.PrintDirect.PrintDirectPreview
             strBuilder.AppendLine(CreateFooterTotal("Jenis", _Jenis.ToString(), JumlahKarakter));
             strBuilder.AppendLine(CreateGarisPemisah('=', JumlahKarakter));
 
-            double totalPiutang = PelangganDao.GetTotalPiutang(_KodeCustomer);
+            double totalPiutang = PelangganDao.GetTotalPiutang(_KodeCustomer, _NoBukti);
 
             strBuilder.AppendLine(CreateFooterTotal("Saldo Awal", NumberHelper.Separator(totalPiutang + _Bayar), JumlahKarakter));
             strBuilder.AppendLine(CreateFooterTotal("Bayar", NumberHelper.Separator(_Bayar.ToString()), JumlahKarakter));
