@@ -195,6 +195,15 @@ namespace MobileService.Tests
                 r => (double)r["Total"] == 1500);
             Assert.Contains((JArray)Ask("get_penjualan", "ModeForm", "DataReturPenjualan", "Gudang", "SEMUA", "Cari", "retur uji", "tglAwal", Now, "tglAkhir", Now, "Pelanggan", "SEMUA",
                 "Operator", "SEMUA", "JenisTransaksi", "SEMUA", "Tipetransaksi", "", "NameSorting", "TANGGAL", "sort", "ASC", "DefaultNamaJenisPelanggan", "UMUM"), r => (double)r["Total"] == 1500);
+
+            // in the profit recap a return's gross profit is its negated sales less its negated cost, under either cost setting
+            foreach (var hargaPokok in new[] { "0", "1" })
+            {
+                var returRekap = ((JArray)Ask("get_laporanlabarugirekap_penjualan", "Pelanggan", "SEMUA", "Operator", "SEMUA", "jenis", "SEMUA", "data", "SEMUA", "Nama", "SEMUA",
+                    "tglAwal", Now, "tglAkhir", Now, "defaultBarangTampilHargaPokok", hargaPokok, "status", "true")).Where(r => (double)r["JUMLAH"] < 0).ToList();
+                Assert.NotEmpty(returRekap);
+                Assert.All(returRekap, r => Assert.Equal((double)r["HARGATOTAL"] - (double)r["HARGAPOKOK"], (double)r["LABAKOTOR"]));
+            }
         }
 
         [Fact]
