@@ -219,6 +219,21 @@ namespace MobileService.Tests
         }
 
         [Fact]
+        public void A_deposit_history_searched_by_text_opens_with_the_partners_balance_before_its_dates()
+        {
+            var kemarin = DateTime.Now.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss");
+            foreach (var (simpan, histori, tabel, kode) in new[] { ("simpan_deposit", "get_historipelanggan_deposit", "deposit where kodepelanggan", "990101"),
+                ("simpan_supplier_deposit", "get_historisupplier_deposit", "depositsupplier where kodesupplier", "SP9901") })
+            {
+                foreach (var (tanggal, jumlah) in new[] { (kemarin, "10000"), (Now, "4000") })
+                    Assert.Equal("success", (string)Ask(simpan, "data", JsonConvert.SerializeObject(new[] { new { KodeCabang = "PST", KodeKas = "KS0001", KodePelanggan = kode,
+                        KodeUser = "ADMIN", Tanggal = tanggal, NoBukti = "", Posisi = "1", Jumlah = jumlah, Keterangan = "setor " + jumlah, RefPenjualan = "" } }))["Status"]);
+                var saldoAwal = Convert.ToDouble(Sql("select sum(jumlah * posisi) from " + tabel + " = ? and tanggal < current_date", kode));
+                Assert.Equal(saldoAwal, (double)((JArray)Ask(histori, "tglAwal", Now, "tglAkhir", Now, "filter", kode, "data", "setor 4000")).First()["saldo"]);
+            }
+        }
+
+        [Fact]
         public void A_partner_sale_is_saved_and_the_partner_check_reads_the_partnerships_as_written()
         {
             Assert.Equal("false", (string)Ask("get_pelanggan_kerjasama", "kode", "990101")["Keterangan"]);

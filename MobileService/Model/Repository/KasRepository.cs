@@ -2212,14 +2212,15 @@ namespace MobileService.Model.Repository
             var query = string.Format(@"select coalesce(sum(d.jumlah * d.posisi), 0) as saldo
             from deposit d
             inner join pelanggan pl on (pl.kode=d.kodepelanggan)
-            where d.tanggal < '{0}' and pl.kode like '%{1}%' ",
-                date1.ToString("yyyy/MM/dd 00:00:00"), Filter2.ToUpper().Replace("'", "''"));
+            where d.tanggal < '{0}' and pl.kode like @Kode ",
+                date1.ToString("yyyy/MM/dd 00:00:00"));
 
             using (var cmd = new FbCommand())
             {
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = query;
                 cmd.Connection = Conn;
+                cmd.Parameters.AddWithValue("@Kode", "%" + Filter1.ToUpper() + "%");
                 using (var dr = cmd.ExecuteReader())
                 {
                     while (dr.Read())
@@ -2347,14 +2348,15 @@ namespace MobileService.Model.Repository
             var query = string.Format(@"select coalesce(sum(d.jumlah * d.posisi), 0) as saldo
             from depositsupplier d
             inner join supplier pl on (pl.kode=d.kodesupplier)
-            where d.tanggal < '{0}' and pl.kode like '%{1}%' ",
-                date1.ToString("yyyy/MM/dd 00:00:00"), Filter2.ToUpper().Replace("'", "''"));
+            where d.tanggal < '{0}' and pl.kode like @Kode ",
+                date1.ToString("yyyy/MM/dd 00:00:00"));
 
             using (var cmd = new FbCommand())
             {
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = query;
                 cmd.Connection = Conn;
+                cmd.Parameters.AddWithValue("@Kode", "%" + Filter1.ToUpper() + "%");
                 using (var dr = cmd.ExecuteReader())
                 {
                     while (dr.Read())
