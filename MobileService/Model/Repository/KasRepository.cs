@@ -1325,10 +1325,13 @@ namespace MobileService.Model.Repository
         public string HapusTutupTransaksi(DTTutupTransaksi obj)
         {
             var hasil = string.Empty;
+            FbTransaction fbTransaction = null;
             try
             {
+                fbTransaction = Conn.BeginTransaction();
                 using (var cmd = Conn.CreateCommand())
                 {
+                    cmd.Transaction = fbTransaction;
                     cmd.CommandText = "DELETE FROM TUTUPTRANSAKSI WHERE ID=@ID;";
                     cmd.CommandType = System.Data.CommandType.Text;
                     cmd.Parameters.AddWithValue("@ID", FbDbType.Char).Value = obj.ID;
@@ -1337,6 +1340,7 @@ namespace MobileService.Model.Repository
 
                 using (var cmd1 = Conn.CreateCommand())
                 {
+                    cmd1.Transaction = fbTransaction;
                     cmd1.CommandText = "HAPUSMUTASIKAS";
                     cmd1.CommandType = System.Data.CommandType.StoredProcedure;
                     cmd1.Parameters.AddWithValue("@NOMOR", FbDbType.Char).Value = obj.NomorMutasiKas;
@@ -1345,6 +1349,7 @@ namespace MobileService.Model.Repository
 
                 using (var cmd2 = Conn.CreateCommand())
                 {
+                    cmd2.Transaction = fbTransaction;
                     cmd2.CommandText = "DELETE FROM DETAILJURNAL WHERE REFJURNAL=@NOMOR;";
                     cmd2.CommandType = System.Data.CommandType.Text;
                     cmd2.Parameters.AddWithValue("@NOMOR", FbDbType.Char).Value = obj.NomorPerhitunganKas;
@@ -1353,6 +1358,7 @@ namespace MobileService.Model.Repository
 
                 using (var cmd3 = Conn.CreateCommand())
                 {
+                    cmd3.Transaction = fbTransaction;
                     cmd3.CommandText = "DELETE FROM JURNAL WHERE REFJURNAL=@NOMOR;";
                     cmd3.CommandType = System.Data.CommandType.Text;
                     cmd3.Parameters.AddWithValue("@NOMOR", FbDbType.Char).Value = obj.NomorPerhitunganKas;
@@ -1361,16 +1367,19 @@ namespace MobileService.Model.Repository
 
                 using (var cmd4 = Conn.CreateCommand())
                 {
+                    cmd4.Transaction = fbTransaction;
                     cmd4.CommandText = "DELETE FROM PERHITUNGANKAS WHERE NOMOR=@NOMOR;";
                     cmd4.CommandType = System.Data.CommandType.Text;
                     cmd4.Parameters.AddWithValue("@NOMOR", FbDbType.Char).Value = obj.NomorPerhitunganKas;
                     cmd4.ExecuteNonQuery();
                 }
 
+                fbTransaction.Commit();
                 hasil = "Berhasil";
             }
             catch (Exception ex)
             {
+                if (fbTransaction != null) fbTransaction.Rollback();
                 hasil = ex.Message;
             }
 
