@@ -11,13 +11,21 @@ namespace MobileService.Model.Repository
         public string SimpanPerbaikanStokBarang(string KodeBarang, string defaultGudang, string defaultCabang, string defaultUser)
         {
             string hasil;
+            FbConnection fbConnection = null;
+            FbTransaction fbTransaction = null;
             try
             {
+                // one transaction on its own connection: a failed insert leaves no half-repaired item behind
+                // (the helpers below read the shared connection, outside it)
+                fbConnection = new FbConnection(DBConnection.ConnectionString());
+                fbConnection.Open();
+                fbTransaction = fbConnection.BeginTransaction();
                 using (FbCommand cmd1 = new FbCommand())
                 {
                     cmd1.CommandText = "SELECT * FROM KARTUSTOK WHERE KODEBARANG=@KODEBARANG AND KODETRANSAKSI='BR0001' ";
                     cmd1.CommandType = CommandType.Text;
-                    cmd1.Connection = DBConnection.GetInstance().GetConnection();
+                    cmd1.Connection = fbConnection;
+                    cmd1.Transaction = fbTransaction;
                     cmd1.Parameters.AddWithValue("@KODEBARANG", KodeBarang);
                     using (FbDataReader rdr1 = cmd1.ExecuteReader())
                     {
@@ -28,7 +36,8 @@ namespace MobileService.Model.Repository
                             {
                                 cmd2.CommandText = "SELECT KODE FROM GUDANG ";
                                 cmd2.CommandType = CommandType.Text;
-                                cmd2.Connection = DBConnection.GetInstance().GetConnection();
+                                cmd2.Connection = fbConnection;
+                                cmd2.Transaction = fbTransaction;
                                 using (FbDataReader rdr2 = cmd2.ExecuteReader())
                                 {
                                     while (rdr2.Read())
@@ -39,8 +48,9 @@ namespace MobileService.Model.Repository
                                         {
                                             double saldo = GetSaldoAwalBarang(KodeBarang);
 
-                                            using (FbCommand cmd = Conn.CreateCommand())
+                                            using (FbCommand cmd = fbConnection.CreateCommand())
                                             {
+                                                cmd.Transaction = fbTransaction;
                                                 cmd.CommandText = @"INSERT INTO KARTUSTOK 
                                             (NOMOR, REFTRANSAKSI, NOBUKTI, KODETRANSAKSI, KODEUSER, KODECABANG, 
                                             KODEGUDANG, KODEBARANG, KODESUPPLIER, SERIAL, IDSATUANTRANSAKSI, JUMLAHTRANSAKSI, IDSATUAN, 
@@ -93,8 +103,9 @@ namespace MobileService.Model.Repository
                                         else
                                         {
                                             //Kartustok untuk gudang lain tetap di create dengan nilai 0
-                                            using (FbCommand cmd = Conn.CreateCommand())
+                                            using (FbCommand cmd = fbConnection.CreateCommand())
                                             {
+                                                cmd.Transaction = fbTransaction;
                                                 cmd.CommandText = @"INSERT INTO KARTUSTOK 
                                             (NOMOR, REFTRANSAKSI, NOBUKTI, KODETRANSAKSI, KODEUSER, KODECABANG, 
                                             KODEGUDANG, KODEBARANG, KODESUPPLIER, SERIAL, IDSATUANTRANSAKSI, JUMLAHTRANSAKSI, IDSATUAN, 
@@ -158,7 +169,8 @@ namespace MobileService.Model.Repository
                 {
                     cmd1.CommandText = "SELECT * FROM DETAILGUDANG WHERE KODEBARANG=@KODEBARANG";
                     cmd1.CommandType = CommandType.Text;
-                    cmd1.Connection = DBConnection.GetInstance().GetConnection();
+                    cmd1.Connection = fbConnection;
+                    cmd1.Transaction = fbTransaction;
                     cmd1.Parameters.AddWithValue("@KODEBARANG", KodeBarang);
                     using (FbDataReader rdr1 = cmd1.ExecuteReader())
                     {
@@ -169,7 +181,8 @@ namespace MobileService.Model.Repository
                             {
                                 cmd2.CommandText = "SELECT KODE FROM GUDANG ";
                                 cmd2.CommandType = CommandType.Text;
-                                cmd2.Connection = DBConnection.GetInstance().GetConnection();
+                                cmd2.Connection = fbConnection;
+                                cmd2.Transaction = fbTransaction;
                                 using (FbDataReader rdr2 = cmd2.ExecuteReader())
                                 {
                                     while (rdr2.Read())
@@ -179,8 +192,9 @@ namespace MobileService.Model.Repository
                                         if (Kodegudang == defaultGudang)
                                         {
                                             double saldo = GetSaldoAwalBarang(KodeBarang);
-                                            using (FbCommand cmd = Conn.CreateCommand())
+                                            using (FbCommand cmd = fbConnection.CreateCommand())
                                             {
+                                                cmd.Transaction = fbTransaction;
                                                 cmd.CommandText = @"INSERT INTO DETAILGUDANG 
                                             (KODEBARANG, KODECABANG, KODEGUDANG, IDSATUAN, JUMLAH, JUMLAHMINIMAL, BERAT) 
                                             VALUES 
@@ -199,8 +213,9 @@ namespace MobileService.Model.Repository
                                         else
                                         {
                                             //Detailgudang untuk gudang lain tetap di create dengan nilai 0
-                                            using (FbCommand cmd = Conn.CreateCommand())
+                                            using (FbCommand cmd = fbConnection.CreateCommand())
                                             {
+                                                cmd.Transaction = fbTransaction;
                                                 cmd.CommandText = @"INSERT INTO DETAILGUDANG 
                                             (KODEBARANG, KODECABANG, KODEGUDANG, IDSATUAN, JUMLAH, JUMLAHMINIMAL, BERAT) 
                                             VALUES 
@@ -224,8 +239,9 @@ namespace MobileService.Model.Repository
                 }//end cmd1 detailgudang
 
                 //patch update barang
-                using (FbCommand cmd = Conn.CreateCommand())
+                using (FbCommand cmd = fbConnection.CreateCommand())
                 {
+                    cmd.Transaction = fbTransaction;
                     cmd.CommandText = @"update barang set jumlah=(select sum(kartustok.jumlah * kartustok.posisi) as jumlah
                 from kartustok where kartustok.kodebarang = barang.kode) where kode = @kode;";
                     cmd.CommandType = CommandType.Text;
@@ -234,8 +250,9 @@ namespace MobileService.Model.Repository
                 }
 
                 //patch update detailgudang
-                using (FbCommand cmd = Conn.CreateCommand())
+                using (FbCommand cmd = fbConnection.CreateCommand())
                 {
+                    cmd.Transaction = fbTransaction;
                     cmd.CommandText = string.Format(@"update detailgudang set 
                 jumlah=(select sum(kartustok.jumlah * kartustok.posisi) as jumlah
                 from kartustok where kartustok.kodebarang = detailgudang.kodebarang and 
@@ -245,11 +262,17 @@ namespace MobileService.Model.Repository
                     cmd.ExecuteNonQuery();
                 }
 
+                fbTransaction.Commit();
                 hasil = "Berhasil";
             }
             catch (Exception ex)
             {
+                if (fbTransaction != null) fbTransaction.Rollback();
                 hasil = ex.Message;
+            }
+            finally
+            {
+                if (fbConnection != null) fbConnection.Dispose();
             }
             return hasil;
         }
