@@ -73,6 +73,16 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Profit_recap_of_one_operator_or_one_supplier_keeps_to_it()
+        {
+            JToken Laba(string op, string supplier) => gw.Ask("get_barangrekap_labarugi", "Pelanggan", "SEMUA", "Operator", op, "jenisBarang", "SEMUA", "data", "SEMUA",
+                "Nama", supplier, "jenis", "HargaBeliRataRata", "tglAwal", Tgl, "tglAkhir", Tgl);
+            Assert.Equal(6, (double)Row(Laba("ADMIN", "UMUM"), "KODEBARANG", Kode)["JUMLAH"]);
+            Assert.DoesNotContain(Laba("KASIR LAIN", "SEMUA"), r => (string)r["KODEBARANG"] == Kode);
+            Assert.DoesNotContain(Laba("SEMUA", "SUPPLIER LAIN"), r => (string)r["KODEBARANG"] == Kode);
+        }
+
+        [Fact]
         public void Stock_reports_show_what_is_left_and_what_was_sold()
         {
             var barang = Row(gw.Ask("get_laporandatabarang_persediaan", "Gudang", "SEMUA", "jenisBarang", "SEMUA", "SubKategori", "SEMUA", "Nama", "SEMUA",

@@ -249,6 +249,8 @@ namespace MobileService.Model.Repository
 
             using (var DAFIL = new FbDataAdapter(sql, DBConnection.GetInstance().GetConnection()))
             {
+                if (!string.IsNullOrEmpty(PELANGGAN)) DAFIL.SelectCommand.Parameters.AddWithValue("@Operator", PELANGGAN.ToUpper());
+                if (!string.IsNullOrEmpty(SUPPLIER)) DAFIL.SelectCommand.Parameters.AddWithValue("@Supplier", SUPPLIER.ToUpper());
                 DAFIL.Fill(Tabel);
             }
             return Tabel;
@@ -257,6 +259,9 @@ namespace MobileService.Model.Repository
         public static string StringSQLLabaRugiBarangRekap(string Pelanggan, string Operator, string JenisBarang, string MerkBarang, string StatusBarang, DateTime Date1, DateTime Date2, string BarangTampilHargaPokok)
         {
             string sql = string.Empty;
+            string KondisiSupplier = string.IsNullOrEmpty(StatusBarang) ? string.Empty : " AND UPPER(b.namasupplier) = @Supplier ";
+            string KondisiOperator = string.IsNullOrEmpty(Operator) ? string.Empty : " AND UPPER(p.kodeuser) = @Operator ";
+            string KondisiOperatorRetur = string.IsNullOrEmpty(Operator) ? string.Empty : " AND UPPER(rp.kodeuser) = @Operator ";
             if (BarangTampilHargaPokok == "HargaBeliRataRata")
             {
                 sql = string.Format(
@@ -317,7 +322,7 @@ namespace MobileService.Model.Repository
                             AND p.statusaktif = 1
                             AND p.tanggal BETWEEN '{0:yyyy/MM/dd 00:00:00}' AND '{1:yyyy/MM/dd 23:59:59}'
                             {2} {3} 
-                            {4}
+                            {4} {10}
                             UNION ALL
     
                             SELECT
@@ -339,7 +344,7 @@ namespace MobileService.Model.Repository
                                 Rp.tanggal BETWEEN '{5:yyyy/MM/dd 00:00:00}' AND '{6:yyyy/MM/dd 23:59:59}'
                                 AND rp.statusaktif = 1 
                                 {7} {8} 
-                                {9}
+                                {9} {11}
                         ) AS data
                     group by
                         kode, barangjasa, satuan;",
@@ -350,7 +355,8 @@ namespace MobileService.Model.Repository
                                                             Date1, Date2,
                                                             GetJenisBarang(JenisBarang),
                                                             GetMerkBarang(MerkBarang),
-                                                            GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
+                                                            GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"),
+                                                            KondisiOperator + KondisiSupplier, KondisiOperatorRetur + KondisiSupplier);
             }
             else
             {
@@ -410,7 +416,7 @@ namespace MobileService.Model.Repository
                             AND p.statusaktif = 1
                             AND p.tanggal BETWEEN '{0:yyyy/MM/dd 00:00:00}' AND '{1:yyyy/MM/dd 23:59:59}'
                             {2} {3} 
-                            {4}
+                            {4} {10}
                         UNION ALL
     
                         SELECT
@@ -432,7 +438,7 @@ namespace MobileService.Model.Repository
                             Rp.tanggal BETWEEN '{5:yyyy/MM/dd 00:00:00}' AND '{6:yyyy/MM/dd 23:59:59}'
                             AND rp.statusaktif = 1 
                             {7} {8} 
-                            {9}
+                            {9} {11}
                     ) AS data
                     group by
                         kode, barangjasa, satuan;",
@@ -443,7 +449,8 @@ namespace MobileService.Model.Repository
                                                             Date1, Date2,
                                                             GetJenisBarang(JenisBarang),
                                                             GetMerkBarang(MerkBarang),
-                                                            GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
+                                                            GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"),
+                                                            KondisiOperator + KondisiSupplier, KondisiOperatorRetur + KondisiSupplier);
             }
             return sql;
 
