@@ -473,7 +473,7 @@ namespace MobileService.Model.Repository
             }
             catch (Exception)
             {
-
+                throw;
             }
             return dt;
         }
