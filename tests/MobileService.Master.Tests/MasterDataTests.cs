@@ -409,6 +409,19 @@ namespace MobileService.Master.Tests
         }
 
         [Fact]
+        public void Package_details_under_the_fifo_cost_setting_list_the_ingredient_at_its_last_buy_price()
+        {
+            string paket = "PK" + Stamp, bahan = "HP" + Stamp;
+            Gateway.Sql("insert into barang (kode, nama, idsatuan, hargabeli1, hargabeli2, statusbarang, statusaktif) values (?, ?, 1, 1000, 1200, 1, 1)", bahan, "BAHAN PAKET " + Stamp);
+            Gateway.Sql("insert into detailsatuan (kodebarang, idsatuan, nilai) values (?, 1, 1)", bahan);
+            Gateway.Sql("insert into detailbahan (kodebarang, kodebahan, idsatuan, jumlah) values (?, ?, 1, 2)", paket, bahan);
+
+            var detail = gw.Ask("get_detailpaket_barang", "kode", paket, "defaultBarangTampilHargaPokok", "2").Single();
+            Assert.Equal(bahan, (string)detail["Kode"]);
+            Assert.Equal(1200, (double)detail["HargaBeli"]);
+        }
+
+        [Fact]
         public void Salary_saved_is_listed_when_no_order_or_the_name_order_is_chosen()
         {
             var jabatan = "JABATAN UJI " + Stamp;

@@ -27,7 +27,7 @@ namespace MobileService.Model.Repository
                                " where b.statusaktif = 1 and upper(db.kodebarang) = @Kode " +
                                " order by B.nama ";
                 }
-                else if (defaultBarangTampilHargaPokok == PengaturanHelper.EnumPengaturanBarang("HargaBeliTerakhir"))
+                else // HargaBeliTerakhir, also for HargaBeliFifo
                 {
                     StrSql = "select db.kodebahan as Kode,b.nama,b.namasatuan, b.hargabeli2 as hargabeli1, db.jumlah, b.namajenis, b.statusaktif as status, db.idsatuan as idsatuan " +
                                " from detailbahan db inner join Barang b " +
