@@ -201,6 +201,8 @@ namespace MobileService.Master.Tests
                 NoBukti = "MG" + Stamp, Tanggal = DateTime.Now, Keterangan = "", ItemStok = Item(kode, 1, 4, "", ""), Itemminimal = "" } };
             Ok(gw.Ask("simpan_mutasistok", "data", mutasi));
             var today = DateTime.Today.ToString("yyyy-MM-dd");
+            Assert.Equal("MG" + Stamp, (string)gw.Ask("get_data_mutasistok", "Cari", "MG" + Stamp, "tglAwal", today, "tglAkhir", today, "KasAsal", "Semua",
+                "KasTujuan", "Semua", "NameSorting", "GUDANG TUJUAN", "sort", "Ascending").Single()["NOBUKTI"]);
             var kartu = gw.Ask("get_cari_kartustok", "KodeBarang", kode, "KodeCabang", "PST", "Nama", "GUDANG UTAMA", "tglAwal", today, "tglAkhir", today, "penjualanDecimal", "0");
             Assert.Equal(new[] { 0d, 10, 6 }, kartu.Select(r => (double)r["SaldoBarang"]));
 

@@ -17,8 +17,8 @@ namespace MobileService.Model.Repository
             switch (SortBy)
             {
                 case "TANGGAL": return " TglKirim " + typeSort;
-                case "GUDANG ASAL": return " Gudang1 " + typeSort;
-                case "GUDANG TUJUAN": return " Gudang2 " + typeSort;
+                case "GUDANG ASAL": return " GudangAsal " + typeSort;
+                case "GUDANG TUJUAN": return " GudangTujuan " + typeSort;
                 case "NOBUKTI": return " nobukti " + typeSort;
                 default: return " TANGGAL " + typeSort;
             }
