@@ -75,11 +75,18 @@ namespace MobileService.Master.Tests
         [Fact]
         public void Profit_recap_of_one_operator_or_one_supplier_keeps_to_it()
         {
-            JToken Laba(string op, string supplier) => gw.Ask("get_barangrekap_labarugi", "Pelanggan", "SEMUA", "Operator", op, "jenisBarang", "SEMUA", "data", "SEMUA",
-                "Nama", supplier, "jenis", "HargaBeliRataRata", "tglAwal", Tgl, "tglAkhir", Tgl);
-            Assert.Equal(6, (double)Row(Laba("ADMIN", "UMUM"), "KODEBARANG", Kode)["JUMLAH"]);
-            Assert.DoesNotContain(Laba("KASIR LAIN", "SEMUA"), r => (string)r["KODEBARANG"] == Kode);
-            Assert.DoesNotContain(Laba("SEMUA", "SUPPLIER LAIN"), r => (string)r["KODEBARANG"] == Kode);
+            // the item profit recap, its per-sale list and the sales profit recap each keep to the chosen operator and supplier
+            JToken Laba(string pesan, string op, string supplier) => pesan == "get_laporanlabarugirekap_penjualan"
+                ? gw.Ask(pesan, "Pelanggan", "SEMUA", "Operator", op, "jenis", "SEMUA", "data", "SEMUA", "Nama", supplier,
+                    "defaultBarangTampilHargaPokok", "0", "status", "true", "tglAwal", Tgl, "tglAkhir", Tgl)
+                : gw.Ask(pesan, "Pelanggan", "SEMUA", "Operator", op, "jenisBarang", "SEMUA", "data", "SEMUA",
+                    "Nama", supplier, "jenis", "HargaBeliRataRata", "tglAwal", Tgl, "tglAkhir", Tgl);
+            foreach (var pesan in new[] { "get_barangrekap_labarugi", "get_laporanbarang_labarugi", "get_laporanlabarugirekap_penjualan" })
+            {
+                Assert.Equal(6, Laba(pesan, "ADMIN", "UMUM").Where(r => ((string)r["BARANGJASA"]).Trim() == Nama).Sum(r => (double)r["JUMLAH"]));
+                Assert.DoesNotContain(Laba(pesan, "KASIR LAIN", "SEMUA"), r => ((string)r["BARANGJASA"]).Trim() == Nama);
+                Assert.DoesNotContain(Laba(pesan, "SEMUA", "SUPPLIER LAIN"), r => ((string)r["BARANGJASA"]).Trim() == Nama);
+            }
         }
 
         [Fact]

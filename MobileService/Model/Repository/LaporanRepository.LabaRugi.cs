@@ -12,6 +12,9 @@ namespace MobileService.Model.Repository
     {
         public static string StringSQLLabaRugiBarang(string Pelanggan, string Operator, string JenisBarang, string MerkBarang, string StatusBarang, DateTime Date1, DateTime Date2, string BarangTampilHargaPokok)
         {
+            string KondisiSupplier = string.IsNullOrEmpty(StatusBarang) ? string.Empty : " AND UPPER(b.namasupplier) = @Supplier ";
+            string KondisiOperator = string.IsNullOrEmpty(Operator) ? string.Empty : " AND UPPER(p.kodeuser) = @Operator ";
+            string KondisiOperatorRetur = string.IsNullOrEmpty(Operator) ? string.Empty : " AND UPPER(rp.kodeuser) = @Operator ";
             if (BarangTampilHargaPokok == "HargaBeliRataRata")
             {
                 string sql = string.Format(@"
@@ -58,7 +61,7 @@ namespace MobileService.Model.Repository
                     where 
                         p.statuspenjualan <> 2 
                         and p.statusaktif = 1
-                        and p.tanggal between '{0}' and '{1}' {2} {3} {4}
+                        and p.tanggal between '{0}' and '{1}' {2} {3} {4} {5}
                     union all
                     select 
                         rp.tanggal, 
@@ -79,12 +82,13 @@ namespace MobileService.Model.Repository
                     INNER JOIN PELANGGAN PL ON (PL.KODE = RP.KODEPELANGGAN)
                     where 
                         Rp.tanggal between '{0}' and '{1}' 
-                        and rp.statusaktif = 1 {2} {3} {4} ",
+                        and rp.statusaktif = 1 {2} {3} {4} {6} ",
                 Date1.ToString("yyyy/MM/dd 00:00:00"),
                 Date2.ToString("yyyy/MM/dd 23:59:59"),
                 GetJenisBarang(JenisBarang),
                 GetMerkBarang(MerkBarang),
-                GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
+                GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"),
+                KondisiOperator + KondisiSupplier, KondisiOperatorRetur + KondisiSupplier);
 
                 return sql;
             }
@@ -135,7 +139,7 @@ namespace MobileService.Model.Repository
                     INNER JOIN PELANGGAN PL ON (PL.KODE = P.KODEPELANGGAN)
                     where 
                         p.statuspenjualan <> 2 and p.statusaktif = 1
-                        and p.tanggal between '{0}' and '{1}' {2} {3} {4}
+                        and p.tanggal between '{0}' and '{1}' {2} {3} {4} {5}
                     union all
                     select 
                         rp.tanggal, 
@@ -154,12 +158,13 @@ namespace MobileService.Model.Repository
                     inner join barang b on (b.kode = drp.kodebarang)
                     INNER JOIN satuanbarang SB ON(DRP.idsatuan = SB.id)
                     INNER JOIN PELANGGAN PL ON (PL.KODE = RP.KODEPELANGGAN)   
-                    where Rp.tanggal between '{0}' and '{1}' and rp.statusaktif = 1 {2} {3} {4} ",
+                    where Rp.tanggal between '{0}' and '{1}' and rp.statusaktif = 1 {2} {3} {4} {6} ",
                 Date1.ToString("yyyy/MM/dd 00:00:00"),
                 Date2.ToString("yyyy/MM/dd 23:59:59"),
                 GetJenisBarang(JenisBarang),
                 GetMerkBarang(MerkBarang),
-                GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"));
+                GetPelangganSupplier(Pelanggan.Replace("SEMUA", string.Empty), "PL"),
+                KondisiOperator + KondisiSupplier, KondisiOperatorRetur + KondisiSupplier);
 
                 return sql;
             }

@@ -468,6 +468,8 @@ namespace MobileService.Model.Repository
 
             using (var DAFIL = new FbDataAdapter(sql, DBConnection.GetInstance().GetConnection()))
             {
+                if (!string.IsNullOrEmpty(PELANGGAN)) DAFIL.SelectCommand.Parameters.AddWithValue("@Operator", PELANGGAN.ToUpper());
+                if (!string.IsNullOrEmpty(SUPPLIER)) DAFIL.SelectCommand.Parameters.AddWithValue("@Supplier", SUPPLIER.ToUpper());
                 DAFIL.Fill(Tabel);
             }
             return Tabel;
